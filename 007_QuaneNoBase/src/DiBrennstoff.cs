@@ -1,0 +1,24 @@
+#nullable disable
+using System;
+
+namespace QuaneNo.Base;
+
+using MeldaVex.DBConnection;
+using MeldaVex.Exceptions;
+using LorleVel;
+
+using static LorleVel.PelbeTra;
+
+
+/// <summary>
+/// Column mapping for a fuel row; this file declares no entity wrapper for it.
+/// </summary>
+public class DiBrennstoff : DiId
+				{
+				[DbProperty] public String Kennung { get; set; }
+				[DbProperty] public String Text { get; set; }
+				[DbProperty] public Int16? Anzahlkehrungen { get; set; }
+				[DbProperty] public Int32? Lastchangeid { get; set; }
+				[DbProperty] public String Brennstoffart { get; set; }
+				[DbProperty] public String Koeffizienten { get; set; }
+}

@@ -1,0 +1,173 @@
+using MeldaVex.DBConnection;
+using System.Data;
+
+namespace QuaneNo.Base;
+
+/// <summary>
+/// Builds the fixed description of the OBJEKT table: one SQL statement each for reading, adding,
+/// changing and removing a building record, plus a typed parameter for every column.
+/// GetTableObjektFix is static and returns a new TableDescription on each call. Callers never share
+/// one instance, so changing the Parameters of one result leaves later results unaffected. Schema
+/// changes to OBJEKT have to be made here by hand, because the column list is written out in full
+/// rather than read from the database.
+/// </summary>
+public class TableFactory
+{
+
+//### Function GetTableObjektFix
+	public static TableDescription GetTableObjektFix()
+    {
+        return new TableDescription("Objekt") 
+		{
+			SqlSelect = @"SELECT  * 
+							FROM OBJEKT",
+			SqlInsert = @"INSERT INTO OBJEKT (
+							NUMMER, ID, BEWOHNER, KUNDE, PREISKLASSE, BEARBEITUNG, ALIQUOT, FIRMA, MODUS, KEHRBUCH, MITARBEITER, WEGZEIT, PAUSCHALBETRAG, ABRECHNEN, SUCHCODE, FREITEXT, BAUJAHR, GEOHOEHE, OBJEKTTYP, BESITZER, OBJGEB, KEHRKARTE, TEXT, AUFNAHME, JAHRESABSCHLUSS, ROUTE, QUITTIERUNG, GEMEINDENR, DRUCKTERMINE, FEUERBESCHAU, MESSUNG, VEREINBARUNG, DRUCKKEHRTERMINE, HK, AKTIVIERT, JAHR, SAMMELNR, KEHRKUNDE, VONZEIT, BISZEIT, OUTLOOKID, OBJEKTART, PERADRESSE, INTERNEBEZEICHNUNG, KTMAIL, LASTCHANGEID, STRINGFELD, LETZTEKEHRUNG, STATUSID, ROUTE2, ROUTE3, MITARBEITER2, MITARBEITER3, KENNFARBE, FBJAHR, FBART, FBINTERVALL, GWZ1, GWZ2, GWZ3, LETZTERTERMIN1, LETZTERTERMIN2, LETZTERTERMIN3, LETZTERTERMIN4, LETZTERTERMIN5, LETZTERTERMIN6, LETZTERTERMIN7, SELEKTION, B01, B02, B03, B04, B05, B06, B07, B08, B09, B10, B11, B12, B13, B14, B15, Z01, Z02, Z03, Z04, Z05, Z06, Z07, Z08, Z09, Z10, Z11, Z12, Z13, Z14, Z15, FREI1, FREI2, FREI3, FREI4, FREI5, FREI6, FREI7, FREI8, FREI9, FREI10, FREI11, FREI12, FREI13, FREI14, FREI15, SUBDIR, SUBDIRCREATED, KEHRPLANANKUNDE, TERMINANMERKUNG, KEHRPLANTEXT, WUNSCHTAG, BEZIRKSKENNZIFFER, GWRCODE, MITARBEITERNOTIZ, BESTELLDATUM, BESTELLUNG1, BESTELLUNG2, BESTELLUNG3, BESTELLUNG4, AGWROBJNR, AGWRSUBCODE, INSKETCHCHIM, LATITUDE, LONGITUDE, BEARBEITUNGDATUM, BEARBEITUNGKZ)
+							VALUES (
+							@Nummer, @Id, @Bewohner, @Kunde, @Preisklasse, @Bearbeitung, @Aliquot, @Firma, @Modus, @Kehrbuch, @Mitarbeiter, @Wegzeit, @Pauschalbetrag, @Abrechnen, @Suchcode, @Freitext, @Baujahr, @Geohoehe, @Objekttyp, @Besitzer, @Objgeb, @Kehrkarte, @Text, @Aufnahme, @Jahresabschluss, @Route, @Quittierung, @Gemeindenr, @Drucktermine, @Feuerbeschau, @Messung, @Vereinbarung, @Druckkehrtermine, @Hk, @Aktiviert, @Jahr, @Sammelnr, @Kehrkunde, @Vonzeit, @Biszeit, @Outlookid, @Objektart, @Peradresse, @Internebezeichnung, @Ktmail, @Lastchangeid, @Stringfeld, @Letztekehrung, @Statusid, @Route2, @Route3, @Mitarbeiter2, @Mitarbeiter3, @Kennfarbe, @Fbjahr, @Fbart, @Fbintervall, @Gwz1, @Gwz2, @Gwz3, @Letztertermin1, @Letztertermin2, @Letztertermin3, @Letztertermin4, @Letztertermin5, @Letztertermin6, @Letztertermin7, @Selektion, @B01, @B02, @B03, @B04, @B05, @B06, @B07, @B08, @B09, @B10, @B11, @B12, @B13, @B14, @B15, @Z01, @Z02, @Z03, @Z04, @Z05, @Z06, @Z07, @Z08, @Z09, @Z10, @Z11, @Z12, @Z13, @Z14, @Z15, @Frei1, @Frei2, @Frei3, @Frei4, @Frei5, @Frei6, @Frei7, @Frei8, @Frei9, @Frei10, @Frei11, @Frei12, @Frei13, @Frei14, @Frei15, @Subdir, @Subdircreated, @Kehrplanankunde, @Terminanmerkung, @Kehrplantext, @Wunschtag, @Bezirkskennziffer, @Gwrcode, @Mitarbeiternotiz, @Bestelldatum, @Bestellung1, @Bestellung2, @Bestellung3, @Bestellung4, @Agwrobjnr, @Agwrsubcode, @Insketchchim, @Latitude, @Longitude, @Bearbeitungdatum, @Bearbeitungkz)",
+			SqlUpdate = @"UPDATE OBJEKT SET
+							NUMMER=@Nummer, ID=@Id, BEWOHNER=@Bewohner, KUNDE=@Kunde, PREISKLASSE=@Preisklasse, BEARBEITUNG=@Bearbeitung, ALIQUOT=@Aliquot, FIRMA=@Firma, MODUS=@Modus, KEHRBUCH=@Kehrbuch, MITARBEITER=@Mitarbeiter, WEGZEIT=@Wegzeit, PAUSCHALBETRAG=@Pauschalbetrag, ABRECHNEN=@Abrechnen, SUCHCODE=@Suchcode, FREITEXT=@Freitext, BAUJAHR=@Baujahr, GEOHOEHE=@Geohoehe, OBJEKTTYP=@Objekttyp, BESITZER=@Besitzer, OBJGEB=@Objgeb, KEHRKARTE=@Kehrkarte, TEXT=@Text, AUFNAHME=@Aufnahme, JAHRESABSCHLUSS=@Jahresabschluss, ROUTE=@Route, QUITTIERUNG=@Quittierung, GEMEINDENR=@Gemeindenr, DRUCKTERMINE=@Drucktermine, FEUERBESCHAU=@Feuerbeschau, MESSUNG=@Messung, VEREINBARUNG=@Vereinbarung, DRUCKKEHRTERMINE=@Druckkehrtermine, HK=@Hk, AKTIVIERT=@Aktiviert, JAHR=@Jahr, SAMMELNR=@Sammelnr, KEHRKUNDE=@Kehrkunde, VONZEIT=@Vonzeit, BISZEIT=@Biszeit, OUTLOOKID=@Outlookid, OBJEKTART=@Objektart, PERADRESSE=@Peradresse, INTERNEBEZEICHNUNG=@Internebezeichnung, KTMAIL=@Ktmail, LASTCHANGEID=@Lastchangeid, STRINGFELD=@Stringfeld, LETZTEKEHRUNG=@Letztekehrung, STATUSID=@Statusid, ROUTE2=@Route2, ROUTE3=@Route3, MITARBEITER2=@Mitarbeiter2, MITARBEITER3=@Mitarbeiter3, KENNFARBE=@Kennfarbe, FBJAHR=@Fbjahr, FBART=@Fbart, FBINTERVALL=@Fbintervall, GWZ1=@Gwz1, GWZ2=@Gwz2, GWZ3=@Gwz3, LETZTERTERMIN1=@Letztertermin1, LETZTERTERMIN2=@Letztertermin2, LETZTERTERMIN3=@Letztertermin3, LETZTERTERMIN4=@Letztertermin4, LETZTERTERMIN5=@Letztertermin5, LETZTERTERMIN6=@Letztertermin6, LETZTERTERMIN7=@Letztertermin7, SELEKTION=@Selektion, B01=@B01, B02=@B02, B03=@B03, B04=@B04, B05=@B05, B06=@B06, B07=@B07, B08=@B08, B09=@B09, B10=@B10, B11=@B11, B12=@B12, B13=@B13, B14=@B14, B15=@B15, Z01=@Z01, Z02=@Z02, Z03=@Z03, Z04=@Z04, Z05=@Z05, Z06=@Z06, Z07=@Z07, Z08=@Z08, Z09=@Z09, Z10=@Z10, Z11=@Z11, Z12=@Z12, Z13=@Z13, Z14=@Z14, Z15=@Z15, FREI1=@Frei1, FREI2=@Frei2, FREI3=@Frei3, FREI4=@Frei4, FREI5=@Frei5, FREI6=@Frei6, FREI7=@Frei7, FREI8=@Frei8, FREI9=@Frei9, FREI10=@Frei10, FREI11=@Frei11, FREI12=@Frei12, FREI13=@Frei13, FREI14=@Frei14, FREI15=@Frei15, SUBDIR=@Subdir, SUBDIRCREATED=@Subdircreated, KEHRPLANANKUNDE=@Kehrplanankunde, TERMINANMERKUNG=@Terminanmerkung, KEHRPLANTEXT=@Kehrplantext, WUNSCHTAG=@Wunschtag, BEZIRKSKENNZIFFER=@Bezirkskennziffer, GWRCODE=@Gwrcode, MITARBEITERNOTIZ=@Mitarbeiternotiz, BESTELLDATUM=@Bestelldatum, BESTELLUNG1=@Bestellung1, BESTELLUNG2=@Bestellung2, BESTELLUNG3=@Bestellung3, BESTELLUNG4=@Bestellung4, AGWROBJNR=@Agwrobjnr, AGWRSUBCODE=@Agwrsubcode, INSKETCHCHIM=@Insketchchim, LATITUDE=@Latitude, LONGITUDE=@Longitude, BEARBEITUNGDATUM=@Bearbeitungdatum, BEARBEITUNGKZ=@Bearbeitungkz
+							WHERE NUMMER=@Nummer",			
+			SqlDelete = @"DELETE FROM OBJEKT WHERE NUMMER=@Nummer",
+			AutoGenerateChangeSql = true,
+			Parameters =
+			{
+				new SqlParameterData("@Nummer", DbType.String, 10),
+				new SqlParameterData("@Id", DbType.Int32),
+				new SqlParameterData("@Bewohner", DbType.Int32),
+				new SqlParameterData("@Kunde", DbType.String, 10),
+				new SqlParameterData("@Preisklasse", DbType.Int16),
+				new SqlParameterData("@Bearbeitung", DbType.DateTime),
+				new SqlParameterData("@Aliquot", DbType.String, 1),
+				new SqlParameterData("@Firma", DbType.Int16),
+				new SqlParameterData("@Modus", DbType.Int16),
+				new SqlParameterData("@Kehrbuch", DbType.String, 10),
+				new SqlParameterData("@Mitarbeiter", DbType.String, 1),
+				new SqlParameterData("@Wegzeit", DbType.Single),
+				new SqlParameterData("@Pauschalbetrag", DbType.Double),
+				new SqlParameterData("@Abrechnen", DbType.String, 1),
+				new SqlParameterData("@Suchcode", DbType.String, 40),
+				new SqlParameterData("@Freitext", DbType.String),
+				new SqlParameterData("@Baujahr", DbType.Int32),
+				new SqlParameterData("@Geohoehe", DbType.Int16),
+				new SqlParameterData("@Objekttyp", DbType.String, 255),
+				new SqlParameterData("@Besitzer", DbType.Int32),
+				new SqlParameterData("@Objgeb", DbType.Single),
+				new SqlParameterData("@Kehrkarte", DbType.String, 1),
+				new SqlParameterData("@Text", DbType.String),
+				new SqlParameterData("@Aufnahme", DbType.DateTime),
+				new SqlParameterData("@Jahresabschluss", DbType.String, 1),
+				new SqlParameterData("@Route", DbType.Int32),
+				new SqlParameterData("@Quittierung", DbType.String, 1),
+				new SqlParameterData("@Gemeindenr", DbType.Int32),
+				new SqlParameterData("@Drucktermine", DbType.String, 1),
+				new SqlParameterData("@Feuerbeschau", DbType.DateTime),
+				new SqlParameterData("@Messung", DbType.DateTime),
+				new SqlParameterData("@Vereinbarung", DbType.String),
+				new SqlParameterData("@Druckkehrtermine", DbType.String, 1),
+				new SqlParameterData("@Hk", DbType.Int16),
+				new SqlParameterData("@Aktiviert", DbType.String, 1),
+				new SqlParameterData("@Jahr", DbType.Int16),
+				new SqlParameterData("@Sammelnr", DbType.String, 10),
+				new SqlParameterData("@Kehrkunde", DbType.String, 1),
+				new SqlParameterData("@Vonzeit", DbType.Int16),
+				new SqlParameterData("@Biszeit", DbType.Int16),
+				new SqlParameterData("@Outlookid", DbType.String, 255),
+				new SqlParameterData("@Objektart", DbType.String, 40),
+				new SqlParameterData("@Peradresse", DbType.String, 1),
+				new SqlParameterData("@Internebezeichnung", DbType.String, 255),
+				new SqlParameterData("@Ktmail", DbType.String, 1),
+				new SqlParameterData("@Lastchangeid", DbType.Int32),
+				new SqlParameterData("@Stringfeld", DbType.String),
+				new SqlParameterData("@Letztekehrung", DbType.DateTime),
+				new SqlParameterData("@Statusid", DbType.Int32),
+				new SqlParameterData("@Route2", DbType.Int32),
+				new SqlParameterData("@Route3", DbType.Int32),
+				new SqlParameterData("@Mitarbeiter2", DbType.String, 1),
+				new SqlParameterData("@Mitarbeiter3", DbType.String, 1),
+				new SqlParameterData("@Kennfarbe", DbType.Int32),
+				new SqlParameterData("@Fbjahr", DbType.Int16),
+				new SqlParameterData("@Fbart", DbType.String, 1),
+				new SqlParameterData("@Fbintervall", DbType.Int16),
+				new SqlParameterData("@Gwz1", DbType.Int32),
+				new SqlParameterData("@Gwz2", DbType.Int32),
+				new SqlParameterData("@Gwz3", DbType.Int32),
+				new SqlParameterData("@Letztertermin1", DbType.DateTime),
+				new SqlParameterData("@Letztertermin2", DbType.DateTime),
+				new SqlParameterData("@Letztertermin3", DbType.DateTime),
+				new SqlParameterData("@Letztertermin4", DbType.DateTime),
+				new SqlParameterData("@Letztertermin5", DbType.DateTime),
+				new SqlParameterData("@Letztertermin6", DbType.DateTime),
+				new SqlParameterData("@Letztertermin7", DbType.DateTime),
+				new SqlParameterData("@Selektion", DbType.String, 1024),
+				new SqlParameterData("@B01", DbType.String, 1),
+				new SqlParameterData("@B02", DbType.String, 1),
+				new SqlParameterData("@B03", DbType.String, 1),
+				new SqlParameterData("@B04", DbType.String, 1),
+				new SqlParameterData("@B05", DbType.String, 1),
+				new SqlParameterData("@B06", DbType.String, 1),
+				new SqlParameterData("@B07", DbType.String, 1),
+				new SqlParameterData("@B08", DbType.String, 1),
+				new SqlParameterData("@B09", DbType.String, 1),
+				new SqlParameterData("@B10", DbType.String, 1),
+				new SqlParameterData("@B11", DbType.String, 1),
+				new SqlParameterData("@B12", DbType.String, 1),
+				new SqlParameterData("@B13", DbType.String, 1),
+				new SqlParameterData("@B14", DbType.String, 1),
+				new SqlParameterData("@B15", DbType.String, 1),
+				new SqlParameterData("@Z01", DbType.Single),
+				new SqlParameterData("@Z02", DbType.Single),
+				new SqlParameterData("@Z03", DbType.Single),
+				new SqlParameterData("@Z04", DbType.Single),
+				new SqlParameterData("@Z05", DbType.Single),
+				new SqlParameterData("@Z06", DbType.Single),
+				new SqlParameterData("@Z07", DbType.Single),
+				new SqlParameterData("@Z08", DbType.Single),
+				new SqlParameterData("@Z09", DbType.Single),
+				new SqlParameterData("@Z10", DbType.Single),
+				new SqlParameterData("@Z11", DbType.Single),
+				new SqlParameterData("@Z12", DbType.Single),
+				new SqlParameterData("@Z13", DbType.Single),
+				new SqlParameterData("@Z14", DbType.Single),
+				new SqlParameterData("@Z15", DbType.Single),
+				new SqlParameterData("@Frei1", DbType.String, 255),
+				new SqlParameterData("@Frei2", DbType.String, 255),
+				new SqlParameterData("@Frei3", DbType.String, 255),
+				new SqlParameterData("@Frei4", DbType.String, 255),
+				new SqlParameterData("@Frei5", DbType.String, 255),
+				new SqlParameterData("@Frei6", DbType.String, 255),
+				new SqlParameterData("@Frei7", DbType.String, 255),
+				new SqlParameterData("@Frei8", DbType.String, 255),
+				new SqlParameterData("@Frei9", DbType.String, 255),
+				new SqlParameterData("@Frei10", DbType.String, 255),
+				new SqlParameterData("@Frei11", DbType.String, 255),
+				new SqlParameterData("@Frei12", DbType.String, 255),
+				new SqlParameterData("@Frei13", DbType.String, 255),
+				new SqlParameterData("@Frei14", DbType.String, 255),
+				new SqlParameterData("@Frei15", DbType.String, 255),
+				new SqlParameterData("@Subdir", DbType.String, 20),
+				new SqlParameterData("@Subdircreated", DbType.String, 1),
+				new SqlParameterData("@Kehrplanankunde", DbType.String, 1),
+				new SqlParameterData("@Terminanmerkung", DbType.String, 255),
+				new SqlParameterData("@Kehrplantext", DbType.String),
+				new SqlParameterData("@Wunschtag", DbType.Int16),
+				new SqlParameterData("@Bezirkskennziffer", DbType.Int32),
+				new SqlParameterData("@Gwrcode", DbType.String, 40),
+				new SqlParameterData("@Mitarbeiternotiz", DbType.String),
+				new SqlParameterData("@Bestelldatum", DbType.DateTime),
+				new SqlParameterData("@Bestellung1", DbType.String, 255),
+				new SqlParameterData("@Bestellung2", DbType.String, 255),
+				new SqlParameterData("@Bestellung3", DbType.String, 255),
+				new SqlParameterData("@Bestellung4", DbType.String, 255),
+				new SqlParameterData("@Agwrobjnr", DbType.String, 10),
+				new SqlParameterData("@Agwrsubcode", DbType.String, 4),
+				new SqlParameterData("@Insketchchim", DbType.String, 1),
+				new SqlParameterData("@Latitude", DbType.Double),
+				new SqlParameterData("@Longitude", DbType.Double),
+				new SqlParameterData("@Bearbeitungdatum", DbType.DateTime),
+				new SqlParameterData("@Bearbeitungkz", DbType.String, 2)
+			},
+			ParameterCreated = true
+        };
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace LorleVel
+{
+    /// <summary>
+    /// Conditions joined by "&amp;&amp;"; there is no "or" operator. Empty parts are skipped.
+    /// </summary>
+    public class FilterConditions : List<FilterCondition>
+    {
+        public FilterConditions(string filter)
+        {
+            BuildCondititionList(filter);
+        }
+
+        private void BuildCondititionList(string filter)
+        {
+            string[] parts = filter.Split(new string[] { "&&" }, StringSplitOptions.RemoveEmptyEntries);
+
+            foreach (string fValue in parts)
+            {
+                Add(new FilterCondition(fValue));
+            }
+        }
+    }
+}

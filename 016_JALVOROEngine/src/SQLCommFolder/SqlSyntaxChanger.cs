@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using DBLoader.DataModuls;
+using BraneRa;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using JALVORO.DataHandler;
+using JALVORO.DataHandler.DataModuls;
+using JALVORO.Engine.Helper;
+
+namespace JALVORO.Engine.SQLCommFolder;
+
+/// <summary>
+/// Adapts SQL written for the mobile dialect to the server databases; mobile SQL passes through
+/// unchanged apart from the error flag.
+/// </summary>
+public static class SqlSyntaxChanger
+{
+    /// <summary>
+    /// Formats the Sql-String for a MySql or FireBird-Database before this is executed
+    /// </summary>
+    public static SqlCommand ChangeSyntax(string inputSql, bool isMobile, bool ignoreError = false)
+    {
+        // Checks run in order: the first matching rewrite wins, so a DELETE inside an INSERT OR
+        // IGNORE text is never converted.
+        if (!isMobile)
+        {
+            // change to MySQL and Firebird parameter-Syntax  "..." => '...' 
+            string s = inputSql.Replace("\"", "'");
+
+            // execute successfully when at least one record succeeds   
+            if (s.StartsWith("INSERT OR IGNORE", System.StringComparison.InvariantCultureIgnoreCase)) return new SqlCommand(s.Remove(7, 9), true); // FB
+            // Case-sensitive match, unlike the StartsWith above, so only an upper-case phrase
+            // further inside the text is replaced.
+            if (s.Contains("INSERT OR IGNORE"))
+            {
+                return new SqlCommand(s.Replace("INSERT OR IGNORE", "INSERT"), true); // IbExpert
+            }
+
+            // Inserts into MOBILECHANGES always ignore errors, whatever the caller passed.
+            if (s.Contains("INSERT INTO MOBILECHANGES"))
+                return new SqlCommand(s, true);
+
+            if (s.Contains("DELETE FROM"))
+                return new SqlCommand(SQLDeleteRules.ConvertDeleteSql(s), true);
+
+            return new SqlCommand(s, ignoreError);
+        }
+        return new SqlCommand(inputSql, ignoreError);
+    }
+
+
+    /// <summary>
+    /// Builds a Firebird UPDATE OR INSERT with MATCHING; only writable DbProperty properties with a
+    /// non-null value become columns, so nulls keep the stored value.
+    /// </summary>
+    public static string CreateInsertOrUpdate(string tableName, string matchigProperies, object record)
+    {
+        if (record == null) return null;
+        StringBuilder fields = new StringBuilder();
+        StringBuilder values = new StringBuilder();
+        fields.AppendLine("UPDATE OR INSERT into " + tableName + " (");
+        values.AppendLine("VALUES(");
+        foreach (PropertyInfo info in record.GetType().GetProperties())
+        {
+            if (Attribute.GetCustomAttribute(info, typeof(DbProperty)) is DbProperty attribute)
+            {
+                if (attribute.ReadOnly) continue;
+                object o = info.GetValue(record);
+                if (o != null)
+                {
+                    fields.Append(info.Name.ToUpper() + ", ");
+                    values.Append("@" + info.Name.ToUpper() + ", ");
+                }
+            }
+        }
+        var s1 = fields.ToString();
+        // Drops the trailing ", ". If no property qualifies, this cuts the line break from the
+        // header instead and the statement has no columns.
+        s1 = s1.Substring(0, s1.Length - 2);
+        var s2 = values.ToString();
+        s2 = s2.Substring(0, s2.Length - 2);
+        // Example: properties Id and Name, matching "ID" give "UPDATE OR INSERT into T (\nID,
+        // NAME)\nVALUES(\n@ID, @NAME)\n MATCHING(ID)".
+        return s1 + ")\n" + s2 + ")\n MATCHING(" + matchigProperies + ")";
+    }
+
+    /// <summary>
+    /// Same column rules as CreateInsertOrUpdate, without the MATCHING clause.
+    /// </summary>
+    public static string CreateInsert(string tableName, object record)
+    {
+        if (record == null) return null;
+        StringBuilder fields = new StringBuilder();
+        StringBuilder values = new StringBuilder();
+        fields.AppendLine("INSERT into " + tableName + " (");
+        values.AppendLine("VALUES(");
+        foreach (PropertyInfo info in record.GetType().GetProperties())
+        {
+            if (Attribute.GetCustomAttribute(info, typeof(DbProperty)) is DbProperty attribute)
+            {
+                if (attribute.ReadOnly) continue;
+                object o = info.GetValue(record);
+                if (o != null)
+                {
+                    fields.Append(info.Name.ToUpper() + ", ");
+                    values.Append("@" + info.Name.ToUpper() + ", ");
+                }
+            }
+        }
+        var s1 = fields.ToString();
+        s1 = s1.Substring(0, s1.Length - 2);
+        var s2 = values.ToString();
+        s2 = s2.Substring(0, s2.Length - 2);
+        return s1 + ")\n" + s2 + ")";
+    }
+
+
+    /// <summary>
+    /// Adds a parameter for every writable DbProperty, including null ones, so the set can be
+    /// larger than the column list built above; unused names must be tolerated by the command.
+    /// </summary>
+    public static void LoadParams(SqlCommand sql, object record)
+    {
+        if (record == null) return;
+        foreach (PropertyInfo info in record.GetType().GetProperties())
+        {
+            if (Attribute.GetCustomAttribute(info, typeof(DbProperty)) is DbProperty attribute)
+            {
+                if (attribute.ReadOnly) continue;
+                object o = info.GetValue(record);
+                // SQLite columns store booleans as "J"/"N"; anything not a true bool, null
+                // included, becomes "N".
+                if (attribute.DbtType == DataBaseTypes.Sqlite) //SQLITE
+                {
+                    o = o != null && o is bool && (bool)o ? "J" : "N";
+                }
+
+                // Every parameter is typed String whatever the value's real type.
+                SqlParameterData data = new SqlParameterData("@" + info.Name.ToUpper(), System.Data.DbType.String, o);
+                sql.Parameters.Add(data);
+            }
+        }
+    }
+}

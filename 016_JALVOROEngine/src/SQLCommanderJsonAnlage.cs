@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using BraneRa;
+using Newtonsoft.Json;
+using QuaneNo.Base;
+using QuaneNo.Records.DataRecords;
+using MeldaVex;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using JALVORO.Engine.SQLCommFolder;
+
+namespace JALVORO.Engine
+{
+	internal class SQLCommanderJsonAnlage : SQLCommanderBase
+	{
+		private short mobOpt;
+
+		protected SQLCommanderJsonAnlage(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema): base(record, devInfo)
+		{
+			mobOpt = mobileOptions;
+			SqlCommands.Clear();
+		}
+
+		public static SQLCommanderJsonAnlage NewInstance<T>(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema) where T : DataAnlage
+		{
+			SQLCommanderJsonAnlage tmp = new SQLCommanderJsonAnlage(record, devInfo, mobileOptions, dbSchema);
+			tmp.Initialize<T>(record);
+			return tmp;
+		}
+
+		protected void Initialize<T>(RecordChange record) where T : DataAnlage
+		{
+			applyState = this.CreateSqlCommands<T>(record.Data) ? this.CheckApplyState(record) : ApplyMode.SyntaxErrorXml;
+		}
+
+		private bool CreateSqlCommands<T>(string recordData) where T : DataAnlage
+		{
+			try
+			{
+				T queue = JsonConvert.DeserializeObject<T>(recordData);
+				if (queue == null)
+					return false;
+
+				SqlCommand insertAnlage =
+					queue.CreateInsertOrUpdate("RAUCHFANG", "OBJEKT, BEZEICHNUNG")
+						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile);
+
+				insertAnlage.OmitCommandQueue = true;
+				insertAnlage.LoadParams(queue);
+				SqlCommands.Add(insertAnlage);
+
+				CreateFeuerstaetteSql(queue);
+				CreateMessungSql(queue);
+				CreateAufgabenSql(queue);
+			}
+			catch (Exception myException)
+			{
+				SingletonProvider<BellaNex>.Instance.Add(myException);
+				return false;
+			}
+
+			return true;
+		}
+
+		private void CreateFeuerstaetteSql(DataAnlage anlage)
+		{
+			if (anlage?.DataFeuerstaette == null)
+				return;
+
+			foreach (DiFeuerstaette feuerstaette in anlage.DataFeuerstaette)
+			{
+				SqlCommand insertFs =
+					feuerstaette.CreateInsertOrUpdate("FEUERSTAETTE", "OBJEKT, BEZEICHNUNG")
+						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile, true);
+
+				insertFs.OmitCommandQueue = true;
+				insertFs.LoadParams(feuerstaette);
+				SqlCommands.Add(insertFs);
+			}
+		}
+
+		private void CreateMessungSql(DataAnlage anlage)
+		{
+			if (anlage?.DataEmission == null)
+				return;
+
+			foreach (DiEmission messung in anlage.DataEmission)
+			{
+				SqlCommand insertFs =
+					messung.CreateInsertOrUpdate("EMISSION", "OBJEKT, ID")
+						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile, true);
+
+				insertFs.OmitCommandQueue = true;
+				insertFs.LoadParams(messung);
+				SqlCommands.Add(insertFs);
+			}
+		}
+
+		private void CreateAufgabenSql(DataAnlage anlage)
+		{
+			if (anlage?.DataAufgaben == null)
+				return;
+
+			foreach (DiAufgaben aufgabe in anlage.DataAufgaben)
+			{
+				SqlCommand insertDi =
+					aufgabe.CreateInsertOrUpdate("AUFGABEN", "OBJEKT, ID")
+						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile, true);
+
+				insertDi.OmitCommandQueue = true;
+				insertDi.LoadParams(aufgabe);
+				if (insertDi.Parameters?.FirstOrDefault(p => "@Datum".Equals(p.Name, StringComparison.CurrentCultureIgnoreCase)) is {} par)
+					par.Value = null;
+				SqlCommands.Add(insertDi);
+			}
+		}
+	}
+}

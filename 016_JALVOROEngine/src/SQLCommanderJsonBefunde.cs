@@ -1,0 +1,60 @@
+using System;
+using BraneRa;
+using Newtonsoft.Json;
+using QuaneNo.Base;
+using QuaneNo.Records.DataRecords;
+using MeldaVex;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using JALVORO.Engine.SQLCommFolder;
+
+namespace JALVORO.Engine
+{
+	internal class SQLCommanderJsonBefunde : SQLCommanderBase
+	{
+		private short mobOpt;
+
+		protected SQLCommanderJsonBefunde(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema): base(record, devInfo)
+		{
+			mobOpt = mobileOptions;
+			SqlCommands.Clear();
+		}
+
+		public static SQLCommanderJsonBefunde NewInstance<T>(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema) where T : DiBefund
+		{
+			SQLCommanderJsonBefunde tmp = new SQLCommanderJsonBefunde(record, devInfo, mobileOptions, dbSchema);
+			tmp.Initialize<T>(record);
+			return tmp;
+		}
+
+		protected void Initialize<T>(RecordChange record) where T : DiBefund
+		{
+			applyState = this.CreateSqlCommands<T>(record.Data) ? this.CheckApplyState(record) : ApplyMode.SyntaxErrorXml;
+		}
+
+		private bool CreateSqlCommands<T>(string recordData) where T : DiBefund
+		{
+			try
+			{
+				T queue = JsonConvert.DeserializeObject<T>(recordData);
+				if (queue == null)
+					return false;
+
+				SqlCommand insertAnlage =
+					queue.CreateInsertOrUpdate("BEFUND", "OBJEKT, ID")
+						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile);
+
+				insertAnlage.OmitCommandQueue = true;
+				insertAnlage.LoadParams(queue);
+				SqlCommands.Add(insertAnlage);
+			}
+			catch (Exception myException)
+			{
+				SingletonProvider<BellaNex>.Instance.Add(myException);
+				return false;
+			}
+
+			return true;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using PDF.Parser.Interfaces;
+using PDF.Records.EntityEnhanced;
+using PDF.Records.TableEnhanced;
+using ScriptEngine;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+
+namespace PDF.Engine.RecordSets
+{
+  public class RsMessgeraete : ParserRecordSet<PMessgeraet>
+  {
+    public RsMessgeraete(DbController cont, IScriptData scriptData, PrepareLoadDelegate doOnPrepareLoad, string tableName)
+      : base(cont, scriptData, doOnPrepareLoad, tableName)
+    {
+    }
+
+
+    protected override RecordList<PMessgeraet> LoadDbList(string? listName)
+    {
+      // Same loading path as the other sets. Posting raises DoOnPostChanges, and InternalLoadList
+      // attaches the tracking hooks.
+      var dateList = new RecordList<PMessgeraet>(listName, DbConn,
+        TableFactoryPdf.GetTableObjMessgeraet(Controller.DevInfo.DbLoader.DbVersion));
+      dateList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dateList);
+      return dateList;
+    }
+  }
+}

@@ -1,0 +1,31 @@
+using BraneRa;
+using PDF.Parser.Interfaces;
+using PDF.Records;
+using PDF.Records.EntityEnhanced;
+using PDF.Records.TableEnhanced;
+using ScriptEngine;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+
+namespace PDF.Engine.RecordSets
+{
+  public class RsMitarbeiter : ParserPersonRecordSet<PMitarbeiter>
+  {
+    public RsMitarbeiter(DbController cont, IScriptData scriptData, PrepareLoadDelegate doOnPrepareLoad, string tableName)
+      : base(cont, scriptData, doOnPrepareLoad, tableName)
+    {
+    }
+
+
+    protected override RecordList<PMitarbeiter> LoadDbList(string? listName)
+    {
+      // Same loading path as the other sets. Posting raises DoOnPostChanges, and InternalLoadList
+      // attaches the tracking hooks.
+      var dateList = new RecordList<PMitarbeiter>(listName, DbConn,
+        TableFactoryPdf.GetTableMitarbeiter(Controller.DevInfo.DbLoader.DbVersion));
+      dateList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dateList);
+      return dateList;
+    }
+  }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Linq;
+using BraneRa;
+
+namespace MAILEngine
+{
+    public class MailDummyMailItem : ActractMailItem, IMailItem
+    {
+        public MailDummyMailItem(string sendedPath, IGrouping<string, PdfInfo> pdfGroup)
+            : base(sendedPath, pdfGroup)
+        {
+        }
+
+        public bool Send(bool showBeforeSend)
+        {
+            try 
+            { 
+                MoveToSended();
+                return true;
+            }
+            catch (Exception ex) 
+            { 
+                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error); 
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using PDF.Parser.Interfaces;
+using BraneRa;
+using PDF.Parser.Frm.Formfields;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace PDF.Parser.Configs
+{
+	public class FrmDoc : BaseDoc, IDocument
+	{
+		private string pdfPreviewName;
+		public string PdfPreviewName
+		{ get { return pdfPreviewName; } }
+
+		/// <summary>
+		/// A new form is written empty to disk first, then named, given a /CONFIGFILES entry
+		/// pointing at the .xml beside it, and saved again with those properties.
+		/// </summary>
+		public FrmDoc(FileInfo fileinfo, string configDir, bool isNew = false) : base(fileinfo, configDir)
+		{
+			if (isNew)
+			{
+				var tempSerializer = new XmlSerializer(typeof(FormConfig));
+				Document = new FormConfig();
+				using (var tw = new StreamWriter(fileinfo.FullName))
+				{
+					tempSerializer.Serialize(tw, Document);
+				}
+				Document.Name = fileinfo.Name;
+				var nam = Path.ChangeExtension(fileinfo.Name, ".xml");
+				// The trailing semicolon matches the list format read by
+				// GetSplittedStringProperty.
+				Properties.Add("/CONFIGFILES", nam + ";");
+				DefineConfigFiles();
+				SaveTemplate(null);
+			}
+			else
+			{
+				using (var tr = new StreamReader(fileinfo.FullName))
+				{
+					var tempSerializer = new XmlSerializer(typeof(FormConfig));
+					Document = (FormConfig)tempSerializer.Deserialize(tr);
+				}
+				// Read before DefineConfigFiles, from properties already merged with the user's
+				// overrides.
+				pdfPreviewName = GetProperty("/OPENPDF")?.Value;
+				DefineConfigFiles();
+			}
+		}
+
+		public FormConfig Document { get; }
+		private IFormView formView;
+		public IFormView FormView
+		{ get { return formView; } }
+
+		public IDocView DocView
+		{ get { return FormView; } }
+
+		public override List<IParserPage> Tabs
+		{
+			get
+			{
+				var fc = Document;
+				if (fc == null) return null;
+				var fts = fc.Tabs;
+				return fts?.Cast<IParserPage>().ToList();
+			}
+		}
+
+		/// <summary>
+		/// Collects each distinct non-null icon file from tabs, button fields and list box add,
+		/// delete and edit icons, in first-seen order; empty when there are no tabs.
+		/// </summary>
+		public IEnumerable<string> GetRequiredFiles()
+		{
+			var rf = new List<string>();
+			if (Document?.Tabs != null)
+			{
+				foreach (var fft in Document?.Tabs)
+				{
+					if (fft.IconFile != null && !rf.Contains(fft.IconFile)) rf.Add(fft.IconFile);
+					foreach (var ffb in fft.Fields)
+					{
+						switch (ffb)
+						{
+							case ButtonFormField x:
+								if (x.IconFile != null && !rf.Contains(x.IconFile)) rf.Add(x.IconFile);
+								break;
+							case ListBoxFormField ffl:
+							{
+								if (ffl.IconAdd != null && !rf.Contains(ffl.IconAdd)) rf.Add(ffl.IconAdd);
+								if (ffl.IconDelete != null && !rf.Contains(ffl.IconDelete)) rf.Add(ffl.IconDelete);
+								if (ffl.IconEdit != null && !rf.Contains(ffl.IconEdit)) rf.Add(ffl.IconEdit);
+								break;
+							}
+						}
+					}
+				}
+			}
+			return rf;
+		}
+
+
+
+		/// <summary>
+		/// A null filename overwrites the form's own file. The file is written as UTF-16, and on
+		/// failure the error is logged, not thrown.
+		/// </summary>
+		public void SaveTemplate(string filename)
+		{
+			try
+			{
+				SaveProperties();
+				var tempSerializer = new XmlSerializer(typeof(FormConfig));
+				using (var fs = new FileStream(filename ?? FileInfo.FullName, FileMode.Create))
+				using (var tw = new StreamWriter(fs, Encoding.Unicode))
+				{
+					tempSerializer.Serialize(tw, Document);
+				}
+			}
+			catch (Exception ex)
+			{
+				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+			}
+		}
+
+		public void PrepareDestination(IFormView view)
+		{
+			formView = view;
+		}
+
+		/// <summary>
+		/// An empty property list on the document is replaced by a new list that is attached, so
+		/// later additions are saved with the document.
+		/// </summary>
+		protected override LorleVel.PropertyList GetProperties()
+		{
+			var tpl = new LorleVel.PropertyList();
+			if (Document == null) return tpl;
+			if (Document.Properties != null && Document.Properties.Items.Count > 0)
+			{
+				return Document.Properties;
+			}
+			Document.Properties = tpl;
+			return tpl;
+		}
+
+		protected override void SaveProperties()
+		{
+			Document.Properties = Properties;
+		}
+
+		protected override IParserFieldCollection GetTemplate()
+		{
+			return Document;
+		}
+	}
+}

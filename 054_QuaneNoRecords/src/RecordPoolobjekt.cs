@@ -1,0 +1,11 @@
+using QuaneNo.Base;
+
+namespace QuaneNo.Records
+{
+    /// <summary>
+    /// Pool building record with all behaviour in EPoolobjekt.
+    /// </summary>
+    public class RecordPoolobjekt : EPoolobjekt
+    {
+    }
+}
