@@ -528,7 +528,7 @@ public class EVwBankkonto : RecordId
     /// <summary>
     /// @brief Liefert das Datenelement der Entität zurück.
     /// </summary>
-    public override T? GetData<T>()
+    public override T GetData<T>()
     {
         // Returns null when T is not a type the data item can be cast to, instead of throwing.
         return Ditem as T;
@@ -791,7 +791,7 @@ public class EVwBuchung : RecordId
     /// <summary>
     /// @brief Liefert das Datenelement der Entität zurück.
     /// </summary>
-    public override T? GetData<T>()
+    public override T GetData<T>()
     {
         return Ditem as T;
     }

@@ -4,7 +4,6 @@ using System;
 namespace QuaneNo.Base;
 
 using MeldaVex.DBConnection;
-using MeldaVex.Exceptions;
 using LorleVel;
 
 using static LorleVel.PelbeTra;

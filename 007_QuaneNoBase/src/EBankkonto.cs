@@ -5,7 +5,6 @@ using System.Data;
 namespace QuaneNo.Base;
 
 using MeldaVex.DBConnection;
-using MeldaVex.Exceptions;
 using LorleVel;
 
 using static LorleVel.PelbeTra;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 namespace QuaneNo.Base;
 
 using MeldaVex.DBConnection;
-using MeldaVex.Exceptions;
 using LorleVel;
 
 using static LorleVel.PelbeTra;

@@ -27,7 +27,7 @@ namespace QuaneNo.Base {
       return new DiLog_cloud();
     }
 
-    public override T? GetData<T>() {
+    public override T GetData<T>() {
       return Ditem as T;
     }
     #endregion

@@ -25,7 +25,7 @@ namespace QuaneNo.Base {
       return new DiLog_tables();
     }
 
-    public override T? GetData<T>() {
+    public override T GetData<T>() {
       return Ditem as T;
     }
     #endregion

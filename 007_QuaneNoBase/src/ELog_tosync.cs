@@ -24,7 +24,7 @@ namespace QuaneNo.Base {
       return new DiLog_tosync();
     }
 
-    public override T? GetData<T>() {
+    public override T GetData<T>() {
       return Ditem as T;
     }
     #endregion

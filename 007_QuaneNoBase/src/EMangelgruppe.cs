@@ -23,7 +23,7 @@ namespace QuaneNo.Base {
       return new DiMangelgruppe();
     }
 
-    public override T? GetData<T>() {
+    public override T GetData<T>() {
       return Ditem as T;
     }
     #endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using QuaneNo.Attr;
-using QuaneNo.Types;
 using MeldaVex.DBConnection;
 using LorleVel;
 using System.Data;

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using LorleVel;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base
@@ -183,5 +185,230 @@ namespace QuaneNo.Base
     public DateTime? Datum { get; set; }
     [DbProperty]
     public int? Person { get; set; }
+  }
+
+  public partial class EPerson : RecordId
+  {
+    public DiPerson Ditem => ditem ?? (ditem = CreateDataItem() as DiPerson);
+    private DiPerson ditem;
+    protected override DiBase CreateDataItem() { return new DiPerson(); }
+    public override T GetData<T>() { return Ditem as T; }
+    protected override int? IdGetter() { return Ditem.Id; }
+    protected override void IdSetter(int? value) { Ditem.Id = value; }
+
+// ReSharper disable InconsistentNaming
+    public EPerson()
+    {
+      Ditem.Name1 = null;
+    }
+
+
+    public string Name1
+    {
+      get => Ditem.Name1;
+      set => Ditem.Name1 = SetPropValue("Name1", Ditem.Name1, value, true);
+    }
+
+    public string Name2
+    {
+      get => Ditem.Name2;
+      set => Ditem.Name2 = SetPropValue("Name2", Ditem.Name2, value, true);
+    }
+
+    public string Name3
+    {
+      get => Ditem.Name3;
+      set => Ditem.Name3 = SetPropValue("Name3", Ditem.Name3, value, true);
+    }
+
+    public int? Adresse
+    {
+      get => Ditem.Adresse;
+      set => Ditem.Adresse = SetPropValue("Adresse", Ditem.Adresse, value, true);
+    }
+
+    public string Tel1
+    {
+      get => Ditem.Tel1;
+      set => Ditem.Tel1 = SetPropValue("Tel1", Ditem.Tel1, value, true);
+    }
+
+    public string Tel2
+    {
+      get => Ditem.Tel2;
+      set => Ditem.Tel2 = SetPropValue("Tel2", Ditem.Tel2, value, true);
+    }
+
+    public string Email
+    {
+      get => Ditem.Email;
+      set => Ditem.Email = SetPropValue("Email", Ditem.Email, value, true);
+    }
+
+    public int? Blz
+    {
+      get => Ditem.Blz;
+      set => Ditem.Blz = SetPropValue("Blz", Ditem.Blz, value, true);
+    }
+
+    public string Ktonr
+    {
+      get => Ditem.Ktonr;
+      set => Ditem.Ktonr = SetPropValue("Ktonr", Ditem.Ktonr, value, true);
+    }
+
+    public string Fax
+    {
+      get => Ditem.Fax;
+      set => Ditem.Fax = SetPropValue("Fax", Ditem.Fax, value, true);
+    }
+
+    public string Titel
+    {
+      get => Ditem.Titel;
+      set => Ditem.Titel = SetPropValue("Titel", Ditem.Titel, value, true);
+    }
+
+    public string Anrede
+    {
+      get => Ditem.Anrede;
+      set => Ditem.Anrede = SetPropValue("Anrede", Ditem.Anrede, value, true);
+    }
+
+    public string Vorname
+    {
+      get => Ditem.Vorname;
+      set => Ditem.Vorname = SetPropValue("Vorname", Ditem.Vorname, value, true);
+    }
+
+    public short? Hnr
+    {
+      get => Ditem.Hnr;
+      set => Ditem.Hnr = SetPropValue("Hnr", Ditem.Hnr, value, true);
+    }
+
+    public string Hnrtxt
+    {
+      get => Ditem.Hnrtxt;
+      set => Ditem.Hnrtxt = SetPropValue("Hnrtxt", Ditem.Hnrtxt, value, true);
+    }
+
+    public string Www
+    {
+      get => Ditem.Www;
+      set => Ditem.Www = SetPropValue("Www", Ditem.Www, value, true);
+    }
+
+    public string Kennwort
+    {
+      get => Ditem.Kennwort;
+      set => Ditem.Kennwort = SetPropValue("Kennwort", Ditem.Kennwort, value, true);
+    }
+
+    public int? Lastchangeid
+    {
+      get => Ditem.Lastchangeid;
+      set => Ditem.Lastchangeid = SetPropValue("Lastchangeid", Ditem.Lastchangeid, value, true);
+    }
+
+    public string Tel3
+    {
+      get => Ditem.Tel3;
+      set => Ditem.Tel3 = SetPropValue("Tel3", Ditem.Tel3, value, true);
+    }
+
+    public short? Smsindex
+    {
+      get => Ditem.Smsindex;
+      set => Ditem.Smsindex = SetPropValue("Smsindex", Ditem.Smsindex, value, true);
+    }
+
+    public string Email2
+    {
+      get => Ditem.Email2;
+      set => Ditem.Email2 = SetPropValue("Email2", Ditem.Email2, value, true);
+    }
+
+    public short? Emailpermission
+    {
+      get => Ditem.Emailpermission;
+      set => Ditem.Emailpermission = SetPropValue("Emailpermission", Ditem.Emailpermission, value, true);
+    }
+
+
+    public override bool LoadProperty(IDataReader reader, string propName, int index)
+    {
+      switch (CheckPrefix(propName))
+      {
+        case "NAME1":
+          Ditem.Name1 = reader.ReadStringValue(index);
+          return true;
+        case "NAME2":
+          Ditem.Name2 = reader.ReadStringValue(index);
+          return true;
+        case "NAME3":
+          Ditem.Name3 = reader.ReadStringValue(index);
+          return true;
+        case "ADRESSE":
+          Ditem.Adresse = reader.ReadIntValue(index);
+          return true;
+        case "TEL1":
+          Ditem.Tel1 = reader.ReadStringValue(index);
+          return true;
+        case "TEL2":
+          Ditem.Tel2 = reader.ReadStringValue(index);
+          return true;
+        case "EMAIL":
+          Ditem.Email = reader.ReadStringValue(index);
+          return true;
+        case "BLZ":
+          Ditem.Blz = reader.ReadIntValue(index);
+          return true;
+        case "KTONR":
+          Ditem.Ktonr = reader.ReadStringValue(index);
+          return true;
+        case "FAX":
+          Ditem.Fax = reader.ReadStringValue(index);
+          return true;
+        case "TITEL":
+          Ditem.Titel = reader.ReadStringValue(index);
+          return true;
+        case "ANREDE":
+          Ditem.Anrede = reader.ReadStringValue(index);
+          return true;
+        case "VORNAME":
+          Ditem.Vorname = reader.ReadStringValue(index);
+          return true;
+        case "HNR":
+          Ditem.Hnr = reader.ReadShortValue(index);
+          return true;
+        case "HNRTXT":
+          Ditem.Hnrtxt = reader.ReadStringValue(index);
+          return true;
+        case "WWW":
+          Ditem.Www = reader.ReadStringValue(index);
+          return true;
+        case "KENNWORT":
+          Ditem.Kennwort = reader.ReadStringValue(index);
+          return true;
+        case "LASTCHANGEID":
+          Ditem.Lastchangeid = reader.ReadIntValue(index);
+          return true;
+        case "TEL3":
+          Ditem.Tel3 = reader.ReadStringValue(index);
+          return true;
+        case "SMSINDEX":
+          Ditem.Smsindex = reader.ReadShortValue(index);
+          return true;
+        case "EMAIL2":
+          Ditem.Email2 = reader.ReadStringValue(index);
+          return true;
+        case "EMAILPERMISSION":
+          Ditem.Emailpermission = reader.ReadShortValue(index);
+          return true;
+        default:
+          return base.LoadProperty(reader, propName, index);
+      }
+    }
   }
 }

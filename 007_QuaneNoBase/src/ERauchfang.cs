@@ -1358,347 +1358,347 @@ namespace QuaneNo.Base {
       // class, so a new column needs both a case here and a property above.
       switch (CheckPrefix(propName)) {
         case "OBJEKT":
-          Ditem.Objekt = ReadStringValue(reader, index);
+          Ditem.Objekt = reader.ReadStringValue(index);
           return true;
         case "BEZEICHNUNG":
-          Ditem.Bezeichnung = ReadStringValue(reader, index);
+          Ditem.Bezeichnung = reader.ReadStringValue(index);
           return true;
         case "TYPBEZEICHNUNG":
-          Ditem.Typbezeichnung = ReadStringValue(reader, index);
+          Ditem.Typbezeichnung = reader.ReadStringValue(index);
           return true;
         case "DURCHMESSER1":
-          Ditem.Durchmesser1 = ReadFloatValue(reader, index);
+          Ditem.Durchmesser1 = reader.ReadFloatValue(index);
           return true;
         case "DURCHMESSER2":
-          Ditem.Durchmesser2 = ReadFloatValue(reader, index);
+          Ditem.Durchmesser2 = reader.ReadFloatValue(index);
           return true;
         case "FANGHOEHE":
-          Ditem.Fanghoehe = ReadFloatValue(reader, index);
+          Ditem.Fanghoehe = reader.ReadFloatValue(index);
           return true;
         case "FANGART":
-          Ditem.Fangart = ReadStringValue(reader, index);
+          Ditem.Fangart = reader.ReadStringValue(index);
           return true;
         case "WAERMESCHUTZ":
-          Ditem.Waermeschutz = ReadShortValue(reader, index);
+          Ditem.Waermeschutz = reader.ReadShortValue(index);
           return true;
         case "BEFEUERUNG":
-          Ditem.Befeuerung = ReadBoolValue(reader, index);
+          Ditem.Befeuerung = reader.ReadBoolValue(index);
           return true;
         case "KEHRTUER":
-          Ditem.Kehrtuer = ReadBoolValue(reader, index);
+          Ditem.Kehrtuer = reader.ReadBoolValue(index);
           return true;
         case "PUTZTUER":
-          Ditem.Putztuer = ReadBoolValue(reader, index);
+          Ditem.Putztuer = reader.ReadBoolValue(index);
           return true;
         case "ZUGANG":
-          Ditem.Zugang = ReadBoolValue(reader, index);
+          Ditem.Zugang = reader.ReadBoolValue(index);
           return true;
         case "NOTIZ":
-          Ditem.Notiz = ReadStringValue(reader, index);
+          Ditem.Notiz = reader.ReadStringValue(index);
           return true;
         case "LAGE":
-          Ditem.Lage = ReadStringValue(reader, index);
+          Ditem.Lage = reader.ReadStringValue(index);
           return true;
         case "FANGART_DRUCK":
-          Ditem.Fangart_druck = ReadStringValue(reader, index);
+          Ditem.Fangart_druck = reader.ReadStringValue(index);
           return true;
         case "NEBENLUFT":
-          Ditem.Nebenluft = ReadStringValue(reader, index);
+          Ditem.Nebenluft = reader.ReadStringValue(index);
           return true;
         case "EXPLOSION":
-          Ditem.Explosion = ReadStringValue(reader, index);
+          Ditem.Explosion = reader.ReadStringValue(index);
           return true;
         case "BAUSTOFF":
-          Ditem.Baustoff = ReadStringValue(reader, index);
+          Ditem.Baustoff = reader.ReadStringValue(index);
           return true;
         case "KONDENSATABLAUF":
-          Ditem.Kondensatablauf = ReadStringValue(reader, index);
+          Ditem.Kondensatablauf = reader.ReadStringValue(index);
           return true;
         case "KOPFAUSBILDUNG":
-          Ditem.Kopfausbildung = ReadStringValue(reader, index);
+          Ditem.Kopfausbildung = reader.ReadStringValue(index);
           return true;
         case "KLAPPEIMFANG":
-          Ditem.Klappeimfang = ReadStringValue(reader, index);
+          Ditem.Klappeimfang = reader.ReadStringValue(index);
           return true;
         case "LAGEPUTZTUER":
-          Ditem.Lageputztuer = ReadStringValue(reader, index);
+          Ditem.Lageputztuer = reader.ReadStringValue(index);
           return true;
         case "LAGEKEHRTUER":
-          Ditem.Lagekehrtuer = ReadStringValue(reader, index);
+          Ditem.Lagekehrtuer = reader.ReadStringValue(index);
           return true;
         case "KEHRUNGVON":
-          Ditem.Kehrungvon = ReadStringValue(reader, index);
+          Ditem.Kehrungvon = reader.ReadStringValue(index);
           return true;
         case "ANSCHLUSS":
-          Ditem.Anschluss = ReadStringValue(reader, index);
+          Ditem.Anschluss = reader.ReadStringValue(index);
           return true;
         case "ANZAHL":
-          Ditem.Anzahl = ReadShortValue(reader, index);
+          Ditem.Anzahl = reader.ReadShortValue(index);
           return true;
         case "WIRKFANGHOEHE":
-          Ditem.Wirkfanghoehe = ReadFloatValue(reader, index);
+          Ditem.Wirkfanghoehe = reader.ReadFloatValue(index);
           return true;
         case "FREI1":
-          Ditem.Frei1 = ReadStringValue(reader, index);
+          Ditem.Frei1 = reader.ReadStringValue(index);
           return true;
         case "FREI2":
-          Ditem.Frei2 = ReadStringValue(reader, index);
+          Ditem.Frei2 = reader.ReadStringValue(index);
           return true;
         case "FREI3":
-          Ditem.Frei3 = ReadStringValue(reader, index);
+          Ditem.Frei3 = reader.ReadStringValue(index);
           return true;
         case "FREI4":
-          Ditem.Frei4 = ReadStringValue(reader, index);
+          Ditem.Frei4 = reader.ReadStringValue(index);
           return true;
         case "FREI5":
-          Ditem.Frei5 = ReadStringValue(reader, index);
+          Ditem.Frei5 = reader.ReadStringValue(index);
           return true;
         case "FREI6":
-          Ditem.Frei6 = ReadStringValue(reader, index);
+          Ditem.Frei6 = reader.ReadStringValue(index);
           return true;
         case "FREI7":
-          Ditem.Frei7 = ReadStringValue(reader, index);
+          Ditem.Frei7 = reader.ReadStringValue(index);
           return true;
         case "FREI8":
-          Ditem.Frei8 = ReadStringValue(reader, index);
+          Ditem.Frei8 = reader.ReadStringValue(index);
           return true;
         case "FREI9":
-          Ditem.Frei9 = ReadStringValue(reader, index);
+          Ditem.Frei9 = reader.ReadStringValue(index);
           return true;
         case "GRUPPE":
-          Ditem.Gruppe = ReadShortValue(reader, index);
+          Ditem.Gruppe = reader.ReadShortValue(index);
           return true;
         case "FANGSYSTEM":
-          Ditem.Fangsystem = ReadStringValue(reader, index);
+          Ditem.Fangsystem = reader.ReadStringValue(index);
           return true;
         case "SORTFANG":
-          Ditem.Sortfang = ReadStringValue(reader, index);
+          Ditem.Sortfang = reader.ReadStringValue(index);
           return true;
         case "CEZEICHENVORH":
-          Ditem.Cezeichenvorh = ReadBoolValue(reader, index);
+          Ditem.Cezeichenvorh = reader.ReadBoolValue(index);
           return true;
         case "CEZEICHEN":
-          Ditem.Cezeichen = ReadStringValue(reader, index);
+          Ditem.Cezeichen = reader.ReadStringValue(index);
           return true;
         case "ANRGESCHOSSE":
-          Ditem.Anrgeschosse = ReadStringValue(reader, index);
+          Ditem.Anrgeschosse = reader.ReadStringValue(index);
           return true;
         case "UAZEICHENVORH":
-          Ditem.Uazeichenvorh = ReadBoolValue(reader, index);
+          Ditem.Uazeichenvorh = reader.ReadBoolValue(index);
           return true;
         case "UAZEICHEN":
-          Ditem.Uazeichen = ReadStringValue(reader, index);
+          Ditem.Uazeichen = reader.ReadStringValue(index);
           return true;
         case "LASTCHANGEID":
-          Ditem.Lastchangeid = ReadIntValue(reader, index);
+          Ditem.Lastchangeid = reader.ReadIntValue(index);
           return true;
         case "STRINGFELD":
-          Ditem.Stringfeld = ReadStringValue(reader, index);
+          Ditem.Stringfeld = reader.ReadStringValue(index);
           return true;
         case "FTYP":
-          Ditem.Ftyp = ReadShortValue(reader, index);
+          Ditem.Ftyp = reader.ReadShortValue(index);
           return true;
         case "LAENGE":
-          Ditem.Laenge = ReadFloatValue(reader, index);
+          Ditem.Laenge = reader.ReadFloatValue(index);
           return true;
         case "HOEHEKALT":
-          Ditem.Hoehekalt = ReadFloatValue(reader, index);
+          Ditem.Hoehekalt = reader.ReadFloatValue(index);
           return true;
         case "HOEHEDACH":
-          Ditem.Hoehedach = ReadFloatValue(reader, index);
+          Ditem.Hoehedach = reader.ReadFloatValue(index);
           return true;
         case "RINGSPALT":
-          Ditem.Ringspalt = ReadFloatValue(reader, index);
+          Ditem.Ringspalt = reader.ReadFloatValue(index);
           return true;
         case "B01":
-          Ditem.B01 = ReadStringValue(reader, index);
+          Ditem.B01 = reader.ReadStringValue(index);
           return true;
         case "B02":
-          Ditem.B02 = ReadStringValue(reader, index);
+          Ditem.B02 = reader.ReadStringValue(index);
           return true;
         case "B03":
-          Ditem.B03 = ReadStringValue(reader, index);
+          Ditem.B03 = reader.ReadStringValue(index);
           return true;
         case "B04":
-          Ditem.B04 = ReadStringValue(reader, index);
+          Ditem.B04 = reader.ReadStringValue(index);
           return true;
         case "B05":
-          Ditem.B05 = ReadStringValue(reader, index);
+          Ditem.B05 = reader.ReadStringValue(index);
           return true;
         case "B06":
-          Ditem.B06 = ReadStringValue(reader, index);
+          Ditem.B06 = reader.ReadStringValue(index);
           return true;
         case "B07":
-          Ditem.B07 = ReadStringValue(reader, index);
+          Ditem.B07 = reader.ReadStringValue(index);
           return true;
         case "B08":
-          Ditem.B08 = ReadStringValue(reader, index);
+          Ditem.B08 = reader.ReadStringValue(index);
           return true;
         case "B09":
-          Ditem.B09 = ReadStringValue(reader, index);
+          Ditem.B09 = reader.ReadStringValue(index);
           return true;
         case "B10":
-          Ditem.B10 = ReadStringValue(reader, index);
+          Ditem.B10 = reader.ReadStringValue(index);
           return true;
         case "B11":
-          Ditem.B11 = ReadStringValue(reader, index);
+          Ditem.B11 = reader.ReadStringValue(index);
           return true;
         case "B12":
-          Ditem.B12 = ReadStringValue(reader, index);
+          Ditem.B12 = reader.ReadStringValue(index);
           return true;
         case "B13":
-          Ditem.B13 = ReadStringValue(reader, index);
+          Ditem.B13 = reader.ReadStringValue(index);
           return true;
         case "B14":
-          Ditem.B14 = ReadStringValue(reader, index);
+          Ditem.B14 = reader.ReadStringValue(index);
           return true;
         case "B15":
-          Ditem.B15 = ReadStringValue(reader, index);
+          Ditem.B15 = reader.ReadStringValue(index);
           return true;
         case "Z01":
-          Ditem.Z01 = ReadFloatValue(reader, index);
+          Ditem.Z01 = reader.ReadFloatValue(index);
           return true;
         case "Z02":
-          Ditem.Z02 = ReadFloatValue(reader, index);
+          Ditem.Z02 = reader.ReadFloatValue(index);
           return true;
         case "Z03":
-          Ditem.Z03 = ReadFloatValue(reader, index);
+          Ditem.Z03 = reader.ReadFloatValue(index);
           return true;
         case "Z04":
-          Ditem.Z04 = ReadFloatValue(reader, index);
+          Ditem.Z04 = reader.ReadFloatValue(index);
           return true;
         case "Z05":
-          Ditem.Z05 = ReadFloatValue(reader, index);
+          Ditem.Z05 = reader.ReadFloatValue(index);
           return true;
         case "Z06":
-          Ditem.Z06 = ReadFloatValue(reader, index);
+          Ditem.Z06 = reader.ReadFloatValue(index);
           return true;
         case "Z07":
-          Ditem.Z07 = ReadFloatValue(reader, index);
+          Ditem.Z07 = reader.ReadFloatValue(index);
           return true;
         case "Z08":
-          Ditem.Z08 = ReadFloatValue(reader, index);
+          Ditem.Z08 = reader.ReadFloatValue(index);
           return true;
         case "Z09":
-          Ditem.Z09 = ReadFloatValue(reader, index);
+          Ditem.Z09 = reader.ReadFloatValue(index);
           return true;
         case "Z10":
-          Ditem.Z10 = ReadFloatValue(reader, index);
+          Ditem.Z10 = reader.ReadFloatValue(index);
           return true;
         case "Z11":
-          Ditem.Z11 = ReadFloatValue(reader, index);
+          Ditem.Z11 = reader.ReadFloatValue(index);
           return true;
         case "Z12":
-          Ditem.Z12 = ReadFloatValue(reader, index);
+          Ditem.Z12 = reader.ReadFloatValue(index);
           return true;
         case "Z13":
-          Ditem.Z13 = ReadFloatValue(reader, index);
+          Ditem.Z13 = reader.ReadFloatValue(index);
           return true;
         case "Z14":
-          Ditem.Z14 = ReadFloatValue(reader, index);
+          Ditem.Z14 = reader.ReadFloatValue(index);
           return true;
         case "Z15":
-          Ditem.Z15 = ReadFloatValue(reader, index);
+          Ditem.Z15 = reader.ReadFloatValue(index);
           return true;
         case "FREI10":
-          Ditem.Frei10 = ReadStringValue(reader, index);
+          Ditem.Frei10 = reader.ReadStringValue(index);
           return true;
         case "FREI11":
-          Ditem.Frei11 = ReadStringValue(reader, index);
+          Ditem.Frei11 = reader.ReadStringValue(index);
           return true;
         case "FREI12":
-          Ditem.Frei12 = ReadStringValue(reader, index);
+          Ditem.Frei12 = reader.ReadStringValue(index);
           return true;
         case "FREI13":
-          Ditem.Frei13 = ReadStringValue(reader, index);
+          Ditem.Frei13 = reader.ReadStringValue(index);
           return true;
         case "FREI14":
-          Ditem.Frei14 = ReadStringValue(reader, index);
+          Ditem.Frei14 = reader.ReadStringValue(index);
           return true;
         case "FREI15":
-          Ditem.Frei15 = ReadStringValue(reader, index);
+          Ditem.Frei15 = reader.ReadStringValue(index);
           return true;
         case "BEZ1":
-          Ditem.Bez1 = ReadStringValue(reader, index);
+          Ditem.Bez1 = reader.ReadStringValue(index);
           return true;
         case "BEZ2":
-          Ditem.Bez2 = ReadStringValue(reader, index);
+          Ditem.Bez2 = reader.ReadStringValue(index);
           return true;
         case "BEZ3":
-          Ditem.Bez3 = ReadStringValue(reader, index);
+          Ditem.Bez3 = reader.ReadStringValue(index);
           return true;
         case "BAUJAHR":
-          Ditem.Baujahr = ReadShortValue(reader, index);
+          Ditem.Baujahr = reader.ReadShortValue(index);
           return true;
         case "FABRIKAT":
-          Ditem.Fabrikat = ReadStringValue(reader, index);
+          Ditem.Fabrikat = reader.ReadStringValue(index);
           return true;
         case "FANGTYPE":
-          Ditem.Fangtype = ReadStringValue(reader, index);
+          Ditem.Fangtype = reader.ReadStringValue(index);
           return true;
         case "TEMPERATURKLASSE":
-          Ditem.Temperaturklasse = ReadStringValue(reader, index);
+          Ditem.Temperaturklasse = reader.ReadStringValue(index);
           return true;
         case "RUSSBRANDKLASSE":
-          Ditem.Russbrandklasse = ReadStringValue(reader, index);
+          Ditem.Russbrandklasse = reader.ReadStringValue(index);
           return true;
         case "KONDENSATKLASSE":
-          Ditem.Kondensatklasse = ReadStringValue(reader, index);
+          Ditem.Kondensatklasse = reader.ReadStringValue(index);
           return true;
         case "CHKRUSSBRAND":
-          Ditem.Chkrussbrand = ReadStringValue(reader, index);
+          Ditem.Chkrussbrand = reader.ReadStringValue(index);
           return true;
         case "CHKFEUCHTE":
-          Ditem.Chkfeuchte = ReadStringValue(reader, index);
+          Ditem.Chkfeuchte = reader.ReadStringValue(index);
           return true;
         case "CHKLUFT":
-          Ditem.Chkluft = ReadStringValue(reader, index);
+          Ditem.Chkluft = reader.ReadStringValue(index);
           return true;
         case "CHKRUECKSTROM":
-          Ditem.Chkrueckstrom = ReadStringValue(reader, index);
+          Ditem.Chkrueckstrom = reader.ReadStringValue(index);
           return true;
         case "CHKPRUEFOEFFNUNG":
-          Ditem.Chkpruefoeffnung = ReadStringValue(reader, index);
+          Ditem.Chkpruefoeffnung = reader.ReadStringValue(index);
           return true;
         case "KESAHERSTELLERID":
-          Ditem.Kesaherstellerid = ReadIntValue(reader, index);
+          Ditem.Kesaherstellerid = reader.ReadIntValue(index);
           return true;
         case "KESATYPID":
-          Ditem.Kesatypid = ReadIntValue(reader, index);
+          Ditem.Kesatypid = reader.ReadIntValue(index);
           return true;
         case "HERSTELLERID":
-          Ditem.Herstellerid = ReadIntValue(reader, index);
+          Ditem.Herstellerid = reader.ReadIntValue(index);
           return true;
         case "PARTEIID":
-          Ditem.Parteiid = ReadIntValue(reader, index);
+          Ditem.Parteiid = reader.ReadIntValue(index);
           return true;
         case "STOCKWERKID":
-          Ditem.Stockwerkid = ReadIntValue(reader, index);
+          Ditem.Stockwerkid = reader.ReadIntValue(index);
           return true;
         case "RAUCHFANGGRUPPEID":
-          Ditem.Rauchfanggruppeid = ReadIntValue(reader, index);
+          Ditem.Rauchfanggruppeid = reader.ReadIntValue(index);
           return true;
         case "AUSSEN":
-          Ditem.Aussen = ReadBoolValue(reader, index);
+          Ditem.Aussen = reader.ReadBoolValue(index);
           return true;
         case "PROJEKTGUID":
-          Ditem.Projektguid = ReadStringValue(reader, index);
+          Ditem.Projektguid = reader.ReadStringValue(index);
           return true;
         case "GUID":
-          Ditem.Guid = ReadStringValue(reader, index);
+          Ditem.Guid = reader.ReadStringValue(index);
           return true;
         case "LECKRATESOLL":
-          Ditem.Leckratesoll = ReadDoubleValue(reader, index);
+          Ditem.Leckratesoll = reader.ReadDoubleValue(index);
           return true;
         case "LECKRATEIST":
-          Ditem.Leckrateist = ReadDoubleValue(reader, index);
+          Ditem.Leckrateist = reader.ReadDoubleValue(index);
           return true;
         case "BEARBEITUNGDATUM":
           // Read via TryGetDateTime rather than a Read helper, unlike the other columns.
           Ditem.Bearbeitungdatum = reader.TryGetDateTime(index);
           return true;
         case "BEARBEITUNGKZ":
-          Ditem.Bearbeitungkz = ReadStringValue(reader, index);
+          Ditem.Bearbeitungkz = reader.ReadStringValue(index);
           return true;
         default:
           return base.LoadProperty(reader, propName, index);

@@ -26,7 +26,7 @@ public class EVwTerminerledigt : RecordId
     /// </summary>
     protected override DiBase CreateDataItem() => new DiVwTerminerledigt();
 
-    public override T? GetData<T>() =>
+    public override T GetData<T>() =>
         Ditem as T;
 
     /// <summary>

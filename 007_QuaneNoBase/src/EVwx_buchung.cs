@@ -146,7 +146,7 @@ public class EVwx_buchung : RecordId
 
     protected override DiBase CreateDataItem() => new DiVwx_buchung();
 
-    public override T? GetData<T>() =>
+    public override T GetData<T>() =>
         Ditem as T;
 
     protected override int? IdGetter() => Ditem.Id;

@@ -8,7 +8,7 @@ namespace QuaneNo.Base
 	/// Holds the fixed description of the KEHROBJEKTE table: its statements and the typed parameter
 	/// for each column.
 	/// </summary>
-	public class TableFactory
+	public partial class TableFactory
 	{
 		/// <summary>
 		/// Each call builds and returns a new TableDescription with its own parameter list. Callers

@@ -4,7 +4,6 @@ namespace QuaneNo.Base
     using System;
     using System.Data;
     using LorleVel;
-    using LorleVel.DBConnection;
     using QuaneNo.Base.TablesEnhanced;
     using MeldaVex.DBConnection;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using LorleVel.Base;
-using LorleVel.LocaleHandling;
 using QuaneNo.Base.TablesEnhanced;
-using QuaneNo.Tables.Auftrag;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base

@@ -11,7 +11,7 @@ namespace QuaneNo.Base;
 /// changes to OBJEKT have to be made here by hand, because the column list is written out in full
 /// rather than read from the database.
 /// </summary>
-public class TableFactory
+public partial class TableFactory
 {
 
 //### Function GetTableObjektFix

@@ -4,7 +4,7 @@ using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base;
 
-public class TableFactory
+public partial class TableFactory
 {
     /// <summary>
     /// OLE is defined only as a DsTable here, with no TableDescription wrappers. ID is the only
@@ -38,7 +38,7 @@ public class TableFactory
     {
         return new TableDescription("Ort")
         {
-            SqlGenerator = dbVersion.ConvertTable(GetDsTableOrt()), AutoGenerateChangeSql = true
+            SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableOrt()), AutoGenerateChangeSql = true
         };
     }
 
@@ -61,7 +61,7 @@ public class TableFactory
     /// </summary>
     public static TableDescription GetTableOrtFix(DbInfo dbVersion)
     {
-        return dbVersion.ConvertTable(GetTableOrt());
+        return TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableOrt());
     }
 
     public static TableDescription GetTableOrtFix()
@@ -128,7 +128,7 @@ public class TableFactory
     {
         return new TableDescription("Partei")
         {
-            SqlGenerator = dbVersion.ConvertTable(GetDsTablePartei()), AutoGenerateChangeSql = true
+            SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTablePartei()), AutoGenerateChangeSql = true
         };
     }
 
@@ -147,7 +147,7 @@ public class TableFactory
     /// </summary>
     public static TableDescription GetTableParteiFix(DbInfo dbVersion)
     {
-        return dbVersion.ConvertTable(GetTablePartei());
+        return TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTablePartei());
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ public class TableFactory
     {
         return new TableDescription("Person")
         {
-            SqlGenerator = dbVersion.ConvertTable(GetDsTablePerson()), AutoGenerateChangeSql = true
+            SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTablePerson()), AutoGenerateChangeSql = true
         };
     }
 
@@ -258,7 +258,7 @@ public class TableFactory
     /// </summary>
     public static TableDescription GetTablePersonFix(DbInfo dbVersion)
     {
-        return dbVersion.ConvertTable(GetTablePerson());
+        return TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTablePerson());
     }
 
     public static TableDescription GetTablePersonFix()
@@ -351,7 +351,7 @@ public class TableFactory
     {
         return new TableDescription("Personendaten")
         {
-            SqlGenerator = dbVersion.ConvertTable(GetDsTablePersonendaten()), AutoGenerateChangeSql = true
+            SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTablePersonendaten()), AutoGenerateChangeSql = true
         };
     }
 
@@ -370,7 +370,7 @@ public class TableFactory
     /// </summary>
     public static TableDescription GetTablePersonendatenFix(DbInfo dbVersion)
     {
-        return dbVersion.ConvertTable(GetTablePersonendaten());
+        return TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTablePersonendaten());
     }
 
     /// <summary>

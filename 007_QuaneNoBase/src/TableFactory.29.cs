@@ -48,16 +48,16 @@ public partial class TableFactory
 		DsTable dsTable = new DsTable("RABATTGRUPPE");
 		// ID is the only primary-key column and is non-nullable. It is the same column used by the
 		// fixed UPDATE and DELETE.
-		dsTable.Properties.Add(new RecordProperty("ID", "integer", 4, "W$ID", primaryKey: true, allowNull: false, unique: false, null));
+		dsTable.Properties.Add(new RecordProperty("ID", "integer", 4, "W$ID", isPrimary: true, isNullable: false));
 		// KURZBEZEICHNUNG must not be null. Its length of 20 matches the @Kurzbezeichnung
 		// parameter size.
-		dsTable.Properties.Add(new RecordProperty("KURZBEZEICHNUNG", "varchar", 20, "W$TARNR", primaryKey: false, allowNull: false, unique: false, null));
-		dsTable.Properties.Add(new RecordProperty("BEZEICHNUNG", "varchar", 255, "W$TEXTLARGE", primaryKey: false, allowNull: true, unique: false, null));
-		dsTable.Properties.Add(new RecordProperty("LIEFERID", "integer", 4, "W$REFID", primaryKey: false, allowNull: true, unique: false, null));
+		dsTable.Properties.Add(new RecordProperty("KURZBEZEICHNUNG", "varchar", 20, "W$TARNR", isPrimary: false, isNullable: false));
+		dsTable.Properties.Add(new RecordProperty("BEZEICHNUNG", "varchar", 255, "W$TEXTLARGE", isPrimary: false, isNullable: true));
+		dsTable.Properties.Add(new RecordProperty("LIEFERID", "integer", 4, "W$REFID", isPrimary: false, isNullable: true));
 		// RABATT is declared numeric with size 4 here but is bound as DbType.Single in the fixed
 		// parameters. It is also not nullable, so an insert needs a value for it.
-		dsTable.Properties.Add(new RecordProperty("RABATT", "numeric", 4, "W$PROZENT", primaryKey: false, allowNull: false, unique: false, null));
-		dsTable.Properties.Add(new RecordProperty("LASTCHANGEID", "integer", 4, "W$REFID", primaryKey: false, allowNull: true, unique: false, null));
+		dsTable.Properties.Add(new RecordProperty("RABATT", "numeric", 4, "W$PROZENT", isPrimary: false, isNullable: false));
+		dsTable.Properties.Add(new RecordProperty("LASTCHANGEID", "integer", 4, "W$REFID", isPrimary: false, isNullable: true));
 		return dsTable;
 	}
 

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.Common;
 
 using MeldaVex.DBConnection;
-using DorviVel;
-using QuaneNo.Base.Entities;
 
 namespace QuaneNo.Base
 {

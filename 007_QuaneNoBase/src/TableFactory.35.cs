@@ -6,7 +6,7 @@ namespace QuaneNo.Base
 	/// Builds the TableDescription for a database object: its select, insert, update and delete SQL
 	/// together with the typed, sized parameters those statements bind to.
 	/// </summary>
-	public class TableFactory
+	public partial class TableFactory
 	{
 		//----------------------------------------------------------------------------------
 

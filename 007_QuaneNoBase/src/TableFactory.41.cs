@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using MeldaVex.Base.Logger;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base

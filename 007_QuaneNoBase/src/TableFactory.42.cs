@@ -9,7 +9,7 @@ namespace QuaneNo.Base;
 /// reads no instance state, so it can be called without creating a TableFactory. It keeps no cache
 /// between calls, so each call builds its description again from scratch.
 /// </summary>
-public class TableFactory
+public partial class TableFactory
 {
 	/// <summary>
 	/// Builds a fresh description on every call, so a caller that changes the returned object does

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using LorleVel;
 using MeldaVex.DBConnection;
-using QuaneNo.Base.Tables;
-using CommonUtilities;
-using QuaneNo.Base.FormsEnhanced;
 using QuaneNo.Base.TablesEnhanced;
 
 namespace QuaneNo.Base

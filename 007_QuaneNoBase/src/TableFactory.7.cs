@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using MeldaVex.DBConnection;
-using MeldaVex.DBConnection.SqlConvert;
-using LorleVel.ObjektInfo;
 
 namespace QuaneNo.Base
 {

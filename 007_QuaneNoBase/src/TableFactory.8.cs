@@ -1,7 +1,6 @@
 using System;
 using MeldaVex.DBConnection;
 using System.Data;
-using QuaneNo.Interfaces;
 using System.Text.Json;
 
 namespace QuaneNo.Base;

@@ -240,7 +240,7 @@ namespace QuaneNo.Base
             {
                 Properties =
                 {
-                    new RecordProperty("KENNUNG", "varchar", 2, "", isPrimaryKey: true, isputOnEmptyStr: false),
+                    new RecordProperty("KENNUNG", "varchar", 2, "", isPrimary: true),
                     new RecordProperty("TEXT", "varchar", 40, "W$TEXT40"),
                     new RecordProperty("BETRAG", "decimal", 8, "", false, false),
                     new RecordProperty("ZUSCHLAG", "numeric", 4, "", false, false),

@@ -63,7 +63,7 @@ public partial class TableFactory
 			SqlDelete = "DELETE FROM Daten WHERE ID=@Id",
 			AutoGenerateChangeSql = true,
 			Parameters =
-			[
+			{
 				new SqlParameterData("@Id", DbType.Int32),
 				new SqlParameterData("@Objekt", DbType.String, 10),
 				new SqlParameterData("@Datum", DbType.DateTime),
@@ -72,7 +72,7 @@ public partial class TableFactory
 				new SqlParameterData("@Extension", DbType.String, 10),
 				new SqlParameterData("@Data", DbType.Binary),
 				new SqlParameterData("@Steuer", DbType.Binary),
-			],
+			},
 			ParameterCreated = true,
 		};
 	}
@@ -82,7 +82,7 @@ public partial class TableFactory
 		return new DsTable("Daten")
 		{
 			Properties =
-			[
+			{
 				new RecordProperty("ID", "integer", 4, "W$ID", true, false, false, null),
 				new RecordProperty("OBJEKT", "varchar", 10, "W$OBJNR", false, true, false, null),
 				new RecordProperty("DATUM", "varchar", 80, "W$DATUM_NOW", false, true, false, null),
@@ -91,7 +91,7 @@ public partial class TableFactory
 				new RecordProperty("EXTENSION", "varchar", 10, "W$EXTENSION", false, true, false, null),
 				new RecordProperty("DATA", "blob", int.MaxValue, "", false, true, false, null),
 				new RecordProperty("STEUER", "blob", int.MaxValue, "", false, true, false, null),
-			]
+			}
 		};
 	}
 
@@ -148,7 +148,7 @@ public partial class TableFactory
 			SqlDelete = @"DELETE FROM ADRESSBUCH WHERE ID=@Id",
 			AutoGenerateChangeSql = true,
 			Parameters =
-			[
+			{
 				new SqlParameterData("@Id", DbType.Int32),
 				new SqlParameterData("@Bezeichnung", DbType.String, 40),
 				new SqlParameterData("@Person", DbType.Int32),
@@ -157,7 +157,7 @@ public partial class TableFactory
 				new SqlParameterData("@Personhistoryid", DbType.Int32),
 				new SqlParameterData("@Verwendung", DbType.Int32),
 				new SqlParameterData("@Aktiviert", DbType.String, 1),
-			],
+			},
 			ParameterCreated = true,
 		};
 	}
@@ -171,7 +171,7 @@ public partial class TableFactory
 		return new DsTable("ADRESSBUCH")
 		{
 			Properties =
-			[
+			{
 				new RecordProperty("ID", "integer", 4, "W$ID", true, false, false, null),
 				new RecordProperty("BEZEICHNUNG", "varchar", 40, "W$NAME", false, false, false, null),
 				new RecordProperty("PERSON", "integer", 4, "W$ID", false, false, false, null),
@@ -180,7 +180,7 @@ public partial class TableFactory
 				new RecordProperty("PERSONHISTORYID", "integer", 4, "W$ID", false, false, false, null),
 				new RecordProperty("VERWENDUNG", "integer", 4, "W$INTEGER", false, false, false, null),
 				new RecordProperty("AKTIVIERT", "char", 1, "W$BOOL_T", false, false, false, null),
-			]
+			}
 		};
 	}
 
@@ -236,7 +236,7 @@ public partial class TableFactory
 			SqlDelete = @"DELETE FROM ADRESSE WHERE ID=@Id",
 			AutoGenerateChangeSql = true,
 			Parameters =
-			[
+			{
 				new SqlParameterData("@Id", DbType.Int32),
 				new SqlParameterData("@Strasse", DbType.String, 40),
 				new SqlParameterData("@Ort", DbType.Int32),
@@ -244,7 +244,7 @@ public partial class TableFactory
 				new SqlParameterData("@Lastchangeid", DbType.Int32),
 				new SqlParameterData("@Gemeindenr", DbType.Int32),
 				new SqlParameterData("@Strassenkennziffer", DbType.Int32),
-			],
+			},
 			ParameterCreated = true,
 		};
 	}
@@ -258,7 +258,7 @@ public partial class TableFactory
 		return new DsTable("ADRESSE")
 		{
 			Properties =
-			[
+			{
 				new RecordProperty("ID", "integer", 4, "W$ID", true, false, false, null),
 				new RecordProperty("STRASSE", "varchar", 40, "W$NAME", false, false, false, null),
 				new RecordProperty("ORT", "integer", 4, "W$ID", false, false, false, null),
@@ -266,7 +266,7 @@ public partial class TableFactory
 				new RecordProperty("LASTCHANGEID", "integer", 4, "W$REFID", false, true, false, null),
 				new RecordProperty("GEMEINDENR", "integer", 4, "W$GEMEINDE", false, true, false, null),
 				new RecordProperty("STRASSENKENNZIFFER", "integer", 4, "W$GWZ1", false, true, false, null),
-			]
+			}
 		};
 	}
 
@@ -328,7 +328,7 @@ public partial class TableFactory
 			SqlDelete = @"DELETE FROM ANWENDER WHERE NAME=@Name",
 			AutoGenerateChangeSql = true,
 			Parameters =
-			[
+			{
 				new SqlParameterData("@Name", DbType.String, 40),
 				new SqlParameterData("@Aktiv", DbType.String, 1),
 				new SqlParameterData("@Lastsync", DbType.DateTime),
@@ -359,7 +359,7 @@ public partial class TableFactory
 				new SqlParameterData("@Archivpfad", DbType.String, 255),
 				new SqlParameterData("@Info", DbType.String, 255),
 				new SqlParameterData("@Visakonto", DbType.Int32),
-			],
+			},
 			ParameterCreated = true,
 		};
 	}
@@ -369,7 +369,7 @@ public partial class TableFactory
 		return new DsTable("ANWENDER")
 		{
 			Properties =
-			[
+			{
 				new RecordProperty("NAME", "varchar", 40, "W$NAME", true, false, false, null),
 				new RecordProperty("AKTIV", "char", 1, "W$BOOL_F", false, false, false, null),
 				new RecordProperty("LASTSYNC", "timestamp", 8, "W$DATUM", false, true, false, null),
@@ -400,7 +400,7 @@ public partial class TableFactory
 				new RecordProperty("ARCHIVPFAD", "varchar", 255, "W$TEXTLARGE", false, true, false, null),
 				new RecordProperty("INFO", "varchar", 255, "W$TEXTLARGE", false, true, false, null),
 				new RecordProperty("VISAKONTO", "integer", 4, "W$REFID", false, true, false, null),
-			]
+			}
 		};
 	}
 
@@ -456,7 +456,7 @@ public partial class TableFactory
 			SqlDelete = @"DELETE FROM ARBEIT WHERE ID=@Id",
 			AutoGenerateChangeSql = true,
 			Parameters =
-			[
+			{
 				new SqlParameterData("@Id", DbType.Int32),
 				new SqlParameterData("@Auftragid", DbType.Int32),
 				new SqlParameterData("@Lfdnr", DbType.Int16),
@@ -482,7 +482,7 @@ public partial class TableFactory
 				new SqlParameterData("@Kontoname", DbType.Int32),
 				new SqlParameterData("@Lastchangeid", DbType.Int32),
 				new SqlParameterData("@Zeit", DbType.Int16),
-			],
+			},
 			ParameterCreated = true,
 		};
 	}

@@ -3,8 +3,6 @@ namespace QuaneNo.Base;
 using System.Data;
 using System.Data.Common;
 using MeldaVex;
-using LorleVel.BusinessFramework;
-using MeldaVex.DBClient;
 using MeldaVex.DBConnection;
 using QuaneNo.Base.TablesEnhanced;
 

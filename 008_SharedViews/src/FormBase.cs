@@ -71,6 +71,8 @@ public class FormBase : Form, IViewBase
     {
     }
 
+    public virtual Task<bool> ShowDlgAsync() => Task.FromResult(ShowDlg());
+
     public virtual bool ShowDlg()
     {
         return ShowDialog() == DialogResult.OK;

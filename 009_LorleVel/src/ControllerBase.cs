@@ -37,6 +37,8 @@ public abstract partial class ControllerBase
 	/// </summary>
 	public IDataModulProvider DataProvider => dataProvider ??= CreateDataProvider(this);
 
+	protected virtual IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => null;
+
 	/// <summary>
 	/// Angemeldet als Demosoftware?
 	/// </summary>
@@ -105,7 +107,7 @@ public abstract partial class ControllerBase
 		ViewGenerator?.DoEvents();
 	}
 
-	public bool HandleAction(int actionId, object? actionParam)
+	public bool HandleAction(int actionId, object? actionParam = null)
 	{
 		HandleActionResult? actionResult = null;
 		// Every entry point traces before dispatch. The first two overloads pass a null result

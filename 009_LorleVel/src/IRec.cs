@@ -1,5 +1,3 @@
-using LorleVel.MVVMModel;
-
 namespace LorleVel;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using LorleVel.MVVMModel;
 using static LorleVel.UnitTypeDefs;
 using System.Threading.Tasks;
 namespace LorleVel;

@@ -3,8 +3,7 @@ using System.Threading.Tasks;
 namespace LorleVel;
 
 /// <summary>
-/// ShowDlgAsync has a default body that calls ShowDlg synchronously on the caller's thread and
-/// returns an already completed task.
+/// A view that the view generator creates and the controller shows.
 /// </summary>
 public interface IViewBase : IDisposable
 {
@@ -22,9 +21,8 @@ public interface IViewBase : IDisposable
 
     /// <summary>
     /// Öffnet eine Abfrage als Dialog asynchron.
-    /// Default-Implementierung rückt auf ShowDlg vor.
    /// </summary>
-    public Task<bool> ShowDlgAsync() => Task.FromResult(ShowDlg());
+    public Task<bool> ShowDlgAsync();
 
     /// <summary>
     /// Öffnet ein Fenster (Standard-Show) für ein Ergebnis.

@@ -38,5 +38,6 @@ public enum StatusMessageTyp
 	Progresss,
 	ApplicationInfo,
 	Notification,
-	Error
+	Error,
+	ClientClosed
 };

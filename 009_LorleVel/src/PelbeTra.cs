@@ -620,7 +620,7 @@ namespace LorleVel
             return str.Substring(i + 1, str.Length - i - 1);
         }
 
-        public static string Between(this string str, char[] separator)
+        public static string Between(this string str, params char[] separator)
         {
             var parts = str.Split(separator);
             if (parts.Length > 1)

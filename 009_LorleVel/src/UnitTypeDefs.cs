@@ -325,7 +325,7 @@ public static class UnitTypeDefs
 	#endregion
 	
 	// Dialogresult's
-	public enum DlgResult { Ok = 0, Cancel = 1, Yes = 2, No = 3, None = 4 };
+	public enum DlgResult { Ok = 0, Cancel = 1, Yes = 2, No = 3, None = 4, OK = Ok, CANCEL = Cancel, YES = Yes, NO = No, NONE = None };
 	#endregion
 	
 	#region Definitionen der BearbeitungsStati und Evidenz Obj-Status
@@ -457,7 +457,13 @@ public static class UnitTypeDefs
 		/// <summary>
 		/// Frage(OK/ABBRUCH)
 		/// </summary>
-		Question
+		Question,
+
+		// Names the callers use for the same types.
+		Fehler = Error, Stop = Error,
+		OK = Warning,
+		Information = Info, MtInformation = Info, EinstellungsInfo = Info, Message = Info,
+		OK_NOK = Question, YesNo = Question
 	}
 	/// <summary>
 	/// Identifiers used to reach the external time tracking and sketch apps.
@@ -554,6 +560,11 @@ public static class UnitTypeDefs
 		ShowRunningProcess,
 		StartOrShowProcess,
 		KillProcess,
-		DoNothing
+		DoNothing,
+		// Names the process check uses: the two forced starts are options of their own.
+		START_NEW_IF_WASNT_ALIVE = StartIfNotRunning,
+		FORCE_START_BUT_KILL_EXISTING_PROCESS = KillProcess,
+		FORCE_START_NEW,
+		FORCE_START_BUT_LET_EXISTING_PROCESS_RUN
 	}
 }

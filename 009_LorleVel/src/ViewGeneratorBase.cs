@@ -1,4 +1,3 @@
-using PlattformExtensions;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -71,6 +70,13 @@ namespace LorleVel
         public virtual string GetDeviceId()
         {
             return null;
+        }
+
+        /// <summary>
+        /// Startet ein externes Programm (ExternalProcId); die Basis tut nichts.
+        /// </summary>
+        public virtual void StartExternal(int procId, object param)
+        {
         }
 
         /// <summary>

@@ -149,7 +149,7 @@ namespace MeldaVex.DBConnection
         static string ConvertDateOfFunction(string sql)
         {
             string outSql = sql;
-            (string before, string after, List<string> res) = sql.ParseExpression("DATEOF");
+            (string before, string after, List<string> res) = SqlMethodParser.ParseExpression(sql, "DATEOF");
             if (res != null)
             {
                 // The second DATEOF argument must parse as an int; a non-numeric value throws

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using LorleVel;
-using LorleVel.CommonData;
 using QuaneNo.Base;
-using QuaneNo.Records.Anlage.Interfaces;
 using MeldaVex.DBConnection;
 
 namespace PDF.Records.EntityEnhanced;

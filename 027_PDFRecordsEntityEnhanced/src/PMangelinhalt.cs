@@ -1,7 +1,5 @@
 using LorleVel;
-using LorleVel.CommonData;
 using QuaneNo.Base;
-using QuaneNo.Records.Anlage.Interfaces;
 using MeldaVex.DBConnection;
 
 namespace PDF.Records.EntityEnhanced;

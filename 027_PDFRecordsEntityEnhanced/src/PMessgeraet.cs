@@ -1,6 +1,4 @@
-using LorleVel.CommonData;
 using QuaneNo.Records.Anlage.EntityEnhanced;
-using QuaneNo.Records.Anlage.Interfaces;
 using MeldaVex.DBConnection;
 
 namespace PDF.Records.EntityEnhanced;

@@ -1,4 +1,3 @@
-using LorleVel.CommonData;
 using QuaneNo.Base;
 using MeldaVex.DBConnection;
 

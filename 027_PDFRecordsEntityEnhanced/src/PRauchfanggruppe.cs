@@ -1,7 +1,5 @@
 using System.Data;
 using LorleVel;
-using LorleVel.CommonData;
-using LorleVel.Sql.Generation;
 using QuaneNo.Base;
 using MeldaVex.DBConnection;
 

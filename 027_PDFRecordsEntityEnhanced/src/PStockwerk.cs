@@ -1,6 +1,5 @@
 using System.Data;
 using LorleVel;
-using LorleVel.CommonData;
 using QuaneNo.Base;
 using MeldaVex.DBConnection;
 

@@ -3,12 +3,14 @@ using System.Data.Common;
 using System.Data;
 using System.IO;
 using Npgsql;
+using StatementType = System.Data.StatementType;
 using NpgsqlTypes;
 using LorleVel;
 using LorleVel.Interfaces;
 
 namespace MeldaVex.DBConnection
 {
+#if DBCONNMODUL_POSTGRESQL // DbConnModul is built once: 024's Firebird wrapper
     public class DbConnModul : DbConnectionModulPostgreSql
     {
         public DbConnModul(IDbConfiguration configuration)
@@ -16,6 +18,7 @@ namespace MeldaVex.DBConnection
         {
         }
     }
+#endif
 
     public class DbConnectionModulPostgreSql : DbConnectionModulBase
     {
@@ -33,7 +36,7 @@ namespace MeldaVex.DBConnection
         }
         public static string GetConnectionStr(IDbAccount login)
         {
-            int forcePort = login.Port;
+            var forcePort = login.Port;
             // The port is taken from the account itself. Detailed server errors are turned on so
             // PostgreSQL messages show parameter values.
             string constr = "Host={0};Username={1};Password={2};Database={3};Port={4};Include Error Detail=true";
@@ -41,7 +44,7 @@ namespace MeldaVex.DBConnection
         }
         public static string GetConnectionStr(DbParams login)
         {
-            int forcePort = login.ServerPort;
+            var forcePort = login.ServerPort;
             // No Port key is written here, so Npgsql's default port applies whatever ServerPort
             // holds.
             string constr = "Host={0};Username={1};Password={2};Database={3};Include Error Detail=true;";

@@ -712,6 +712,12 @@ namespace MeldaVex.DBConnection
         /// or null if a connection cannot be created.</returns>
         protected virtual IDbConnection CreateDbConnection(string connectionString) { return null; }
 
+        public virtual IDbCommand CreateDbCommand(string commandText) { return null; }
+
+        public virtual IDbCommand CreateDbCommand(TableDescription td, StatementType st) { return null; }
+
+        public virtual IDbDataParameter CreateDbParameter(string parameterName, DbType type, int size) { return null; }
+
         public IEntityGenerator EntityGenerator
         {
             get 

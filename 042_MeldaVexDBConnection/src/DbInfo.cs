@@ -9,6 +9,12 @@ public class DbInfo
     Land = land;
   }
 
+  /// <summary>
+  /// Database versions from which on the layout of some tables changed.
+  /// </summary>
+  public const int MIGRATE_22305 = 22305;
+  public const int MIGRATE_30600 = 30600;
+
   public int DbVersion { get; }
 
   public bool Mobile { get; }

@@ -193,7 +193,7 @@ public class EditList
   private IRecBase FindRecord(IRecBase rec)
   {
     int index = Source.IndexOf(rec);
-    return (index >= 0) ? Source[index] : null;
+    return (index >= 0) ? (IRecBase)Source[index] : null;
   }
 
   #endregion Events handling

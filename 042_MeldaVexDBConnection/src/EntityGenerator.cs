@@ -103,7 +103,7 @@ public class EntityGenerator : IEntityGenerator
    {
       // A line with fewer than four ';'-separated parts is skipped. An unknown table or field is
       // also skipped without any message.
-      foreach (string line in CyneVan.ReadToList(new FileInfo(configFile)))
+      foreach (string line in MhFunctions.ReadToList(new FileInfo(configFile)))
       {
          var attr = line.Split(';');
          if (attr.Length >= 4)

@@ -136,6 +136,12 @@ public class RecordBase : IRecBase
     /// Unlike setting UpdateState, this writes the field directly, so MasterRecord and SubRecords
     /// are left as they are.
     /// </summary>
+    public virtual int GetKeyId()
+    {
+        // -1 stands for a record with no Id.
+        return -1;
+    }
+
     public void Cancel()
     {
         updateState = UpdateStates.Unchanged;
@@ -650,111 +656,125 @@ public class RecordBase : IRecBase
         return GetPropertyValue(info?.GetValue(record, null), properties.GetRange(1, properties.Count - 1));
     }
 
-    protected virtual short? SetPropValue(string propName, short? oldValue, short? newValue, bool changeState)
+    protected virtual short? SetPropValue(string propName, short? oldValue, short? newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Int16, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual short SetPropValue(string propName, short oldValue, short newValue, bool changeState)
+    protected virtual short SetPropValue(string propName, short oldValue, short newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Int16, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual int? SetPropValue(string propName, int? oldValue, int? newValue, bool changeState)
+    protected virtual int? SetPropValue(string propName, int? oldValue, int? newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Int32, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual int SetPropValue(string propName, int oldValue, int newValue, bool changeState)
+    protected virtual int SetPropValue(string propName, int oldValue, int newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Int32, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual string SetPropValue(string propName, string oldValue, string newValue, bool changeState)
+    protected virtual string SetPropValue(string propName, string oldValue, string newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.String, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual float? SetPropValue(string propName, float? oldValue, float? newValue, bool changeState)
+    protected virtual float? SetPropValue(string propName, float? oldValue, float? newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Single, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual float SetPropValue(string propName, float oldValue, float newValue, bool changeState)
+    protected virtual float SetPropValue(string propName, float oldValue, float newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Single, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual double SetPropValue(string propName, double oldValue, double newValue, bool changeState)
+    protected virtual double SetPropValue(string propName, double oldValue, double newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Double, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual double? SetPropValue(string propName, double? oldValue, double? newValue, bool changeState)
+    protected virtual double? SetPropValue(string propName, double? oldValue, double? newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Double, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual bool SetPropValue(string propName, bool oldValue, bool newValue, bool changeState)
+    protected virtual bool SetPropValue(string propName, bool oldValue, bool newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Boolean, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual DateTime? SetPropValue(string propName, DateTime? oldValue, DateTime? newValue, bool changeState)
+    protected virtual DateTime? SetPropValue(string propName, DateTime? oldValue, DateTime? newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.DateTime, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual DateTime SetPropValue(string propName, DateTime oldValue, DateTime newValue, bool changeState)
+    protected virtual DateTime SetPropValue(string propName, DateTime oldValue, DateTime newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.DateTime, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual byte[] SetPropValue(string propName, byte[] oldValue, byte[] newValue, bool changeState)
+    protected virtual byte[] SetPropValue(string propName, byte[] oldValue, byte[] newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Byte, changeState)) return newValue;
         return oldValue;
     }
 
-    protected virtual byte SetPropValue(string propName, byte oldValue, byte newValue, bool changeState)
+    protected virtual byte SetPropValue(string propName, byte oldValue, byte newValue, bool changeState = true)
     {
         if (oldValue.IsEqual(newValue)) return oldValue;
         if (Changed(propName, newValue, DbType.Byte, changeState)) return newValue;
         return oldValue;
     }
 
+
+    protected virtual T SetPropValue<T>(string propName, T oldValue, T newValue, bool changeState = true)
+    {
+        if (Equals(oldValue, newValue)) return oldValue;
+        var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+        var dbType = type == typeof(byte[]) ? DbType.Byte : type == typeof(bool) ? DbType.Boolean : Type.GetTypeCode(type) switch
+        {
+            TypeCode.Int16 => DbType.Int16, TypeCode.Int32 => DbType.Int32, TypeCode.Int64 => DbType.Int64,
+            TypeCode.Single => DbType.Single, TypeCode.Double => DbType.Double, TypeCode.Decimal => DbType.Decimal,
+            TypeCode.DateTime => DbType.DateTime, TypeCode.Byte => DbType.Byte, _ => DbType.String
+        };
+        if (Changed(propName, newValue, dbType, changeState)) return newValue;
+        return oldValue;
+    }
 
     /// <summary>
     /// Returns whether OnRecordChanged accepted the value; the change is recorded only when
-    /// changeState is set and changing is not disabled, and the same name may be added more than
-    /// once.
+    /// changeState is set (the default) and changing is not disabled, and the same name may be added
+    /// more than once.
     /// </summary>
-    protected bool Changed(string propName, object propValue, DbType dbtype, bool changeState)
+    protected bool Changed(string propName, object propValue, DbType dbtype, bool changeState = true)
     {
         if (OnRecordChanged(propName, propValue))
         {

@@ -12,7 +12,7 @@ public class RecordId : RecordBase, ISelectable, IRecId
         get => IdGetter();
         // The backing field is set only when Changed accepts the value, so a refusing
         // OnRecordChanged keeps the old Id.
-        set { if (!CyneVan.IsEqual(Id, value) && Changed("Id", value, System.Data.DbType.Int32, true)) IdSetter(value);
+        set { if (!MhFunctions.IsEqual(Id, value) && Changed("Id", value, System.Data.DbType.Int32, true)) IdSetter(value);
         } }
 
     protected virtual int? IdGetter()
@@ -35,7 +35,7 @@ public class RecordId : RecordBase, ISelectable, IRecId
         return true;
     }
 
-    public virtual int GetKeyId()
+    public override int GetKeyId()
     {
         // -1 stands for a record with no Id yet.
         return Id ?? -1;

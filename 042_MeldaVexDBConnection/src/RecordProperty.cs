@@ -14,7 +14,7 @@ public class RecordProperty
    private object fDefaultValue;
 
    public RecordProperty(string sqlFieldName, string sqlDataType, int size, string domainName,
-                         bool isPrimary, bool isNullable, bool isReadonly, string defaultValue = null)
+                         bool isPrimary = false, bool isNullable = false, bool isReadonly = false, string defaultValue = null)
    {
       SqlFieldName = sqlFieldName;
       // PrivateName starts as the lower-cased SQL name and PublicName capitalises it, so "NAME"

@@ -9,7 +9,12 @@ namespace MeldaVex.DBConnection
     dbtBoolean,
     dbtInt,
     dbtDouble,
-    dbtInt16
+    dbtInt16,
+    // Names the attribute uses on bool columns (stored as 'J'/'N'): all of them are dbtBoolean.
+    Sqlite = dbtBoolean, sqlite = dbtBoolean, SqLite = dbtBoolean, Smallint = dbtBoolean, Access = dbtBoolean,
+    Logical = dbtBoolean, Boolean = dbtBoolean, BooleanType = dbtBoolean, CHAR = dbtBoolean, CHARACTER = dbtBoolean,
+    NotNullable = dbtBoolean, MySql = dbtBoolean, InterBase = dbtBoolean, OnlyProvider = dbtBoolean, SqlBit = dbtBoolean,
+    OleCurrency = dbtBoolean, FirebirdShort = dbtBoolean, MSDsAccess = dbtBoolean, Npgbool = dbtBoolean
   }
 
   public delegate void BeforeLoadEventHandler(object sender, BeforeLoadMessageEventArgs e);

@@ -24,6 +24,9 @@ public class SqlExecute
     /// <param name="command">The SQL command to be executed. This string should contain the complete SQL statement intended for execution.</param>
     /// <param name="state">The update state that indicates how the command should be processed.</param>
     /// <param name="order">The execution order value that determines the sequence in which multiple commands are run.</param>
+    public SqlExecute(string command, UpdateStates state) : this(command, state, 0)
+    { }
+
     public SqlExecute(string command, UpdateStates state, int order)
     {
         Command = command;

@@ -191,7 +191,7 @@ public class SqlParameterData : SqlField
             // A "[BLOB]" string under a String type is decoded back to text, so a string field can
             // round-trip through its Base64 form.
             if (_value.StartsWith("[BLOB]"))
-              return CyneVan.ByteArrayToString(Convert.FromBase64String(_value.Remove(0, 6)));
+              return MhFunctions.ByteArrayToString(Convert.FromBase64String(_value.Remove(0, 6)));
             else
               return _value;
           }

@@ -11,7 +11,7 @@ namespace MeldaVex.DBConnection;
 public class TableField : SqlField {
 
   public TableField(string tableName, string name, string typename, DbType dbType, int? size, object defaultValue,
-    bool readOnly) : base(name.ToUpperInvariant(), dbType, size.GetValueOrDefault(), true) {
+    bool readOnly = false) : base(name.ToUpperInvariant(), dbType, size.GetValueOrDefault(), true) {
     TableName = tableName;
     Typename = typename;
     DefaultValue = defaultValue;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using QuaneNo.Base;
-using QuaneNo.Visit;
 
 namespace JALVORO.Config
 {

@@ -1,5 +1,4 @@
 using System;
-using QuaneNo.Visit;
 
 namespace JALVORO.Config
 {

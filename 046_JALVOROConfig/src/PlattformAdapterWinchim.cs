@@ -1,5 +1,4 @@
 using QuaneNo.Base;
-using QuaneNo.Visit;
 
 namespace JALVORO.Config
 {
@@ -43,6 +42,16 @@ namespace JALVORO.Config
 			// If the configuration does not implement IWinchimConfiguration, the loader receives
 			// null.
 			return new DbLoaderWinchim(this.Configuration as IWinchimConfiguration);
+		}
+
+		public bool CheckRunningProcess(string processName, UnitTypeDefs.StartingOption option, string path)
+		{
+			return MeldaVex.PlattformExtensions.ClassProcesses.CheckRunningProcess(processName, option, path);
+		}
+
+		public bool CheckRunningProcess(string processName, UnitTypeDefs.StartingOption option)
+		{
+			return this.CheckRunningProcess(processName, option, null);
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using QuaneNo.Base;
-using QuaneNo.Visit;
 
 namespace JALVORO.Config
 {

@@ -337,7 +337,7 @@ namespace MeldaVex.DBLoader
 			// Values are placed into the SQL text directly; both are numbers taken from the user
 			// record and a query result.
 			SqlCommand command = new SqlCommand("UPDATE Anwender SET AKT_CHANGE=@Changeid, AKT_G=@Changeid WHERE IDRANGE=@Idrange AND AKT_G<@Changeid".Replace("@Idrange", DieserAnwender.Idrange.ToString()).Replace("@Changeid", num.ToString()));
-			trans.ExecuteCommand(command, doCommit: false);
+			trans.ExecuteCommand(command, false);
 			SetNextId(Math.Max(NextId, num + 1));
 		}
 	}

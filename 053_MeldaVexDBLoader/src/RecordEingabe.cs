@@ -51,7 +51,7 @@ public class RecordEingabe : RecordId, IRecKennung
         Wert = reader.ReadStringValue(index);
         return true;
       case "TYP":
-        Typ = reader.ReadShortValue(index);
+        Typ = reader.ReadShortValue(index, 0);
         return true;
       default:
         return base.LoadProperty(reader, propName, index);

@@ -20,7 +20,7 @@ public class TablesSettings : TablesSettingsLegacy
   /// </summary>
   private void ChangeTo22305()
   {
-    foreach (var item in this.Items)
+    foreach (TableDescription item in this.Items)
     {
       if (item.Name.Equals("LOG_TABLES"))
       {

@@ -1,4 +1,3 @@
-using QuaneNo.Records.Anlage.Messung;
 
 namespace QuaneNo.Records.Anlage.CalcHandler;
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using QuaneNo.Base;
 using QuaneNo.Records.Anlage.AnlagenExplorer;
-using QuaneNo.WNThree.Connection;
-using WNGlobals.AffairObjects.BlmSchHaus;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Records.Anlage.TableEnhanced

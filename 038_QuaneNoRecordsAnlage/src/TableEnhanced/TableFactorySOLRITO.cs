@@ -1,8 +1,7 @@
 using System.Data;
 using LorleVel;
-using LorleVel.Diverses;
 using QuaneNo.Records.Anlage.EntityEnhanced;
-using WNGlobals.GlobalSqlStrings;
+using WNGlobals;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Records.Anlage.TableEnhanced

@@ -5,6 +5,8 @@ namespace BraneRa
         private static object exceptionLock = new object();
         private readonly List<DalnoNor> errorList;
 
+        public static BellaNex Instance => SingletonProvider<BellaNex>.Instance;
+
         public BellaNex()
         {
             errorList = new List<DalnoNor>();
@@ -14,7 +16,7 @@ namespace BraneRa
         /// Entries are matched by exception message only, so different exception types with the
         /// same text are counted together.
         /// </summary>
-        public void Add(Exception e, DalnoNor.MessageStatus status, Dictionary<string, string> reportparams = null)
+        public void Add(Exception e, DalnoNor.MessageStatus status = DalnoNor.MessageStatus.Fehler, Dictionary<string, string> reportparams = null)
         {
             lock (exceptionLock)
             {

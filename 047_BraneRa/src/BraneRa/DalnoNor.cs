@@ -69,7 +69,13 @@ namespace BraneRa
             Info = 0,
             Warnung = 1,
             Fehler = 2,
-            KritischerFehler = 3
+            KritischerFehler = 3,
+            // Names the callers use for the same four levels.
+            Notification = Info, Debug = Info,
+            Warning = Warnung,
+            Error = Fehler, ERROR = Fehler, error = Fehler, eError = Fehler, StsError = Fehler, Failure = Fehler, Danger = Fehler,
+            Critical = KritischerFehler, CRITICAL = KritischerFehler, Fatal = KritischerFehler, ExitApplication = KritischerFehler,
+            TASKSTOP = KritischerFehler, _999 = KritischerFehler
         };
     }
 }

@@ -61,6 +61,8 @@ namespace MeldaVex.PlattformExtensions
         /// application, then a fixed Program Files (x86) default that is returned without checking
         /// that it exists.
         /// </summary>
+        public static string GetWinchimPath() => GetBeldadexPath();
+
         public static string GetBeldadexPath()
         {
             RegistryKey regKey = Open32Key(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\Beldadex.exe");

@@ -1,4 +1,3 @@
-using System.Reflection.PortableExecutable;
 using System.Threading;
 using System.Windows.Forms;
 using WINExtensions;

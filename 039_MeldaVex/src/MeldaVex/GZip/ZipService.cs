@@ -148,8 +148,8 @@ public static class ZipService
                         zip.Encryption = EncryptionAlgorithm.None;
                     }
 
-                    string newPath = Path.GetRelativePath(folder, file.FileInfo.FullName);
-                    newPath = CyneVan.ExtractFilePath(newPath);
+                    string newPath = MhFunctions.GetRelativePath(folder, file.FileInfo.FullName);
+                    newPath = MhFunctions.ExtractFilePath(newPath);
                     zip.AddFile(file.FileInfo.FullName, newPath);
                 }
                 catch (Exception exception)
@@ -195,8 +195,8 @@ public static class ZipService
                         zip.Password = "";
                         zip.Encryption = EncryptionAlgorithm.None;
                     }                    
-                    string newPath = Path.GetRelativePath(folder, file.FileInfo.FullName);
-                    newPath = CyneVan.ExtractFilePath(newPath);
+                    string newPath = MhFunctions.GetRelativePath(folder, file.FileInfo.FullName);
+                    newPath = MhFunctions.ExtractFilePath(newPath);
                     zip.AddFile(file.FileInfo.FullName, newPath);
                 }
                 catch (Exception exception)

@@ -1,13 +1,10 @@
 using QuaneNo.Base;
-using QuaneNo.TableEnhanced;
 using QuaneNo.Base.TablesEnhanced;
 using MeldaVex.DBConnection;
 using System.Data;
-using WNRecords.Records;
 using PDF.Records.EntityEnhanced;
 using QuaneNo.Records.Anlage.TableEnhanced;
 using QuaneNo.Records;
-using PDF.Records.Anlage.TableEnhanced;
 
 namespace PDF.Records.TableEnhanced
 {
