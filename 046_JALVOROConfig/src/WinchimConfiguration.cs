@@ -30,7 +30,7 @@ namespace JALVORO.Config
 	/// Reads the registry, Winchim.ini, the licence file, jalvoro.xml and CloudSettings.xml, and
 	/// creates the data folders.
 	/// </summary>
-	public class WinchimConfiguration : DbConfiguration, IWinchimConfiguration, ICloudConfiguration
+	public class WinchimConfiguration : DbConfiguration, IWinchimConfiguration, IBeldadexConfiguration, ICloudConfiguration
 	{
 		private const string KO_PWLICENCE = "<LICENCE_PASSWORD>";
 
