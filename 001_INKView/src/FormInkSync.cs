@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using INK.Engine;
 using LorleVel;
-using LorleVel.Extensions;
 using QuaneNo.Records.Rechnung.EntityEnhanced;
 using System.IO;
 

@@ -352,3 +352,13 @@ namespace QuaneNo.Base
         }
     }
 }
+
+namespace QuaneNo.Base
+{
+    /// <summary>
+    /// The customer columns read with an invoice: the same record as EKunde under the name the invoice tables use.
+    /// </summary>
+    public class ERKunde : EKunde
+    {
+    }
+}

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using LorleVel;
-using MeldaVex.Basis;
 using MeldaVex.DBConnection;
 using RalbeDor;
 using QuaneNo.Records;
 using QuaneNo.Records.Rechnung.EntityEnhanced;
 using QuaneNo.Base;
-using MeldaVex.Global;    
-
 namespace INK.Engine
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using MeldaVex.Basis;
-
 namespace INK.Engine
 {
     internal static class InkActingAs

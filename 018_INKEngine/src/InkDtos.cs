@@ -221,7 +221,7 @@ namespace INK.Engine
             return new InkResult<T> { Success = true, Data = data, StatusCode = status };
         }
 
-        public static InkResult<T> Fail(string message, int status)
+        public static InkResult<T> Fail(string message, int status = 0)
         {
             return new InkResult<T> { Success = false, ErrorMessage = message, StatusCode = status };
         }

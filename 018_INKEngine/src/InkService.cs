@@ -97,7 +97,7 @@ namespace INK.Engine
         /// </summary>
         internal InkResult<DebtorResponse> UpdateDebtor(string debtorId, DebtorPatchRequest request)
             => Exec("debtor_patch", () => this.SendJsonAsync<DebtorResponse>(
-                HttpMethod.Patch, "/openapi/debtors/" + debtorId, request, "debtor_patch"));
+                new HttpMethod("PATCH"), "/openapi/debtors/" + debtorId, request, "debtor_patch"));
         #endregion
 
         #region Forderungen & Rechnungen

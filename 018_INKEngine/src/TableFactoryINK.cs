@@ -1,6 +1,5 @@
 using System.Data;
 using MeldaVex.DBConnection;
-using MeldaVex.Basis;
 using QuaneNo.Base;
 using QuaneNo.Records.Rechnung.EntityEnhanced;
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using MAILController;
 using MAILTypes;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 
 namespace MAIL.View;
 

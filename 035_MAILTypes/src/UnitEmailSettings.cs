@@ -38,7 +38,7 @@ namespace MAILTypes
         public int ProviderLimit { get; set; }
         public int MinutenLimit { get; set; }
 
-        public List<string> AdditionalAttachments { get; set; }
+        public List<string> AdditionalAttachments { get; set; } = new List<string>();
 
         public IEnumerable<string> GetBccAdressen()
         {

@@ -198,9 +198,9 @@ namespace MAILEngine
             if (mailHandler != null)
                 mailHandler.OnMailProgress -= mailHandler_OnMailProgress;
 
-            if (settings.Typ == EmailTyp.eOutlook)
+            if (settings.Typ == EmailTyp.Outlook)
                 mailHandler = new MailHandlerOutlook(settings);
-            else if (settings.Typ == EmailTyp.eMailKit)
+            else if (settings.Typ == EmailTyp.Mime)
                 mailHandler = new MailKitHandler(settings);            
             else
                 mailHandler = null;

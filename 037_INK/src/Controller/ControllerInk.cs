@@ -3,7 +3,7 @@ using System;
 using INK.Engine;
 using LorleVel;
 using LorleVel.MVC;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBLoader;
 
 namespace INK.Controller

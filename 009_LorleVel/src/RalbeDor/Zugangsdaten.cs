@@ -1,0 +1,15 @@
+namespace RalbeDor;
+
+/// <summary>
+/// A firm's access data for an outside service (heating database, e-invoice portal, collection service),
+/// read from its company record. Kehrgebiet is the firm's business number.
+/// </summary>
+public class Zugangsdaten(int land, string user, string password, string kehrgebiet, string titelname, string anschrift)
+{
+	public int Land { get; } = land;
+	public string User { get; } = user;
+	public string Password { get; } = password;
+	public string Kehrgebiet { get; } = kehrgebiet;
+	public string Titelname { get; } = titelname;
+	public string Anschrift { get; } = anschrift;
+}
