@@ -770,6 +770,13 @@ namespace MeldaVex.FtpService
             }
         }
 
+        /// <summary>
+        /// Size of a remote file given with its folder ("LOG/a.txt"); -1 on any failure.
+        /// </summary>
+        public long GetDirFileSize(string filename)
+        {
+            return GetFileSize(null, filename);
+        }
 
         public bool RenameFile(string oldFilename, string newFilename)
         {

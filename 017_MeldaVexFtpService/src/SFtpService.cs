@@ -328,7 +328,7 @@ namespace MeldaVex.FtpService
 			return ApplyFileMask(GetFileList(directory), mask);
 		}
 
-		private static IList<FileInformation> ApplyFileMask(IList<FileInformation> files, string fileMask)
+		internal static IList<FileInformation> ApplyFileMask(IList<FileInformation> files, string fileMask)
 		{
 			if (files == null)
 				return null;
@@ -340,7 +340,7 @@ namespace MeldaVex.FtpService
 			return files.Where(f => regex.IsMatch(f.Filename)).ToList();
 		}
 
-		private string GetRemotePath(string path, string fileName)
+		internal static string GetRemotePath(string path, string fileName)
 		{
 			if (string.IsNullOrEmpty(path))
 				return fileName;
@@ -475,10 +475,10 @@ namespace MeldaVex.FtpService
 			}
 		}
 
-		private static bool IsInsideDirectory(string baseDir, string path)
+		internal static bool IsInsideDirectory(string baseDir, string path)
 		{
 			string root = Path.GetFullPath(string.IsNullOrEmpty(baseDir) ? "." : baseDir);
-			if (!Path.EndsInDirectorySeparator(root))
+			if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				root += Path.DirectorySeparatorChar;
 
 			return Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
