@@ -28,7 +28,9 @@ namespace MAIL
             // SetCompatibleTextRenderingDefault throws if a window already exists.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
             Application.SetDefaultFont(new System.Drawing.Font("Microsoft Sans Serif", 8.25f));
+#endif
             ErrorLogger.StartCrashReporter("MailSender");
             // Controller-Initialisierung
             PlattformAdapterMail plattformAdapterMail = PlattformAdapterMail.NewInstance();

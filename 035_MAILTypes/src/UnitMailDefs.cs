@@ -26,6 +26,7 @@ namespace MAILTypes
         public const int MAIL_DELETE_FTP = 16;
 
         public const int MAIL_SELECTION_FTP_CHANGED = 17;
+        public const int MAIL_SEND_SUPPORT_FTP = 18;
 
         /// <summary>
         /// Notification codes start at 1001, which keeps them apart from the command codes 1–17

@@ -76,6 +76,7 @@ namespace MAILEngine
 
                 bool o = false;
                 BodyLoader.BodyType bt=BodyLoader.BodyType.NotAvailable;
+                var bb = new BodyBuilder();
 
                 foreach (PdfInfo pi in pdfGroup)
                 {
@@ -95,7 +96,6 @@ namespace MAILEngine
                         o = true;
                     }
 
-                    var bb = new BodyBuilder();
                     if (bt == BodyLoader.BodyType.NotAvailable)
                     {
                         try
@@ -116,16 +116,16 @@ namespace MAILEngine
                     }
 
                     bb.Attachments.Add(pi.FileInfo.FullName);
-
-                    foreach (string attPath in settings.AdditionalAttachments)
-                    {
-                        if (File.Exists(attPath)) { 
-                            bb.Attachments.Add(attPath);
-                        }
-                    }
-
-                    mail.Body = bb.ToMessageBody();
                 }
+
+                foreach (string attPath in settings.AdditionalAttachments)
+                {
+                    if (File.Exists(attPath)) { 
+                        bb.Attachments.Add(attPath);
+                    }
+                }
+
+                mail.Body = bb.ToMessageBody();
 
                 if (!Testmode)
                 {

@@ -1,5 +1,6 @@
 // Stands in for LiveSwitch.TextControl.EditorForm (a rich HTML editor window): a plain text editor for the file
-// it is given. It shows the file's text (empty when the file does not exist yet) and writes it back on "Speichern".
+// it is given. It shows the file's text (empty when the file does not exist yet) and writes it back on "Speichern",
+// in Latin-1 like the mail-text templates that MAIL's BodyLoader reads.
 using System.IO;
 using System.Text;
 
@@ -7,6 +8,7 @@ namespace LiveSwitch.TextControl
 {
     public class EditorForm : Form
     {
+        private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
         private readonly string fileName;
         private readonly TextBox text = new TextBox { Multiline = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, AcceptsReturn = true, AcceptsTab = true, WordWrap = false, Name = "text" };
 
@@ -20,12 +22,12 @@ namespace LiveSwitch.TextControl
             Controls.Add(text);
             Controls.Add(save);
             if (File.Exists(fileName))
-                text.Text = File.ReadAllText(fileName, Encoding.UTF8);
+                text.Text = File.ReadAllText(fileName, Latin1);
         }
 
         /// <summary>The text being edited.</summary>
         public string EditText { get => text.Text; set => text.Text = value; }
 
-        public void Save() => File.WriteAllText(fileName, text.Text, Encoding.UTF8);
+        public void Save() => File.WriteAllText(fileName, text.Text, Latin1);
     }
 }
