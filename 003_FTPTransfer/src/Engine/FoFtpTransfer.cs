@@ -51,8 +51,9 @@ public class FoFtpTransfer : FormBase
 
     private void FoFtpTransfer_Load(object sender, System.EventArgs e)
     {
-        // Starts the transfer only once the form is loading, so status events can reach its
-        // labels.
+        // Starts the transfer once the form is shown (Shown, not Load), so status events can reach
+        // and repaint its labels, and the Close at status 10 acts on a fully created form (Mono
+        // cannot close a form from inside its Load event).
         this.ctrl.HandleAction(312, null);
     }
 
@@ -117,7 +118,7 @@ public class FoFtpTransfer : FormBase
         this.Name = "FoFtpTransfer";
         this.Text = "Kehrtermine exportieren auf FTP";
         this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
-        this.Load += this.FoFtpTransfer_Load;
+        this.Shown += this.FoFtpTransfer_Load;
         this.ResumeLayout(false);
         this.PerformLayout();
     }
