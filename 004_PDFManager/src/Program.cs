@@ -25,7 +25,9 @@ namespace PDFManager
             Application.ThreadException += ApplicationThreadException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
             Application.SetDefaultFont(new Font("Microsoft Sans Serif", 8.25f));
+#endif
 
             // The crash reporter starts before the adapter singleton is first used, so a failure
             // in its construction is already covered.

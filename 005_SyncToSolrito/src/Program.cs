@@ -15,7 +15,9 @@ namespace SyncToSolrito
             // created; Windows Forms throws if SetCompatibleTextRenderingDefault runs after that.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
             Application.SetDefaultFont(new System.Drawing.Font("Microsoft Sans Serif", 8.25F));
+#endif
 
             // Crash reporting starts before the configuration is read, so failures while loading
             // it are also reported.

@@ -2,7 +2,6 @@ using System.Linq;
 
 using QuaneNo.Base;
 using QuaneNo.Records.TablesEnhanced;
-using RalbeDor.DbConnection;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

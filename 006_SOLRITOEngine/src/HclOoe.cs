@@ -1,5 +1,5 @@
 using SOLRITO.Engine.SolritoChecker;
-using SOLRITO.Engine.SolritoClients.SolritoBase;
+using static SOLRITO.Engine.SolritoClients.SolritoBase;
 using SOLRITO.Engine.SolritoInterfaces;
 using SOLRITO.Engine.ServiceRefOoe;
 using QuaneNo.Records.Anlage.EntityEnhanced;
@@ -119,6 +119,21 @@ public class HclOoe : IHclGizmo
         return result.anlage[0];
     }
     
+    // The OÖ service offers the installation search, addresses and the building register only:
+    // saving installations, data sheets, measurements and change lists have no operation there,
+    // so these answer with no response.
+    public Task<IAnlageSpeichernResponse> AnlageSpeichern(IAnlageType anlage) => Task.FromResult<IAnlageSpeichernResponse>(null);
+
+    public Task<IAnlageDatenblattResponse> AnlageDatenblatt(string anlagennummer, string kehrgebiet) => Task.FromResult<IAnlageDatenblattResponse>(null);
+
+    public Task<IAnlageDatenblattSpeichernResponse> AnlageDatenblattSpeichern(IAnlageDatenblattSpeichernRequest req) => Task.FromResult<IAnlageDatenblattSpeichernResponse>(null);
+
+    public Task<IAbgasmessungResponse> Abgasmessung(IAbgasmessungRequest req) => Task.FromResult<IAbgasmessungResponse>(null);
+
+    public Task<IUpdatesResponse> Updates(DateTime abDatum, decimal blockNr, string gemeinde, string plz, string strasse) => Task.FromResult<IUpdatesResponse>(null);
+
+    public Task<IUpdatesResponse> NoGis(DateTime abDatum) => Task.FromResult<IUpdatesResponse>(null);
+
     public void CopyStandort(IStandortType destStandort, IStandortType sourceStandort)
     {
         destStandort?.CopyFrom(sourceStandort as standortType);

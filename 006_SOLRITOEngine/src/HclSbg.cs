@@ -1,5 +1,5 @@
 using SOLRITO.Engine.SolritoChecker;
-using SOLRITO.Engine.SolritoClients.SolritoBase;
+using static SOLRITO.Engine.SolritoClients.SolritoBase;
 using SOLRITO.Engine.SolritoInterfaces;
 using SOLRITO.Engine.ServiceRefSbg;
 using QuaneNo.Records.Anlage.EntityEnhanced;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using SOLRITO.Engine.SolritoClients.SolritoBase;
+using static SOLRITO.Engine.SolritoClients.SolritoBase;
 using SOLRITO.Engine.SolritoInterfaces;
 using SOLRITO.Engine.ServiceRefStmk;
 using QuaneNo.Records.Anlage.EntityEnhanced;
@@ -428,7 +428,7 @@ internal sealed class NamespaceRewriteEncoder : System.ServiceModel.Channels.Mes
         }
 
         var rewritten = System.Text.Encoding.UTF8.GetBytes(
-            xml.Replace(this.demoToken, this.prodToken, StringComparison.Ordinal));
+            xml.Replace(this.demoToken, this.prodToken));
 
         // The rewritten text can differ in length from the original, so a fresh pooled buffer is
         // taken. messageOffset bytes are kept free in front because the caller expects the payload
@@ -457,7 +457,7 @@ internal sealed class NamespaceRewriteEncoder : System.ServiceModel.Channels.Mes
         }
 
         var rewritten = System.Text.Encoding.UTF8.GetBytes(
-            xml.Replace(this.prodToken, this.demoToken, StringComparison.Ordinal));
+            xml.Replace(this.prodToken, this.demoToken));
 
         var newBuffer = bufferManager.TakeBuffer(rewritten.Length);
         Buffer.BlockCopy(rewritten, 0, newBuffer, 0, rewritten.Length);
@@ -561,8 +561,8 @@ internal sealed class NamespaceRewriteBindingElement : System.ServiceModel.Chann
     /// <summary>
     /// Quotas and other properties are answered by the inner text encoding element.
     /// </summary>
-    public override T? GetProperty<T>(System.ServiceModel.Channels.BindingContext context) =>
-        this.inner.GetProperty<T>(context)!;
+    public override T GetProperty<T>(System.ServiceModel.Channels.BindingContext context) =>
+        this.inner.GetProperty<T>(context);
 
     public override System.ServiceModel.Channels.IChannelFactory<TChannel>? BuildChannelFactory<TChannel>(
         System.ServiceModel.Channels.BindingContext context)

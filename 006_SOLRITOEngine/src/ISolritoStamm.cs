@@ -4,6 +4,7 @@ using System.Diagnostics;
 using LorleVel;
 using QuaneNo.Base;
 using QuaneNo.Records.Anlage;
+using CalcHandler = QuaneNo.Records.Anlage.CalcHandler;
 using RalbeDor;
 using MeldaVex.DBConnection;
 

@@ -3,6 +3,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 using SOLRITO.Engine;
+using Message = System.ServiceModel.Channels.Message;
 
 /// <summary>
 /// Endpoint behavior whose only effect is on the client side: it hooks a SecurityHeaderInspector

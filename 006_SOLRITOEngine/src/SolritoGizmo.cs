@@ -1,7 +1,7 @@
 using SOLRITO.Engine.SolritoClients;
 using SOLRITO.Engine.SolritoInterfaces;
 using BraneRa;
-using WinchimBase;
+using LorleVel;
 using QuaneNo.Base;
 using QuaneNo.Base.Common;
 using QuaneNo.Records.Anlage;

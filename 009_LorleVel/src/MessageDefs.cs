@@ -24,7 +24,8 @@ public enum SucessModes
 	/// </summary>
 	Completed,
 	Suspended,
-	Error
+	Error,
+	Ok = Completed
 }
 
 

@@ -28,6 +28,11 @@ public static class MhConvert
 	}
 
 	/// <summary>
+	/// A time of day as the VonZeit/BisZeit columns hold it, hhmm: 9 and 30 give 930.
+	/// </summary>
+	public static short Time2VonZeit(int hour, int minute) => (short)(hour * 100 + minute);
+
+	/// <summary>
 	/// A number stays a number; a text may use a comma or a dot as decimal separator.
 	/// </summary>
 	public static object AsFloatingPoint(object value)

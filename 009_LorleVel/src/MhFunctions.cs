@@ -105,7 +105,7 @@ public static class MhFunctions
 	/// <summary>
 	/// The lines of a text file (Latin-1 unless an encoding is given); a missing file gives an empty list.
 	/// </summary>
-	public static List<string> ReadToList(FileInfo file, Encoding encoding = null)
+	public static List<string> ReadToList(this FileInfo file, Encoding encoding = null)
 	{
 		return file != null && file.Exists ? File.ReadAllLines(file.FullName, encoding ?? Latin1).ToList() : new List<string>();
 	}
@@ -141,8 +141,8 @@ public static class MhFunctions
 	public static string[] SplitFieldName(string fieldName) => fieldName.Split(new[] { '.' }, 2);
 
 	/// <summary>
-	/// The names of the parameters in a SQL text ("@ID" gives "ID"), each once, in order; text in
-	/// quotes is skipped.
+	/// The names of the parameters in a SQL text with their prefix ("@ID" gives "@ID", as the
+	/// table descriptions name them), each once, in order; text in quotes is skipped.
 	/// </summary>
 	public static List<string> GetSqlParams(string sql, char prefix)
 	{
@@ -152,10 +152,10 @@ public static class MhFunctions
 		{
 			if (sql[i] == '\'') quoted = !quoted;
 			if (quoted || sql[i] != prefix) continue;
-			var start = ++i;
+			var start = i++;
 			while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_')) i++;
 			var name = sql.Substring(start, i - start);
-			if (name.Length > 0 && !result.Contains(name, StringComparer.OrdinalIgnoreCase)) result.Add(name);
+			if (name.Length > 1 && !result.Contains(name, StringComparer.OrdinalIgnoreCase)) result.Add(name);
 		}
 
 		return result;

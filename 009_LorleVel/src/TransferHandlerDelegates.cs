@@ -12,4 +12,4 @@ public delegate void FileTransferCompletedEventHandler(object sender, FileTransf
 /// <summary>
 /// Defines's zur Transfer-Anforderung
 /// </summary>
-public enum TransferModes { Download, Upload, Delete, Move }
+public enum TransferModes { Download, Upload, Delete, Move, Normal, Service, Receive = Download, Send = Upload }

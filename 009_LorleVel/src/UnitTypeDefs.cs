@@ -5,7 +5,7 @@ namespace LorleVel;
 /// identifiers; the numbers are matched by value elsewhere, so changing one breaks every sender or
 /// receiver still using the old value.
 /// </summary>
-public static class UnitTypeDefs
+public static partial class UnitTypeDefs
 {
 	// Aktuelle Versionsangabe
 	public const string KO_REQUIRED_APPVERSION = "3.8.1";
@@ -28,7 +28,9 @@ public static class UnitTypeDefs
 	#endregion
 
 	// Defs für den Aufruf von PDF
-	public enum Doctype { PDF=0,FRM=1, EXTRA=2, SC = 3 }
+	public enum Doctype { PDF=0,FRM=1, EXTRA=2, SC = 3,
+		// names the PDF views use: a form is built, edited (Manager) and filled (Form) as FRM; NotSet lets the controller choose
+		Pdf = PDF, Frm = FRM, Manager = FRM, Form = FRM, Layout = EXTRA, NotSet = -1 }
 
 	#region Definition für MessageIds/Commands
 	// nur für wDataComm

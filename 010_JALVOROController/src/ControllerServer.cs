@@ -12,7 +12,7 @@ using JALVORO.Engine;
 using JALVORO.Engine.Helper;
 using JALVORO.Engine.SyncHandler;
 using JALVORO.Engine.Service;
-using SExCSDataLib;
+using JALVORO.TcpHandler;
 using CSEngine;
 
 namespace JALVORO.Controller
@@ -100,6 +100,25 @@ namespace JALVORO.Controller
                 {
                     DataModulCloudSync? data = DataProvider.GetDataModul("CloudSync") as DataModulCloudSync;
                     data?.ExecuteDataSync();
+                }
+                else if (ActionId.CheckServerName == actionId)
+                {
+                    // The active users of id range 0 (SyncUpdater, task 4): this device must be
+                    // the only one.
+                    var servers = (actionParam as IEnumerable<RecordAnwender>)?.Select(p => p.Name).ToList() ?? [];
+                    if (servers.Count != 1 || servers[0] != DevInfo.Config.DeviceName)
+                        SyncServicePc.BroadcastErrorMessage("Server-Eintrag prüfen: " + string.Join(", ", servers) + " (dieser Server: " + DevInfo.Config.DeviceName + ")");
+                    return true;
+                }
+                else if (ActionId.GoogleSync == actionId)
+                {
+                    // The Google calendar sync is its own program, started when it is not running.
+                    var exe = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GOOGLESync.exe");
+                    if (!System.IO.File.Exists(exe))
+                        SyncServicePc.BroadcastErrorMessage("Google-Sync nicht gefunden: " + exe);
+                    else if (!System.Diagnostics.Process.GetProcessesByName("GOOGLESync").Any())
+                        MeldaVex.PlattformExtensions.ClassProcesses.StartProcess(exe, "", null);
+                    return true;
                 }
                 else if (ActionId.SettingsChanged == actionId)
                 {

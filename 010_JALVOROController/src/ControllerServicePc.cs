@@ -1,14 +1,13 @@
 using System;
 using DBLoader;
 using BraneRa;
-using BraneRa.Settings;
 using LorleVel;
 using MeldaVex.DBLoader;
 using JALVORO.BaseClasses;
 using JALVORO.Engine;
 using JALVORO.Engine.Service;
 using LorleVel.MVC;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using RalbeDor;
 using System.IO;
 
@@ -76,10 +75,11 @@ namespace JALVORO.Controller
                 }
                 else if (ActionId.SettingsOpen == actionId)
                 {
-                    // Timer is paused before the modal settings dialog so syncing does not run
-                    // while settings are edited.
+                    // Timer is paused while the modal settings dialog is open so syncing does not
+                    // run while settings are edited.
                     SyncService?.StartStopTimer(false);
                     ViewGenerator.CreateView(this, ViewIdCustDefs.Settings).ShowDlg();
+                    SyncService?.StartStopTimer(true);
                     return true;
                 }
                 else if (5000 == actionId)
@@ -196,6 +196,8 @@ namespace JALVORO.Controller
                 }
                 else
                     return false;
+                // The timer paused for a dialog runs again once the dialog is closed.
+                SyncService?.StartStopTimer(true);
             }
             catch (Exception ex)
             {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBLoader;
 using JALVORO.Engine.ViewModels;
 

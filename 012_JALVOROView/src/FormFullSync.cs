@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LorleVel;
 using LorleVel.MVC;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Base;
 using MeldaVex.DBLoader;
 using JALVORO.Controller;

@@ -237,6 +237,7 @@ public class FormNewClient : FormFullSync {
 			// existing device must be selected. The name must not already be in the list, or the
 			// entry would be doubled.
 			string devName = tbDevName.Text.ToUpper().Trim();
+			syncParams.NewDeviceName = devName;
 			if(string.IsNullOrEmpty(devName)) {
 				return false;
 			}
@@ -246,7 +247,7 @@ public class FormNewClient : FormFullSync {
 			if(!DeviceNameKorrekt(devName)) {
 				return false;
 			}
-			if(this.lbClients.Items.Contains(devName)) {
+			if(this.lbClients.Items.Cast<object>().Any(p => devName.Equals(p.ToString()))) {
 				return false;
 			}
 			return base.PrepareSyncParams(syncParams);

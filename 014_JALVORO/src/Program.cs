@@ -26,7 +26,9 @@ internal static class Program
 
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
         Application.SetDefaultFont(new Font("Microsoft Sans Serif", 8.25F));
+#endif
 
         ErrorLogger.StartCrashReporter("JALVORO");
 

@@ -2,8 +2,6 @@ using BraneRa;
 using PDF.ViewModel;
 using System;
 using System.Windows.Forms;
-using WNRecordsAnlage;
-using static LorleVel.Tools;
 using LorleVel;
 using PDF.View.Enhanced.Properties;
 using MeldaVex.DBConnection;

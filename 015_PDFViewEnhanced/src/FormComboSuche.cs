@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PDF.ViewModel;
 using LorleVel;
-using static LorleVel.Tools;
 using MeldaVex.DBConnection;
 using System.Drawing;
 using PDF.View.Enhanced.Properties;

@@ -1,5 +1,6 @@
 using BraneRa;
 using PDF.ViewModel;
+using PDF.ViewModel.ViewModels;
 using SharedViews;
 using LorleVel;
 using MeldaVex.DBConnection;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using PDF.ViewModel;
+using PDF.ViewModel.ViewModels;
 using LorleVel;
 using QuaneNo.Base;
 

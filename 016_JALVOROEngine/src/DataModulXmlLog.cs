@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using JALVORO.Config;
 
 namespace JALVORO.Engine
 {

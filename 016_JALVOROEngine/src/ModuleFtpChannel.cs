@@ -9,11 +9,9 @@ using LorleVel;
 
 using QuaneNo.Base;
 
-using WNFtpService;
 
 using RalbeDor;
 
-using WNRecords;
 
 using MeldaVex.DBLoader;
 using MeldaVex.FtpService;
@@ -651,7 +649,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                             MessId = 1042,
                             Message = "Aktuelle Datenbank von FTP downloaden", ClientName = DevInfo.Config.DeviceName
                         });
-                    Ctrl.InvokeNotifyChange(1042);
+                    Ctrl.InvokeNotifyChange(1042, null);
                 }
 
                 Sh?.SendProgressMsg(this,
@@ -770,7 +768,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
         ftpService.CloseConnection();
         isActive = false;
-        Ctrl.InvokeNotifyChange(this, 1048);
+        Ctrl.InvokeNotifyChange(this, 1048, null);
         Sh?.InvokeStatusChanged(this, new StatusChangedEventArgs(1048, "FTP-Übertragung beendet", null));
         return true;
     }

@@ -154,9 +154,9 @@ namespace JALVORO.Engine
         {
             foreach (SqlParameterData pair in parser.Valuelist)
             {
-	            if (pair.DataTyp.IsDateType())
+	            if (MhConvert.IsDateType(pair.DataTyp))
 	            {
-		            DateTime? val = pair.Value.AsDateTime();
+		            DateTime? val = MhConvert.AsDateTime(pair.Value) as DateTime?;
 		            if (val != null)
 		            {
 			            // encrypted dates are stored in the jalvoro db... avoid to insert a next date

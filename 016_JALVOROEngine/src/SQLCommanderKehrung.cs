@@ -43,7 +43,7 @@ namespace JALVORO.Engine
                 return true;
             }
             var stringBuilder = new StringBuilder();
-            var xmlDataRecord = new XmlDataRecord(CurrentTable, data: data);
+            var xmlDataRecord = new XmlDataRecord(CurrentTable, null, data);
             // When the XML cannot be parsed, the result is false and no command is added.
             if (xmlDataRecord.XmlOk)
             {

@@ -40,7 +40,7 @@ namespace JALVORO.Engine
                 return true;
             }
             var stringBuilder = new StringBuilder();
-            var xmlDataRecord = new XmlDataRecord(CurrentTable, data: data);
+            var xmlDataRecord = new XmlDataRecord(CurrentTable, null, data);
             if (xmlDataRecord.XmlOk)
             {
                 CheckFieldSizes(xmlDataRecord);

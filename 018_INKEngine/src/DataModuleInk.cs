@@ -266,7 +266,7 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
                 // Jahr 0 means no year restriction.
                 if (Jahr != 0)
                 {
-                    rechnungen.Table.SqlCondition = rechnungen.Table.SqlCondition + " AND JAHR=@Jahr";
+                    rechnungen.Table.SqlCondition = rechnungen.Table.SqlCondition + " AND R.JAHR=@Jahr";
                     rechnungen.Table.GetParameterByName("@Jahr").Value = Jahr;
                 }
                 rechnungen.Table.GetParameterByName("@Firma").Value = firma;
@@ -366,7 +366,7 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
                     break;
                 }
             }
-            if (!Running || (ink != null && ink.StopProcessing))
+            if (Running && !(ink != null && ink.StopProcessing))
             {
                 InvokeDataChange(40002, Resources.PR_READY);
             }
@@ -422,7 +422,7 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
     /// <summary>Firmennummer mit vollem Titelnamen, z.B. „Firma 34 – …“ (für die Anzeige).</summary>
     public string GetFirmaText()
     {
-        QuaneNo.Base.EPerson firma = inkStamm.GetFirma(Firma);
+        QuaneNo.Records.RecPerson firma = inkStamm.GetFirma(Firma);
         string name = firma?.Titelname;
         return string.IsNullOrWhiteSpace(name) ? ("Firma " + Firma) : ("Firma " + Firma + " – " + name.Trim());
     }

@@ -56,7 +56,7 @@ namespace INK.Engine
             return new CustomerRequest
             {
                 Name = FirmaDisplayName(f),
-                Email = NullIfEmpty(((EPerson)f).Email),
+                Email = NullIfEmpty(((RecPerson)f).Email),
                 Phone = NullIfEmpty(((RecPerson)f).Telefon),
                 PartnerId = NullIfEmpty(f.Ico_partner_id),
                 Uid = NullIfEmpty(f.Uidnr),
@@ -249,7 +249,7 @@ namespace INK.Engine
         private static string FirmaDisplayName(RecordFirma f)
         {
             // Falls back to "Firma " plus Bezeichnung; a null Bezeichnung gives just "Firma ".
-            return NullIfEmpty(((EPerson)f).Titelname) ?? ("Firma " + f.Bezeichnung);
+            return NullIfEmpty(((RecPerson)f).Titelname) ?? ("Firma " + f.Bezeichnung);
         }
 
         #endregion

@@ -71,9 +71,11 @@ namespace INK.Engine
             http?.Dispose();
             http = new HttpClient
             {
+                // The addresses can be pointed elsewhere (e.g. a stand-in on this machine) by the
+                // settings INK_SERVICE_URL_TEST / INK_SERVICE_URL.
                 BaseAddress = new Uri(spielwiese
-                    ? "https://ico-app-staging.up.railway.app"
-                    : "https://service.incaseof.law"),
+                    ? Environment.GetEnvironmentVariable("INK_SERVICE_URL_TEST") ?? "https://ico-app-staging.up.railway.app"
+                    : Environment.GetEnvironmentVariable("INK_SERVICE_URL") ?? "https://service.incaseof.law"),
             };
             // Authorization and Accept are default headers, so every request through this client
             // carries them.

@@ -15,7 +15,9 @@ namespace eibTransfer
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
             Application.SetDefaultFont(new System.Drawing.Font("Microsoft Sans Serif", 8.25F));
+#endif
 
             ErrorLogger.StartCrashReporter("EibRechnung");
 

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using BraneRa;
-using PDF.Parser.Controller;
 using PDF.Parser.Frm;
 using LorleVel;
-using PDF.Parser.Frm.Emotion;
 using PDF.Parser.Frm.Formfields;
 using ListItemPropertyType = PDF.Parser.Frm.Formfields.ListItemPropertyType;
 

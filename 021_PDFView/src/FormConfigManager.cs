@@ -11,7 +11,6 @@ using PDF.ViewModel;
 using SharedViews;
 using LorleVel;
 using ElviTix;
-using MeldaVex.Dialogs;
 using MeldaVex.PlattformExtensions;
 using PDF.View.Properties;
 using Doctype = LorleVel.UnitTypeDefs.Doctype;

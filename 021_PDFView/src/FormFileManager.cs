@@ -8,12 +8,11 @@ namespace PDF.View
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using OBDEZA.ViewModel;
     using BraneRa;
     using PDF.Parser;
     using PDF.ViewModel;
     using SharedViews;
-    using LorleVel.UnitTypeDefs;
+    using static LorleVel.UnitTypeDefs;
     using MeldaVex.PlattformExtensions;
 
     #endregion
@@ -75,14 +74,14 @@ namespace PDF.View
 
         /// <summary>
         /// Rebinding the data source replaces the list contents; DisplayMember shows each file's
-        /// Name. SelectionMode is set here because the designer starts the list with
-        /// SelectionMode.None.
+        /// Name. SelectionMode is set here, before binding (binding selects the first entry),
+        /// because the designer starts the list with SelectionMode.None.
         /// </summary>
         protected override void RefreshView()
         {
+            this.lbFiles.SelectionMode = SelectionMode.One;
             this.lbFiles.DataSource = this.pdfFrmModel.PdfVorlagen;
             this.lbFiles.DisplayMember = "Name";
-            this.lbFiles.SelectionMode = SelectionMode.One;
         }
 
 

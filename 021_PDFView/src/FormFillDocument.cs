@@ -421,6 +421,41 @@ namespace PDF.View {
         // ignored
       }
     }
+    /// <summary>
+    /// Refills the grid after grid index from the row chosen there: parties and flues of the
+    /// object, fireplaces and done appointments of the chosen party ("Haus": the object's own,
+    /// "Alle": all of the object), services of the object for the chosen template. The rows are
+    /// narrowed by the template's /FILTER.
+    /// </summary>
+    private void ChangeDataSource(int index) {
+      if (index < 0 || masterParameterList == null || index + 1 >= masterParameterList.Count)
+        return;
+      var objekt = (gridviews[0].CurrentRow?.DataBoundItem as DGObjekt)?.Nummer;
+      var partei = gridviews[index].CurrentRow?.DataBoundItem as DGPartei;
+      var parteiId = partei?.Id.ToString();
+      var list = masterParameterList[index + 1] switch {
+        "PARTEI" => pdfFrmModel.Partei(objekt),
+        "RAUCHFANG" => pdfFrmModel.RauchfangFromAll(objekt),
+        "FEUERSTAETTE" => partei?.Id > 0 ? pdfFrmModel.FeuerstaetteFromPartei(parteiId)
+          : partei?.Id == -1 ? pdfFrmModel.FeuerstaetteFromObjekt(objekt) : pdfFrmModel.FeuerstaetteFromAll(objekt),
+        "TERMINERLEDIGT" => partei?.Id > 0 ? pdfFrmModel.TerminerledigtFromPartei(parteiId)
+          : partei?.Id == -1 ? pdfFrmModel.TerminerledigtFromObjekt(objekt) : pdfFrmModel.TerminerledigtFromAll(objekt),
+        "LEISTUNG" => pdfFrmModel.LeistungenFromAll(objekt, (lbPdfs.SelectedItem as FileInfo)?.Name ?? ""),
+        _ => null
+      };
+      if (list == null)
+        return;
+      var records = list.Cast<IRecBase>().ToList();
+      RefreshGrids(index, pdfFrmModel.FilterTable(records, masterParameterList[index + 1], LoadBefundvorlage(lbPdfs.SelectedItem as FileInfo)) ?? records);
+    }
+
+    /// <summary>
+    /// The columns exist only once the grid is bound, so they are hidden here.
+    /// </summary>
+    private void Completed(object sender, DataGridViewBindingCompleteEventArgs e) {
+      HideRows(sender as DataGridView);
+    }
+
     private void RefreshGrids(int index, List<IRecBase> records) {
       if (records == null)
         return;

@@ -11,7 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBConnection;
 using Parser.Frm.Formfields;
 using Parser.Interfaces;
@@ -625,7 +625,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
                     // Each UniListBox and its inner control grow or shrink by the same amount the
                     // window changed. For example, going from 500x400 to 600x450 adds 100x50 to
                     // both.
-                    grid.Control.Size += (base.Size - oldSize);
+                    ((Control)grid.Control).Size += (base.Size - oldSize);
                     grid.Size += (base.Size - oldSize);
                 }
 

@@ -13,7 +13,7 @@ using PDF.ViewModel;
 using SharedViews;
 using LorleVel;
 using MeldaVex.PlattformExtensions;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using ControllerBase = LorleVel.ControllerBase;
 using Orientation = PDF.Parser.Frm.Formfields.Orientation;
 
@@ -130,7 +130,7 @@ namespace PDF.View
             // -1 signals that saving failed.
             if (e.ChangeId == -1)
             {
-                "Speichern nicht möglich!".ShowMessage("Fehler");
+                MHWinExtensions.ShowMessage("Speichern nicht möglich!", "Fehler", MessageTyp.Error);
                 return;
             }
 

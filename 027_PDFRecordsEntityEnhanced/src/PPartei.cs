@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced;
 /// <summary>
 /// Party record with lazily created person, address and place sub-records.
 /// </summary>
-public class PPartei : EPartei, IEntityBase
+public class PPartei : EPartei, IEntityBase, IRecPersonHolder
 {
         private EAdresse? sAdresse;
         private EOrt? sOrt;

@@ -9,7 +9,7 @@ namespace PDF.Records.EntityEnhanced;
 /// Person record that exposes itself as SPerson, so code written for records with a person
 /// sub-record also works here.
 /// </summary>
-public class PPerson : EPerson, IEntityBase
+public class PPerson : EPerson, IEntityBase, IRecPersonHolder
 {
     private EAdresse? sAdresse;
     private EOrt? sOrt;

@@ -2,9 +2,6 @@ using PDF.Parser;
 using PDF.Parser.Frm;
 using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
-using PDFRecords;
-using WN.Entities.Vorgang;
-using WN.Records.PdfVorgang;
 using LorleVel;
 using MeldaVex.DBLoader;
 

@@ -7,7 +7,6 @@ using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
 using LorleVel;
-using LorleVel.BaseModul;
 using RalbeDor;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
@@ -51,7 +50,7 @@ namespace PDF.Engine
             ClearParser();
             DocParser.OpenParserDocument(fileInfo);
             ((IConfigFilesHolder)DocParser.Doc).MainConfig.LoadConfig();
-            Controller.InvokeNotifyChange((uint)MsgId.DataSourceChanged, 0);
+            Controller.InvokeNotifyChange((int)MsgId.DataSourceChanged, 0);
         }
 
         public void CreateNewFile(string file)
@@ -65,9 +64,10 @@ namespace PDF.Engine
             frmData.Properties.Add("/CONFIGFILES", configFile + ";");
             // The template is saved before its config so both exist on disk when listeners react
             // to the change notification below.
-            frmData.SaveTemplate(file);
+            frmData.SaveTemplate(Path.Combine(VorlagenDir, file));
+            frmData.MainConfig.LoadConfig();
             frmData.MainConfig.SaveConfig();
-            Controller.InvokeNotifyChange((uint)MsgId.DataSourceChanged, 0);
+            Controller.InvokeNotifyChange((int)MsgId.DataSourceChanged, 0);
         }
 
         public void OpenPreview(FileInfo fi, IParserDestination formular)

@@ -208,7 +208,7 @@ namespace PDF.Engine
             var res = Parser.FillOut(fi, target, masterRec, (IProgressHandler)progressHandler);
 
             // Views are notified after every fill, whatever the result.
-            Controller.InvokeNotifyChange((uint)MsgId.DataSourceChanged, 0);
+            Controller.InvokeNotifyChange((int)MsgId.DataSourceChanged, 0);
 
             return res;
         }

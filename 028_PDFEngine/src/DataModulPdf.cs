@@ -5,7 +5,6 @@ using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
 
 using LorleVel;
-using LorleVel.BaseModul;
 using RalbeDor;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
@@ -62,8 +61,8 @@ namespace PDF.Engine
 
             if (form.Success == ParserSucess.FileWritten)
             {
-                Controller.HandleAction((int)LorleVel.Action.UpdateView, "PDF erstellt: " + form.FormularName);
-                Controller.HandleAction((int)LorleVel.Action.UpdateRelatedGui);
+                Controller.HandleAction(UnitTypeDefs.AID_STATUSMESSAGE, "PDF erstellt: " + form.FormularName);
+                Controller.HandleAction(UnitTypeDefs.SRV_SYNC);
             }
 
             DoAfterMove?.Invoke(DoAfterMoveParam, form);

@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using LorleVel;
-using LorleVel.BaseModul;
 using QuaneNo.Base;
 using QuaneNo.Records;
 using RalbeDor;
@@ -54,7 +53,7 @@ namespace PDF.Engine
                 (DocParser as PdfParserCreator)?.PrepareDocument(fileInfo.FullName);
                 DocParser?.OpenParserDocument(fileInfo);
             }
-            Controller.InvokeNotifyChange((uint)MsgId.DataSourceChanged, 0);
+            Controller.InvokeNotifyChange((int)MsgId.DataSourceChanged, 0);
         }
 
         public FileInfo GetFrmDataFromPdf(FileInfo pdfFileInfo)
@@ -83,7 +82,7 @@ namespace PDF.Engine
             {
                 xs.Serialize(textWriter, frmData);
             }
-            Controller.InvokeNotifyChange((uint)MsgId.DataSourceChanged, 0);
+            Controller.InvokeNotifyChange((int)MsgId.DataSourceChanged, 0);
             return fileTarget;
         }
 

@@ -5,8 +5,7 @@ using System.IO;
 using PDF.Parser.Interfaces;
 
 using LorleVel;
-using LorleVel.BaseModul;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using RalbeDor;
 using MeldaVex.DBLoader;
 

@@ -18,7 +18,9 @@ namespace MeldaVex.DBConnection
     Error,
     Irrelevant,
     Unsuccessful,
-    ForeignKey
+    ForeignKey,
+    // Names the apply step of the sync (WorkerApplyRecord) uses; the value is the tens digit of CHANGES.State.
+    Execute = Xml, Try = Received, Append = Applied, Retry = MustBeConfirmed, Block = Denied, SyntaxErrorXml = Irrelevant, Later = ForeignKey
   }
 
   /// <summary>

@@ -1,5 +1,7 @@
+using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using LorleVel;
+using JALVORO.Config;
 
 namespace GOOGLESync.PlattformAdapter
 {
@@ -33,6 +35,16 @@ namespace GOOGLESync.PlattformAdapter
         protected override IConfiguration CreateConfiguration()
         {
             return new GoogleConfiguration();
+        }
+
+        protected override IDbConnectionModul CreateDbConnectionModul()
+        {
+            return new DbConnModul(this.Configuration);
+        }
+
+        protected override IDbLoader CreateDbLoader()
+        {
+            return new DbLoaderWinchim(this.Configuration as IWinchimConfiguration);
         }
     }
 }

@@ -7,6 +7,7 @@ using EventTypes;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using TablesEnhanced = QuaneNo.Records.TablesEnhanced;
 
 namespace GOOGLESync.Engine
 {
@@ -57,7 +58,7 @@ namespace GOOGLESync.Engine
       RefreshGoogleSync();
     }
 
-    private void RefreshGoogleSync()
+    public void RefreshGoogleSync()
     {
       SyncPairs.Clear();
       foreach (var syncRecord in GoogleCalendars)

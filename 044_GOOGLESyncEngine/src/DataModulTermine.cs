@@ -137,14 +137,15 @@ namespace GOOGLESync.Engine
     {
       using var conn = DbConn.OpenDataConnection();
       using var trans = conn.GetDataTransaction(false);
-      var tblTermin = TableFactory.GetTableTermin();
-      // The shared table's insert uses @Id; here the id comes from the generator instead.
-      tblTermin.SqlInsert = tblTermin.SqlInsert.Replace("@Id,", "GEN_ID(G$ID, 1),");
+      // The table that writes every column (JAHR and PERIODE may not be null); the id comes from
+      // the generator first, so the item can name its new appointment.
+      var tblTermin = TableFactory.GetTableTerminFix();
 
       var termin = new RecordList<ETermin>(trans, tblTermin);
 
       var recordTermin = new ETermin
       {
+        Id = GetNextId(trans),
         Mitarbeiter = item.Mitarbeiter,
         Objekt = item.Objekt,
         Termintyp = 5,
@@ -167,6 +168,7 @@ namespace GOOGLESync.Engine
       termin.Add(recordTermin);
       if (termin.Post(trans, false))
       {
+        item.Id = recordTermin.Id.ToString();
         item.State = EventStates.None;
       }
       ApplyUpdatedItem(item, trans, item.State == EventStates.None ? 0 : (int)EventStates.Change);

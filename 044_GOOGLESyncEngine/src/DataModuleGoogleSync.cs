@@ -1,7 +1,6 @@
 using System;
 using BraneRa;
 using LorleVel;
-using LorleVel.Controllers;
 
 using EventTypes;
 using GOOGLESync.GoogleAdapter;

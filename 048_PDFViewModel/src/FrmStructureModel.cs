@@ -3,12 +3,8 @@ using PDF.Engine;
 using PDF.Parser.Configs;
 using PDF.Parser.Interfaces;
 using LorleVel;
-using MeldaVex.ConfigFile;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MeldaVex.DBLoader.DbDataAdapter;
-using MeldaVex.DBLoader.DbDataErrorMessage;
-using MeldaVex.WordEngine;
 
 namespace PDF.ViewModel
 {

@@ -1,7 +1,4 @@
 using LorleVel;
-using WNEntities.Records;
-using WNEntities.Records.Visitor;
-using LorleVel.DataProvider;
 using BraneRa;
 using PDF.Engine.DataModuls;
 using MeldaVex.DBConnection;

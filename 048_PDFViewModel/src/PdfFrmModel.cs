@@ -6,13 +6,9 @@ using PDF.Engine;
 using PDF.Engine.DataModuls;
 using PDF.Parser.Interfaces;
 using LorleVel;
-using LorleVel.DataProvider;
 using QuaneNo.Records;
-using WNRecords;
-using MeldaVex.ConfigFile;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using PDF.Parser.FileAnalyse;
 using PDF.Parser.Parser;
 
 namespace PDF.ViewModel

@@ -1,7 +1,5 @@
 using LorleVel;
-using WNEntities.Records;
 using PDF.Engine.DataModuls;
-using LorleVel.DataProvider;
 using MeldaVex.DBConnection;
 
 namespace PDF.ViewModel

@@ -79,7 +79,7 @@ namespace PDF.ViewModel
         /// The file argument is not used; only a PdfDoc yields view infos, any other doc type gives
         /// null.
         /// </summary>
-        public PDF.Parser.Parser.ViewInfos GetViewInfos(string fieldname, string file)
+        public PDF.Parser.Parser.ViewInfos GetViewInfos(string fieldname, string file = null)
         {
             var doc = DataEngine.DocParser.Doc as PDF.Parser.Configs.PdfDoc;
             if (doc != null)
@@ -181,6 +181,7 @@ namespace PDF.ViewModel
             Global = 0,
             Table = 1,
             Field = 2,
+            Page = Field,
         }
 
         public void SaveGlobal(PDF.Parser.Interfaces.TemplateField global)

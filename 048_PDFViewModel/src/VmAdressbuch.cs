@@ -1,5 +1,6 @@
 using System.Linq;
 using PDF.Records.EntityEnhanced;
+using PDF.ViewModel.ViewModels;
 using LorleVel;
 using QuaneNo.Base;
 using MeldaVex.DBConnection;

@@ -9,8 +9,6 @@ using QuaneNo.Base;
 using QuaneNo.Records;
 using QuaneNo.Records.Anlage.AnlagenExplorer;
 using QuaneNo.Records.Anlage.TableEnhanced;
-using WNTabelle.Base;
-using WNEntities.Entities.Objekt;
 #endregion
 
 namespace PDF.ViewModel
@@ -82,7 +80,7 @@ namespace PDF.ViewModel
             {
                anlagenExplorer = new ExpObjekt();
                using (var conn = DbConn.OpenDataConnection())
-               using (var trans = conn.GetDataTransaction(grabRangeId: false))
+               using (var trans = conn.GetDataTransaction(false))
                   anlagenExplorer.Fill(trans, Controller.DevInfo.DbLoader.DbVersion, objektNr, jahr);
             }
             return anlagenExplorer;
@@ -362,8 +360,7 @@ namespace PDF.ViewModel
          mobilechanges.Tabid = (short)Tables.Feuerungsanlage;
          mobilechanges.Objekt = objektNr;
          mobilechanges.Referenzid = referenzId;
-         var msgMobilechanges = mobilechanges as IMobilechanges;
-         msgMobilechanges.Msg = message;
+         mobilechanges.Msg = message;
          trans.PostUpdates(mobilechanges);
       }
 

@@ -1,5 +1,5 @@
 using EIB.Engine;
-using EIB.View.Properties;
+using EIB.Properties;
 
 namespace EIB.View;
 

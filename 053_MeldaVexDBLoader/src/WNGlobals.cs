@@ -15,6 +15,19 @@ namespace WNGlobals
         public static string GetSysPw() => AdminPassword;
         public static string GetMasterUser() => AdminUser;
         public static string GetMasterPw() => AdminPassword;
+
+        /// <summary>Name of the region a database is set up for (DbInfo.Land, numbered like FactoryLand).</summary>
+        public static string GetBundesland(int land) => land switch
+        {
+            0 => "Italien",
+            1 => "Niederösterreich",
+            2 => "Oberösterreich",
+            3 => "Salzburg",
+            6 => "Burgenland",
+            7 => "Steiermark",
+            10 => "Salzburg (St. Michael)",
+            _ => "Land " + land,
+        };
     }
 
     /// <summary>

@@ -15,6 +15,9 @@ namespace QuaneNo.Records
         /// <summary>Street and house number.</summary>
         public string StrAdresse => (Strasse + " " + Hnr + Hnrtxt).Trim();
 
+        /// <summary>The first phone number given (Tel1-3).</summary>
+        public string Telefon => new[] { Tel1, Tel2, Tel3 }.FirstOrDefault(t => !string.IsNullOrEmpty(t));
+
         /// <summary>The number for text messages: the phone Smsindex names (1-3), else the first mobile number.</summary>
         public string Mobile => Smsindex switch
         {

@@ -2,9 +2,7 @@ using System;
 using MeldaVex.DBLoader;
 using MeldaVex.DBConnection;
 using LorleVel;
-using QuaneNo.Work.Anlage;
 using QuaneNo.Base;
-using QuaneNo.Anlage;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using QuaneNo.Records;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection.Metadata.Ecma335;
 using SOLRITO.Engine.SolritoClients.CsvTypes;
 using SOLRITO.Engine.SolritoInterfaces;
 using QuaneNo.Base;
@@ -137,7 +136,7 @@ namespace SOLRITO.Engine.Helper
             personWc.Name1 = personSolrito.nachname;
             personWc.Name2 = personSolrito.firma;
             personWc.Strasse = personSolrito.strasse;
-            personWc.Hausnummer = personSolrito.hausnummer;
+            personWc.Hausnr = personSolrito.hausnummer;
             personWc.Plz = personSolrito.plz;
             personWc.Ort = personSolrito.ort;
             // Updated makes the save routines write this person as a new address.

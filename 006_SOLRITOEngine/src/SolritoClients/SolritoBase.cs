@@ -7,9 +7,7 @@ using LorleVel;
 using QuaneNo.Base;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using RalbeDor;
-using WNRecords.Anlage.Entities;
 using MeldaVex.DBConnection;
-using WNWinchimStamm;
 using RecordKessel = QuaneNo.Records.Anlage.EntityEnhanced.RecordKessel;
 using RecordMessung = QuaneNo.Records.Anlage.EntityEnhanced.RecordMessung;
 
@@ -29,6 +27,9 @@ namespace SOLRITO.Engine.SolritoClients
             Debug = 1,
             ReadOnly = 2,
             SolritoReadOnly = 3,
+            // the clients and the window name "no debugging" Off and Normal
+            Off = NoDebug,
+            Normal = NoDebug,
         }
 
         private DebugModeType debugMode = DebugModeType.NoDebug;
@@ -52,7 +53,22 @@ namespace SOLRITO.Engine.SolritoClients
             NurKessel,
             NurMessung,
             Beides,
-            Aenderungen
+            Aenderungen,
+            // the window's and the CSV clients' names
+            Kessel = NurKessel,
+            Messungen = NurMessung,
+            Both = Beides,
+            Changes = Aenderungen
+        }
+
+        public static class Constants
+        {
+            /// <summary>Regions whose data go out as a CSV file (DbInfo.Land of the firm).</summary>
+            public enum ESolritoLand
+            {
+                Italien = 0,
+                BgldObligo = 6,
+            }
         }
 
         private IObserver observer;
@@ -91,16 +107,16 @@ namespace SOLRITO.Engine.SolritoClients
             return solritoSycState;
         }
 
-        // ******************* Kessel NurKessel
-        protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage,
-            RecordKessel kessel, IAnlageSpeichernResponse response)
+        // ******************* Kessel NurKessel (d: the boiler or, for a measurement, the measurement)
+        protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage = null,
+            IRecBase d = null, IAnlageSpeichernResponse response = null)
         {
             SolritoSyncState.SyncEbene = ebene;
             SolritoSyncState.MessId = messId;
             SolritoSyncState.Message = message;
             SolritoSyncState.SolritoMessage = solritoMessage;
-            SolritoSyncState.Kessel = kessel;
-            SolritoSyncState.Messung = null;
+            SolritoSyncState.Kessel = d as RecordKessel ?? (d as RecordMessung)?.OwnerRecord as RecordKessel;
+            SolritoSyncState.Messung = d as RecordMessung;
             SolritoSyncState.Response = response;
             // Without a registered observer the state is still updated but nobody is told.
             observer?.NotifyStateChange(this);
@@ -121,8 +137,9 @@ namespace SOLRITO.Engine.SolritoClients
 
         // ******************* Kessel Modus NurMessung oder Normal
         protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage,
-            string solritoDetails, RecordKessel kessel)
+            string solritoDetails, RecordKessel d)
         {
+            var kessel = d;
             solritoSycState.SyncEbene = ebene;
             solritoSycState.MessId = messId;
             solritoSycState.Message = message;
@@ -135,8 +152,9 @@ namespace SOLRITO.Engine.SolritoClients
 
         // ******************* Messungen
         protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage,
-            string solritoDetails, RecordMessung messung)
+            string solritoDetails, RecordMessung d)
         {
+            var messung = d;
             solritoSycState.SyncEbene = ebene;
             solritoSycState.MessId = messId;
             solritoSycState.Message = message;

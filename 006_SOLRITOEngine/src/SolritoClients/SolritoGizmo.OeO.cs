@@ -2,7 +2,6 @@ using SOLRITO.Engine.SolritoInterfaces;
 using SOLRITO.Engine.ServiceRefOoe;
 using System;
 using System.Threading.Tasks;
-using static SOLRITO.Engine.SolritoClients.ISolritoGizmoKaminfeger;
 using SolritoRecord = QuaneNo.Records.Anlage.EntityEnhanced.RecordKessel;
 
 
@@ -18,7 +17,7 @@ namespace SOLRITO.Engine.SolritoClients
 
         protected  override IHclGizmo CreateHcl(ISolritoStamm hdbstamm)
         {
-            return new HclNoe(hdbstamm.Version, hdbstamm.DebugPath, Spielwiese);
+            return new HclOoe(hdbstamm.Version, hdbstamm.DebugPath, Spielwiese);
         }
 
 

@@ -1,13 +1,11 @@
 using SOLRITO.Engine.SolritoInterfaces;
 using SOLRITO.Engine.ServiceRefNoe;
 using QuaneNo.Base;
-using QuaneNo.Pdf;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 
 using LorleVel;
 
-using WNHandler.Singleton;
 
 using RalbeDor;
 
@@ -204,7 +202,7 @@ public class SolritoNoe : SolritoGizmo
 
                 // The CO defect compares CO at the limit's own reference oxygen with the limit.
                 // O2Bezug must be set on the limit, or the access throws and the upload fails.
-                if (d.CalcValue.CoBezug(d.Kessel.GrenzValue.O2Bezug!.Value) >d.Kessel.GrenzValue.CoMg)
+                if (d.CalcValue.CoBezug((int)d.Kessel.GrenzValue.O2Bezug!.Value) >d.Kessel.GrenzValue.CoMg)
                 {
                     pb.maengel.luftreinhaltung.coemission = true;
                 }

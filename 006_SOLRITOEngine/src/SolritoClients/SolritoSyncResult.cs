@@ -23,6 +23,46 @@ namespace SOLRITO.Engine.SolritoClients
         /// <summary>
         /// WINCHIM-Daten werden übernommen
         /// </summary>
-        Winchim = 3
+        Winchim = 3,
+
+        /// <summary>
+        /// Nicht synchronisieren (Adressprüfung abgebrochen)
+        /// </summary>
+        NoSync = 4,
+
+        /// <summary>
+        /// GIS-Adresse übernehmen und Adresse ändern
+        /// </summary>
+        ChangeAdress = 5,
+
+        /// <summary>
+        /// GIS-Adresse übernehmen, Winchim-Daten als geändert markieren
+        /// </summary>
+        SetDataChanged = 6,
+
+        /// <summary>
+        /// Noch keine Auswahl
+        /// </summary>
+        None = 7,
+
+        /// <summary>
+        /// Nutzungseinheit ausgewählt
+        /// </summary>
+        SelectNutz = 8,
+
+        /// <summary>
+        /// Keine Nutzungseinheit ausgewählt
+        /// </summary>
+        NoNutzungSelected = 9,
+
+        /// <summary>
+        /// Datensatz nicht speichern
+        /// </summary>
+        NoSave = 10,
+
+        /// <summary>
+        /// Fehler
+        /// </summary>
+        Error = 11
     }
 }

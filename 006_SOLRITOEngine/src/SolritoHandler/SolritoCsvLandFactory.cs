@@ -1,14 +1,12 @@
 using System.IO;
 using System.Windows.Forms;
 using SOLRITO.Engine.SolritoClients.CsvTypes;
-using SOLRITO.Engine.SolritoClients.SolritoBase;
+using static SOLRITO.Engine.SolritoClients.SolritoBase;
 using WINExtensions;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using QuaneNo.Base;
 using RalbeDor;
 using static SOLRITO.Engine.SolritoClients.SolritoBase.Constants;
-using static System.Collections.Specialized.BitVector32;
-using System.Reflection.Metadata.Ecma335;
 using SOLRITO.Engine.SolritoClients;
 using SOLRITO.Engine.SolritoInterfaces;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using SOLRITO.Engine.SolritoInterfaces;
-using SOLRITO.Engine.ServiceRef;
+using SOLRITO.Engine.ServiceRefSbg;
 
 namespace SOLRITO.Engine.SolritoHandler
 {
@@ -347,7 +347,7 @@ namespace SOLRITO.Engine.SolritoHandler
                 };
                 // The heat-pump conversion writes its result into the object at; the return value
                 // is not needed.
-                _ = ServiceRefSbg.SolritoConvertSbg.ConvertWaermepumpe(d.B07, at);
+                ServiceRefSbg.SolritoConvertSbg.ConvertWaermepumpe(d.B07, at);
                 rq.sonstigeanlagen = at;
 
                 return rq;
@@ -549,7 +549,7 @@ namespace SOLRITO.Engine.SolritoHandler
             {
                 if (!string.IsNullOrWhiteSpace(valType.brenner.fabrikat))
                 {
-                    var t = LorleVel.ConvKesselType.KesselBez2Type(valType.brenner.fabrikat);
+                    var t = ConvKesselType.KesselBez2Type(valType.brenner.fabrikat);
                     d.Brennerhersteller = t[0];
                     d.V_type = t[1];
                 }
@@ -587,7 +587,7 @@ namespace SOLRITO.Engine.SolritoHandler
 
             if (!string.IsNullOrWhiteSpace(valType.heizkessel.fabrikat))
             {
-                var t = LorleVel.ConvKesselType.KesselBez2Type(valType.heizkessel.fabrikat);
+                var t = ConvKesselType.KesselBez2Type(valType.heizkessel.fabrikat);
                 d.Kesselhersteller = t[0];
                 d.W_type = t[1];
             }

@@ -18,6 +18,7 @@ namespace SOLRITO.Engine.SolritoInterfaces
         bool adresscheck { get; set; }
         bool adresscheckSpecified { get; set; }
         string plz { get; set; }
+        string plznummer { get; set; }
         string bezirk { get; set; }
         string bezirkkennziffer { get; set; }
         string gemeinde { get; set; }
@@ -57,5 +58,7 @@ namespace SOLRITO.Engine.SolritoInterfaces
         /// Call this to prepare the object before its fields are used.
         /// </summary>
         void Initialize();
+
+        void CopyFrom(IStandortType source);
     }
 }

@@ -8,4 +8,6 @@ public interface IRecordSettings
 	string XmlFileName { get; set; }
 
 	IRecordSettings Copy();
+
+	void StoreSettings();
 }

@@ -6,7 +6,6 @@ using QuaneNo.Base;
 using RalbeDor;
 using MeldaVex.DBLoader;
 using MeldaVex.FtpService;
-using JALVORO.Engine.Classes;
 using JALVORO.Engine.Helper;
 using JALVORO.Engine.SyncWorker;
 using BraneRa;
@@ -73,7 +72,7 @@ namespace JALVORO.Engine.SyncHandler
                 var e = ((IWinchimConfiguration) DevInfo.Config).GetLicence("MobileChim");
                 maxAllowedClients = e == "VOLL" ? 1 : int.Parse(e);
 
-                Ctrl.IsInDemo = !((IWinchimConfiguration) DevInfo.Config).IsLicenced("MobileSync");
+                Ctrl.IsInDemo = !((IWinchimConfiguration) DevInfo.Config).IsLicenced("MobileSync", true);
             }
             catch (Exception)
             {

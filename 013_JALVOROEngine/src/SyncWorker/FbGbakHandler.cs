@@ -148,7 +148,8 @@ namespace JALVORO.Engine.SyncWorker
                 CreateNoWindow = true,
                 UseShellExecute = false,
                 FileName = programmName,
-                Arguments = arguments,
+                // The configured paths end in "\"; gbak outside Windows takes "/" only.
+                Arguments = Path.DirectorySeparatorChar == '/' ? arguments.Replace('\\', '/') : arguments,
                 WindowStyle = ProcessWindowStyle.Hidden
             };
             try

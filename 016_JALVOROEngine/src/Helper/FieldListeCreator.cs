@@ -1,4 +1,3 @@
-using DBLoader.DataModuls;
 using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

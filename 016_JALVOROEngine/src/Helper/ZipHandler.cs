@@ -2,11 +2,9 @@ using System.Linq;
 using BraneRa;
 using LorleVel;
 using QuaneNo.Base;
-using WNFtpService;
 using WNGlobals;
 using MeldaVex.DBLoader;
 using MeldaVex.GZip;
-using WNZip;
 
 namespace JALVORO.Engine.Helper;
 

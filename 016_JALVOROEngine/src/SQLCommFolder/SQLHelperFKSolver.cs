@@ -28,7 +28,7 @@ internal static class SQLHelperFKSolver
         }
         // Takes the text inside the first parentheses; for an error part like (FIELD = 5) the
         // column is FIELD, marked [REMOVE].
-        var ar1 = record.ErrorMess.SplitParts('(', ')');
+        var ar1 = record.ErrorMess.SplitParts('(', ')', "");
         if (ar1.Length > 1)
         {
             var ar2 = ar1[1].Split('=');

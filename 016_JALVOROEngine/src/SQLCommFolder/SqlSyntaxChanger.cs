@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using DBLoader.DataModuls;
 using BraneRa;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using JALVORO.DataHandler;
-using JALVORO.DataHandler.DataModuls;
 using JALVORO.Engine.Helper;
 
 namespace JALVORO.Engine.SQLCommFolder;
@@ -21,7 +18,7 @@ public static class SqlSyntaxChanger
     /// <summary>
     /// Formats the Sql-String for a MySql or FireBird-Database before this is executed
     /// </summary>
-    public static SqlCommand ChangeSyntax(string inputSql, bool isMobile, bool ignoreError = false)
+    public static SqlCommand ChangeSyntax(this string inputSql, bool isMobile, bool ignoreError = false)
     {
         // Checks run in order: the first matching rewrite wins, so a DELETE inside an INSERT OR
         // IGNORE text is never converted.
@@ -87,6 +84,8 @@ public static class SqlSyntaxChanger
         return s1 + ")\n" + s2 + ")\n MATCHING(" + matchigProperies + ")";
     }
 
+    public static string CreateInsertOrUpdate(this object record, string tableName, string matchigProperies) => CreateInsertOrUpdate(tableName, matchigProperies, record);
+
     /// <summary>
     /// Same column rules as CreateInsertOrUpdate, without the MATCHING clause.
     /// </summary>
@@ -122,7 +121,7 @@ public static class SqlSyntaxChanger
     /// Adds a parameter for every writable DbProperty, including null ones, so the set can be
     /// larger than the column list built above; unused names must be tolerated by the command.
     /// </summary>
-    public static void LoadParams(SqlCommand sql, object record)
+    public static void LoadParams(this SqlCommand sql, object record)
     {
         if (record == null) return;
         foreach (PropertyInfo info in record.GetType().GetProperties())

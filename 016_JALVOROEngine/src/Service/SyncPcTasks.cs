@@ -1,5 +1,4 @@
 using JALVORO.BaseClasses;
-using DBLoader.DataModuls;
 using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

@@ -5,6 +5,7 @@ using QuaneNo.Base;
 using RalbeDor;
 using MeldaVex.DBLoader;
 using JALVORO.Engine.Helper;
+using JALVORO.Engine.SyncWorker;
 
 namespace JALVORO.Engine.Service;
 
@@ -33,13 +34,13 @@ public class SyncServiceServer : SyncService, ISyncServicePc
 
     public void ChangeDeviceName(FullSyncParams fullSyncParams)
     {
-        // SelectedClients must hold at least three entries; a shorter list throws, while a null
-        // entry passes a null name.
+        // The command layout is the one of SendDeviceCommand: command, parameter (the new name),
+        // device.
         var t = new SyncTask(SyncTask.TaskOptions.SendDeviceCommand, new string[]
         {
-            ((EAnwender)fullSyncParams.SelectedClients[0])?.Name,
-            ((EAnwender)fullSyncParams.SelectedClients[1])?.Name,
-            ((EAnwender)fullSyncParams.SelectedClients[2])?.Name
+            "ChangeDeviceName",
+            fullSyncParams.NewDeviceName,
+            ((EAnwender)fullSyncParams.SelectedClients[0])?.Name
         });
         Sync.AddSyncTask(t);
         StartSync();

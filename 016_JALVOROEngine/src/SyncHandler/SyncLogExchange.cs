@@ -808,7 +808,7 @@ namespace JALVORO.Engine.SyncHandler
                 var fis = di.GetFiles(fileMask);
                 if (fis.Any())
                 {
-                    fis.ZipToFile(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), DataExchange.CreateLogfileName(DevInfo.IsServer, DevInfo.DbLoader.DieserAnwender.Name)) + "_CONF.zip");
+                    fis.ZipToFile(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), DataExchange.CreateLogfileName(DevInfo.IsServer, DevInfo.DbLoader.DieserAnwender.Name)) + "_CONF.zip", false);
                 }
             }
             catch (Exception ex)

@@ -24,7 +24,7 @@ namespace PDF.View.ParserControls
 
 		public override void DoOn(INJECTIONTYPE itype, ScriptEngine.ScriptExecuter se, ScriptEngine.IScriptData data, string function)
 		{
-			if (itype == INJECTIONTYPE.ACTION)
+			if (itype == INJECTIONTYPE.ONACTION)
 			{
 				DoOnAction(se, data, function);
 				return;
@@ -213,7 +213,7 @@ namespace PDF.View.ParserControls
 				try
 				{
 					BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener = (LorleVel.IResultListener)this;
-					ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ACTION);
+					ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONACTION);
 				}
 				catch (Exception ex)
 				{
@@ -229,9 +229,9 @@ namespace PDF.View.ParserControls
 		protected override void DoOnChange(ScriptEngine.ScriptExecuter se, string function)
 		{
 			if (!Editable)
-				comboBox.SelectedIndexChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.VALUE); };
+				comboBox.SelectedIndexChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE); };
 			else
-				comboBox.TextChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.VALUE); };
+				comboBox.TextChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE); };
 		}
 
 		void ComboBox_KeyDown(object sender, KeyEventArgs e)

@@ -73,35 +73,35 @@ namespace PDF.View.ParserControls
             if (se != null) currentScriptExecuter = se;
             switch (itype)
             {
-                case INJECTIONTYPE.LOAD:
+                case INJECTIONTYPE.ONLOAD:
                     DoOnLoad(se, function);
                     break;
 
-                case INJECTIONTYPE.LEAVE:
+                case INJECTIONTYPE.ONLEAVE:
                     DoOnLeave(se, function);
                     break;
 
-                case INJECTIONTYPE.ENTER:
+                case INJECTIONTYPE.ONENTER:
                     DoOnEnter(se, function);
                     break;
 
-                case INJECTIONTYPE.CHANGE:
+                case INJECTIONTYPE.ONCHANGE:
                     DoOnChange(se, function);
                     break;
 
-                case INJECTIONTYPE.EXTERN:
+                case INJECTIONTYPE.ONEXTERN:
                     DoOnExtern(se, data, function);
                     break;
 
-                case INJECTIONTYPE.RESULT:
+                case INJECTIONTYPE.ONRESULT:
                     OnResult(se, data, function);
                     break;
 
-                case INJECTIONTYPE.VISIBLECHANGED:
+                case INJECTIONTYPE.ONVISIBLE:
                     DoOnVisibleChanged(se, function);
                     break;
 
-                case INJECTIONTYPE.SHOW:
+                case INJECTIONTYPE.ONSHOW:
                     DoOnShow(se, function);
                     break;
             }
@@ -140,7 +140,7 @@ namespace PDF.View.ParserControls
             {
                 if (!string.IsNullOrEmpty(loadFunction))
                 {
-                    controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, loadFunction, INJECTIONTYPE.LOAD);
+                    controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, loadFunction, INJECTIONTYPE.ONLOAD);
                 }
             }
             finally
@@ -170,11 +170,11 @@ namespace PDF.View.ParserControls
             // with parameter[1]. Anything else, including fewer than two parameters, runs the
             // extern function.
             if (parameter.Count >= 2 && "EXECUTE".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
-                controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, parameter[1].ToString(), INJECTIONTYPE.EXTERN);
+                controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, parameter[1].ToString(), INJECTIONTYPE.ONEXTERN);
             else if (parameter.Count >= 2 && "LOAD".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 DoOnLoad(CurrentScriptExecuter, externFunction);
             else
-                controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, externFunction, INJECTIONTYPE.EXTERN);
+                controlFunctionHandler.ExecuteScriptFunction(CurrentScriptExecuter, externFunction, INJECTIONTYPE.ONEXTERN);
         }
 
         public void DoOnShowHide(bool show)
@@ -189,7 +189,7 @@ namespace PDF.View.ParserControls
             OnShowHide += (show =>
             {
                 if (show) //Beim Ausblenden nix machen
-                    controlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, function, INJECTIONTYPE.SHOW);
+                    controlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, function, INJECTIONTYPE.ONSHOW);
             });
         }
 
@@ -204,7 +204,7 @@ namespace PDF.View.ParserControls
             // registration a button makes before its action.
             ResultHandler += ((c, e) =>
             {
-                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, function, INJECTIONTYPE.RESULT);
+                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, function, INJECTIONTYPE.ONRESULT);
                 BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener = null;
             });
         }
@@ -378,7 +378,7 @@ namespace PDF.View.ParserControls
             // Uses the executer captured at registration, with no fallback to the current one.
             specialControl.LostFocus += ((c, e) =>
             {
-                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.LEAVE);
+                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONLEAVE);
             });
         }
 
@@ -386,7 +386,7 @@ namespace PDF.View.ParserControls
         {
             specialControl.GotFocus += ((c, e) =>
             {
-                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ENTER);
+                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONENTER);
             });
         }
 
@@ -401,7 +401,7 @@ namespace PDF.View.ParserControls
                     if (!isInChange)
                     {
                         isInChange = true;
-                        controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.CHANGE);
+                        controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
                     }
                 }
                 finally { isInChange = false; }
@@ -412,7 +412,7 @@ namespace PDF.View.ParserControls
         {
             VisibleChanged += ((c, e) =>
             {
-                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.VISIBLECHANGED);
+                controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONVISIBLE);
             });
         }
 

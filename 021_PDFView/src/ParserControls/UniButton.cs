@@ -21,7 +21,7 @@ namespace PDF.View.ParserControls
         /// </summary>
         public override void DoOn(INJECTIONTYPE itype, ScriptExecuter se, IScriptData data, string function)
         {
-            if (itype == INJECTIONTYPE.ACTION)
+            if (itype == INJECTIONTYPE.ONACTION)
                 DoOnAction(se, data, function);
             else
                 base.DoOn(itype, se, data, function);
@@ -89,7 +89,7 @@ namespace PDF.View.ParserControls
                 // Registered before the script runs, so a result delivered during the action
                 // reaches this button.
                 BraneRa.SingletonProvider<GlobalContentHolder>.Instance.ResultListener = this;
-                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ACTION);
+                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONACTION);
             });
         }
     }

@@ -128,7 +128,7 @@ namespace PDF.View.ParserControls
             // Runs on every state change, with no re-entry guard as in the base class.
             checkBox.CheckedChanged += ((c, e) =>
             {
-                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.CHANGE);
+                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
             });
         }
 
@@ -137,7 +137,7 @@ namespace PDF.View.ParserControls
             // LEAVE fires on a state change, not on focus loss.
             checkBox.CheckedChanged += ((sender, args) =>
             {
-                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.LEAVE);
+                ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONLEAVE);
             });
         }
     }

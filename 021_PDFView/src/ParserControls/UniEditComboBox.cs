@@ -157,9 +157,9 @@ namespace PDF.View.ParserControls
 		protected override void DoOnChange(ScriptEngine.ScriptExecuter se, string function)
 		{
 			if (!Editable)
-				comboBox.SelectedIndexChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.VALUE); };
+				comboBox.SelectedIndexChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE); };
 			else
-				comboBox.TextChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.VALUE); };
+				comboBox.TextChanged += (c, e) => { ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE); };
 		}
 
 		void SetDataSource(MeldaVex.DBConnection.IRecordList dataSource)

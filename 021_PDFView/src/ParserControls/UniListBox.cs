@@ -336,36 +336,36 @@ namespace PDF.View.ParserControls
             base.DoOn(itype, se, data, function);
             switch (itype)
             {
-                case INJECTIONTYPE.LOAD /* onInit */:
+                case INJECTIONTYPE.ONLOAD /* onInit */:
                     DoOnInit(se, data, function);
                     break;
-                case INJECTIONTYPE.ADD /* onAdd */:
+                case INJECTIONTYPE.ONADD /* onAdd */:
                     DoOnAdd(se, data, function);
                     break;
-                case INJECTIONTYPE.EDIT /* onEdit */:
+                case INJECTIONTYPE.ONEDIT /* onEdit */:
                     DoOnEdit(se, data, function);
                     break;
-                case INJECTIONTYPE.DELETE /* onDelete */:
+                case INJECTIONTYPE.ONDELETE /* onDelete */:
                     DoOnDelete(se, data, function);
                     break;
-                case INJECTIONTYPE.ACTION /* onAction */:
+                case INJECTIONTYPE.ONACTION /* onAction */:
                     DoOnAction(se, data, function);
                     break;
-                case INJECTIONTYPE.SELECT /* onSelect */:
+                case INJECTIONTYPE.ONSELECT /* onSelect */:
                     DoOnSelect(se, data, function);
                     break;
-                case INJECTIONTYPE.EOF /* onEof */:
+                case INJECTIONTYPE.ONEOF /* onEof */:
                     DoOnEof(se, data, function);
                     break;
-                case INJECTIONTYPE.CHECK /* onCheck */:
-                case INJECTIONTYPE.CHECK2 /* onCheck */:
-                    DoOnCheck(se, data, function, true, itype == INJECTIONTYPE.CHECK2);
+                case INJECTIONTYPE.ONCHECK /* onCheck */:
+                case INJECTIONTYPE.ONCHECK2 /* onCheck */:
+                    DoOnCheck(se, data, function, true, itype == INJECTIONTYPE.ONCHECK2);
                     break;
-                case INJECTIONTYPE.UNCHECK /* onUncheck */:
-                case INJECTIONTYPE.UNCHECK2 /* onUncheck */:
-                    DoOnCheck(se, data, function, false, itype == INJECTIONTYPE.UNCHECK2);
+                case INJECTIONTYPE.ONUNCHECK /* onUncheck */:
+                case INJECTIONTYPE.ONUNCHECK2 /* onUncheck */:
+                    DoOnCheck(se, data, function, false, itype == INJECTIONTYPE.ONUNCHECK2);
                     break;
-                case INJECTIONTYPE.CHECKMANDATORY:
+                case INJECTIONTYPE.ONCHECKMANDATORY:
                     DoOnCheckMandatory(se, data, function);
                     break;
             }
@@ -399,7 +399,7 @@ namespace PDF.View.ParserControls
             // when they fire, each one runs the most recently assigned function name.
             OnDataChange += (sender, e) =>
             {
-                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, changeFunction, e.Parameter, INJECTIONTYPE.CHANGE);
+                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, changeFunction, e.Parameter, INJECTIONTYPE.ONCHANGE);
             };
         }
 
@@ -655,7 +655,7 @@ namespace PDF.View.ParserControls
             {
                 if ("CHECK".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, checkFunction, null, INJECTIONTYPE.CHECK);
+                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, checkFunction, null, INJECTIONTYPE.ONCHECK);
                     return;
                 }
             }
@@ -664,7 +664,7 @@ namespace PDF.View.ParserControls
             {
                 if ("UNCHECK".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, uncheckFunction, null, INJECTIONTYPE.UNCHECK);
+                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, uncheckFunction, null, INJECTIONTYPE.ONUNCHECK);
                     return;
                 }
             }
@@ -673,7 +673,7 @@ namespace PDF.View.ParserControls
             {
                 if ("CHECK2".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, check2Function, null, INJECTIONTYPE.CHECK2);
+                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, check2Function, null, INJECTIONTYPE.ONCHECK2);
                     return;
                 }
             }
@@ -682,7 +682,7 @@ namespace PDF.View.ParserControls
             {
                 if ("UNCHECK2".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, uncheck2Function, null, INJECTIONTYPE.UNCHECK2);
+                    ControlFunctionHandler.ExecuteScriptFunction(this.CurrentScriptExecuter, uncheck2Function, null, INJECTIONTYPE.ONUNCHECK2);
                     return;
                 }
             }
@@ -866,7 +866,7 @@ namespace PDF.View.ParserControls
                 }
 
                 data.ExchangeObject = this.items;
-                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, this.selectFunction, this.SelectedItem as IRecBase, INJECTIONTYPE.SELECT);
+                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, this.selectFunction, this.SelectedItem as IRecBase, INJECTIONTYPE.ONSELECT);
             }
             finally
             {
@@ -894,7 +894,7 @@ namespace PDF.View.ParserControls
                 }
 
                 data.ExchangeObject = this.items;
-                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, this.eofFunction, this.SelectedItem as IRecBase, INJECTIONTYPE.EOF);
+                ControlFunctionHandler.ExecuteScriptFunction(se ?? CurrentScriptExecuter, this.eofFunction, this.SelectedItem as IRecBase, INJECTIONTYPE.ONEOF);
             }
             finally
             {
@@ -965,7 +965,7 @@ namespace PDF.View.ParserControls
                 // entry through ExchangeObject.
                 items.Insert(param);
                 data.ExchangeObject = this.items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, addFunction, param, INJECTIONTYPE.ADD);
+                ControlFunctionHandler.ExecuteScriptFunction(se, addFunction, param, INJECTIONTYPE.ONADD);
             }
             finally
             {
@@ -999,7 +999,7 @@ namespace PDF.View.ParserControls
 
                 if (se != null)
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(se, editFunction, rec, INJECTIONTYPE.EDIT);
+                    ControlFunctionHandler.ExecuteScriptFunction(se, editFunction, rec, INJECTIONTYPE.ONEDIT);
                 }
             }
             finally
@@ -1042,7 +1042,7 @@ namespace PDF.View.ParserControls
                 }
 
                 data.ExchangeObject = this.items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, tag, INJECTIONTYPE.DELETE);
+                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, tag, INJECTIONTYPE.ONDELETE);
             }
             finally
             {
@@ -1056,7 +1056,7 @@ namespace PDF.View.ParserControls
         private void ExecuteAction(ScriptExecuter se, IScriptData data)
         {
             data.ExchangeObject = this.items;
-            ControlFunctionHandler.ExecuteScriptFunction(se, actionFunction, Dg.CurrentRow?.DataBoundItem as IRecBase, INJECTIONTYPE.ACTION);
+            ControlFunctionHandler.ExecuteScriptFunction(se, actionFunction, Dg.CurrentRow?.DataBoundItem as IRecBase, INJECTIONTYPE.ONACTION);
         }
 
         /// <summary>
@@ -1151,11 +1151,11 @@ namespace PDF.View.ParserControls
                     // runs no script.
                     if (cbc.Value == cbc.TrueValue || (cbc.Value is bool val && val))
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? check2Function : checkFunction, tag, secondCb ? INJECTIONTYPE.CHECK : INJECTIONTYPE.CHECK2);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? check2Function : checkFunction, tag, secondCb ? INJECTIONTYPE.ONCHECK : INJECTIONTYPE.ONCHECK2);
                     }
                     else if (cbc.Value == cbc.FalseValue || (cbc.Value is bool val2 && !val2))
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? uncheck2Function : uncheckFunction, tag, secondCb ? INJECTIONTYPE.UNCHECK : INJECTIONTYPE.UNCHECK2);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? uncheck2Function : uncheckFunction, tag, secondCb ? INJECTIONTYPE.ONUNCHECK : INJECTIONTYPE.ONUNCHECK2);
                     }
                 }
             }

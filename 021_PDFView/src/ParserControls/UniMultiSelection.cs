@@ -33,7 +33,7 @@ namespace PDF.View.ParserControls
         public UniMultiSelection(RadioFormField field, IFlowContainer container)
             : base(field, container, true)
         {
-            var vertical = field.Orientation == Orientation.vertical;
+            var vertical = field.Orientation == PDF.Parser.Frm.Formfields.Orientation.vertical;
             SetSpecialControl(this); //Only for avoiding redundancies
             DisabledRbs = new ObservableCollection<string>();
             DisabledRbs.CollectionChanged += ListChanged;
@@ -172,12 +172,12 @@ namespace PDF.View.ParserControls
                 {
                     if (cb.Checked)
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.FOCUS);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
                     }
                 };
             }
 
-            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.FOCUS);
+            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
         }
 
         private void ListChanged(object sender, NotifyCollectionChangedEventArgs args)

@@ -34,7 +34,7 @@ namespace PDF.View.ParserControls
         public UniRadioBox(RadioFormField field, IFlowContainer container)
             : base(field, container, true)
         {
-            var vertical = field.Orientation == Orientation.vertical;
+            var vertical = field.Orientation == PDF.Parser.Frm.Formfields.Orientation.vertical;
 
             SetSpecialControl(this); //Only for avoiding redundancies
             DisabledRbs = new ObservableCollection<string>();
@@ -155,12 +155,12 @@ namespace PDF.View.ParserControls
                 {
                     if (rb.Checked)
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.FOCUS);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
                     }
                 };
             }
 
-            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.FOCUS);
+            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGE);
         }
 
         #region Overrides of UserControl

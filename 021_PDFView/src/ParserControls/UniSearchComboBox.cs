@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BraneRa;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
-using PDF.Parser.Scripting;
-using PDF.Parser.Scripting.Rule;
 using ScriptEngine;
 using LorleVel;
 using MeldaVex.DBConnection;
@@ -30,7 +28,7 @@ public class UniSearchComboBox : UniBaseComboBox
 
     public override void DoOn(INJECTIONTYPE itype, ScriptExecuter? se, IScriptData data, string function)
     {
-        if (itype == INJECTIONTYPE.ACTION)
+        if (itype == INJECTIONTYPE.ONACTION)
         {
             DoOnAction(se, data, function);
         }
@@ -50,7 +48,7 @@ public class UniSearchComboBox : UniBaseComboBox
         button.Click += (c, e) =>
         {
             SingletonProvider<GlobalContentHolder>.Instance.ResultListener = this;
-            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ACTION);
+            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONACTION);
         };
     }
 }

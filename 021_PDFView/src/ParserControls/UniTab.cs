@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
-using PDF.Parser.Scripting.Rule;
 using LorleVel;
 using Orientation = PDF.Parser.Frm.Formfields.Orientation;
 

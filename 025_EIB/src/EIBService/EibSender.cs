@@ -56,11 +56,11 @@ namespace EIB.EIBService
         }
         private static String Decrypt(String pw )
         {
-            return  new CryptoService("<crypto-key>").Decrypt(pw);
+            return  new CryptoService("<crypt-password>").Decrypt(pw);
         }
         private static string GetEndpoint()
         {
-            return "https://txm.portal.at/at.gv.bmf.erb/V2";
+            return EIB.Engine.EibConstants.ServiceEndpoint;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using QuaneNo.Records;
 using RalbeDor;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using TablesEnhanced = QuaneNo.Records.TablesEnhanced;
 
 namespace EIB.Engine;
 

@@ -18,7 +18,6 @@ using RalbeDor;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.GZip;
-using MeldaVex.Info;
 
 namespace EIB.Engine
 {

@@ -8,7 +8,7 @@ using EIB.Properties;
 using LorleVel;
 using RalbeDor;
 using QuaneNo.Records.Rechnung.EntityEnhanced;
-using EibServiceReference;
+using EIB.EIBService.EibServiceReference;
 
 namespace EIB.Engine;
 

@@ -8,14 +8,12 @@ using System.Text;
 using BraneRa;
 using PDF.Engine.FunctionHandler;
 using PDF.Engine.Interfaces;
-using PDF.Engine.Factories.ParserFactories;
 using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
 using PDF.Records;
 using ScriptEngine;
 using LorleVel;
-using LorleVel.DataModules;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.GZip;
@@ -165,7 +163,7 @@ namespace PDF.Engine.DataModuls
 				}
 				catch (Exception exp)
 				{
-					MH.E.Add(exp, DalnoNor.MessageStatus.StsError);
+					BellaNex.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
 				}
 			}
 			return null;
@@ -301,7 +299,7 @@ namespace PDF.Engine.DataModuls
 			if (cont == null)
 				return null;
 			var set = cont.AndroidSettings;
-			return set?.GetPropertyIC(field);
+			return (set as ISettings)?.GetPropertyIC(field);
 		}
 
 		public void AddSqlTable(ParserTable pt)
@@ -471,7 +469,7 @@ namespace PDF.Engine.DataModuls
 			{
 				destInfo.Success = ParserSucess.Failed;
 				destInfo.ErrorInfo = exp.Message;
-				MH.E.Add(exp, DalnoNor.MessageStatus.StsError);
+				BellaNex.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
 				return false;
 			}
 		}

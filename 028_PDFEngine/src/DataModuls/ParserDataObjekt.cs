@@ -4,7 +4,6 @@ using PDF.Parser.Interfaces;
 using PDF.Records.EntityEnhanced;
 using ScriptEngine;
 using LorleVel;
-using LorleVel.Records;
 using QuaneNo.Base;
 using QuaneNo.Records;
 using QuaneNo;

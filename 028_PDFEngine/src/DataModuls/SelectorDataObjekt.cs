@@ -2,7 +2,6 @@ using PDF.Parser.Interfaces;
 using PDF.Records.EntityEnhanced;
 using PDF.Records.TableEnhanced;
 using LorleVel;
-using LorleVel.Records;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

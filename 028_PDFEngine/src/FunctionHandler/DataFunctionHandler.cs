@@ -6,7 +6,7 @@ using ScriptEngine;
 using MeldaVex.DBConnection;
 using PDF.Parser.Interfaces;
 using LorleVel;
-using ElviTix.SLogger;
+using ElviTix;
 using ScriptEngine.FunctionHandlers;
 
 namespace PDF.Engine.FunctionHandler

@@ -6,9 +6,7 @@ using PDF.Records.TableEnhanced;
 using MeldaVex.DBConnection;
 using ScriptEngine;
 using PDF.Parser;
-using MeldaVex.DBCommand;
 
-using STG_CLASSES;
 using LorleVel;
 
 namespace PDF.Engine.RecordSets

@@ -6,9 +6,8 @@ using PDF.Records.TableEnhanced;
 using MeldaVex.DBConnection;
 using ScriptEngine;
 using PDF.Parser;
-using MeldaVex.DBCommand;
+using LorleVel;
 
-using STG_CLASSES;
 
 namespace PDF.Engine.RecordSets
 {

@@ -9,7 +9,6 @@ using PDF.Parser.Interfaces;
 using PDF.Records.EntityEnhanced;
 
 using LorleVel;
-using ElviTix.SLogger;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using System.Collections;
 

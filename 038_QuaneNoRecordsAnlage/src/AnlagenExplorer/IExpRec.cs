@@ -38,7 +38,9 @@ namespace QuaneNo.Records.Anlage.AnlagenExplorer
     Feuerstaette = 0,
     Rauchfang = 1,
     Partei = 2,
-    Objekt = 3
+    Objekt = 3,
+    // installations shared by the whole object (Kennung "O"), not by one party
+    Gemeinsamer = Objekt
   }
   /// <summary>
   /// Each record can give its row in the flat installation list through FeuerungsAnlage.

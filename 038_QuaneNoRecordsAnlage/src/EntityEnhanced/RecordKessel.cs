@@ -10,7 +10,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced;
 /// object, residents, party, municipality and tasks as sub records, its measurements as detail
 /// list and the address the register (GIS) returned.
 /// </summary>
-public class RecordKessel : EFeuerstaette, IKessel
+public partial class RecordKessel : EFeuerstaette, IKessel
 {
     private EmissionGrenzHandler grenzValue;
     private RecordList<RecordMessung> messungen;
@@ -24,7 +24,7 @@ public class RecordKessel : EFeuerstaette, IKessel
 
     public EObjekt Objektdaten { get; private set; }
     public EPersonendaten Bewohner { get; private set; }
-    public EPersonendaten Benutzer { get; private set; }
+    public EPersonendaten Benutzer { get; set; }
     public EPartei Partei { get; private set; }
     public EGemeinde Gemeinde { get; private set; }
     public EAufgaben Aufgaben { get; set; }
@@ -68,7 +68,10 @@ public class RecordKessel : EFeuerstaette, IKessel
     /// <summary>The measurements of this boiler (detail table MESSUNGEN), loaded on first use.</summary>
     public RecordList<RecordMessung> Messungen => messungen ??= LoadMessungen();
 
-    public bool AlleMessungenOk => Messungen.All(m => !"N".Equals(m.Ok));
+    private bool? alleMessungenOk;
+
+    /// <summary>Whether all measurements are fine; the sync sets it to the outcome of sending them.</summary>
+    public bool AlleMessungenOk { get => alleMessungenOk ?? Messungen.All(m => !"N".Equals(m.Ok)); set => alleMessungenOk = value; }
 
     protected override void RegisterSubRecord(string name, IRecBase subRec)
     {

@@ -5,7 +5,7 @@ using QuaneNo.Records.Anlage.CalcHandler;
 namespace QuaneNo.Records.Anlage.EntityEnhanced;
 
 /// <summary>An emission measurement; its boiler is the record that loaded it (RecordKessel.Messungen).</summary>
-public class RecordMessung : EEmission, IMessung
+public partial class RecordMessung : EEmission, IMessung
 {
     public IKessel Kessel => OwnerRecord as IKessel ?? MasterRecord as IKessel;
 

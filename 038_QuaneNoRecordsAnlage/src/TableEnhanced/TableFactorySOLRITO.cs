@@ -19,35 +19,35 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
         /// measurement with an accepted status. The GIS and NOGIS variants below narrow the status
         /// test to values above HDBMELDUNG_OK, or to exactly HDBUNTERSUCHT or HDBMELDUNG_OK.
         /// </summary>
-        public const string ALLESQL = "WHERE ((F.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR F.SolritoStatus>=" + Globals.HDBMELDUNG_OK
-         + ")  OR (F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR E.SolritoStatus>=" + Globals.HDBMELDUNG_OK + ")))";
+        public const string ALLESQL = "WHERE ((F.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR F.HdbStatus>=" + Globals.HDBMELDUNG_OK
+         + ")  OR (F.HdbStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
+         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus>=" + Globals.HDBMELDUNG_OK + ")))";
 
-        public const string ALLESQLGIS = "WHERE ((F.SolritoStatus>" + Globals.HDBMELDUNG_OK
-         + ")  OR F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus>" + Globals.HDBMELDUNG_OK + ")))";
+        public const string ALLESQLGIS = "WHERE ((F.HdbStatus>" + Globals.HDBMELDUNG_OK
+         + ")  OR F.HdbStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
+         + "(E.HdbStatus>" + Globals.HDBMELDUNG_OK + ")))";
 
-        public const string ALLESQLNOGIS = "WHERE ((F.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR F.SolritoStatus=" + Globals.HDBMELDUNG_OK
-         + ") OR F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR E.SolritoStatus=" + Globals.HDBMELDUNG_OK + ")))";
+        public const string ALLESQLNOGIS = "WHERE ((F.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR F.HdbStatus=" + Globals.HDBMELDUNG_OK
+         + ") OR F.HdbStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
+         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus=" + Globals.HDBMELDUNG_OK + ")))";
 
-        public const string KESSELSQL = "WHERE (F.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR F.SolritoStatus>=" + Globals.HDBMELDUNG_OK + ")";
+        public const string KESSELSQL = "WHERE (F.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR F.HdbStatus>=" + Globals.HDBMELDUNG_OK + ")";
 
-        public const string KESSELSQLGIS = "WHERE (F.SolritoStatus>" + Globals.HDBMELDUNG_OK + ")";
+        public const string KESSELSQLGIS = "WHERE (F.HdbStatus>" + Globals.HDBMELDUNG_OK + ")";
 
-        public const string KESSELSQLNOGIS = "WHERE (F.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR F.SolritoStatus=" + Globals.HDBMELDUNG_OK + ")";
+        public const string KESSELSQLNOGIS = "WHERE (F.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR F.HdbStatus=" + Globals.HDBMELDUNG_OK + ")";
 
-        public const string MESSUNGSQL = "WHERE F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK
+        public const string MESSUNGSQL = "WHERE F.HdbStatus<>" + Globals.HDBNIEDERDRUCK
          + " AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR E.SolritoStatus>=" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus>=" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
 
-        public const string MESSUNGSQLGIS = "WHERE F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK
+        public const string MESSUNGSQLGIS = "WHERE F.HdbStatus<>" + Globals.HDBNIEDERDRUCK
          + " AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus>" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+         + "(E.HdbStatus>" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
 
-        public const string MESSUNGSQLNOGIS = "WHERE F.SolritoStatus<>" + Globals.HDBNIEDERDRUCK
+        public const string MESSUNGSQLNOGIS = "WHERE F.HdbStatus<>" + Globals.HDBNIEDERDRUCK
             + " AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.SolritoStatus=" + Globals.HDBUNTERSUCHT + " OR E.SolritoStatus=" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus=" + Globals.HDBMELDUNG_OK + ") AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
 
         /// <summary>
         /// The fixed 2 is passed as a literal. Termintyp, period and due date come from the caller.
@@ -186,10 +186,10 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
                             LEFT JOIN Personendaten P1 ON W.Person=P1.ID
                             LEFT JOIN Aufgaben AU ON AU.ReferenzID=F.ID AND AU.Termintyp=3
                             LEFT JOIN Aufgaben HA ON HA.ReferenzID=F.ID AND HA.Termintyp=112",
-                SqlCondition = "WHERE (F.SolritoStatus=" + Globals.HDBUNTERSUCHT
-     + " OR EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND E.SolritoStatus=" + Globals.HDBUNTERSUCHT + "))",
+                SqlCondition = "WHERE (F.HdbStatus=" + Globals.HDBUNTERSUCHT
+     + " OR EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND E.HdbStatus=" + Globals.HDBUNTERSUCHT + "))",
                 SqlUpdate = @"UPDATE Feuerstaette
-                                SET AnlNr=@Anlnr, SolritoBetrieb=@Hdbbetrieb, SOLRITODatum=@Hdbdatum, SOLRITOStatus=@Hdbstatus, SOLRITOErrMess=@Hdberrmess, 
+                                SET AnlNr=@Anlnr, HdbBetrieb=@Hdbbetrieb, HDBDatum=@Hdbdatum, HdbStatus=@Hdbstatus, HDBErrMess=@Hdberrmess, 
                                     Frei15=@Frei15, 
                                     GWZ1=@Gwz1, GWZ2=@Gwz2, GWZ3=@Gwz3, Objektkz=@Objektkz,
                                     AgwrLfdNr=@AgwrlfdNr, AgwrTuer=@Agwrtuer, AgwrTop=@Agwrtop, AgwrStock=@Agwrstock, 
@@ -325,8 +325,8 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
                             LEFT JOIN Adressbuch A ON E.Pruefer=A.ID
                             LEFT JOIN VWP_PersonHistory(A.PersonHistoryID, A.Person, E.Datum) X ON X.ID>0
                             LEFT JOIN Person P ON X.ID=P.ID",
-                SqlCondition = "WHERE E.Objekt=@Objekt AND E.Feuerstaette=@Feuerstaette AND (E.SolritoStatus=1 OR E.SolritoStatus>=4)",
-                SqlUpdate = "UPDATE EMISSION SET SOLRITODatum=@Hdbdatum, SOLRITOStatus=@Hdbstatus, SOLRITOErrMess=@Hdberrmess, FREI14=@Frei14, FREI15=@Frei15 WHERE Id=@Id",
+                SqlCondition = "WHERE E.Objekt=@Objekt AND E.Feuerstaette=@Feuerstaette AND (E.HdbStatus=1 OR E.HdbStatus>=4)",
+                SqlUpdate = "UPDATE EMISSION SET HDBDatum=@Hdbdatum, HdbStatus=@Hdbstatus, HDBErrMess=@Hdberrmess, FREI14=@Frei14, FREI15=@Frei15 WHERE Id=@Id",
                 AutoGenerateChangeSql = false,
                 SqlOrder = "ORDER BY E.Datum",
                 RecordType = typeof(RecordMessung),

@@ -1,7 +1,6 @@
 using PDF.ViewModel;
 using LorleVel;
 using QuaneNo.Base;
-using QuaneNo.Records.TablesEnhanced;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LorleVel;
 using QuaneNo.Base;
-using QuaneNo.Records.TablesEnhanced;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

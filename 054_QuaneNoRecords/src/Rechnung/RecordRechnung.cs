@@ -104,7 +104,7 @@ namespace QuaneNo.Records.Rechnung.EntityEnhanced
     /// <summary>
     /// One service line of an invoice object (LEISTUNGSABRECHNUNG).
     /// </summary>
-    public class RecordLeistungsabrechnung : ELeistungsabrechnung
+    public partial class RecordLeistungsabrechnung : ELeistungsabrechnung
     {
     }
 }

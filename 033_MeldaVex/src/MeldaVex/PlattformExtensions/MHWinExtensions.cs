@@ -180,7 +180,7 @@ namespace MeldaVex.PlattformExtensions
             }
         }
 
-        public static string ReadRegistryKey(RegistryKey regType, string subKey, string name)
+        public static string ReadRegistryKey(this RegistryKey regType, string subKey, string name)
         {
             // Returns null when either the key or the named value is missing.
             var regKey = Open32Key(regType, subKey);
@@ -191,7 +191,7 @@ namespace MeldaVex.PlattformExtensions
             return regKey.GetValue(name)?.ToString();
         }
 
-        public static void WriteRegistryKey(RegistryKey regType, string subKey, string name, object value)
+        public static void WriteRegistryKey(this RegistryKey regType, string subKey, string name, object value)
         {
             // Opens the redirected path for writing. If that fails, subKey is created unredirected
             // as given. If both give null, nothing is written.
@@ -346,7 +346,7 @@ namespace MeldaVex.PlattformExtensions
         /// Shell execute lets openFile be a document opened with its associated program. Exceptions
         /// reach the caller.
         /// </summary>
-        public static void OpenExternalProgram(string openFile, string arguments = "")
+        public static void OpenExternalProgram(this string openFile, string arguments = "")
         {
             Process.Start(new ProcessStartInfo
             {

@@ -10,7 +10,7 @@ namespace MeldaVex.PlattformExtensions
         /// <summary>
         /// Replaces the entire list content. Items keep their enumeration order.
         /// </summary>
-        public static void FillListBox<T>(ListBox.ObjectCollection listItems, IEnumerable<T> items)
+        public static void FillListBox<T>(this ListBox.ObjectCollection listItems, IEnumerable<T> items)
         {
             listItems.Clear();
             foreach (var actItem in items)
@@ -23,7 +23,7 @@ namespace MeldaVex.PlattformExtensions
         /// Only descendants of the given nodes are matched, never the nodes themselves. Returns the
         /// first match found, or null when fieldName is null or nothing matches.
         /// </summary>
-        public static TreeNode? SelectNode<T>(TreeNodeCollection nodes, string? fieldName) where T : INamedItem
+        public static TreeNode? SelectNode<T>(this TreeNodeCollection nodes, string? fieldName) where T : INamedItem
         {
             foreach (TreeNode tn in nodes)
             {

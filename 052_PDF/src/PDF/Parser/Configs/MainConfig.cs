@@ -206,8 +206,9 @@ namespace PDF.Parser.Configs
             else // DefaultConfig!
             {
                 // A missing file still takes a slot, filled with an empty default config, so the
-                // indexes stay aligned with the file list.
-                configs.Add(new BaseParserConfig());
+                // indexes stay aligned with the file list; it carries the file name so that it is
+                // found by name and saved to that file.
+                configs.Add(new BaseParserConfig { Name = baseName });
             }
         }
 

@@ -5,6 +5,8 @@ namespace PDF.Parser.Frm
         NONE,
         NUMBER,
         DATE,
-        TIME
+        TIME,
+        // the names the editor and the controls use
+        None = NONE, Number = NUMBER, Date = DATE, Time = TIME
     }
 }

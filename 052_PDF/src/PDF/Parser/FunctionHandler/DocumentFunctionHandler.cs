@@ -10,7 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime;
 using LorleVel;
-using LorleVel.PlattformServices;
+using static LorleVel.PlattformServices;
 using MeldaVex.DBConnection;
 using MeldaVex.GZip;
 
@@ -631,7 +631,7 @@ namespace PDF.Parser.FunctionHandler
                 return null;
             }
 
-            return data.GetSignedSignature(signDate.Value);
+            return ClassSignature.GetSignedSignature(data, signDate.Value);
         }
 
         private MemoryStream ImageFunction(object[] parameter)
@@ -645,7 +645,7 @@ namespace PDF.Parser.FunctionHandler
                 // Image names are resolved relative to the parser's config folder. This cast
                 // requires Parser to be a BaseParser.
                 var imagePath = new FileInfo(Path.Combine(((Parser.BaseParser)Parser).ConfigFolder, file));
-                return imagePath.GetPngStream();
+                return ImageHelper.GetPngStream(imagePath);
             }
             catch (Exception ex)
             {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using PDF.Parser.Attributes;
-using PDF.Parser.Interfaces.Fields;
 using LorleVel;
 
 namespace PDF.Parser.Interfaces

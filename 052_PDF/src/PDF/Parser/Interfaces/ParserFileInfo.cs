@@ -59,6 +59,8 @@ namespace PDF.Parser.Interfaces
         /// The order fixes the underlying numbers (0, 1, 2); reordering changes stored or compared
         /// values.
         /// </summary>
-        IsFormular, IsExistingFile, Marked
+        IsFormular, IsExistingFile, Marked,
+        // the names the parsers and views use for the same kinds
+        Form = IsFormular, FORMULAR = IsFormular, PDF = IsExistingFile
     }
 }

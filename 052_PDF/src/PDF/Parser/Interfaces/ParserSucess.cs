@@ -44,5 +44,17 @@ namespace PDF.Parser.Interfaces
         /// Pdf Created.
         /// </summary>
         PdfCreated,
+
+        /// <summary>
+        /// Saving the filled document failed; Failed: writing the values to the database failed.
+        /// </summary>
+        SaveError,
+        Failed,
+        OK_Big,
+
+        // the names the parsers, data modules and views use for the outcomes above
+        Save = Created, OK = Created, IsFormular = Created, DatabaseError = NoRecord,
+        Saved = PdfCreated, PdfWritten = PdfCreated, SUCCESS_MOVE_DONT_SET = PdfCreated,
+        FileWritten = MovedBack, SUCCESS_MOVE = MovedBack,
     }
 }

@@ -32,7 +32,14 @@ namespace PDF.Parser.Interfaces
         Group,
         Field,
         Template,
-        Button
+        Button,
+
+        // the names the views, controls and configs use for the kinds above
+        None = Undefined, STRING = Text, RadioTextField = Text, MultiSelectionTextBox = Text,
+        Picture = Image, ImageControl = Image, COMBOBOX = Combobox, LISTBOX = Listbox,
+        RadioButton = Radiobutton, Radiobox = Radiobutton, CHECKBOX = Checkbox, BUTTON = Button,
+        Form = Config, Global = Property, WNScript = LocalProperty,
+        FormTab = Tab, TabItem = Tab, ContainerField = Group, PARENT = Group
     }
 
     /// <summary>

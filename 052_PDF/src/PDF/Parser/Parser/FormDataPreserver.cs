@@ -28,7 +28,7 @@ namespace PDF.Parser.Parser
             preservedValues = new Dictionary<string, object>();
             preservedMasterRec = masterRec;
             formularName = formName;
-            GlobalContentHolder.Instance.ResultListener = null;
+            SingletonProvider<GlobalContentHolder>.Instance.ResultListener = null;
 
             if (Tabs == null)
             {

@@ -9,7 +9,7 @@ namespace PDF.Parser.Parser
     /// Record holding the IDs of the current property and job, read from the form document's
     /// properties or set directly.
     /// </summary>
-    public class RecObj : RecordBase, IBefundParams
+    public class RecObj : RecordBase, IBefundParams, IRecObjekt
     {
         public RecObj() 
         {

@@ -1,0 +1,17 @@
+using LorleVel;
+
+namespace EIB.View;
+
+public class ViewGeneratorEib : ViewGeneratorBase
+{
+	public override void RunApplication(object dm)
+	{
+		Application.Run(new FormEibSync(Ctrl));
+	}
+
+	/// <summary>View 1 (ControllerEib.SETTINGS) is the settings dialog; there is no other view.</summary>
+	protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
+	{
+		return viewType == 1 ? new FormEibSettings(contr) : null;
+	}
+}

@@ -1,0 +1,307 @@
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using JALVORO.BaseClasses;
+using JALVORO.Config;
+using JALVORO.Controller;
+using JALVORO.Engine;
+using JALVORO.Engine.Helper;
+using JALVORO.Engine.Service;
+using JALVORO.Engine.SyncHandler;
+using JALVORO.View;
+using LorleVel;
+using LorleVel.MVC;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using MeldaVex.FtpService;
+using MeldaVex.PlattformExtensions;
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// JalvoroData.sql (device JVDEV, range 9; logged table 900) in the database of `./start.sh --services`, removed
+/// afterwards; gbak's folder in the registry as the server has it.
+/// </summary>
+public class JalvoroDb : IDisposable
+{
+	public JalvoroDb()
+	{
+		foreach (var file in new[] { "JalvoroSetup.sql", "JalvoroClean.sql", "JalvoroData.sql" }) Load(file);
+		MHWinExtensions.WriteRegistryKey(Registry.LocalMachine, @"Software\Winchim", "FirebirdDir", "/usr/bin");
+	}
+
+	public void Dispose() => Load("JalvoroClean.sql");
+
+	private static void Load(string file, [CallerFilePath] string source = "")
+	{
+		var dir = Path.GetDirectoryName(source);
+		var root = dir;
+		while (root != null && !File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
+		p!.WaitForExit();
+		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
+	}
+}
+
+/// <summary>The service's views without windows: the service it would show, the messages it would show.</summary>
+public class JalvoroViews : ViewGeneratorServiceWn
+{
+	public SyncServiceStarter Service;
+	public readonly List<string> Messages = new();
+	public override void RunApplication(object dm) => Service = (SyncServiceStarter)dm;
+	public override bool ShowMessage(string message, string caption, UnitTypeDefs.MessageTyp messageTyp)
+	{
+		lock (Messages) Messages.Add(message);
+		return true;
+	}
+}
+
+[CollectionDefinition("Jalvoro")]
+public class JalvoroCollection : ICollectionFixture<JalvoroDb>, ICollectionFixture<FtpServers>
+{
+}
+
+/// <summary>
+/// A server controller with the customer FTP account on the local FTP server (ftp.xml in the IniPath of start.sh,
+/// restored afterwards).
+/// </summary>
+[Collection("Jalvoro")]
+public abstract class JalvoroTestBase : IDisposable
+{
+	protected const string FtpRoot = "/tmp/ftptest/ftp/JvTest";
+	private static readonly string FtpXml = Path.Combine(Environment.GetEnvironmentVariable("WINCHIM_HOME") ?? "/var/lib/winchim", "ftp.xml");
+	private readonly string oldFtpXml = File.Exists(FtpXml) ? File.ReadAllText(FtpXml) : null;
+	protected readonly JalvoroViews Views = new();
+	protected readonly ControllerServer Ctrl;
+
+	protected JalvoroTestBase()
+	{
+		foreach (var dir in new[] { "LOG", "TMP" }) Directory.CreateDirectory(Path.Combine(FtpRoot, dir));
+		using (var w = new StreamWriter(FtpXml))
+			new XmlSerializer(typeof(FtpParams)).Serialize(w, new FtpParams { FtpServer = "127.0.0.1", Port = 2121, Username = "ftptest", Password = "ftptest", FtpRootDir = "JvTest" });
+		Ctrl = new ControllerServer(new PlattformAdapterBeldadex(), Views);
+	}
+
+	public void Dispose()
+	{
+		if (oldFtpXml != null) File.WriteAllText(FtpXml, oldFtpXml);
+		else File.Delete(FtpXml);
+	}
+
+	protected string Log => Path.Combine(Ctrl.DevInfo.Config.DataPath, "LOG");
+
+	protected object Scalar(string sql) => Ctrl.DbConnection.ExecuteScalar(sql);
+
+	protected void Sql(string sql) => Assert.True(Ctrl.DbConnection.QuickExecuteCommand(new SqlCommand(sql)), sql);
+
+	protected RecordAnwender Device(string name) => Ctrl.DevInfo.DbLoader.Anwender.First(p => p.Name == name);
+
+	/// <summary>Files of the server for a device; a sync that ran meanwhile may have moved them to BAK.</summary>
+	protected IEnumerable<string> DeviceFiles(string device, string pattern) =>
+		new[] { "LOG", "BAK" }.SelectMany(d => Directory.GetFiles(Path.Combine(Ctrl.DevInfo.Config.DataPath, d), "0_" + device + "_" + pattern));
+
+	protected static bool Wait(Func<bool> done, int seconds = 30)
+	{
+		for (var t = DateTime.Now.AddSeconds(seconds); DateTime.Now < t; Thread.Sleep(200))
+			if (done()) return true;
+		return done();
+	}
+}
+
+/// <summary>The sync service through ControllerServer (issue 14).</summary>
+[Collection("Jalvoro")]
+public class JalvoroServiceTests : JalvoroTestBase
+{
+	private SyncServiceServer Run()
+	{
+		Ctrl.RunApplication();
+		return Assert.IsType<SyncServiceServer>(Views.Service);
+	}
+
+	[Fact]
+	public void ServiceStartsAndItsTimerRunsTheCycle()
+	{
+		var service = Run();
+		try
+		{
+			Assert.True(Wait(() => service.Logging.Entries.ToList().Any(p => p.Bearbeitung == "Task 24: SyncDbPrepare geprüft")));
+		}
+		finally { service.Stop(); }
+	}
+
+	[Fact]
+	public void MenuStopsAndStartsTheSync()
+	{
+		var service = Run();
+		var states = new List<string>();
+		Ctrl.OnNotifyChange += (_, e) => { if (e.ChangeId == UnitTypeDefs.SRV_NOTIFY) lock (states) states.Add((string)e.Parameter); };
+		var sh = (StatusEventHandler)Ctrl.DataProvider.GetDataModul("StatusEventHandler");
+
+		Assert.True(Ctrl.HandleAction(ActionId.StatisticMenu, "menSyncStop"));
+		Assert.True(sh.Stopped);
+		Assert.True(Ctrl.HandleAction(ActionId.StatisticMenu, "menSyncStarten"));
+		Assert.False(sh.Stopped);
+		Assert.Equal(new[] { "Sync gestartet", "Sync ruhend" }, states.Take(2));
+		service.Stop();
+	}
+
+	[Fact]
+	public void DevicesAreAddedRenamedAndDeleted()
+	{
+		var service = Run();
+		HandleActionResult result = null;
+		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result);
+		Assert.True(result.IsSuccess, result.Message);
+		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC'"));
+
+		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevName, SelectedClients = [Device("JVDEV")], NewDeviceName = "JVDEV2" }, ref result);
+		Assert.True(Wait(() => Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVDEV2'").Equals(1)));
+		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).StartsWith("DeviceConfig:JV01;JVDEV2;"));
+
+		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.DeleteDevice, SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result);
+		Assert.True(Wait(() => DeviceFiles("JVPC", "*.acc").Any(p => File.ReadAllText(p).StartsWith("DeleteDevice:"))));
+		service.Stop();
+	}
+
+	[Fact]
+	public void HistoryIsReloadedAndChangedSettingsAreApplied()
+	{
+		var service = Run();
+		var reloaded = false;
+		Ctrl.OnNotifyChange += (_, e) => reloaded |= e.ChangeId == DataChange.LogEntriesChanged;
+		service.Logging.AddLogMessage(new StatusChangedEventArgs { MessId = 1047, Message = "JV Verlauf " + Guid.NewGuid(), AppName = "JALVORO" });
+		var text = service.Logging.Entries.Last().Bearbeitung;
+
+		Assert.True(Ctrl.HandleAction(ActionId.HistoryOpen, new TwoDates { FirstDate = DateTime.Today, SecondDate = DateTime.Today }));
+		Assert.True(reloaded);
+		Assert.Contains(service.Logging.Entries, p => p.Bearbeitung == text && p.Stored);
+
+		var settings = Ctrl.DevInfo.Config.Settings;
+		var old = settings.GetProperty("CloudTimeIntervall");
+		try
+		{
+			Assert.True(Ctrl.HandleAction(ActionId.SettingsChanged, new SerializableDict<string, object> { { "CloudTimeIntervall", 7 } }));
+			Assert.Equal(7, typeof(SyncService).GetField("cloudSyncIntervall", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service));
+		}
+		finally
+		{
+			settings.SetProperty("CloudTimeIntervall", old);
+			service.Stop();
+		}
+	}
+
+	[Fact]
+	public void PdfTemplateIsAddedAndSentAndFillPdfIsStarted()
+	{
+		var service = Run();
+		var source = Path.Combine(Path.GetTempPath(), "JvVorlage" + Guid.NewGuid().ToString("N") + ".pdf");
+		File.WriteAllText(source, "%PDF-1.4 Vorlage");
+		var target = Path.Combine(Ctrl.DevInfo.Config.PdfVorlagenPath, Path.GetFileName(source));
+		try
+		{
+			Assert.True(Ctrl.HandleAction(ActionId.AddPdfVorlage, source));
+			Assert.True(File.Exists(target));
+			HandleActionResult result = null;
+			Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateVorlage, Files = [target], SelectedClients = [Device("JVDEV")] }, ref result);
+			Assert.True(result.IsSuccess, result.Message);
+			Assert.NotEmpty(DeviceFiles("JVDEV", "*_FRM.zip"));
+
+			Ctrl.HandleAction(ActionId.StatisticMenu, "menOpenFillPdf");
+			Assert.Contains(Views.Messages, p => p.StartsWith("Das Programm FillPdf wurde nicht gefunden"));
+		}
+		finally
+		{
+			File.Delete(source);
+			File.Delete(target);
+			service.Stop();
+		}
+	}
+}
+
+/// <summary>The sync cycle and its handlers through SyncTaskExecuter (issue 15).</summary>
+[Collection("Jalvoro")]
+public class JalvoroEngineTests : JalvoroTestBase
+{
+	private readonly SyncTaskExecuter exec;
+	private readonly List<string> status = new();
+
+	public JalvoroEngineTests()
+	{
+		exec = new SyncTaskExecuter(Ctrl);
+		((StatusEventHandler)Ctrl.DataProvider.GetDataModul("StatusEventHandler")).StatusChanged += (_, e) => { lock (status) status.Add(e.Message); };
+	}
+
+	[Fact]
+	public void CycleRunsEveryTaskThroughItsHandlerAndGoesOnAfterAFailure()
+	{
+		exec.AddSyncTask(new SyncTask(SyncTask.Syncart.ShowTerminData, 1));
+		exec.Synchronize();
+
+		var failed = status.FindIndex(p => p?.StartsWith("SyncBroadcaster: Task 31 fehlgeschlagen") == true);
+		Assert.True(failed >= 0);
+		Assert.True(status.FindIndex(p => p == "Task 24: SyncDbPrepare geprüft") > failed);
+		Assert.Contains("Task 19: SyncApplyChanges geprüft", status);
+		Assert.Contains("Task 22: SyncPdfHandler geprüft", status);
+	}
+
+	[Fact]
+	public void ChangesOfADeviceAreAppliedAndConfirmed()
+	{
+		var queue = new DataCommandQueue();
+		queue.Commmands.Add(new DataCommand { Sql = "UPDATE ANWENDER SET INFO=@Info WHERE NAME='JVDEV'", Parameter = [new DataParameter { Name = "@Info", DbType = System.Data.DbType.String, Value = "vom Gerät" }] });
+		var changes = new EventList<RecordChange> { new RecordChange { Id = 900000001, Tabid = 500, Transid = 1, State = 2, Referenzid = 0, Data = JsonConvert.SerializeObject(queue) } };
+		using (var w = new StreamWriter(Path.Combine(Log, "1_JVDEV_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml")))
+			new XmlSerializer(typeof(EventList<RecordChange>)).Serialize(w, changes);
+
+		exec.Execute(new SyncTask(18));
+		exec.Execute(new SyncTask(19));
+
+		Assert.Equal("vom Gerät", Scalar("SELECT INFO FROM ANWENDER WHERE NAME='JVDEV'"));
+		Assert.Equal(32, Convert.ToInt32(Scalar("SELECT STATE FROM CHANGES WHERE ID=900000001")));
+		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).Contains("Change:" + Ctrl.DevInfo.DbLoader.DieserAnwender.Idrange + ";900000001;7"));
+	}
+
+	[Fact]
+	public void ChangesForDevicesArePreparedWrittenAndSent()
+	{
+		var id = Convert.ToInt32(Scalar("SELECT GEN_ID(CHANGE$ID, 1) FROM RDB$DATABASE"));
+		Sql($"INSERT INTO LOG_ACTIVITIES (ID, TABID, ACTIVITY_MODE, LOGID, KEYVALUE, DEVICEIDRANGE) VALUES ({id}, 900, 2, 4711, '4711', 1)");
+		Sql($"INSERT INTO LOG_FIELDS (ID, FIELDNAME, NEWVALUE) VALUES ({id}, 'INHALT', 'Notiz vom Server')");
+		Sql($"UPDATE ANWENDER SET AKT_LOG={id - 1} WHERE NAME='JVDEV'");
+		exec.Execute(new SyncTask(12));
+		Assert.Equal("0", Scalar($"SELECT STATUS FROM LOG_TOSYNC WHERE ID={id} AND IDRANGE=9"));
+		exec.Execute(new SyncTask(15));
+		var file = Directory.GetFiles(Log, "0_JVDEV_*.xml").Single(p => File.ReadAllText(p).Contains("Notiz vom Server"));
+		Assert.Equal("1", Scalar($"SELECT STATUS FROM LOG_TOSYNC WHERE ID={id} AND IDRANGE=9"));
+		exec.Execute(new SyncTask(17));
+		Assert.True(File.Exists(Path.Combine(FtpRoot, "LOG", Path.GetFileName(file))));
+	}
+
+	[Fact]
+	public void NewDeviceDatabaseIsCreatedWithGbak()
+	{
+		exec.Execute(new SyncTask(63, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevice, SelectedClients = [new RecordAnwender { Name = "JVPC2", Typ = "4" }] }));
+
+		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC2'"));
+		Assert.True(Wait(() => DeviceFiles("JVPC2", "*_DB.zip").Any(), 60));
+	}
+
+	[Fact]
+	public void CleanupRemovesOldFilesAndTheLogIsStored()
+	{
+		var old = Path.Combine(Ctrl.DevInfo.Config.DataPath, "BAK", "0_JVDEV_alt.xml");
+		File.WriteAllText(old, "alt");
+		File.SetLastWriteTime(old, DateTime.Now.AddDays(-30));
+		exec.Execute(new SyncTask(6));
+		Assert.False(File.Exists(old));
+
+		var log = (ModulStatusLog)Ctrl.DataProvider.GetDataModul("StatusEntryLogger");
+		log.AddLogMessage(new StatusChangedEventArgs { MessId = 1047, Message = "JV Protokoll", AppName = "JALVORO" });
+		var before = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM XMLLOG"));
+		exec.Execute(new SyncTask(10));
+		Assert.Equal(before + 1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM XMLLOG")));
+	}
+}
