@@ -250,6 +250,23 @@ BEGIN
   UPDATE OR INSERT INTO GOOGLESYNC (TERMINID, GOOGLEID, STATE) VALUES (:TERMINID, :CALENDARID, :STATE) MATCHING (TERMINID, GOOGLEID);
 END^
 
+/* A new pairing (GOOGLECALENDAR row) gets its ID from G$ID. */
+CREATE TRIGGER GOOGLECALENDAR_BI FOR GOOGLECALENDAR BEFORE INSERT AS
+BEGIN
+  IF (NEW.ID IS NULL) THEN NEW.ID = GEN_ID(G$ID, 1);
+END^
+
+/* A synced appointment that is changed or deleted is marked changed (2) or deleted (4) for its calendars again. */
+CREATE TRIGGER TERMIN_GOOGLESYNC_AU FOR TERMIN AFTER UPDATE AS
+BEGIN
+  UPDATE GOOGLESYNC SET STATE = 2 WHERE TERMINID = NEW.ID AND STATE = 0;
+END^
+
+CREATE TRIGGER TERMIN_GOOGLESYNC_AD FOR TERMIN AFTER DELETE AS
+BEGIN
+  UPDATE GOOGLESYNC SET STATE = 4 WHERE TERMINID = OLD.ID;
+END^
+
 /* Devices and sync (JALVORO) --------------------------------------------------------------------------------------------- */
 
 /* Free id range for a new device: one past the highest in use. */

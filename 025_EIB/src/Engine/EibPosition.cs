@@ -32,7 +32,14 @@ internal class EibPosition
 			{
 				var netto = EibHelper.ToCurrency(objekt.Betrag);
 				var prozent = netto == 0 ? 0 : Math.Round(EibHelper.ToCurrency(objekt.Ust) * 100 / netto);
-				result.Add(new EibPosition { Objekt = objekt, Text = eibStamm.PauschalText, Netto = netto, Prozent = prozent, Code = EibHelper.GetTaxCategoryCode(null, (float)prozent) });
+				result.Add(new EibPosition
+				{
+					Objekt = objekt,
+					Text = FirstText(eibStamm.PauschalText, string.Format(Resources.RE_02, objekt.Objekt, objekt.Anschrift)),
+					Netto = netto,
+					Prozent = prozent,
+					Code = EibHelper.GetTaxCategoryCode(null, (float)prozent),
+				});
 				continue;
 			}
 			foreach (RecordLeistungsabrechnung leistung in objekt.Leistungen)

@@ -9,7 +9,7 @@ namespace QuaneNo.Records.Rechnung.EntityEnhanced
     /// An invoice (VW_RECHNUNG) with its sub-records (SEPA mandate, customer, contact person), its object
     /// lines (detail table OBJEKTABRECHNUNG, loaded on first use) and the files to send with it.
     /// </summary>
-    public class RecordRechnung : EVwRechnung
+    public class RecordRechnung : EVwRechnung, Interfaces.IRechnung
     {
         private RecordList<RecordObjektabrechnung> objektabrechnung;
 

@@ -3,7 +3,9 @@ using System.Runtime.CompilerServices;
 using INK.Controller;
 using INK.Engine;
 using INK.View;
-using InkServiceStub;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text.Json.Nodes;
 using JALVORO.Config;
 using LorleVel;
 using QuaneNo.Records.Rechnung.EntityEnhanced;
@@ -13,16 +15,36 @@ namespace Tests;
 
 /// <summary>
 /// Loads ink_seed.sql (firm 31, two customers with overdue invoices) into the database of `./start.sh --services` and
-/// starts the collection service stand-in, which the engine reaches through the INK_SERVICE_URL setting.
+/// starts the collection service stand-in (stubs/InkService) as its own process; the engine reaches it through the
+/// INK_SERVICE_URL setting, the tests read what it keeps through its GET answers and its file folder.
 /// </summary>
 public class InkFixture : IDisposable
 {
-	public InkStubServer Service { get; } = new(5081 + Process.GetCurrentProcess().Id % 1000);
+	private readonly Process service;
+	public string Address { get; } = $"http://127.0.0.1:{5081 + Process.GetCurrentProcess().Id % 1000}/";
+	public string Files { get; } = Path.Combine(Path.GetTempPath(), "inkstub-" + Guid.NewGuid().ToString("N"));
 
 	public InkFixture()
 	{
 		Load("ink_seed.sql");
-		Environment.SetEnvironmentVariable("INK_SERVICE_URL", Service.Address);
+		var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InkServiceStub.exe");
+		service = Process.Start(new ProcessStartInfo("mono", $"{exe} {new Uri(Address).Port} {Files}") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+		service!.StandardOutput.ReadLine();
+		Environment.SetEnvironmentVariable("INK_SERVICE_URL", Address);
+	}
+
+	/// <summary>What the stand-in keeps under kind/id ("claims", "debtors", "customers", "invoices").</summary>
+	public JsonNode Get(string kind, string id)
+	{
+		using var http = new HttpClient();
+		http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", "test");
+		return JsonNode.Parse(http.GetStringAsync(Address + "openapi/" + kind + "/" + id).Result)["data"];
+	}
+
+	public void Dispose()
+	{
+		service.Kill();
+		service.Dispose();
 	}
 
 	private static void Load(string file, [CallerFilePath] string source = "")
@@ -35,8 +57,6 @@ public class InkFixture : IDisposable
 		p!.WaitForExit();
 		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
-
-	public void Dispose() => Service.Dispose();
 }
 
 [CollectionDefinition("ink")]
@@ -79,33 +99,61 @@ public class InkTests(InkFixture fixture)
 	{
 		var messages = new List<string>();
 		var data = NewData(messages, out _);
-		var rechnung = data.Rechnungen.First(r => r.Kunde == "K31-2");
-		if (data.IsConnectorActivated())
-			return; // the hand-over test of this run has activated the firm already
+		data.Firma = 32;
+		var rechnung = data.Rechnungen.Single();
 		data.SyncToInk(rechnung);
-		Assert.Contains("ICO-Connector für Firma 31 nicht aktiviert (A.1) – Übermittlung abgebrochen.", messages);
+		Assert.Contains("ICO-Connector für Firma 32 nicht aktiviert (A.1) – Übermittlung abgebrochen.", messages);
 		Assert.Null(rechnung.Ico_claim_id);
 	}
 
 	[Fact]
-	public void HandingOverAnInvoiceSendsCustomerDebtorClaimAndPdfAndStoresTheClaimId()
+	public void ConsentActivationIsKeptForTheFirm()
+	{
+		Assert.True(NewData([], out _).StoreActivation(AllGranted()));
+		Assert.True(NewData([], out _).IsConnectorActivated());
+	}
+
+	[Fact]
+	public void HandingOverTheCurrentAndAllInvoicesSendsDebtorClaimAndPdfAndStoresTheClaimIds()
 	{
 		var data = NewData([], out var stamm);
 		var rechnung = data.Rechnungen.First(r => r.Kunde == "K31-1");
 		Directory.CreateDirectory(stamm.PdfPath);
 		File.WriteAllText(InkHelper.GetPdfFileName(stamm, rechnung), "%PDF-1.4 Rechnung " + rechnung.Renr);
-
 		Assert.True(data.StoreActivation(AllGranted()));
 		Assert.Null(data.EnsureIcoCustomer());
+
 		Assert.True(data.StoreCaseWarranty(rechnung, rechnung.Faellig));
 		data.SyncToInk(rechnung);
+		data.VonKunde = data.BisKunde = "K31-2";
+		var alle = data.Rechnungen.Single();
+		Assert.True(data.StoreBulkWarranty(alle, alle.Faellig));
+		data.SyncToInk();
 
-		var claim = Assert.Single(fixture.Service.Of("claim"), c => (string)c["id"] == rechnung.Ico_claim_id);
-		var debtor = fixture.Service.Items["debtors/" + (string)claim["debtor_id"]];
-		Assert.Equal("Berger", (string)debtor["person"]["last_name"]);
-		Assert.Equal((string)claim["customer_id"], (string)Assert.Single(fixture.Service.Of("customer"), c => (string)c["uid"] == "ATU11111111")["id"]);
-		var invoice = Assert.Single(fixture.Service.Of("invoice"), i => (string)i["claim_id"] == rechnung.Ico_claim_id);
+		var claim = fixture.Get("claims", rechnung.Ico_claim_id);
+		Assert.Equal("Berger", (string)fixture.Get("debtors", (string)claim["debtor_id"])["person"]["last_name"]);
+		Assert.Equal("ATU11111111", (string)fixture.Get("customers", (string)claim["customer_id"])["uid"]);
+		var invoice = fixture.Get("invoices", (string)claim["invoices"][0]);
+		Assert.Equal(rechnung.Renr, (string)invoice["invoice_number"]);
 		Assert.StartsWith("%PDF-1.4 Rechnung", File.ReadAllText((string)invoice["file"]));
-		Assert.Equal("C", NewData([], out _).Rechnungen.First(r => r.Kunde == "K31-1").Rechnungart);
+		Assert.Equal("Hausbau GmbH", (string)fixture.Get("debtors", (string)fixture.Get("claims", alle.Ico_claim_id)["debtor_id"])["company"]["company_name"]);
+		Assert.Equal(new[] { "C", "C" }, NewData([], out _).Rechnungen.Select(r => r.Rechnungart));
+	}
+
+	[Fact]
+	public void InDryRunModeNothingIsSent()
+	{
+		var messages = new List<string>();
+		var data = NewData(messages, out _);
+		data.CycleTransferMode();
+		data.CycleTransferMode();
+		Assert.Equal(InkTransferMode.DryRun, data.TransferMode);
+		data.Firma = 33;
+		var rechnung = data.Rechnungen.Single();
+		Assert.True(data.StoreActivation(AllGranted()));
+		Assert.True(data.StoreCaseWarranty(rechnung, rechnung.Faellig));
+		data.SyncToInk(rechnung);
+		Assert.Contains("DryRun aktiv – es wurde nichts gesendet und nichts gespeichert.", messages);
+		Assert.Null(rechnung.Ico_claim_id);
 	}
 }

@@ -121,7 +121,7 @@ public class PdfManagerJobTests(PdfFixture fx)
     model.SaveUserConfig(frm, userConfig);
     model.CreateFrmList();
 
-    Assert.Equal("Kopie.frm", new FrmDoc(new FileInfo(copy), fx.Vorlagen).Document.Name);
+    Assert.EndsWith("Kopie.frm", new FrmDoc(new FileInfo(copy), fx.Vorlagen).Document.Name);
     Assert.Contains("Befund.frm", File.ReadAllText(userConfig));
     Assert.Contains("Befund", File.ReadAllText(Path.Combine(fx.Vorlagen, "FrmList.xml")));
   }

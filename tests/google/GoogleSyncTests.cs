@@ -47,7 +47,7 @@ public class GoogleSyncTests
 		}
 	}
 
-	private static string Root([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", "..", ".."));
+	private static string Root([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
 
 	private static bool Listening()
 	{
