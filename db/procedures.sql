@@ -539,5 +539,28 @@ BEGIN
         :BEZEICHNUNG, :TEXT, 0, :ZEIT, :VONZEIT, :BISZEIT, :ERLEDIGTID, COALESCE(:JAHR, EXTRACT(YEAR FROM :DATUM)), :DRINGLICHKEIT);
 END^
 
+/* Data pump and cloud sync (030) ----------------------------------------------------------------------------------------- */
+
+/* The logged tables the cloud copy holds (LOG_TABLES.DOSYNC 1), the changes already sent there (LOG_ACTIVITIES.CLOUDSYNC 'J'),
+   and DUMPSQL: the select that reads a logged table's rows for the full upload (IGNOREERR 'J': a failing row is skipped). */
+ALTER TABLE LOG_TABLES ADD DOSYNC SMALLINT DEFAULT 0^
+ALTER TABLE LOG_ACTIVITIES ADD CLOUDSYNC CHAR(1)^
+CREATE TABLE DUMPSQL (ID INTEGER NOT NULL, TABID SMALLINT NOT NULL, FBSQL VARCHAR(4000) NOT NULL, IGNOREERR CHAR(1) DEFAULT 'N' NOT NULL,
+  CONSTRAINT PK_DUMPSQL PRIMARY KEY (ID))^
+
+/* Recording of changes off (1) or on (0) for the rest of the transaction: rows the cloud sync brings down are not logged
+   again (the context variable RECORDING_OFF, which logging triggers read). */
+CREATE PROCEDURE SWITCH_RECORDING (RECORDINGOFF SMALLINT) AS
+DECLARE R INTEGER;
+BEGIN
+  R = RDB$SET_CONTEXT('USER_TRANSACTION', 'RECORDING_OFF', IIF(:RECORDINGOFF = 1, '1', NULL));
+END^
+
+/* A cloud run's result row (LOG_CLOUD, written by the data pump) gets the time of the run. */
+CREATE TRIGGER LOG_CLOUD_LASTSYNC FOR LOG_CLOUD BEFORE INSERT OR UPDATE AS
+BEGIN
+  NEW.LASTSYNC = CURRENT_TIMESTAMP;
+END^
+
 SET TERM ; ^
 COMMIT;

@@ -298,22 +298,22 @@ namespace SOLRITO.Engine
                     {
                         // Anlagen Laden
                         if (GisCheckState == GisCheckStateType.Both)
-                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus=1 OR F.HdbStatus>=4)";
+                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus='1' OR F.HdbStatus>='4')";
                         else if (GisCheckState == GisCheckStateType.GisChecked)
-                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus>4)";
+                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus>'4')";
                         else if (GisCheckState == GisCheckStateType.NotGisChecked)
-                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus=1 OR F.HdbStatus=4)";
+                            kessel.Table.SqlCondition = "WHERE (F.HdbStatus='1' OR F.HdbStatus='4')";
                     }
                     else if (NurMessungen)
                     {
                         // Anlagen mit Messung Laden
                         // Neue Anlagen (1) die vom Kehrer bereits mit Messungen versehen wurden dürfen nicht hier auftauchen
                         if (GisCheckState == GisCheckStateType.Both)
-                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus>=4) AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus='1' OR E.HdbStatus>='4') AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
                         else if (GisCheckState == GisCheckStateType.GisChecked)
-                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus>4) AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus>'4') AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
                         else if (GisCheckState == GisCheckStateType.NotGisChecked)
-                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus=4) AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
+                            kessel.Table.SqlCondition = "WHERE F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE (E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus='1' OR E.HdbStatus='4') AND E.Datum>=@Vondatum AND E.Datum<=@Bisdatum))";
                         // The date parameters are only set in this branch, because only these
                         // conditions use @Vondatum and @Bisdatum.
                         kessel.Table.GetParameterByName("@Vondatum").Value = VonDatum;
@@ -322,11 +322,11 @@ namespace SOLRITO.Engine
                     else
                     {
                         if (GisCheckState == GisCheckStateType.Both)
-                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus=1 OR F.HdbStatus>=4)  OR (F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus>=4))))";
+                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus='1' OR F.HdbStatus>='4')  OR (F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus='1' OR E.HdbStatus>='4'))))";
                         else if (GisCheckState == GisCheckStateType.GisChecked)
-                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus>4)  OR F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus>4)))";
+                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus>'4')  OR F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus>'4')))";
                         else if (GisCheckState == GisCheckStateType.NotGisChecked)
-                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus=1 OR F.HdbStatus=4) OR F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus=4)))";
+                            kessel.Table.SqlCondition = "WHERE ((F.HdbStatus='1' OR F.HdbStatus='4') OR F.HdbStatus<>'2' AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus='1' OR E.HdbStatus='4')))";
                     }
                     #endregion
 
@@ -339,12 +339,12 @@ namespace SOLRITO.Engine
                         // exactly like this; changing the spelling of a status condition in the
                         // branches above silently drops the object filter. The range is inclusive
                         // at both ends and compared as strings.
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus=1 OR F.HdbStatus>=4)", "((F.HdbStatus=1 OR F.HdbStatus>=4) AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus=1 OR E.HdbStatus>=4)", "((E.HdbStatus=1 OR E.HdbStatus>=4) AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus=1 OR F.HdbStatus=4)", "((F.HdbStatus=1 OR F.HdbStatus=4) AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus=1 OR E.HdbStatus=4)", "((E.HdbStatus=1 OR E.HdbStatus=4) AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus>4)", "((F.HdbStatus>4) AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus>4)", "((E.HdbStatus>4) AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus='1' OR F.HdbStatus>='4')", "((F.HdbStatus='1' OR F.HdbStatus>='4') AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus='1' OR E.HdbStatus>='4')", "((E.HdbStatus='1' OR E.HdbStatus>='4') AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus='1' OR F.HdbStatus='4')", "((F.HdbStatus='1' OR F.HdbStatus='4') AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus='1' OR E.HdbStatus='4')", "((E.HdbStatus='1' OR E.HdbStatus='4') AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(F.HdbStatus>'4')", "((F.HdbStatus>'4') AND (F.Objekt >= @Vonobjekt AND F.Objekt <= @Bisobjekt))");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("(E.HdbStatus>'4')", "((E.HdbStatus>'4') AND (E.Objekt >= @Vonobjekt AND E.Objekt <= @Bisobjekt))");
                         kessel.Table.GetParameterByName("@Vonobjekt").Value = VonObjekt;
                         kessel.Table.GetParameterByName("@Bisobjekt").Value = BisObjekt;
                     }
@@ -354,13 +354,13 @@ namespace SOLRITO.Engine
                     if (WithError)
                     {
                         // These rewrites run after the object range was inserted, so they must
-                        // match text that survives that step; "F.HdbStatus=1" also occurs inside
+                        // match text that survives that step; "F.HdbStatus='1'" also occurs inside
                         // the already widened fragments and is changed there too.
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("F.HdbStatus<>2 AND", "");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("F.HdbStatus<>'2' AND", "");
                         // With WithError set, systems of status 2 take the place of status 1, and
                         // emissions of status 2 are accepted in addition to status 1.
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("F.HdbStatus=1", "F.HdbStatus=2");
-                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("E.HdbStatus=1", "E.HdbStatus=1 OR E.HdbStatus=2");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("F.HdbStatus='1'", "F.HdbStatus='2'");
+                        kessel.Table.SqlCondition = kessel.Table.SqlCondition.Replace("E.HdbStatus='1'", "E.HdbStatus='1' OR E.HdbStatus='2'");
                         // Tag marks the table as loaded in error mode (1) or normal mode (0) for
                         // whoever reads the table later.
                         kessel.Table.Tag = 1;

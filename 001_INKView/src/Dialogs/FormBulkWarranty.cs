@@ -35,13 +35,13 @@ namespace INK.View
 				grid.Rows.Add(true, r.Renr, (r.Kunde + " " + r.KundeTitelname).Trim(), r.Rechnungsbetrag?.ToString("N2"), data.GetDefaultVerzugSeit(r)?.ToString("d"));
 			var cbWarranty = new CheckBox { Dock = DockStyle.Bottom, Height = 60, Padding = new Padding(8), Text = ConsentTexts.BulkWarranty };
 			var hint = new Label { Dock = DockStyle.Top, Height = 50, Padding = new Padding(8), Text = ConsentDefinitions.WarrantyInfoText };
+			Controls.Add(grid);
+			Controls.Add(cbWarranty);
+			Controls.Add(hint);
 			Button ok = WarrantyDialogs.AddButtons(this);
 			ok.Enabled = false;
 			cbWarranty.CheckedChanged += (s, e) => ok.Enabled = cbWarranty.Checked;
 			ok.Click += (s, e) => Result = BuildResult();
-			Controls.Add(grid);
-			Controls.Add(cbWarranty);
-			Controls.Add(hint);
 			ClientSize = new System.Drawing.Size(700, 450);
 		}
 

@@ -22,7 +22,7 @@ namespace INK.View
 			Text = "Zusicherung zur Forderung";
 			var info = new Label { Dock = DockStyle.Top, Height = 70, Padding = new Padding(8),
 				Text = $"Rechnung {rechnung.Renr}  vom {rechnung.Datum:d}\r\nKunde {rechnung.Kunde}  {rechnung.KundeTitelname}\r\nBetrag {rechnung.Rechnungsbetrag:N2}  fällig {rechnung.Faellig:d}" };
-			var hint = new Label { Dock = DockStyle.Top, Height = 50, Padding = new Padding(8), Text = ConsentDefinitions.WarrantyInfoText };
+			var hint = new Label { Dock = DockStyle.Top, Height = 64, Padding = new Padding(8), Text = ConsentDefinitions.WarrantyInfoText };
 			var pnl = new Panel { Dock = DockStyle.Top, Height = 40 };
 			pnl.Controls.Add(new Label { Text = "Verzug seit:", Left = 8, Top = 10, Width = 90 });
 			edVerzug = new DateTimePicker { Left = 100, Top = 6, Width = 130, Format = DateTimePickerFormat.Short, ShowCheckBox = true };
@@ -32,24 +32,24 @@ namespace INK.View
 				edVerzug.Value = vorschlag.Value;
 			pnl.Controls.Add(edVerzug);
 			cbWarranty = new CheckBox { Dock = DockStyle.Top, Height = 60, Padding = new Padding(8), Text = ConsentTexts.CaseWarranty };
-			btnOk = WarrantyDialogs.AddButtons(this);
-			btnOk.Enabled = false;
-			cbWarranty.CheckedChanged += (s, e) => btnOk.Enabled = cbWarranty.Checked;
 			Controls.Add(cbWarranty);
 			Controls.Add(pnl);
 			Controls.Add(hint);
 			Controls.Add(info);
-			ClientSize = new System.Drawing.Size(520, 280);
+			btnOk = WarrantyDialogs.AddButtons(this);
+			btnOk.Enabled = false;
+			cbWarranty.CheckedChanged += (s, e) => btnOk.Enabled = cbWarranty.Checked;
+			ClientSize = new System.Drawing.Size(520, 300);
 		}
 	}
 
 	internal static class WarrantyDialogs
 	{
-		/// <summary>Fixed dialog frame with OK/Abbrechen at the bottom; returns the OK button.</summary>
+		/// <summary>Fixed dialog frame with OK/Abbrechen at the bottom (added last, so it docks below the others); returns the OK button.</summary>
 		public static Button AddButtons(Form form)
 		{
 			form.FormBorderStyle = FormBorderStyle.FixedDialog;
-			form.StartPosition = FormStartPosition.CenterParent;
+			form.StartPosition = FormStartPosition.CenterScreen;
 			form.MinimizeBox = form.MaximizeBox = false;
 			var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
 			var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Width = 100 };

@@ -20,21 +20,21 @@ namespace INK.View
 		{
 			Text = "ICO-Connector aktivieren – " + firmaText;
 			var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true, Padding = new Padding(8) };
-			flow.Controls.Add(new Label { Text = ConsentDefinitions.ActivationInfoText, Width = 600, Height = 150 });
+			flow.Controls.Add(new Label { Text = ConsentDefinitions.ActivationInfoText, Width = 600, Height = 130 });
 			flow.Controls.Add(Link("Allgemeine Geschäftsbedingungen", ConsentDefinitions.UrlAgb));
 			flow.Controls.Add(Link("Datenschutzerklärung", ConsentDefinitions.UrlDatenschutz));
 			boxes = new[] { ConsentTexts.TransferConsent, ConsentTexts.DebtorAuth, ConsentTexts.GeneralWarranty, ConsentTexts.AgbAccept,
 				ConsentTexts.DseAcknowledge, ConsentTexts.EnrichmentNotice, ConsentTexts.MarketingOptIn }
-				.Select(t => new CheckBox { Text = t, Width = 600, Height = 48 }).ToArray();
+				.Select(t => new CheckBox { Text = t, Width = 600, Height = 44 }).ToArray();
 			flow.Controls.AddRange(boxes);
+			Controls.Add(flow);
 			Button ok = WarrantyDialogs.AddButtons(this);
 			ok.Text = "Aktivieren";
 			ok.Enabled = false;
 			foreach (var cb in boxes)
 				cb.CheckedChanged += (s, e) => ok.Enabled = Build().AllMandatoryGranted;
 			ok.Click += (s, e) => Result = Build();
-			Controls.Add(flow);
-			ClientSize = new System.Drawing.Size(640, 620);
+			ClientSize = new System.Drawing.Size(640, 600);
 		}
 
 		private ConsentActivationResult Build() => new()

@@ -1,7 +1,7 @@
 using BraneRa;
 using System;
 using System.Data;
-using System.Data.SQLite;
+using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
 using MeldaVex.DBConnection;
 
 namespace WNDataPump

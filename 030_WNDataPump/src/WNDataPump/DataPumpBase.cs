@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using LorleVel;
-using LorleVel.EntityBase;
 using WNDataPump.DataConverter;
 using MeldaVex.DBLoader;
 using MeldaVex.PlattformExtensions;
@@ -76,11 +75,11 @@ namespace WNDataPump
 
             // Any other database system yields null, which LoadConnectors still reports as
             // success.
-            if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.FIREBIRD)
+            if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.Firebird)
                 return new DataConnectorFb(configParams.DbDestParams);
-            else if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.POSTGRE)
+            else if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.PostgreSql)
                 return new DataConnectorPostgre(configParams.DbDestParams);
-            else if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.SQLITE)
+            else if (configParams.DbDestParams.DatabaseSystem == LorleVel.Interfaces.DbSystem.SQLite)
                 return new DataConnectorSqLite(configParams.DbDestParams.DbConnection);
             else
                 return null;

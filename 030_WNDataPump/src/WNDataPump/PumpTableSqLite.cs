@@ -1,5 +1,5 @@
 using System.Data;
-using System.Data.SQLite;
+using SQLiteParameter = Microsoft.Data.Sqlite.SqliteParameter;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

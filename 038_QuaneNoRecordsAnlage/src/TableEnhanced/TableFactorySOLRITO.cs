@@ -325,7 +325,7 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
                             LEFT JOIN Adressbuch A ON E.Pruefer=A.ID
                             LEFT JOIN VWP_PersonHistory(A.PersonHistoryID, A.Person, E.Datum) X ON X.ID>0
                             LEFT JOIN Person P ON X.ID=P.ID",
-                SqlCondition = "WHERE E.Objekt=@Objekt AND E.Feuerstaette=@Feuerstaette AND (E.HdbStatus=1 OR E.HdbStatus>=4)",
+                SqlCondition = "WHERE E.Objekt=@Objekt AND E.Feuerstaette=@Feuerstaette AND (E.HdbStatus='1' OR E.HdbStatus>='4')",
                 SqlUpdate = "UPDATE EMISSION SET HDBDatum=@Hdbdatum, HdbStatus=@Hdbstatus, HDBErrMess=@Hdberrmess, FREI14=@Frei14, FREI15=@Frei15 WHERE Id=@Id",
                 AutoGenerateChangeSql = false,
                 SqlOrder = "ORDER BY E.Datum",

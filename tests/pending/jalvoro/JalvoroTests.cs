@@ -158,7 +158,7 @@ public class JalvoroServiceTests : JalvoroTestBase
 		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC'"));
 
 		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevName, SelectedClients = [Device("JVDEV")], NewDeviceName = "JVDEV2" }, ref result);
-		Assert.True(Wait(() => Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVDEV2'").Equals(1)));
+		Assert.True(Wait(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVDEV2'")) == 1));
 		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).StartsWith("DeviceConfig:JV01;JVDEV2;"));
 
 		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.DeleteDevice, SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result);

@@ -2,7 +2,7 @@ using FirebirdSql.Data.FirebirdClient;
 using BraneRa;
 using System;
 using System.Data;
-using System.Data.SQLite;
+using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
 using LorleVel;
 using MeldaVex.DBConnection;
 

@@ -104,7 +104,7 @@ namespace WNDataPump.DataConverter
                 sourceTables.Add(args);
                 // Table must be assigned before LoadFromReader so the record knows its column
                 // layout.
-                args.LoadFromReader(reader);
+                args.LoadFromReader(reader, null);
               }
             }
           }

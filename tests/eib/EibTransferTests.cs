@@ -21,7 +21,7 @@ public class EibPortal : IDisposable
 
 	public EibPortal()
 	{
-		var stubs = Path.Combine(EibTransferTests.Here(), "..", "..", "..", "stubs");
+		var stubs = Path.Combine(EibTransferTests.Root, "stubs");
 		portal = Process.Start(new ProcessStartInfo("python3", $"\"{stubs}/EibPortal/eib_portal.py\" --port 0 --user erbuser:geheim --store \"{Store}\"")
 			{ UseShellExecute = false, RedirectStandardOutput = true });
 		var ready = portal.StandardOutput.ReadLine();
@@ -65,10 +65,21 @@ public class EibTransferTests : IDisposable
 
 	internal static string Here([CallerFilePath] string path = null) => Path.GetDirectoryName(path);
 
+	/// <summary>The checkout: the folder above this file that holds start.sh.</summary>
+	internal static string Root
+	{
+		get
+		{
+			var dir = Here();
+			while (!File.Exists(Path.Combine(dir, "start.sh")))
+				dir = Path.GetDirectoryName(dir);
+			return dir;
+		}
+	}
+
 	private static void Load(string file)
 	{
-		var root = Path.GetFullPath(Path.Combine(Here(), "..", "..", ".."));
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {Here()}/{file}") { UseShellExecute = false });
+		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root}/start.sh --load {Here()}/{file}") { UseShellExecute = false });
 		p.WaitForExit();
 		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}

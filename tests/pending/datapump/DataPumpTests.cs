@@ -1,0 +1,180 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using CSEngine;
+using JALVORO.Config;
+using LorleVel;
+using MeldaVex.DBLoader;
+using Microsoft.Data.Sqlite;
+using Npgsql;
+using Unclassified.Net;
+using WNDataPump;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The data pump's modules as JALVORO's data provider hands them out (JalvoroDataProviderPc: "CloudSync", "CSFullCopy").
+/// Needs `./start.sh --services` (Firebird, tests/data/testdata.sql) and `.ci/postgres.sh` (cloud database, CloudSettings.xml).
+/// </summary>
+public class PumpController : DbController
+{
+	public PumpController() : base(new PlattformAdapterWinchim(), null) { }
+
+	protected override IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => new Provider(this);
+
+	private class Provider(DbController ctrl) : DataModulProviderBase(ctrl)
+	{
+		public override IDataModul CreateDataModul(string moduleName) => moduleName switch
+		{
+			"StatusEventHandler" => new StatusEventHandler(Controller),
+			"CloudSync" => new DataModulCloudSync(Controller),
+			"CSFullCopy" => new DataPumpCloud(Controller),
+			_ => null
+		};
+	}
+
+	public object Scalar(string sql) => DbConnection.ExecuteScalar(sql);
+}
+
+/// <summary>The cloud rows of DataPumpData.sql in Firebird, removed afterwards with the firm's rows in the cloud.</summary>
+public class CloudDb : IDisposable
+{
+	public const string Serial = "DP-TEST-0001";
+	public const string Cloud = "Host=127.0.0.1;Port=5432;Username=winchimcloud;Password=winchimcloud;Database=winchimcloud";
+
+	public CloudDb()
+	{
+		Dispose();
+		Load("DataPumpData.sql");
+	}
+
+	public void Dispose()
+	{
+		Load("DataPumpClean.sql");
+		Pg("CALL delete_company((SELECT id FROM company WHERE serialkey='" + Serial + "')); DELETE FROM company WHERE serialkey='" + Serial + "'");
+	}
+
+	public static object Pg(string sql)
+	{
+		using var conn = new NpgsqlConnection(Cloud);
+		conn.Open();
+		return new NpgsqlCommand(sql, conn).ExecuteScalar();
+	}
+
+	private static void Load(string file, [CallerFilePath] string source = "")
+	{
+		var dir = Path.GetDirectoryName(source);
+		var root = dir;
+		while (root != null && !File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
+		p!.WaitForExit();
+		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
+	}
+}
+
+public class DataPumpTests : IClassFixture<CloudDb>
+{
+	private readonly PumpController ctrl = new();
+
+	private DataModulCloudSync CloudSync => (DataModulCloudSync)ctrl.DataProvider.GetDataModul("CloudSync");
+
+	private static long Count(SqliteConnection db, string sql) => (long)new SqliteCommand(sql, db).ExecuteScalar();
+
+	[Fact]
+	public void PumpCopiesTheServersTablesIntoTheDevicesDatabase([CallerFilePath] string source = "")
+	{
+		var root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../.."));
+		File.Copy(Path.Combine(root, "030_WNDataPump/PChim.db"), Path.Combine(Path.GetDirectoryName(typeof(DataPumpPChim).Assembly.Location), "PChim.db"), true);
+		var jahr = DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year;
+		var before = ctrl.Scalar("SELECT LIST(ID) FROM OBJEKT_JAHR")?.ToString() ?? "0";
+		var pump = new DataPumpPChim(ctrl);
+		try
+		{
+			Assert.True(pump.ExecuteDataPump());
+			using var db = new SqliteConnection("Data Source=" + pump.DbFileName + ";Pooling=false");
+			db.Open();
+			Assert.Equal(3, Count(db, "SELECT COUNT(*) FROM KUNDE"));
+			Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM KEHRBUCH"));
+			Assert.Equal(9.5, new SqliteCommand("SELECT FANGHOEHE FROM RAUCHFANG WHERE OBJEKT='1001'", db).ExecuteScalar());
+			// PREPARE_MOBILECHIM gave every object its rows for the year and the next one.
+			Assert.Equal(3, Count(db, $"SELECT COUNT(*) FROM OBJEKT_JAHR WHERE JAHR={jahr + 1}"));
+			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM sqlite_master WHERE name='DumpSQL'"));
+		}
+		finally
+		{
+			ctrl.DbConnection.QuickExecuteCommand(new SqlCommand($"DELETE FROM OBJEKT_JAHR WHERE JAHR >= {jahr} AND ID NOT IN ({before})"));
+		}
+	}
+
+	[Fact]
+	public async Task CloudSyncUploadsTheTablesThenExchangesTheChanges()
+	{
+		// First run: the firm is created in the cloud and every table is copied up.
+		await CloudSync.ExecuteDataSync();
+		var company = CloudDb.Pg($"SELECT id FROM company WHERE serialkey='{CloudDb.Serial}'");
+		Assert.Equal(3L, CloudDb.Pg($"SELECT COUNT(*) FROM kunde WHERE companyid={company}"));
+		Assert.Equal(9.5m, CloudDb.Pg($"SELECT fanghoehe FROM rauchfang WHERE companyid={company} AND objekt='1001'"));
+		Assert.Equal("J", ctrl.Scalar("SELECT SUCCESS FROM LOG_CLOUD WHERE ID=3"));
+
+		// Next run: a logged local change goes up, a change made in the cloud comes down.
+		ctrl.DbConnection.QuickExecuteCommand(new SqlCommand("UPDATE KUNDE SET SALDO=42 WHERE NUMMER='K1002'"));
+		ctrl.DbConnection.QuickExecuteCommand(new SqlCommand("INSERT INTO LOG_ACTIVITIES (ID, TABID, ACTIVITY_MODE, LOGID) VALUES (811001, 812, 2, 1052)"));
+		CloudDb.Pg($"UPDATE kunde SET zahlungsart='B' WHERE companyid={company} AND nummer='K1001'");
+		await CloudSync.ExecuteDataSync();
+		Assert.Equal(42m, CloudDb.Pg($"SELECT saldo FROM kunde WHERE companyid={company} AND nummer='K1002'"));
+		Assert.Equal("J", ctrl.Scalar("SELECT CLOUDSYNC FROM LOG_ACTIVITIES WHERE ID=811001"));
+		Assert.Equal("B", ctrl.Scalar("SELECT ZAHLUNGSART FROM KUNDE WHERE NUMMER='K1001'"));
+		Assert.Equal(0L, CloudDb.Pg($"SELECT COUNT(*) FROM log_activities WHERE companyid={company} AND cloudsync IS NULL"));
+		ctrl.DbConnection.QuickExecuteCommand(new SqlCommand("UPDATE KUNDE SET SALDO=0 WHERE NUMMER='K1002'"));
+	}
+
+	[Fact]
+	public async Task UnreachableCloudIsReportedNotThrown()
+	{
+		var account = (DbAccount)((ICloudConfiguration)ctrl.DevInfo.Config).DbDestParams;
+		var port = account.Port;
+		var messages = new List<string>();
+		((StatusEventHandler)ctrl.DataProvider.GetDataModul("StatusEventHandler")).StatusChanged += (_, e) => messages.Add(e.Message);
+		account.Port = "1";
+		try
+		{
+			await CloudSync.ExecuteDataSync();
+		}
+		finally { account.Port = port; }
+		Assert.Contains(messages, p => p.StartsWith("FEHLER:  Fehler bei der Vorbereitung des Datenabgleichs"));
+		Assert.Equal("N", ctrl.Scalar("SELECT SUCCESS FROM LOG_CLOUD WHERE ID=2"));
+	}
+
+	[Fact]
+	public void MessageServerAnswersAClientsMessage()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		var server = new WcTcpServer(null, port);
+		server.OnReceivedMessage += (_, e) =>
+		{
+			var message = WcTcpMessage.FromArray(e.Data);
+			e.Response = new WcTcpMessage { MessId = message.MessId, Message = "OK", Data = message.Data.ToUpper() };
+		};
+		server.StartServer();
+		try
+		{
+			using var client = new TcpClient();
+			client.Connect(IPAddress.Loopback, port);
+			var stream = client.GetStream();
+			var buffer = new byte[1024];
+			Assert.Contains("is now connected to Server.", Encoding.UTF8.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+			var bytes = new WcTcpMessage { MessId = 1, Message = "MenuClick", Data = "menSyncStop" }.ToArray();
+			stream.Write(bytes, 0, bytes.Length);
+			var answer = WcTcpMessage.FromArray(buffer.Take(stream.Read(buffer, 0, buffer.Length)).ToArray());
+			Assert.Equal("OK", answer.Message);
+			Assert.Equal("MENSYNCSTOP", answer.Data);
+		}
+		finally { server.StopServer(); }
+	}
+}
