@@ -8,7 +8,11 @@ WINCHIM_HOME="${WINCHIM_HOME:-/var/lib/winchim}"
 DB=winchimcloud
 command -v pg_lsclusters >/dev/null || { apt-get update -q; DEBIAN_FRONTEND=noninteractive apt-get install -y -q postgresql; }
 read -r ver cluster _ < <(pg_lsclusters -h | head -1)
-echo "listen_addresses = '127.0.0.1'" > "/etc/postgresql/$ver/$cluster/conf.d/winchim.conf"
+conf="/etc/postgresql/$ver/$cluster/conf.d/winchim.conf"
+if [ ! -f "$conf" ]; then
+  echo "listen_addresses = '127.0.0.1'" > "$conf"
+  pg_ctlcluster "$ver" "$cluster" status >/dev/null 2>&1 && pg_ctlcluster "$ver" "$cluster" restart
+fi
 pg_ctlcluster "$ver" "$cluster" status >/dev/null 2>&1 || pg_ctlcluster "$ver" "$cluster" start
 psql() { su postgres -c "psql -q -v ON_ERROR_STOP=1 $*"; }
 if [ -z "$(psql "-tAc \"SELECT 1 FROM pg_database WHERE datname='$DB'\"")" ]; then
@@ -17,6 +21,7 @@ if [ -z "$(psql "-tAc \"SELECT 1 FROM pg_database WHERE datname='$DB'\"")" ]; th
 fi
 if [ ! -f "$WINCHIM_HOME/CloudSettings.xml" ]; then
   bin="$ROOT/Core/bin/Debug"
+  [ -f "$bin/Core.dll" ] || dotnet build "$ROOT/Core/Core.csproj" -v q -nologo >/dev/null
   echo "new CSController.CloudSettings { XmlFileName = \"$WINCHIM_HOME/CloudSettings.xml\", Server = \"127.0.0.1\", Port = \"5432\", Database = \"$DB\", DatabaseSystem = LorleVel.Interfaces.DbSystem.PostgreSql, Username = \"$DB\", Password = \"$DB\" }.StoreSettings();" \
     | MONO_PATH="$bin" csharp -r:"$bin/Core.dll" >/dev/null
   [ -f "$WINCHIM_HOME/CloudSettings.xml" ] || { echo "CloudSettings.xml was not written" >&2; exit 1; }

@@ -42,6 +42,9 @@ namespace JALVORO.Controller
             CultureInfo culture = new CultureInfo("de-DE");
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
+            // The sync runs on threads of its own, which take the default culture.
+            CultureInfo.DefaultThreadCurrentCulture = culture;
+            CultureInfo.DefaultThreadCurrentUICulture = culture;
             syncServiceBase = CreateSyncService();
             // SyncService is null if CreateSyncService returned something that is not a
             // SyncServiceStarter.

@@ -72,7 +72,12 @@ public class FormJalvoroService : SharedViews.FormBase
 
     private static ToolStripMenuItem Item(string name, string text, EventHandler click) => new(text, null, click) { Name = name };
 
-    private void MenuClick(object sender, EventArgs e) => Ctrl.HandleAction(ActionId.StatisticMenu, ((ToolStripItem)sender).Name);
+    private void MenuClick(object sender, EventArgs e)
+    {
+        var name = ((ToolStripItem)sender).Name;
+        if (Ctrl.HandleAction(ActionId.StatisticMenu, name) && (name == "menSyncStop" || name == "menuBtnCancel"))
+            lblState.Text = "Sync angehalten";
+    }
 
     private void OpenDevice()
     {

@@ -24,6 +24,8 @@ public class FormVorlagen : FormFullSync
         Text = word ? "Word-Vorlagen" : "PDF-Vorlagen";
         PrepareText(Text + " an folgende Geräte senden:");
         ClientSize = new Size(500, 266);
+        lbClients.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+        lbClients.Width = 170;
         btnOk.Location = new Point(412, 143);
         btnCancel.Location = new Point(412, 172);
         btnOk.Text = "Senden";

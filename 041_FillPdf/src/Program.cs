@@ -22,7 +22,9 @@ namespace FillPdf
             // created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET6_0_OR_GREATER
             Application.SetDefaultFont(new Font("Microsoft Sans Serif", 8.25f));
+#endif
 
             ErrorLogger.StartCrashReporter("FillPdf");
             ErrorLogger.SetUserId(SingletonProvider<PlattformAdapterWinchim>.Instance.Configuration.UserId);

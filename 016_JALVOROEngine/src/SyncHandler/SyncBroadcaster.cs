@@ -92,7 +92,12 @@ public class SyncBroadcaster : SyncBase
     private bool RenameDevice(string oldName, string newName)
     {
         var client = DevInfo.DbLoader.Anwender.FirstOrDefault(p => p.Name == oldName);
-        if (client == null || string.IsNullOrEmpty(newName) || DevInfo.DbLoader.Anwender.Any(p => p.Name == newName)) return false;
+        if (client == null || string.IsNullOrEmpty(newName)) return false;
+        if (DevInfo.DbLoader.Anwender.Any(p => p.Name == newName))
+        {
+            Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-1047, "Der Gerätename " + newName + " wird bereits verwendet", oldName));
+            return false;
+        }
         var ftp = new FtpParams(Path.Combine(DevInfo.Config.IniPath, "ftp.xml"));
         WriteDeviceCommands(DevInfo, oldName, ["DeviceConfig:" + client.Deviceid + ";" + newName + ";" + ftp.Username + ";" + ftp.Password + ";" + ftp.FtpServer + ";" + ftp.FtpRootDir + ";" + DateTime.Today.Year]);
         var cmd = new SqlCommand("UPDATE Anwender SET Name=@Neu WHERE Name=@Alt");

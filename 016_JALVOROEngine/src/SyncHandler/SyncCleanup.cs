@@ -7,7 +7,7 @@ namespace JALVORO.Engine.SyncHandler;
 
 /// <summary>
 /// Housekeeping: task 6 deletes applied changes (CHANGES State 30 to 39) and files older than
-/// KEEP_DAYS in BAK, ERR and TMP; task 21 removes the files of devices no longer active; task 10
+/// KEEP_DAYS in BAK, ERR and TMP; task 21 removes the files of suspended devices; task 10
 /// stores the status log into the blob database (XMLLOG).
 /// </summary>
 public class SyncCleanup : SyncBase
@@ -47,9 +47,9 @@ public class SyncCleanup : SyncBase
         }
         if (syncTask.TaskId == 21 && DevInfo.IsServer)
         {
-            // Files waiting for devices that are no longer active are removed here and on the
-            // FTP server.
-            var inactive = DevInfo.DbLoader.Anwender.Where(p => p.Idrange > 0 && p.IsClient && (!p.Aktiv || p.IsSuspended)).Select(p => p.Name).ToArray();
+            // Files waiting for suspended devices are removed here and on the FTP server (the
+            // loader reads active users only).
+            var inactive = DevInfo.DbLoader.Anwender.Where(p => p.Idrange > 0 && p.IsSuspended).Select(p => p.Name).ToArray();
             var log = new DirectoryInfo(Path.Combine(DevInfo.Config.DataPath, "LOG"));
             var files = inactive.SelectMany(p => log.GetFiles("0_" + p + "_*.*")).ToList();
             files.ForEach(p => p.Delete());

@@ -1,7 +1,7 @@
 using BraneRa;
 using System;
 using System.Data;
-using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
 using MeldaVex.DBConnection;
 
 namespace WNDataPump

@@ -1,5 +1,5 @@
 using System.Data;
-using SQLiteParameter = Microsoft.Data.Sqlite.SqliteParameter;
+using SQLiteParameter = Mono.Data.Sqlite.SqliteParameter;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -6,8 +7,9 @@ using System.Text;
 using CSEngine;
 using JALVORO.Config;
 using LorleVel;
+using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using Microsoft.Data.Sqlite;
+using MeldaVex.PlattformExtensions;
 using Npgsql;
 using Unclassified.Net;
 using WNDataPump;
@@ -54,7 +56,7 @@ public class CloudDb : IDisposable
 	public void Dispose()
 	{
 		Load("DataPumpClean.sql");
-		Pg("CALL delete_company((SELECT id FROM company WHERE serialkey='" + Serial + "')); DELETE FROM company WHERE serialkey='" + Serial + "'");
+		Pg($"DO $$DECLARE c int; BEGIN SELECT id INTO c FROM company WHERE serialkey='{Serial}'; IF c IS NOT NULL THEN CALL delete_company(c); DELETE FROM company WHERE id=c; END IF; END$$");
 	}
 
 	public static object Pg(string sql)
@@ -64,44 +66,59 @@ public class CloudDb : IDisposable
 		return new NpgsqlCommand(sql, conn).ExecuteScalar();
 	}
 
-	private static void Load(string file, [CallerFilePath] string source = "")
+	public static string Root([CallerFilePath] string source = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../.."));
+
+	private static void Load(string file)
 	{
-		var dir = Path.GetDirectoryName(source);
-		var root = dir;
-		while (root != null && !File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
+		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root()}/start.sh --load {Root()}/tests/pending/datapump/{file}") { UseShellExecute = false });
 		p!.WaitForExit();
 		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
 }
 
-public class DataPumpTests : IClassFixture<CloudDb>
+[CollectionDefinition("DataPump")]
+public class DataPumpCollection : ICollectionFixture<CloudDb>
+{
+}
+
+[Collection("DataPump")]
+public class DataPumpTests
 {
 	private readonly PumpController ctrl = new();
 
 	private DataModulCloudSync CloudSync => (DataModulCloudSync)ctrl.DataProvider.GetDataModul("CloudSync");
 
-	private static long Count(SqliteConnection db, string sql) => (long)new SqliteCommand(sql, db).ExecuteScalar();
+	/// <summary>A device database, opened with the provider the pump uses (Mono's, in the GAC).</summary>
+	private static IDbConnection Sqlite(string file) => (IDbConnection)Activator.CreateInstance(Type.GetType(
+		"Mono.Data.Sqlite.SqliteConnection, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true), "Data Source=" + file);
+
+	private long Count(string table) => Convert.ToInt64(ctrl.Scalar("SELECT COUNT(*) FROM " + table));
+
+	private static object Scalar(IDbConnection db, string sql)
+	{
+		using var cmd = db.CreateCommand();
+		cmd.CommandText = sql;
+		return cmd.ExecuteScalar();
+	}
 
 	[Fact]
-	public void PumpCopiesTheServersTablesIntoTheDevicesDatabase([CallerFilePath] string source = "")
+	public void PumpCopiesTheServersTablesIntoTheDevicesDatabase()
 	{
-		var root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../.."));
-		File.Copy(Path.Combine(root, "030_WNDataPump/PChim.db"), Path.Combine(Path.GetDirectoryName(typeof(DataPumpPChim).Assembly.Location), "PChim.db"), true);
+		File.Copy(Path.Combine(CloudDb.Root(), "030_WNDataPump/PChim.db"), Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db"), true);
 		var jahr = DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year;
 		var before = ctrl.Scalar("SELECT LIST(ID) FROM OBJEKT_JAHR")?.ToString() ?? "0";
 		var pump = new DataPumpPChim(ctrl);
 		try
 		{
 			Assert.True(pump.ExecuteDataPump());
-			using var db = new SqliteConnection("Data Source=" + pump.DbFileName + ";Pooling=false");
+			using var db = Sqlite(pump.DbFileName);
 			db.Open();
-			Assert.Equal(3, Count(db, "SELECT COUNT(*) FROM KUNDE"));
-			Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM KEHRBUCH"));
-			Assert.Equal(9.5, new SqliteCommand("SELECT FANGHOEHE FROM RAUCHFANG WHERE OBJEKT='1001'", db).ExecuteScalar());
+			Assert.Equal(Count("KUNDE"), Scalar(db, "SELECT COUNT(*) FROM KUNDE"));
+			Assert.Equal(Count("KEHRBUCH"), Scalar(db, "SELECT COUNT(*) FROM KEHRBUCH"));
+			Assert.Equal(9.5, Convert.ToDouble(Scalar(db, "SELECT FANGHOEHE FROM RAUCHFANG WHERE OBJEKT='1001'")));
 			// PREPARE_MOBILECHIM gave every object its rows for the year and the next one.
-			Assert.Equal(3, Count(db, $"SELECT COUNT(*) FROM OBJEKT_JAHR WHERE JAHR={jahr + 1}"));
-			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM sqlite_master WHERE name='DumpSQL'"));
+			Assert.Equal(Count("OBJEKT"), Scalar(db, $"SELECT COUNT(*) FROM OBJEKT_JAHR WHERE JAHR={jahr + 1}"));
+			Assert.Equal(0L, Scalar(db, "SELECT COUNT(*) FROM sqlite_master WHERE name='DumpSQL'"));
 		}
 		finally
 		{
@@ -115,7 +132,7 @@ public class DataPumpTests : IClassFixture<CloudDb>
 		// First run: the firm is created in the cloud and every table is copied up.
 		await CloudSync.ExecuteDataSync();
 		var company = CloudDb.Pg($"SELECT id FROM company WHERE serialkey='{CloudDb.Serial}'");
-		Assert.Equal(3L, CloudDb.Pg($"SELECT COUNT(*) FROM kunde WHERE companyid={company}"));
+		Assert.Equal(Count("KUNDE"), CloudDb.Pg($"SELECT COUNT(*) FROM kunde WHERE companyid={company}"));
 		Assert.Equal(9.5m, CloudDb.Pg($"SELECT fanghoehe FROM rauchfang WHERE companyid={company} AND objekt='1001'"));
 		Assert.Equal("J", ctrl.Scalar("SELECT SUCCESS FROM LOG_CLOUD WHERE ID=3"));
 
@@ -138,6 +155,7 @@ public class DataPumpTests : IClassFixture<CloudDb>
 		var port = account.Port;
 		var messages = new List<string>();
 		((StatusEventHandler)ctrl.DataProvider.GetDataModul("StatusEventHandler")).StatusChanged += (_, e) => messages.Add(e.Message);
+		ctrl.DbConnection.QuickExecuteCommand(new SqlCommand("DELETE FROM LOG_CLOUD WHERE ID < 10"));
 		account.Port = "1";
 		try
 		{

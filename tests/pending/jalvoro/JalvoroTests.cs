@@ -31,9 +31,23 @@ public class JalvoroDb : IDisposable
 	{
 		foreach (var file in new[] { "JalvoroSetup.sql", "JalvoroClean.sql", "JalvoroData.sql" }) Load(file);
 		MHWinExtensions.WriteRegistryKey(Registry.LocalMachine, @"Software\Winchim", "FirebirdDir", "/usr/bin");
+		DeleteFiles();
 	}
 
-	public void Dispose() => Load("JalvoroClean.sql");
+	public void Dispose()
+	{
+		Load("JalvoroClean.sql");
+		DeleteFiles();
+	}
+
+	/// <summary>The exchange files of the test devices (JV*) in the data folder of start.sh.</summary>
+	private static void DeleteFiles()
+	{
+		var data = Path.Combine(Environment.GetEnvironmentVariable("WINCHIM_HOME") ?? "/var/lib/winchim", "DATA");
+		foreach (var dir in new[] { "LOG", "BAK", "SDF", "TMP" }.Select(p => Path.Combine(data, p)).Concat(new[] { JalvoroTestBase.FtpRoot + "/LOG" }).Where(Directory.Exists))
+			foreach (var file in Directory.GetFiles(dir, "?_JV*"))
+				File.Delete(file);
+	}
 
 	private static void Load(string file, [CallerFilePath] string source = "")
 	{
@@ -71,7 +85,7 @@ public class JalvoroCollection : ICollectionFixture<JalvoroDb>, ICollectionFixtu
 [Collection("Jalvoro")]
 public abstract class JalvoroTestBase : IDisposable
 {
-	protected const string FtpRoot = "/tmp/ftptest/ftp/JvTest";
+	public const string FtpRoot = "/tmp/ftptest/ftp/JvTest";
 	private static readonly string FtpXml = Path.Combine(Environment.GetEnvironmentVariable("WINCHIM_HOME") ?? "/var/lib/winchim", "ftp.xml");
 	private readonly string oldFtpXml = File.Exists(FtpXml) ? File.ReadAllText(FtpXml) : null;
 	protected readonly JalvoroViews Views = new();
@@ -99,9 +113,9 @@ public abstract class JalvoroTestBase : IDisposable
 
 	protected RecordAnwender Device(string name) => Ctrl.DevInfo.DbLoader.Anwender.First(p => p.Name == name);
 
-	/// <summary>Files of the server for a device; a sync that ran meanwhile may have moved them to BAK.</summary>
+	/// <summary>Files of the server for a device, in LOG or, once a sync sent them, on the FTP server.</summary>
 	protected IEnumerable<string> DeviceFiles(string device, string pattern) =>
-		new[] { "LOG", "BAK" }.SelectMany(d => Directory.GetFiles(Path.Combine(Ctrl.DevInfo.Config.DataPath, d), "0_" + device + "_" + pattern));
+		new[] { Log, Path.Combine(FtpRoot, "LOG") }.SelectMany(d => Directory.GetFiles(d, "0_" + device + "_" + pattern));
 
 	protected static bool Wait(Func<bool> done, int seconds = 30)
 	{
@@ -113,12 +127,38 @@ public abstract class JalvoroTestBase : IDisposable
 
 /// <summary>The sync service through ControllerServer (issue 14).</summary>
 [Collection("Jalvoro")]
-public class JalvoroServiceTests : JalvoroTestBase
+public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 {
+	private SyncServiceServer service;
+
+	/// <summary>Starts the service and waits for the cycle its timer starts first.</summary>
 	private SyncServiceServer Run()
 	{
-		Ctrl.RunApplication();
-		return Assert.IsType<SyncServiceServer>(Views.Service);
+		Cycle(Ctrl.RunApplication);
+		return service = Assert.IsType<SyncServiceServer>(Views.Service);
+	}
+
+	/// <summary>
+	/// Runs the action and waits for the end of the sync it starts ("Sync ruhend"), so the test reads the database only
+	/// while the service does not (both use the controller's connection).
+	/// </summary>
+	private void Cycle(Action action)
+	{
+		var ended = 0;
+		StatusChangedEventHandler idle = (_, e) => { if (e.MessId == 2001) Interlocked.Increment(ref ended); };
+		var sh = (StatusEventHandler)Ctrl.DataProvider.GetDataModul("StatusEventHandler");
+		sh.StatusChanged += idle;
+		action();
+		Assert.True(Wait(() => ended > 0, 60), "no sync ended");
+		sh.StatusChanged -= idle;
+	}
+
+	/// <summary>Stops the service and keeps its timer off until a sync it may still run has ended.</summary>
+	public new void Dispose()
+	{
+		service?.Stop();
+		for (var i = 0; service != null && i < 30; i++, Thread.Sleep(100)) service.StartStopTimer(false);
+		base.Dispose();
 	}
 
 	[Fact]
@@ -151,19 +191,36 @@ public class JalvoroServiceTests : JalvoroTestBase
 	[Fact]
 	public void DevicesAreAddedRenamedAndDeleted()
 	{
-		var service = Run();
+		Run();
 		HandleActionResult result = null;
-		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result);
+		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result));
 		Assert.True(result.IsSuccess, result.Message);
 		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC'"));
 
-		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevName, SelectedClients = [Device("JVDEV")], NewDeviceName = "JVDEV2" }, ref result);
-		Assert.True(Wait(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVDEV2'")) == 1));
-		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).StartsWith("DeviceConfig:JV01;JVDEV2;"));
+		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevName, SelectedClients = [Device("JVTAB")], NewDeviceName = "JVTAB2" }, ref result));
+		Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVTAB2'")));
+		Assert.Contains(DeviceFiles("JVTAB", "*.acc"), p => File.ReadAllText(p).StartsWith("DeviceConfig:JV02;JVTAB2;"));
 
-		Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.DeleteDevice, SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result);
-		Assert.True(Wait(() => DeviceFiles("JVPC", "*.acc").Any(p => File.ReadAllText(p).StartsWith("DeleteDevice:"))));
-		service.Stop();
+		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.DeleteDevice, SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result));
+		Assert.Contains(DeviceFiles("JVPC", "*.acc"), p => File.ReadAllText(p).StartsWith("DeleteDevice:"));
+	}
+
+	[Fact]
+	public void ChangedDeviceSettingsGoToTheDevice()
+	{
+		var dir = Directory.CreateDirectory(Path.Combine(Ctrl.DevInfo.Config.DataPath, "CONF", "JVDEV"));
+		using (var w = new StreamWriter(Path.Combine(dir.FullName, "Settings.xml")))
+			new XmlSerializer(typeof(QuaneNo.Records.RecordSettings)).Serialize(w, new QuaneNo.Records.RecordSettings { BildQualitaet = 50 });
+		try
+		{
+			var dm = new JALVORO.Engine.ViewModels.DataModulDeviceSettings(Ctrl, "JVDEV");
+			dm.Settings.EditPreise = true;
+			dm.Settings.BildQualitaet = 80;
+			Assert.True(dm.SaveSettings());
+			var acc = DeviceFiles("JVDEV", "*.acc").Select(File.ReadAllLines).Single(p => p[0].StartsWith("ChangeSetting:"));
+			Assert.Equal(new[] { "ChangeSetting:BildQualitaet=(int)80", "ChangeSetting:EditPreise=True" }, acc.OrderBy(p => p));
+		}
+		finally { dir.Delete(true); }
 	}
 
 	[Fact]

@@ -80,13 +80,14 @@ public class PdfManagerJobTests(PdfFixture fx)
     Assert.Equal(Doctype.Pdf, ctrl.ExchangeObject);
 
     var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+    var editor = views.Get<FormConfigManager>();
     Assert.Contains("NAME", config.LoadPages("MainConfig").SelectMany(p => p.TemplateFields).Select(f => f.TemplateName));
     PdfHelper.ChangeFieldName(config.Parser.Doc.TemplateFilename, "NAME", "KUNDE");
-    config.ReopenConfigs();
-    config.SaveAll();
+    Invoke(editor, "BntReopen", null, EventArgs.Empty);
+    Invoke(editor, "BtnSaveXmlClick", null, EventArgs.Empty);
+    var names = config.LoadPages("MainConfig").SelectMany(p => p.TemplateFields).Select(f => f.TemplateName).ToList();
     views.CloseAll();
 
-    var names = config.LoadPages("MainConfig").SelectMany(p => p.TemplateFields).Select(f => f.TemplateName).ToList();
     Assert.Contains("KUNDE", names);
     Assert.DoesNotContain("NAME", names);
     Assert.True(File.Exists(Path.Combine(fx.Vorlagen, "Befund.xml")));

@@ -2,7 +2,7 @@ using FirebirdSql.Data.FirebirdClient;
 using BraneRa;
 using System;
 using System.Data;
-using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
 using LorleVel;
 using MeldaVex.DBConnection;
 

@@ -136,7 +136,7 @@ namespace PDF.Parser.Parser
                 DestinationInfo.Destination.PdfStream = null;
                 if(FrmDoc.FormView != null)
                 {
-                    FrmDoc.FormView.SetTitle(DestinationInfo.FormularName + " " + (DestinationInfo.MasterRec.Anzeige ?? DestinationInfo.MasterRec.Objekt));
+                    FrmDoc.FormView.SetTitle(DestinationInfo.FormularName + " " + (DestinationInfo.MasterRec?.Anzeige ?? DestinationInfo.MasterRec?.Objekt));
                     FrmDoc.FormView.PdfFile = DestinationInfo.OpenPDFFileName;
                     FrmDoc.FormView.OnStoreForm -= FormViewOnStoreForm;
                     FrmDoc.FormView.OnStoreForm += FormViewOnStoreForm;

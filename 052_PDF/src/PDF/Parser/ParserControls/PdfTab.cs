@@ -12,7 +12,7 @@ namespace PDF.Parser.ParserControls
     /// One page of the document; its fields are wrapped in controls chosen by field type and, for
     /// text boxes, by name prefix.
     /// </summary>
-    public class PdfTab : IParserContainerControl
+    public class PdfTab : IParserContainerControl, IParserPage
     {
         private readonly Xfinium.Pdf.PdfPage page;
 
