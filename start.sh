@@ -77,6 +77,7 @@ BLOBDATA=$DATENBANK
 USERNAME=$FB_USER
 PASSWORT=$FB_PASS
 ISTSERVER=JA
+REMOTELAP=JA
 PDAPFAD=$WINCHIM_HOME/DATA
 TEMP=$WINCHIM_HOME/TEMP
 EOF
@@ -85,6 +86,7 @@ EOF
     reg_key $app/config/standard IniPath "$WINCHIM_HOME" DataPath "$WINCHIM_HOME/DATA"
     reg_key $app/progdata ProgPath "$WINCHIM_HOME" DataPath "$WINCHIM_HOME/DATA"
   done
+  reg_key winchim FirebirdDir /usr/bin  # where JALVORO finds gbak
   # FTPTransfer's upload account (IniPath/ftp.xml, plain): the local FTP server of .ci/ftp-servers.sh
   [ -f "$WINCHIM_HOME/ftp.xml" ] || printf '%s\n' '<?xml version="1.0"?>' '<FtpParams>' '  <Username>ftptest</Username>' \
     '  <Password>ftptest</Password>' '  <FtpServer>127.0.0.1</FtpServer>' '  <Port>2121</Port>' '</FtpParams>' > "$WINCHIM_HOME/ftp.xml"

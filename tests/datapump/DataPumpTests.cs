@@ -66,11 +66,11 @@ public class CloudDb : IDisposable
 		return new NpgsqlCommand(sql, conn).ExecuteScalar();
 	}
 
-	public static string Root([CallerFilePath] string source = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../.."));
+	public static string Root([CallerFilePath] string source = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../.."));
 
 	private static void Load(string file)
 	{
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root()}/start.sh --load {Root()}/tests/pending/datapump/{file}") { UseShellExecute = false });
+		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root()}/start.sh --load {Root()}/tests/datapump/{file}") { UseShellExecute = false });
 		p!.WaitForExit();
 		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
