@@ -78,7 +78,7 @@ public class HclNoe : IHclGizmo
             "https://noe.anlagendatenbank.net/api/rfk/3.0/",
             System.Net.AuthenticationSchemes.Basic);
 
-        solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, new EndpointAddress(url));
+        solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, new EndpointAddress(SolritoEndpoint.Address(url)));
         
         // Without a credentials object there is nowhere to put the user name and password, so null
         // tells the caller the connection could not be set up.

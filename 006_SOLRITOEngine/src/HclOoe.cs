@@ -71,7 +71,7 @@ public class HclOoe : IHclGizmo
             "https://ooe.anlagendatenbank.net/api/rfk/3.0/",
             System.Net.AuthenticationSchemes.Basic);
         
-        solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, new EndpointAddress(url));
+        solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, new EndpointAddress(SolritoEndpoint.Address(url)));
         if (solritoClient.ClientCredentials == null)
         {
             return null;

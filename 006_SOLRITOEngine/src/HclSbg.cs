@@ -41,9 +41,9 @@ public class HclSbg : IHclGizmo
             "https://sbg.heizungsdatenbank.net/api/rfk/2.0/",
             System.Net.AuthenticationSchemes.Digest);
         
-        var endpointAddress = new EndpointAddress(istSpielwiese
+        var endpointAddress = new EndpointAddress(SolritoEndpoint.Address(istSpielwiese
             ? "https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/"
-            : "https://sbg.heizungsdatenbank.net/api/rfk/2.0/");
+            : "https://sbg.heizungsdatenbank.net/api/rfk/2.0/"));
         solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, endpointAddress);
     }
 
@@ -86,6 +86,9 @@ public class HclSbg : IHclGizmo
         // the Basic-auth clients would not be sent here.
         solritoClient.ClientCredentials.HttpDigest.ClientCredential.UserName = zugangsdaten.User;
         solritoClient.ClientCredentials.HttpDigest.ClientCredential.Password = Decrypt(zugangsdaten.Password);
+        // Mono's http channel answers Digest (as Basic) with the UserName credentials only.
+        solritoClient.ClientCredentials.UserName.UserName = zugangsdaten.User;
+        solritoClient.ClientCredentials.UserName.Password = solritoClient.ClientCredentials.HttpDigest.ClientCredential.Password;
         
         currentlyConnected = zugangsdaten;
         return currentlyConnected;

@@ -50,7 +50,7 @@ public class HclStmk : IHclGizmo, IHcl, IDisposable
             SolritoConstants.WEBSERVICE_STMK_DEMO,
             SolritoConstants.WEBSERVICE_STMK,
             AuthenticationSchemes.Digest);
-        var endpoint = new System.ServiceModel.EndpointAddress(webservice);
+        var endpoint = new System.ServiceModel.EndpointAddress(SolritoEndpoint.Address(webservice));
 
         solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, endpoint);
     }
@@ -93,6 +93,9 @@ public class HclStmk : IHclGizmo, IHcl, IDisposable
         // Stored passwords are encrypted with KO_PWLICENCE. Only the decrypted value is used for
         // the Digest exchange.
         solritoClient.ClientCredentials.HttpDigest.ClientCredential.Password = Decrypt(zugangsdaten.Password);
+        // Mono's http channel answers Digest (as Basic) with the UserName credentials only.
+        solritoClient.ClientCredentials.UserName.UserName = zugangsdaten.User;
+        solritoClient.ClientCredentials.UserName.Password = solritoClient.ClientCredentials.HttpDigest.ClientCredential.Password;
 
         currentlyConnected = zugangsdaten;
         return currentlyConnected;
@@ -472,21 +475,27 @@ internal sealed class NamespaceRewriteEncoder : System.ServiceModel.Channels.Mes
     }
 
     /// <summary>
-    /// The streamed overloads pass through without rewriting. The transport in SolritoBindingFactory
-    /// keeps the default buffered transfer mode, so the buffered overloads above are the ones that
-    /// run.
+    /// The streamed overloads rewrite the same way. The transport in SolritoBindingFactory keeps the
+    /// default buffered transfer mode, so .NET runs the buffered overloads above, but Mono's http
+    /// channel reads and writes every message through these two.
     /// </summary>
     public override System.ServiceModel.Channels.Message ReadMessage(
         System.IO.Stream stream,
         int maxSizeOfHeaders,
         string contentType)
     {
-        return this.inner.ReadMessage(stream, maxSizeOfHeaders, contentType);
+        var buffer = new MemoryStream();
+        stream.CopyTo(buffer);
+        var xml = System.Text.Encoding.UTF8.GetString(buffer.ToArray()).Replace(this.prodToken, this.demoToken);
+        return this.inner.ReadMessage(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)), maxSizeOfHeaders, contentType);
     }
 
     public override void WriteMessage(System.ServiceModel.Channels.Message message, System.IO.Stream stream)
     {
-        this.inner.WriteMessage(message, stream);
+        var buffer = new MemoryStream();
+        this.inner.WriteMessage(message, buffer);
+        var bytes = System.Text.Encoding.UTF8.GetBytes(System.Text.Encoding.UTF8.GetString(buffer.ToArray()).Replace(this.demoToken, this.prodToken));
+        stream.Write(bytes, 0, bytes.Length);
     }
 }
 
@@ -588,8 +597,13 @@ internal static class SolritoBindingFactory
         string prodUrl,
         AuthenticationSchemes authScheme)
     {
-        // int.MaxValue lets responses up to 2,147,483,647 bytes through.
-        var physicalBinding = new System.ServiceModel.Channels.HttpsTransportBindingElement
+        // int.MaxValue lets responses up to 2,147,483,647 bytes through. A local service given by
+        // the setting SOLRITO_SERVICE_URL (SolritoEndpoint) is reached over plain http.
+        var physicalBinding = SolritoEndpoint.Plain ? new System.ServiceModel.Channels.HttpTransportBindingElement
+        {
+            AuthenticationScheme = authScheme,
+            MaxReceivedMessageSize = int.MaxValue
+        } : new System.ServiceModel.Channels.HttpsTransportBindingElement
         {
             AuthenticationScheme = authScheme,
             MaxReceivedMessageSize = int.MaxValue

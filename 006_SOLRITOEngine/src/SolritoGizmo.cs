@@ -627,8 +627,9 @@ namespace SOLRITO.Engine
                 d.Hdberrmess = "FEHLER(Feuerstaette laden): " + exc.Message;
 
                 // An authorisation failure ends the whole processing run, not just this record,
-                // because every further request would fail the same way.
-                if (exc.Message.ToLower().Contains("nicht autorisiert"))
+                // because every further request would fail the same way. Mono's http channel
+                // reports it as "Status code 401(Unauthorized)".
+                if (exc.Message.ToLower().Contains("nicht autorisiert") || exc.Message.Contains("401(Unauthorized)"))
                 {
                     FinishProcessing();
                 }

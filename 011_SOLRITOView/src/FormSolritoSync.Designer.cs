@@ -328,7 +328,7 @@ namespace SOLRITO.View
 			// btnEntf
 			// 
 			this.btnEntf.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.btnEntf.Location = new System.Drawing.Point(21, 428);
+			this.btnEntf.Location = new System.Drawing.Point(26, 495);
 			this.btnEntf.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
 			this.btnEntf.Name = "btnEntf";
 			this.btnEntf.Size = new System.Drawing.Size(149, 36);
@@ -818,7 +818,6 @@ namespace SOLRITO.View
 			// 
 			// paCSync
 			// 
-			this.paCSync.Controls.Add(this.btnEntf);
 			this.paCSync.Controls.Add(this.btnLoad);
 			this.paCSync.Controls.Add(this.cbFehler);
 			this.paCSync.Controls.Add(this.paGizmo);
@@ -1225,6 +1224,7 @@ namespace SOLRITO.View
 			// paCChange
 			// 
 			this.paCChange.Controls.Add(this.btnCancelLaden);
+			this.paCChange.Controls.Add(this.btnEntf);
 			this.paCChange.Controls.Add(this.label12);
 			this.paCChange.Controls.Add(this.paChangesAdr);
 			this.paCChange.Controls.Add(this.label8);

@@ -63,6 +63,17 @@ namespace SOLRITO.Engine.Helper
                 return;
             }
 
+            // The measurements' states (sent, or the service's error) go with the boiler (their
+            // table MESSUNGEN writes state, date, message and the report's links).
+            foreach (var m in d.Messungen)
+            {
+                if (!trans.PostUpdates(m))
+                {
+                    trans.Rollback();
+                    return;
+                }
+            }
+
             StoreAufgaben(trans, d);
         }
 

@@ -13,7 +13,9 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlage {
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageRequest anlageRequest;
         public anlage() { }
         public anlage(SOLRITO.Engine.ServiceRefNoe.anlageRequest anlageRequest) { this.anlageRequest = anlageRequest; }
@@ -25,6 +27,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageResponse anlageResponse;
         public anlageResponse1() { }
         public anlageResponse1(SOLRITO.Engine.ServiceRefNoe.anlageResponse anlageResponse) { this.anlageResponse = anlageResponse; }
@@ -36,6 +39,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageSpeichernRequest anlageSpeichernRequest;
         public anlageSpeichern() { }
         public anlageSpeichern(SOLRITO.Engine.ServiceRefNoe.anlageSpeichernRequest anlageSpeichernRequest) { this.anlageSpeichernRequest = anlageSpeichernRequest; }
@@ -47,6 +51,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageSpeichernResponse anlageSpeichernResponse;
         public anlageSpeichernResponse1() { }
         public anlageSpeichernResponse1(SOLRITO.Engine.ServiceRefNoe.anlageSpeichernResponse anlageSpeichernResponse) { this.anlageSpeichernResponse = anlageSpeichernResponse; }
@@ -58,6 +63,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblatt {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageDatenblattRequest anlageDatenblattRequest;
         public anlageDatenblatt() { }
         public anlageDatenblatt(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattRequest anlageDatenblattRequest) { this.anlageDatenblattRequest = anlageDatenblattRequest; }
@@ -69,6 +75,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageDatenblattResponse anlageDatenblattResponse;
         public anlageDatenblattResponse1() { }
         public anlageDatenblattResponse1(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattResponse anlageDatenblattResponse) { this.anlageDatenblattResponse = anlageDatenblattResponse; }
@@ -80,6 +87,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest;
         public anlageDatenblattSpeichern() { }
         public anlageDatenblattSpeichern(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) { this.anlageDatenblattSpeichernRequest = anlageDatenblattSpeichernRequest; }
@@ -91,6 +99,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse;
         public anlageDatenblattSpeichernResponse1() { }
         public anlageDatenblattSpeichernResponse1(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse) { this.anlageDatenblattSpeichernResponse = anlageDatenblattSpeichernResponse; }
@@ -102,6 +111,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessung {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.abgasmessungRequest abgasmessungRequest;
         public abgasmessung() { }
         public abgasmessung(SOLRITO.Engine.ServiceRefNoe.abgasmessungRequest abgasmessungRequest) { this.abgasmessungRequest = abgasmessungRequest; }
@@ -113,6 +123,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessungResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.abgasmessungResponse abgasmessungResponse;
         public abgasmessungResponse1() { }
         public abgasmessungResponse1(SOLRITO.Engine.ServiceRefNoe.abgasmessungResponse abgasmessungResponse) { this.abgasmessungResponse = abgasmessungResponse; }
@@ -124,6 +135,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updates {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.updatesRequest updatesRequest;
         public updates() { }
         public updates(SOLRITO.Engine.ServiceRefNoe.updatesRequest updatesRequest) { this.updatesRequest = updatesRequest; }
@@ -135,6 +147,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updatesResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.updatesResponse updatesResponse;
         public updatesResponse1() { }
         public updatesResponse1(SOLRITO.Engine.ServiceRefNoe.updatesResponse updatesResponse) { this.updatesResponse = updatesResponse; }
@@ -627,9 +640,9 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=2)] public string prueforgan { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=3)] public string messgeraetnummer { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=4)] public pruefberichtTypeMesswerte messwerte { get; set; }
-        [XmlText] public brennstoffverbrauchType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=5)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public pruefberichtTypeMaengel maengel { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=5)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public brennstoffverbrauchType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public pruefberichtTypeMaengel maengel { get; set; }
     }
 }
 #pragma warning restore 1591

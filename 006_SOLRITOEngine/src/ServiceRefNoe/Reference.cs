@@ -66,7 +66,9 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     public class nogis
     {
         
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.nogisRequest nogisRequest;
 
         public nogis()
@@ -87,6 +89,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.nogisResponse nogisResponse;
 
         public nogisResponse1()
@@ -167,6 +170,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.agwrRequest agwrRequest;
 
         public agwr()
@@ -187,6 +191,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
     {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-noe.anlagendatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefNoe.agwrResponse agwrResponse;
 
         public agwrResponse1()
@@ -241,7 +246,9 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.anlageAsync(SOLRITO.Engine.ServiceRefNoe.anlage request) {
-            return base.Channel.anlageAsync(request);
+            // Mono's WCF sends a Task-returning operation without its message contracts and XmlSerializer format: the
+            // synchronous operation runs on the thread pool instead.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlage(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageResponse1> anlageAsync(SOLRITO.Engine.ServiceRefNoe.anlageRequest anlageRequest) {
@@ -264,7 +271,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageSpeichernResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.anlageSpeichernAsync(SOLRITO.Engine.ServiceRefNoe.anlageSpeichern request) {
-            return base.Channel.anlageSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageSpeichernResponse1> anlageSpeichernAsync(SOLRITO.Engine.ServiceRefNoe.anlageSpeichernRequest anlageSpeichernRequest) {
@@ -287,7 +294,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageDatenblattResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.anlageDatenblattAsync(SOLRITO.Engine.ServiceRefNoe.anlageDatenblatt request) {
-            return base.Channel.anlageDatenblattAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblatt(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageDatenblattResponse1> anlageDatenblattAsync(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattRequest anlageDatenblattRequest) {
@@ -310,7 +317,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichern request) {
-            return base.Channel.anlageDatenblattSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblattSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernResponse1> anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefNoe.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) {
@@ -333,7 +340,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.abgasmessungResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.abgasmessungAsync(SOLRITO.Engine.ServiceRefNoe.abgasmessung request) {
-            return base.Channel.abgasmessungAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.abgasmessung(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.abgasmessungResponse1> abgasmessungAsync(SOLRITO.Engine.ServiceRefNoe.abgasmessungRequest abgasmessungRequest) {
@@ -356,7 +363,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.updatesResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.updatesAsync(SOLRITO.Engine.ServiceRefNoe.updates request) {
-            return base.Channel.updatesAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.updates(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.updatesResponse1> updatesAsync(SOLRITO.Engine.ServiceRefNoe.updatesRequest updatesRequest) {
@@ -379,7 +386,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.nogisResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.nogisAsync(SOLRITO.Engine.ServiceRefNoe.nogis request) {
-            return base.Channel.nogisAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.nogis(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.nogisResponse1> nogisAsync(SOLRITO.Engine.ServiceRefNoe.nogisRequest nogisRequest) {
@@ -402,7 +409,7 @@ namespace SOLRITO.Engine.ServiceRefNoe {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.agwrResponse1> SOLRITO.Engine.ServiceRefNoe.HeizungsDatenbankApiRfkPortType.agwrAsync(SOLRITO.Engine.ServiceRefNoe.agwr request) {
-            return base.Channel.agwrAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.agwr(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefNoe.agwrResponse1> agwrAsync(SOLRITO.Engine.ServiceRefNoe.agwrRequest agwrRequest) {

@@ -483,7 +483,9 @@ namespace SOLRITO.Engine.ServiceRefOoe
     public partial class anlage
     {
         
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public anlageRequest anlageRequest;
         
         public anlage()
@@ -504,6 +506,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
     {
         
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public anlageResponse anlageResponse;
         
         public anlageResponse1()
@@ -748,6 +751,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
     {
         
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public adresseRequest adresseRequest;
         
         public adresse()
@@ -768,6 +772,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
     {
         
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public adresseResponse adresseResponse;
         
         public adresseResponse1()
@@ -892,6 +897,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
     {
         
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public agwrRequest agwrRequest;
         
         public agwr()
@@ -912,6 +918,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
     {
         
         [MessageBodyMemberAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-ooe.anlagendatenbank.net/api/rfk/3.0/")]
         public agwrResponse agwrResponse;
         
         public agwrResponse1()
@@ -990,7 +997,9 @@ namespace SOLRITO.Engine.ServiceRefOoe
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<anlageResponse1> HeizungsDatenbankApiRfkPortType.anlageAsync(anlage request)
         {
-            return base.Channel.anlageAsync(request);
+            // Mono's WCF sends a Task-returning operation without its message contracts and XmlSerializer format: the
+            // synchronous operation runs on the thread pool instead.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlage(request));
         }
         
         public System.Threading.Tasks.Task<anlageResponse1> anlageAsync(anlageRequest anlageRequest)
@@ -1017,7 +1026,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<adresseResponse1> HeizungsDatenbankApiRfkPortType.adresseAsync(adresse request)
         {
-            return base.Channel.adresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.adresse(request));
         }
         
         public System.Threading.Tasks.Task<adresseResponse1> adresseAsync(adresseRequest adresseRequest)
@@ -1044,7 +1053,7 @@ namespace SOLRITO.Engine.ServiceRefOoe
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<agwrResponse1> HeizungsDatenbankApiRfkPortType.agwrAsync(agwr request)
         {
-            return base.Channel.agwrAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.agwr(request));
         }
         
         public System.Threading.Tasks.Task<agwrResponse1> agwrAsync(agwrRequest agwrRequest)

@@ -53,7 +53,9 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlage {
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageRequest anlageRequest;
         public anlage() { }
         public anlage(SOLRITO.Engine.ServiceRefSbg.anlageRequest anlageRequest) { this.anlageRequest = anlageRequest; }
@@ -65,6 +67,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageResponse anlageResponse;
         public anlageResponse1() { }
         public anlageResponse1(SOLRITO.Engine.ServiceRefSbg.anlageResponse anlageResponse) { this.anlageResponse = anlageResponse; }
@@ -76,6 +79,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageSpeichernRequest anlageSpeichernRequest;
         public anlageSpeichern() { }
         public anlageSpeichern(SOLRITO.Engine.ServiceRefSbg.anlageSpeichernRequest anlageSpeichernRequest) { this.anlageSpeichernRequest = anlageSpeichernRequest; }
@@ -87,6 +91,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageSpeichernResponse anlageSpeichernResponse;
         public anlageSpeichernResponse1() { }
         public anlageSpeichernResponse1(SOLRITO.Engine.ServiceRefSbg.anlageSpeichernResponse anlageSpeichernResponse) { this.anlageSpeichernResponse = anlageSpeichernResponse; }
@@ -98,6 +103,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblatt {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageDatenblattRequest anlageDatenblattRequest;
         public anlageDatenblatt() { }
         public anlageDatenblatt(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattRequest anlageDatenblattRequest) { this.anlageDatenblattRequest = anlageDatenblattRequest; }
@@ -109,6 +115,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageDatenblattResponse anlageDatenblattResponse;
         public anlageDatenblattResponse1() { }
         public anlageDatenblattResponse1(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattResponse anlageDatenblattResponse) { this.anlageDatenblattResponse = anlageDatenblattResponse; }
@@ -120,6 +127,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest;
         public anlageDatenblattSpeichern() { }
         public anlageDatenblattSpeichern(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) { this.anlageDatenblattSpeichernRequest = anlageDatenblattSpeichernRequest; }
@@ -131,6 +139,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse;
         public anlageDatenblattSpeichernResponse1() { }
         public anlageDatenblattSpeichernResponse1(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse) { this.anlageDatenblattSpeichernResponse = anlageDatenblattSpeichernResponse; }
@@ -142,6 +151,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessung {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.abgasmessungRequest abgasmessungRequest;
         public abgasmessung() { }
         public abgasmessung(SOLRITO.Engine.ServiceRefSbg.abgasmessungRequest abgasmessungRequest) { this.abgasmessungRequest = abgasmessungRequest; }
@@ -153,6 +163,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessungResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.abgasmessungResponse abgasmessungResponse;
         public abgasmessungResponse1() { }
         public abgasmessungResponse1(SOLRITO.Engine.ServiceRefSbg.abgasmessungResponse abgasmessungResponse) { this.abgasmessungResponse = abgasmessungResponse; }
@@ -164,6 +175,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updates {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.updatesRequest updatesRequest;
         public updates() { }
         public updates(SOLRITO.Engine.ServiceRefSbg.updatesRequest updatesRequest) { this.updatesRequest = updatesRequest; }
@@ -175,6 +187,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updatesResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.updatesResponse updatesResponse;
         public updatesResponse1() { }
         public updatesResponse1(SOLRITO.Engine.ServiceRefSbg.updatesResponse updatesResponse) { this.updatesResponse = updatesResponse; }
@@ -544,9 +557,9 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         [XmlIgnore] public bool elektronischessteuersystemSpecified { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=11)] public decimal beheizbarenutzflaeche { get; set; }
         [XmlIgnore] public bool beheizbarenutzflaecheSpecified { get; set; }
-        [XmlText] public energietraegerType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=12)] public string brennstoffsonstige { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=13)] public anlageDatenblattTypeHeizkesselPufferspeicher pufferspeicher { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=12)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public energietraegerType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=13)] public string brennstoffsonstige { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=14)] public anlageDatenblattTypeHeizkesselPufferspeicher pufferspeicher { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
@@ -574,8 +587,8 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         [XmlIgnore] public bool leistungvonSpecified { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public decimal leistungbis { get; set; }
         [XmlIgnore] public bool leistungbisSpecified { get; set; }
-        [XmlText] public energietraegerType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public string brennstoffsonstige { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=7)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public energietraegerType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=8)] public string brennstoffsonstige { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
@@ -683,9 +696,9 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=3)] public string prueforgan { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=4)] public string messgeraetnummer { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=5)] public pruefberichtTypeMesswerte messwerte { get; set; }
-        [XmlText] public brennstoffverbrauchType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public pruefberichtTypeMaengel maengel { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=6)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public brennstoffverbrauchType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=8)] public pruefberichtTypeMaengel maengel { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]

@@ -99,7 +99,9 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public class nogis {
         
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.nogisRequest nogisRequest;
         
         public nogis() {
@@ -117,6 +119,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
     public class nogisResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-sbg.heizungsdatenbank.net/api/rfk/2.0/")]
         public SOLRITO.Engine.ServiceRefSbg.nogisResponse nogisResponse;
         
         public nogisResponse1() {
@@ -169,7 +172,9 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.anlageAsync(SOLRITO.Engine.ServiceRefSbg.anlage request) {
-            return base.Channel.anlageAsync(request);
+            // Mono's WCF sends a Task-returning operation without its message contracts and XmlSerializer format: the
+            // synchronous operation runs on the thread pool instead.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlage(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageResponse1> anlageAsync(SOLRITO.Engine.ServiceRefSbg.anlageRequest anlageRequest) {
@@ -192,7 +197,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageSpeichernResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.anlageSpeichernAsync(SOLRITO.Engine.ServiceRefSbg.anlageSpeichern request) {
-            return base.Channel.anlageSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageSpeichernResponse1> anlageSpeichernAsync(SOLRITO.Engine.ServiceRefSbg.anlageSpeichernRequest anlageSpeichernRequest) {
@@ -215,7 +220,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageDatenblattResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.anlageDatenblattAsync(SOLRITO.Engine.ServiceRefSbg.anlageDatenblatt request) {
-            return base.Channel.anlageDatenblattAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblatt(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageDatenblattResponse1> anlageDatenblattAsync(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattRequest anlageDatenblattRequest) {
@@ -238,7 +243,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichern request) {
-            return base.Channel.anlageDatenblattSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblattSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernResponse1> anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefSbg.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) {
@@ -261,7 +266,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.abgasmessungResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.abgasmessungAsync(SOLRITO.Engine.ServiceRefSbg.abgasmessung request) {
-            return base.Channel.abgasmessungAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.abgasmessung(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.abgasmessungResponse1> abgasmessungAsync(SOLRITO.Engine.ServiceRefSbg.abgasmessungRequest abgasmessungRequest) {
@@ -284,7 +289,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.updatesResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.updatesAsync(SOLRITO.Engine.ServiceRefSbg.updates request) {
-            return base.Channel.updatesAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.updates(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.updatesResponse1> updatesAsync(SOLRITO.Engine.ServiceRefSbg.updatesRequest updatesRequest) {
@@ -307,7 +312,7 @@ namespace SOLRITO.Engine.ServiceRefSbg {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.nogisResponse1> SOLRITO.Engine.ServiceRefSbg.HeizungsDatenbankApiRfkPortType.nogisAsync(SOLRITO.Engine.ServiceRefSbg.nogis request) {
-            return base.Channel.nogisAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.nogis(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefSbg.nogisResponse1> nogisAsync(SOLRITO.Engine.ServiceRefSbg.nogisRequest nogisRequest) {

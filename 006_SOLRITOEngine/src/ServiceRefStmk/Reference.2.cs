@@ -58,7 +58,9 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlage {
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageRequest anlageRequest;
         public anlage() { }
         public anlage(SOLRITO.Engine.ServiceRefStmk.anlageRequest anlageRequest) { this.anlageRequest = anlageRequest; }
@@ -70,6 +72,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageResponse anlageResponse;
         public anlageResponse1() { }
         public anlageResponse1(SOLRITO.Engine.ServiceRefStmk.anlageResponse anlageResponse) { this.anlageResponse = anlageResponse; }
@@ -81,6 +84,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageSpeichernRequest anlageSpeichernRequest;
         public anlageSpeichern() { }
         public anlageSpeichern(SOLRITO.Engine.ServiceRefStmk.anlageSpeichernRequest anlageSpeichernRequest) { this.anlageSpeichernRequest = anlageSpeichernRequest; }
@@ -92,6 +96,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageSpeichernResponse anlageSpeichernResponse;
         public anlageSpeichernResponse1() { }
         public anlageSpeichernResponse1(SOLRITO.Engine.ServiceRefStmk.anlageSpeichernResponse anlageSpeichernResponse) { this.anlageSpeichernResponse = anlageSpeichernResponse; }
@@ -103,6 +108,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblatt {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageDatenblattRequest anlageDatenblattRequest;
         public anlageDatenblatt() { }
         public anlageDatenblatt(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattRequest anlageDatenblattRequest) { this.anlageDatenblattRequest = anlageDatenblattRequest; }
@@ -114,6 +120,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageDatenblattResponse anlageDatenblattResponse;
         public anlageDatenblattResponse1() { }
         public anlageDatenblattResponse1(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattResponse anlageDatenblattResponse) { this.anlageDatenblattResponse = anlageDatenblattResponse; }
@@ -125,6 +132,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichern {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest;
         public anlageDatenblattSpeichern() { }
         public anlageDatenblattSpeichern(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) { this.anlageDatenblattSpeichernRequest = anlageDatenblattSpeichernRequest; }
@@ -136,6 +144,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class anlageDatenblattSpeichernResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse;
         public anlageDatenblattSpeichernResponse1() { }
         public anlageDatenblattSpeichernResponse1(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernResponse anlageDatenblattSpeichernResponse) { this.anlageDatenblattSpeichernResponse = anlageDatenblattSpeichernResponse; }
@@ -147,6 +156,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessung {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.abgasmessungRequest abgasmessungRequest;
         public abgasmessung() { }
         public abgasmessung(SOLRITO.Engine.ServiceRefStmk.abgasmessungRequest abgasmessungRequest) { this.abgasmessungRequest = abgasmessungRequest; }
@@ -158,6 +168,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class abgasmessungResponse1 {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.abgasmessungResponse abgasmessungResponse;
         public abgasmessungResponse1() { }
         public abgasmessungResponse1(SOLRITO.Engine.ServiceRefStmk.abgasmessungResponse abgasmessungResponse) { this.abgasmessungResponse = abgasmessungResponse; }
@@ -169,6 +180,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updates {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.updatesRequest updatesRequest;
         public updates() { }
         public updates(SOLRITO.Engine.ServiceRefStmk.updatesRequest updatesRequest) { this.updatesRequest = updatesRequest; }
@@ -591,9 +603,9 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         [XmlIgnore] public bool elektronischessteuersystemSpecified { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=11)] public decimal beheizbarenutzflaeche { get; set; }
         [XmlIgnore] public bool beheizbarenutzflaecheSpecified { get; set; }
-        [XmlText] public energietraegerType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=12)] public string brennstoffsonstige { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=13)] public anlageDatenblattTypeHeizkesselPufferspeicher pufferspeicher { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=12)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public energietraegerType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=13)] public string brennstoffsonstige { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=14)] public anlageDatenblattTypeHeizkesselPufferspeicher pufferspeicher { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
@@ -621,8 +633,8 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         [XmlIgnore] public bool leistungvonSpecified { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public decimal leistungbis { get; set; }
         [XmlIgnore] public bool leistungbisSpecified { get; set; }
-        [XmlText] public energietraegerType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public string brennstoffsonstige { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=7)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public energietraegerType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=8)] public string brennstoffsonstige { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
@@ -730,9 +742,9 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=3)] public string prueforgan { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=4)] public string messgeraetnummer { get; set; }
         [XmlElement(Form=XmlSchemaForm.Unqualified, Order=5)] public pruefberichtTypeMesswerte messwerte { get; set; }
-        [XmlText] public brennstoffverbrauchType[] brennstoffe { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=6)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
-        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public pruefberichtTypeMaengel maengel { get; set; }
+        [XmlArray(Form=XmlSchemaForm.Unqualified, Order=6)][XmlArrayItem("brennstoff", Form=XmlSchemaForm.Unqualified, IsNullable=false)] public brennstoffverbrauchType[] brennstoffe { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=7)] public funktionsueberpruefungType funktionsueberpruefung { get; set; }
+        [XmlElement(Form=XmlSchemaForm.Unqualified, Order=8)] public pruefberichtTypeMaengel maengel { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]

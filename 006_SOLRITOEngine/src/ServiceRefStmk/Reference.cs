@@ -10,7 +10,9 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updatesResponse1 {
         
+        // Mono's WCF takes a message part's namespace from XmlElement only (MessageBodyMember is not read there).
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.updatesResponse updatesResponse;
         
         public updatesResponse1() {
@@ -113,6 +115,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     public partial class nogis {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.nogisRequest nogisRequest;
         
         public nogis() {
@@ -130,6 +133,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     public partial class nogisResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.nogisResponse nogisResponse;
         
         public nogisResponse1() {
@@ -229,6 +233,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     public partial class agwr {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.agwrRequest agwrRequest;
         
         public agwr() {
@@ -246,6 +251,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
     public partial class agwrResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="https://spielwiese-stmk.heizungsdatenbank.net/api/rfk/3.0/")]
         public SOLRITO.Engine.ServiceRefStmk.agwrResponse agwrResponse;
         
         public agwrResponse1() {
@@ -303,7 +309,9 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.anlageAsync(SOLRITO.Engine.ServiceRefStmk.anlage request) {
-            return base.Channel.anlageAsync(request);
+            // Mono's WCF sends a Task-returning operation without its message contracts and XmlSerializer format: the
+            // synchronous operation runs on the thread pool instead.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlage(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageResponse1> anlageAsync(SOLRITO.Engine.ServiceRefStmk.anlageRequest anlageRequest) {
@@ -326,7 +334,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageSpeichernResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.anlageSpeichernAsync(SOLRITO.Engine.ServiceRefStmk.anlageSpeichern request) {
-            return base.Channel.anlageSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageSpeichernResponse1> anlageSpeichernAsync(SOLRITO.Engine.ServiceRefStmk.anlageSpeichernRequest anlageSpeichernRequest) {
@@ -349,7 +357,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageDatenblattResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.anlageDatenblattAsync(SOLRITO.Engine.ServiceRefStmk.anlageDatenblatt request) {
-            return base.Channel.anlageDatenblattAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblatt(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageDatenblattResponse1> anlageDatenblattAsync(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattRequest anlageDatenblattRequest) {
@@ -372,7 +380,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichern request) {
-            return base.Channel.anlageDatenblattSpeichernAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.anlageDatenblattSpeichern(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernResponse1> anlageDatenblattSpeichernAsync(SOLRITO.Engine.ServiceRefStmk.anlageDatenblattSpeichernRequest anlageDatenblattSpeichernRequest) {
@@ -395,7 +403,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.abgasmessungResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.abgasmessungAsync(SOLRITO.Engine.ServiceRefStmk.abgasmessung request) {
-            return base.Channel.abgasmessungAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.abgasmessung(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.abgasmessungResponse1> abgasmessungAsync(SOLRITO.Engine.ServiceRefStmk.abgasmessungRequest abgasmessungRequest) {
@@ -418,7 +426,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.updatesResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.updatesAsync(SOLRITO.Engine.ServiceRefStmk.updates request) {
-            return base.Channel.updatesAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.updates(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.updatesResponse1> updatesAsync(SOLRITO.Engine.ServiceRefStmk.updatesRequest updatesRequest) {
@@ -441,7 +449,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.nogisResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.nogisAsync(SOLRITO.Engine.ServiceRefStmk.nogis request) {
-            return base.Channel.nogisAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.nogis(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.nogisResponse1> nogisAsync(SOLRITO.Engine.ServiceRefStmk.nogisRequest nogisRequest) {
@@ -464,7 +472,7 @@ namespace SOLRITO.Engine.ServiceRefStmk {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.agwrResponse1> SOLRITO.Engine.ServiceRefStmk.HeizungsDatenbankApiRfkPortType.agwrAsync(SOLRITO.Engine.ServiceRefStmk.agwr request) {
-            return base.Channel.agwrAsync(request);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.agwr(request));
         }
         
         public System.Threading.Tasks.Task<SOLRITO.Engine.ServiceRefStmk.agwrResponse1> agwrAsync(SOLRITO.Engine.ServiceRefStmk.agwrRequest agwrRequest) {

@@ -151,7 +151,7 @@ namespace SOLRITO.Engine.SolritoClients
                 anlageResponse.error.description = "Feuerstaette nicht gefunden jedoch positive Rückmeldung";
             }
 
-            return null;
+            return anlageResponse;
         }
 
         protected  override void StoreSolritoInfo(SolritoRecord d, IAnlageType anlage)
