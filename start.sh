@@ -89,7 +89,7 @@ EOF
   reg_key winchim FirebirdDir /usr/bin  # where JALVORO finds gbak
   # FTPTransfer's upload account (IniPath/ftp.xml, plain): the local FTP server of .ci/ftp-servers.sh
   [ -f "$WINCHIM_HOME/ftp.xml" ] || printf '%s\n' '<?xml version="1.0"?>' '<FtpParams>' '  <Username>ftptest</Username>' \
-    '  <Password>ftptest</Password>' '  <FtpServer>127.0.0.1</FtpServer>' '  <Port>2121</Port>' '</FtpParams>' > "$WINCHIM_HOME/ftp.xml"
+    '  <Password>ftptest</Password>' '  <FtpServer>127.0.0.1</FtpServer>' '  <Port>2121</Port>' '  <FtpRootDir />' '</FtpParams>' > "$WINCHIM_HOME/ftp.xml"
   meister
 }
 
@@ -111,7 +111,7 @@ run() {
   local proj
   proj=$(grep -l "<AssemblyName>$name</AssemblyName>" "$ROOT"/[0-9]*/*.csproj 2>/dev/null | head -1 || true)
   [ -n "$proj" ] || { echo "no project builds $name.exe" >&2; exit 1; }
-  local exe; exe="$(dirname "$proj")/bin/Debug/$name.exe"
+  local exe="$ROOT/bin/Debug/$name.exe"  # the programs build into one folder (Directory.Build.props)
   [ -f "$exe" ] && [ -z "${BUILD:-}" ] || dotnet build "$proj" -v q -nologo
   export MONO_IOMAP=all
   cd "$(dirname "$exe")"

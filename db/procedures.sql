@@ -275,11 +275,11 @@ BEGIN
   SELECT COALESCE(MAX(IDRANGE), 0) + 1 FROM ANWENDER WHERE IDRANGE < 99 INTO :IDRANGE;
 END^
 
-/* A new Windows client (Typ 4) with its exchange folder; returns its id range. */
+/* A new Windows client (Typ 4) with its exchange folder; returns its id range, none (NULL) when the name is in use:
+   the caller (013 WorkerCreateWinDevice) then refuses the device with "Fehler beim Anlegen des Clients". */
 CREATE PROCEDURE MAKENEWCLIENT (NAME W$NAME, PFAD W$TEXTLARGE) RETURNS (IDRANGE SMALLINT) AS
 BEGIN
-  SELECT IDRANGE FROM ANWENDER WHERE UPPER(NAME) = UPPER(:NAME) INTO :IDRANGE;
-  IF (IDRANGE IS NULL) THEN
+  IF (NOT EXISTS (SELECT 1 FROM ANWENDER WHERE UPPER(NAME) = UPPER(:NAME))) THEN
   BEGIN
     EXECUTE PROCEDURE NEXT_IDRANGE RETURNING_VALUES :IDRANGE;
     INSERT INTO ANWENDER (NAME, AKTIV, IDRANGE, AKT_B, AKT_CHANGE, AKT_E, AKT_G, AKT_K, AKT_LOG, AKT_REP, AKT_SYS, AKT_U, AKT_UPD,
@@ -287,8 +287,6 @@ BEGIN
       VALUES (UPPER(:NAME), 'J', :IDRANGE, 0, 0, 0, :IDRANGE * 100000000, 0, 0, 0, 0, 0, 0, '4', EXTRACT(YEAR FROM CURRENT_DATE),
         :IDRANGE, 0, :IDRANGE, :PFAD);
   END
-  ELSE
-    UPDATE ANWENDER SET AKTIV = 'J', TYP = '4', EXCHANGEPATH = :PFAD WHERE IDRANGE = :IDRANGE;
 END^
 
 /* A mobile or Windows client prepared for a full sync: created when missing, its year, device key, type and options set. */

@@ -174,7 +174,6 @@ namespace JALVORO.Engine.SyncWorker
                 deviceParams.Message = $"Fehler beim Eintragen des Users {name} in Tabelle DBUser";
                 throw new Exception(deviceParams.Message);
             }
-            deviceParams.Ok = true;
             return true;
         }
 

@@ -51,7 +51,7 @@ public class DataModulDeviceSettings : DataModulBase
         foreach (var prop in typeof(RecordSettings).GetProperties().Where(p => p.CanWrite && (p.PropertyType == typeof(bool) || p.PropertyType == typeof(int) || p.PropertyType == typeof(string))))
         {
             var value = prop.GetValue(Settings);
-            if (Equals(value, prop.GetValue(original)) || prop.Name == nameof(RecordSettings.XmlFileName)) continue;
+            if (Equals(value ?? "", prop.GetValue(original) ?? "") || prop.Name == nameof(RecordSettings.XmlFileName)) continue;
             lines.Add("ChangeSetting:" + prop.Name + "=" + (value is int i ? "(int)" + i : value?.ToString() ?? ""));
         }
         Settings.StoreSettings();
