@@ -515,9 +515,12 @@ namespace PDF.View {
         // "PDF".
         filetype = selValue.Extension.ToUpper().Substring(1);
         btnContinue.Text = filetype + @" befüllen";
-        if (filetype=="PDF")
+        if (filetype=="PDF") {
           btnLogo.Visible = true;
-        else if (filetype=="FRM")
+          // Mono does not move a hidden right-anchored button when the window is resized, so the
+          // logo button is put back in the column of the buttons above it.
+          btnLogo.Left = btnMove.Left;
+        } else if (filetype=="FRM")
           btnLogo.Visible = false;
 
         var masterParams = pdfFrmModel.GetMasterParams(selValue);

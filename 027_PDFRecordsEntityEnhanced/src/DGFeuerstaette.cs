@@ -8,7 +8,7 @@ namespace PDF.Records.EntityEnhanced
     /// Display and load record for a fireplace. Fields are filled straight from a data reader and
     /// have no notifying setters when loading.
     /// </summary>
-    public class DGFeuerstaette : RecordId, IFeuerstaette
+    public class DGFeuerstaette : RecordId, IFeuerstaette, IRecObjekt
     {
 
         private string bezeichnung;

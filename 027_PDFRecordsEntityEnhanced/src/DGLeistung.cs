@@ -8,7 +8,7 @@ namespace PDF.Records.EntityEnhanced
     /// <summary>
     /// Display and load record for a billable service.
     /// </summary>
-    public class DGLeistung : RecordId, ILeistung, IEntityBase
+    public class DGLeistung : RecordId, ILeistung, IRecObjekt, IEntityBase
     {
         private string bezeichnung;
         public string Bezeichnung { get { return bezeichnung; }

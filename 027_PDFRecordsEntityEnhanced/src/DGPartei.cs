@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced
     /// <summary>
     /// Display and load record for a party living at a property.
     /// </summary>
-    public class DGPartei : RecordId, IPartei, IEntityBase
+    public class DGPartei : RecordId, IPartei, IRecObjekt, IEntityBase
     {
         private string name;
         public string Name { get { return name; }

@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced
     /// <summary>
     /// Display and load record for a flue.
     /// </summary>
-    public class DGRauchfang : RecordId, IRauchfang, IEntityBase
+    public class DGRauchfang : RecordId, IRauchfang, IRecObjekt, IEntityBase
     {
 
         private string bezeichnung;

@@ -8,7 +8,7 @@ namespace PDF.Records.EntityEnhanced;
 /// Record for a customer that adds person, address and place sub-records, each created empty on
 /// first read and registered under the upper-cased property name so loading can fill it.
 /// </summary>
-public class PKunde : EKunde, IEntityBase
+public class PKunde : EKunde, IEntityBase, IRecPersonHolder
 {
     private EAdresse? sAdresse;
     private EOrt? sOrt;

@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced;
 /// <summary>
 /// Staff record with lazily created person, address and place sub-records.
 /// </summary>
-public class PMitarbeiter : EMitarbeiter
+public class PMitarbeiter : EMitarbeiter, IRecPersonHolder
 {
 
         private EAdresse? sAdresse;

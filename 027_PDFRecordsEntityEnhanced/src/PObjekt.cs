@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced;
 /// <summary>
 /// Building record with person, address and place sub-records and a "new" flag for output.
 /// </summary>
-public class PObjekt : EObjekt, IEntityBase
+public class PObjekt : EObjekt, IEntityBase, IRecPersonHolder
 {
         private bool? isNew = false;
 

@@ -24,6 +24,10 @@ namespace ScriptEngine.FunctionHandlers
                     // Table('Name') gives the data module's record list, e.g. a list box's DataSource.
                     result = Data.GetTable(parameter[0]?.ToString());
                     return true;
+                case "GETNEWID":
+                    // GetNewId() gives a new record id, e.g. in a table's ONADD default for ID.
+                    result = Data.GetNewId();
+                    return true;
             }
             return false;
         }

@@ -10,9 +10,14 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
     public static class TableFactoryAnlage
     {
         /// <summary>
-        /// The fireplace table in the layout of the database version; callers set name, filter and record type.
+        /// The fireplace table in the layout of the database version, selected as X; callers set name, filter and record type.
         /// </summary>
-        public static TableDescription GetTableFeuerstaette(DbInfo dbInfo) => TableFactory.GetTableFeuerstaette(dbInfo);
+        public static TableDescription GetTableFeuerstaette(DbInfo dbInfo)
+        {
+            var ret = TableFactory.GetTableFeuerstaette(dbInfo);
+            ret.SqlSelect = "SELECT X.* FROM Feuerstaette X";
+            return ret;
+        }
 
         /// <summary>
         /// The flues of the object @Objekt.

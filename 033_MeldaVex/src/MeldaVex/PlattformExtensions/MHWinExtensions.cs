@@ -348,6 +348,12 @@ namespace MeldaVex.PlattformExtensions
         /// </summary>
         public static void OpenExternalProgram(this string openFile, string arguments = "")
         {
+            // Mono's shell execute on Linux does not hand a document to its program; xdg-open does.
+            if (Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(openFile))
+            {
+                Process.Start("xdg-open", "\"" + openFile + "\"");
+                return;
+            }
             Process.Start(new ProcessStartInfo
             {
                 FileName = openFile,

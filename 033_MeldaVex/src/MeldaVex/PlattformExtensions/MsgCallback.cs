@@ -62,11 +62,10 @@ namespace MeldaVex.PlattformExtensions
 
                     pipeServer.EndWaitForConnection(iar);
 
-                    // Only one read of up to 255 bytes per connection. All 255 bytes are decoded,
-                    // so a shorter message arrives followed by '\0' characters.
+                    // Only one read of up to 255 bytes per connection; the bytes read are the message.
                     byte[] receiveBuffer = new byte[255];      
-                    pipeServer.Read(receiveBuffer, 0, 255);
-                    string reply = Encoding.UTF8.GetString(receiveBuffer, 0, receiveBuffer.Length);
+                    int count = pipeServer.Read(receiveBuffer, 0, 255);
+                    string reply = Encoding.UTF8.GetString(receiveBuffer, 0, count);
 
                     if (PipeMessage != null)
                     {

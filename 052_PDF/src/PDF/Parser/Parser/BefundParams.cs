@@ -19,6 +19,9 @@ namespace PDF.Parser.Parser
             Id = rec?.Id;
             Objekt = rec?.Objekt;
             Anzeige = rec?.Anzeige;
+            // An object row's id is the object's.
+            if (rec is PDF.Records.EntityEnhanced.DGObjekt)
+                ObjektId = rec.Id;
             if (rec is IBefundParams p)
             {
                 ObjektId = p.ObjektId;
