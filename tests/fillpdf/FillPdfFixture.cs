@@ -1,0 +1,116 @@
+using System.Reflection;
+using JALVORO.Config;
+using LorleVel;
+using MeldaVex.DBLoader;
+using PDF.Controller;
+using PDF.Parser.Interfaces;
+using PDF.View;
+using Tests.Pdf;
+using Xunit;
+
+namespace Tests.FillPdf;
+
+[CollectionDefinition("fillpdf")]
+public class FillPdfCollection : ICollectionFixture<FillPdfFixture> { }
+
+/// <summary>
+/// FillPdf's objects FP01/FP02 (FillPdfData.sql, removed again by FillPdfClean.sql) in the database of `./start.sh --services`,
+/// a template folder of its own (FillPdfTemplates) and the controller as Program.cs joins it.
+/// </summary>
+public class FillPdfFixture : IDisposable
+{
+  public readonly string Root = Path.Combine(Path.GetTempPath(), "fillpdftest-" + Guid.NewGuid().ToString("N"));
+  public string Vorlagen => Path.Combine(Root, "PDFVorlagen");
+  public string Daten => Path.Combine(Root, "PDFDaten");
+
+  public FillPdfFixture()
+  {
+    PdfFixture.LoadSql("tests/fillpdf/FillPdfClean.sql");
+    PdfFixture.LoadSql("tests/fillpdf/FillPdfData.sql");
+  }
+
+  /// <summary>A fresh template folder (with an imported logo BILD_Logo.png), then a new controller with FillPdf's windows.</summary>
+  public ControllerPdfManager NewController(out FillViews views)
+  {
+    if (Directory.Exists(Root))
+      Directory.Delete(Root, true);
+    foreach (var d in new[] { Daten, Path.Combine(Root, "PDFError"), Path.Combine(Root, "Protokolle") })
+      Directory.CreateDirectory(d);
+    FillPdfTemplates.Write(Vorlagen);
+    using (var logo = new Bitmap(250, 18))
+      logo.Save(Path.Combine(Vorlagen, "BILD_Logo.png"), System.Drawing.Imaging.ImageFormat.Png);
+    var adapter = new PlattformAdapterWinchim();
+    var config = (PdfConfiguration)adapter.Configuration;
+    config.PdfVorlagen = Vorlagen;
+    config.PdfDaten = Daten;
+    config.PdfErr = Path.Combine(Root, "PDFError");
+    config.PdfProtokolle = Path.Combine(Root, "Protokolle");
+    views = new FillViews();
+    return new ControllerPdfManager(adapter, views);
+  }
+
+  /// <summary>The first value an SQL select gives.</summary>
+  public static object Scalar(ControllerBase ctrl, string sql)
+  {
+    using var conn = ((DbController)ctrl).DbConnection.OpenDataConnection();
+    using var trans = conn.GetDataTransaction(false);
+    var v = trans.ExecuteScalar(sql);
+    return v is DBNull ? null : v;
+  }
+
+  /// <summary>The controls of a filled form by field name.</summary>
+  public static Dictionary<string, IParserControl> Controls(FormFormular form) =>
+    form.Tabs.SelectMany(t => t.GetAllControls()).Where(c => c != null).GroupBy(c => c.FieldName).ToDictionary(g => g.Key, g => g.First());
+
+  /// <summary>Runs act on the next modal progress/question dialog once it shows (from within its message loop).</summary>
+  public static void OnDialog(Action<WinProgressDialog> act)
+  {
+    var timer = new System.Windows.Forms.Timer { Interval = 50 };
+    timer.Tick += (_, _) =>
+    {
+      if (Application.OpenForms.OfType<WinProgressDialog>().FirstOrDefault(d => d.Visible) is not { } dlg)
+        return;
+      timer.Stop();
+      act(dlg);
+    };
+    timer.Start();
+  }
+
+  public static object Invoke(object target, string method, params object[] args) =>
+    target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(target, args);
+
+  public static T Field<T>(object target, string name) =>
+    (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(target);
+
+  public void Dispose()
+  {
+    PdfFixture.LoadSql("tests/fillpdf/FillPdfClean.sql");
+    try { Directory.Delete(Root, true); } catch { }
+  }
+}
+
+/// <summary>FillPdf's windows, created as the program creates them and kept; Run replaces the main window's loop.</summary>
+public class FillViews : ViewGeneratorFillPdf
+{
+  public readonly List<int> Opened = new();
+  public readonly List<IViewBase> Views = new();
+  public Action<ControllerBase> Run;
+
+  public override void RunApplication(object dm)
+  {
+    if (Run == null)
+      base.RunApplication(dm);
+    else
+      Run(Ctrl);
+  }
+
+  protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
+  {
+    Opened.Add(viewType);
+    var view = base.InternalCreateView(contr, viewType);
+    Views.Add(view);
+    return view;
+  }
+
+  public T Get<T>() where T : class => Views.OfType<T>().LastOrDefault();
+}
