@@ -65,11 +65,8 @@ namespace PDF.View
 			btnReload.Visible = true;
 			try
 			{
-				var psi = new System.Diagnostics.ProcessStartInfo(filePath)
-				{
-					UseShellExecute = true
-				};
-				System.Diagnostics.Process.Start(psi);
+				// The program that opens PDF files, through the helper that also finds it under Mono.
+				MeldaVex.PlattformExtensions.ClassProcesses.OpenExternalProgram(filePath);
 			}
 			catch (System.Exception ex)
 			{
