@@ -49,12 +49,12 @@ public class SyncServiceServer : SyncService, ISyncServicePc
     public bool DeviceAnlegen(FullSyncParams fullSyncParams)
     {
         SyncTask newDevice = new SyncTask(SyncTask.TaskOptions.AddDevices, fullSyncParams);
-        // Runs the task synchronously so WorkDone reflects its result; StartSync then only picks
-        // up queued work.
+        // Runs the task synchronously and keeps its result before StartSync, whose queued work
+        // sets WorkDone again.
         Sync.Execute(newDevice);
-        StartSync();
         fullSyncParams.Ok = Sync.SyncState.WorkDone;
-        return Sync.SyncState.WorkDone;
+        StartSync();
+        return fullSyncParams.Ok;
     }
 
     public bool SendDeviceCommand(string command, string parameter, string deviceName)
