@@ -16,6 +16,7 @@ Point the program at it with the setting EIB_ENDPOINT=http://127.0.0.1:8089/erb
 """
 import argparse, base64, http.server, itertools, os, re, time, xml.etree.ElementTree as ET
 from decimal import Decimal
+from xml.sax.saxutils import escape as esc
 
 NS = "http://erb.gv.at/ws/delivery/v2"
 SOAP = "http://schemas.xmlsoap.org/soap/envelope/"
@@ -82,9 +83,6 @@ def envelope(body):
     return ('<?xml version="1.0" encoding="utf-8"?><s:Envelope xmlns:s="%s"><s:Body>%s</s:Body></s:Envelope>'
             % (SOAP, body)).encode("utf-8")
 
-
-def esc(s):
-    return s.replace("&", "&amp;").replace("<", "&lt;").replace(">", "&gt;")
 
 
 class Handler(http.server.BaseHTTPRequestHandler):

@@ -1,8 +1,6 @@
 using System.Data;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Text;
 using CSEngine;
 using JALVORO.Config;
@@ -50,12 +48,12 @@ public class CloudDb : IDisposable
 	public CloudDb()
 	{
 		Dispose();
-		Load("DataPumpData.sql");
+		Checkout.LoadSql("DataPumpData.sql");
 	}
 
 	public void Dispose()
 	{
-		Load("DataPumpClean.sql");
+		Checkout.LoadSql("DataPumpClean.sql");
 		Pg($"DO $$DECLARE c int; BEGIN SELECT id INTO c FROM company WHERE serialkey='{Serial}'; IF c IS NOT NULL THEN CALL delete_company(c); DELETE FROM company WHERE id=c; END IF; END$$");
 	}
 
@@ -66,14 +64,6 @@ public class CloudDb : IDisposable
 		return new NpgsqlCommand(sql, conn).ExecuteScalar();
 	}
 
-	public static string Root([CallerFilePath] string source = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../.."));
-
-	private static void Load(string file)
-	{
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root()}/start.sh --load {Root()}/tests/datapump/{file}") { UseShellExecute = false });
-		p!.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
-	}
 }
 
 [CollectionDefinition("DataPump")]
@@ -104,7 +94,7 @@ public class DataPumpTests
 	[Fact]
 	public void PumpCopiesTheServersTablesIntoTheDevicesDatabase()
 	{
-		File.Copy(Path.Combine(CloudDb.Root(), "030_WNDataPump/PChim.db"), Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db"), true);
+		File.Copy(Path.Combine(Checkout.Root, "030_WNDataPump/PChim.db"), Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db"), true);
 		var jahr = DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year;
 		var before = ctrl.Scalar("SELECT LIST(ID) FROM OBJEKT_JAHR")?.ToString() ?? "0";
 		var pump = new DataPumpPChim(ctrl);

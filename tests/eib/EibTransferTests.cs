@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using EIB.Controller;
 using EIB.Engine;
@@ -21,7 +20,7 @@ public class EibPortal : IDisposable
 
 	public EibPortal()
 	{
-		var stubs = Path.Combine(EibTransferTests.Root, "stubs");
+		var stubs = Path.Combine(Checkout.Root, "stubs");
 		portal = Process.Start(new ProcessStartInfo("python3", $"\"{stubs}/EibPortal/eib_portal.py\" --port 0 --user erbuser:geheim --store \"{Store}\"")
 			{ UseShellExecute = false, RedirectStandardOutput = true });
 		var ready = portal.StandardOutput.ReadLine();
@@ -50,38 +49,17 @@ public class EibTransferTests : IDisposable
 
 	public EibTransferTests()
 	{
-		Load("EibClean.sql");
-		Load("EibData.sql");
+		Checkout.LoadSql("EibClean.sql");
+		Checkout.LoadSql("EibData.sql");
 	}
 
 	public void Dispose()
 	{
 		portal.Dispose();
-		Load("EibClean.sql");
+		Checkout.LoadSql("EibClean.sql");
 		foreach (var file in Directory.GetFiles(Path.Combine(adapter.Configuration.DataPath, "EIB"), "*.xml"))
 			if (file.Contains("IT01234567897_") || file.Contains("_" + DateTime.Today.Year + "_00000"))
 				File.Delete(file);
-	}
-
-	internal static string Here([CallerFilePath] string path = null) => Path.GetDirectoryName(path);
-
-	/// <summary>The checkout: the folder above this file that holds start.sh.</summary>
-	internal static string Root
-	{
-		get
-		{
-			var dir = Here();
-			while (!File.Exists(Path.Combine(dir, "start.sh")))
-				dir = Path.GetDirectoryName(dir);
-			return dir;
-		}
-	}
-
-	private static void Load(string file)
-	{
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{Root}/start.sh --load {Here()}/{file}") { UseShellExecute = false });
-		p.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
 
 	/// <summary>The controller as Program.cs joins it; Land 0 makes the database Italian.</summary>

@@ -25,38 +25,23 @@ public class FillPdfFixture : IDisposable
 
   public FillPdfFixture()
   {
-    PdfFixture.LoadSql("tests/fillpdf/FillPdfClean.sql");
-    PdfFixture.LoadSql("tests/fillpdf/FillPdfData.sql");
+    Checkout.LoadSql("FillPdfClean.sql");
+    Checkout.LoadSql("FillPdfData.sql");
   }
 
   /// <summary>A fresh template folder (with an imported logo BILD_Logo.png), then a new controller with FillPdf's windows.</summary>
   public ControllerPdfManager NewController(out FillViews views)
   {
-    if (Directory.Exists(Root))
-      Directory.Delete(Root, true);
-    foreach (var d in new[] { Daten, Path.Combine(Root, "PDFError"), Path.Combine(Root, "Protokolle") })
-      Directory.CreateDirectory(d);
+    var adapter = PdfFixture.FreshFolders(Root);
     FillPdfTemplates.Write(Vorlagen);
     using (var logo = new Bitmap(250, 18))
       logo.Save(Path.Combine(Vorlagen, "BILD_Logo.png"), System.Drawing.Imaging.ImageFormat.Png);
-    var adapter = new PlattformAdapterWinchim();
-    var config = (PdfConfiguration)adapter.Configuration;
-    config.PdfVorlagen = Vorlagen;
-    config.PdfDaten = Daten;
-    config.PdfErr = Path.Combine(Root, "PDFError");
-    config.PdfProtokolle = Path.Combine(Root, "Protokolle");
     views = new FillViews();
     return new ControllerPdfManager(adapter, views);
   }
 
   /// <summary>The first value an SQL select gives.</summary>
-  public static object Scalar(ControllerBase ctrl, string sql)
-  {
-    using var conn = ((DbController)ctrl).DbConnection.OpenDataConnection();
-    using var trans = conn.GetDataTransaction(false);
-    var v = trans.ExecuteScalar(sql);
-    return v is DBNull ? null : v;
-  }
+  public static object Scalar(ControllerBase ctrl, string sql) => ((DbController)ctrl).DbConnection.ExecuteScalar(sql);
 
   /// <summary>The controls of a filled form by field name.</summary>
   public static Dictionary<string, IParserControl> Controls(FormFormular form) =>
@@ -76,15 +61,12 @@ public class FillPdfFixture : IDisposable
     timer.Start();
   }
 
-  public static object Invoke(object target, string method, params object[] args) =>
-    target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(target, args);
-
   public static T Field<T>(object target, string name) =>
     (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(target);
 
   public void Dispose()
   {
-    PdfFixture.LoadSql("tests/fillpdf/FillPdfClean.sql");
+    Checkout.LoadSql("FillPdfClean.sql");
     try { Directory.Delete(Root, true); } catch { }
   }
 }

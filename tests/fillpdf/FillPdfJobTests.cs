@@ -14,6 +14,7 @@ using PDF.View.ParserControls;
 using PDF.ViewModel;
 using Xunit;
 using static Tests.FillPdf.FillPdfFixture;
+using static Tests.Pdf.PdfFixture;
 
 namespace Tests.FillPdf;
 

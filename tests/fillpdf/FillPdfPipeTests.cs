@@ -8,6 +8,7 @@ using PDF.View;
 using PDF.ViewModel;
 using Xunit;
 using static Tests.FillPdf.FillPdfFixture;
+using static Tests.Pdf.PdfFixture;
 
 namespace Tests.FillPdf;
 

@@ -1,6 +1,4 @@
 using System.Data;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using BraneRa;
 using FTPTransfer.Controller;
@@ -22,22 +20,11 @@ public class KehrtermineDb : IDisposable
 {
 	public KehrtermineDb()
 	{
-		Load("KehrtermineClean.sql");
-		Load("KehrtermineData.sql");
+		Checkout.LoadSql("KehrtermineClean.sql");
+		Checkout.LoadSql("KehrtermineData.sql");
 	}
 
-	public void Dispose() => Load("KehrtermineClean.sql");
-
-	private static void Load(string file, [CallerFilePath] string source = "")
-	{
-		var dir = Path.GetDirectoryName(source);
-		var root = dir;
-		while (root != null && !File.Exists(Path.Combine(root, "start.sh")))
-			root = Path.GetDirectoryName(root);
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
-		p!.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
-	}
+	public void Dispose() => Checkout.LoadSql("KehrtermineClean.sql");
 }
 
 public class FtpTransferTests : IClassFixture<KehrtermineDb>, IClassFixture<FtpServers>, IDisposable

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using EventTypes;
 using Google.Apis.Auth.OAuth2;
@@ -42,12 +41,10 @@ public class GoogleSyncTests
 		Environment.SetEnvironmentVariable("GOOGLE_CALENDAR_URI", $"http://127.0.0.1:{Port}/calendar/v3/");
 		if (!Listening())
 		{
-			Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(Root(), "stubs", "GoogleCalendar", "calendar_server.py")}\" {Port}") { UseShellExecute = false });
+			Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(Checkout.Root, "stubs", "GoogleCalendar", "calendar_server.py")}\" {Port}") { UseShellExecute = false });
 			for (var i = 0; i < 50 && !Listening(); i++) Thread.Sleep(100);
 		}
 	}
-
-	private static string Root([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
 
 	private static bool Listening()
 	{
@@ -73,11 +70,9 @@ public class GoogleSyncTests
 
 	private void Exec(string sql, params (string name, DbType type, object value)[] values)
 	{
-		using var conn = adapter.DbConn.OpenDataConnection();
-		using var trans = conn.GetDataTransaction(false);
 		var cmd = new SqlCommand(sql);
 		foreach (var (name, type, value) in values) cmd.Parameters.Add(new SqlParameterData(name, type, value));
-		Assert.True(trans.ExecuteCommand(cmd));
+		Assert.True(adapter.DbConn.QuickExecuteCommand(cmd));
 	}
 
 	/// <summary>A staff member with no appointments, pairings or sync states left from earlier runs.</summary>

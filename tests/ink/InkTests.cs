@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using INK.Controller;
 using INK.Engine;
 using INK.View;
@@ -26,7 +25,7 @@ public class InkFixture : IDisposable
 
 	public InkFixture()
 	{
-		Load("ink_seed.sql");
+		Checkout.LoadSql("ink_seed.sql");
 		var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InkServiceStub.exe");
 		service = Process.Start(new ProcessStartInfo("mono", $"{exe} {new Uri(Address).Port} {Files}") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
 		service!.StandardOutput.ReadLine();
@@ -45,17 +44,6 @@ public class InkFixture : IDisposable
 	{
 		service.Kill();
 		service.Dispose();
-	}
-
-	private static void Load(string file, [CallerFilePath] string source = "")
-	{
-		var dir = Path.GetDirectoryName(source);
-		var root = dir;
-		while (root != null && !File.Exists(Path.Combine(root, "start.sh")))
-			root = Path.GetDirectoryName(root);
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
-		p!.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
 }
 

@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using JALVORO.BaseClasses;
 using JALVORO.Config;
@@ -29,14 +27,14 @@ public class JalvoroDb : IDisposable
 {
 	public JalvoroDb()
 	{
-		foreach (var file in new[] { "JalvoroSetup.sql", "JalvoroClean.sql", "JalvoroData.sql" }) Load(file);
+		foreach (var file in new[] { "JalvoroSetup.sql", "JalvoroClean.sql", "JalvoroData.sql" }) Checkout.LoadSql(file);
 		MHWinExtensions.WriteRegistryKey(Registry.LocalMachine, @"Software\Winchim", "FirebirdDir", "/usr/bin");
 		DeleteFiles();
 	}
 
 	public void Dispose()
 	{
-		Load("JalvoroClean.sql");
+		Checkout.LoadSql("JalvoroClean.sql");
 		DeleteFiles();
 	}
 
@@ -47,16 +45,6 @@ public class JalvoroDb : IDisposable
 		foreach (var dir in new[] { "LOG", "BAK", "SDF", "TMP" }.Select(p => Path.Combine(data, p)).Concat(new[] { JalvoroTestBase.FtpRoot + "/LOG" }).Where(Directory.Exists))
 			foreach (var file in Directory.GetFiles(dir, "?_JV*"))
 				File.Delete(file);
-	}
-
-	private static void Load(string file, [CallerFilePath] string source = "")
-	{
-		var dir = Path.GetDirectoryName(source);
-		var root = dir;
-		while (root != null && !File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
-		p!.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
 	}
 }
 
@@ -206,6 +194,18 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 	}
 
 	[Fact]
+	public void NewDeviceUnderAUsedNameIsRefused()
+	{
+		Run();
+		HandleActionResult result = null;
+		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVDEV" }] }, ref result));
+		Assert.False(result.IsSuccess);
+		Assert.Contains("Fehler beim Anlegen des Clients JVDEV", result.Message);
+		Assert.Equal("5", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVDEV'"));
+	}
+
+	/// <summary>Only real changes are sent: the dialog gives an empty tariff filter as "", the device's file has none.</summary>
+	[Fact]
 	public void ChangedDeviceSettingsGoToTheDevice()
 	{
 		var dir = Directory.CreateDirectory(Path.Combine(Ctrl.DevInfo.Config.DataPath, "CONF", "JVDEV"));
@@ -214,6 +214,7 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 		try
 		{
 			var dm = new JALVORO.Engine.ViewModels.DataModulDeviceSettings(Ctrl, "JVDEV");
+			dm.Settings.FilterNrTarife = "";
 			dm.Settings.EditPreise = true;
 			dm.Settings.BildQualitaet = 80;
 			Assert.True(dm.SaveSettings());

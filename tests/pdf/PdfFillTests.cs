@@ -19,7 +19,7 @@ public class PdfFillTests(PdfFixture fx)
   [Fact]
   public void FilledTextCheckAndComboValuesAreSavedAndFlattened()
   {
-    PdfFixture.LoadSql("tests/data/testdata.sql");
+    Checkout.LoadSql("../data/testdata.sql");
     var ctrl = fx.NewController(out _);
     var template = Path.Combine(fx.Vorlagen, "Pruefbericht.pdf");
     PdfFixture.WritePdf(template, "Pruefbericht", "Pruefbericht.xml;", "NAME", "CB_OK", "CO_ART");
@@ -57,10 +57,8 @@ public class PdfFillTests(PdfFixture fx)
   /// <summary>The finding the fill stored under the file's number.</summary>
   static void DeleteBefund(ControllerBase ctrl, string file)
   {
-    using var conn = ((DbController)ctrl).DbConnection.OpenDataConnection();
-    using var trans = conn.GetDataTransaction(false);
     var cmd = new SqlCommand("DELETE FROM BEFUND WHERE ID=@ID");
     cmd.Parameters.Add(new SqlParameterData("@ID", System.Data.DbType.Int32, int.Parse(Path.GetFileNameWithoutExtension(file))));
-    trans.ExecuteCommand(cmd, false);
+    ((DbController)ctrl).DbConnection.QuickExecuteCommand(cmd);
   }
 }

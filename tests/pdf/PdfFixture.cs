@@ -24,20 +24,31 @@ public class PdfFixture : IDisposable
   /// <summary>A fresh template folder with Befund.pdf and Messprotokoll.pdf, then a new controller.</summary>
   public ControllerPdfManager NewController(out RecordingViews views)
   {
-    if (Directory.Exists(Root))
-      Directory.Delete(Root, true);
-    foreach (var d in new[] { Vorlagen, Daten, Path.Combine(Root, "PDFError"), Path.Combine(Root, "Protokolle") })
-      Directory.CreateDirectory(d);
+    var adapter = FreshFolders(Root);
     WritePdf(Path.Combine(Vorlagen, "Befund.pdf"), "Befund Heizung", "Befund.xml;", "NAME", "STRASSE", "OBJEKT", "CB_OK", "BILD_Logo");
     WritePdf(Path.Combine(Vorlagen, "Messprotokoll.pdf"), "Messprotokoll", "Mess.xml;", "OBJEKT", "MESSWERT");
-    var adapter = new PlattformAdapterWinchim();
-    var config = (PdfConfiguration)adapter.Configuration;
-    config.PdfVorlagen = Vorlagen;
-    config.PdfDaten = Daten;
-    config.PdfErr = Path.Combine(Root, "PDFError");
-    config.PdfProtokolle = Path.Combine(Root, "Protokolle");
     views = new RecordingViews();
     return new ControllerPdfManager(adapter, views);
+  }
+
+  /// <summary>Calls a window's own (private) handler as its button or menu would.</summary>
+  public static object Invoke(object target, string method, params object[] args) =>
+    target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)!.Invoke(target, args);
+
+  /// <summary>A fresh folder root with the PDF folders (templates, filled, errors, logs), and the platform adapter set to them.</summary>
+  public static PlattformAdapterWinchim FreshFolders(string root)
+  {
+    if (Directory.Exists(root))
+      Directory.Delete(root, true);
+    var adapter = new PlattformAdapterWinchim();
+    var config = (PdfConfiguration)adapter.Configuration;
+    config.PdfVorlagen = Path.Combine(root, "PDFVorlagen");
+    config.PdfDaten = Path.Combine(root, "PDFDaten");
+    config.PdfErr = Path.Combine(root, "PDFError");
+    config.PdfProtokolle = Path.Combine(root, "Protokolle");
+    foreach (var d in new[] { config.PdfVorlagen, config.PdfDaten, config.PdfErr, config.PdfProtokolle })
+      Directory.CreateDirectory(d);
+    return adapter;
   }
 
   /// <summary>A one-page PDF form with text fields, CB_ checkboxes, CO_ combo boxes (Gas/Oel/Holz exporting G/O/H), and the template properties in its info.</summary>
@@ -100,17 +111,6 @@ public class PdfFixture : IDisposable
   static IEnumerable<System.Xml.Linq.XElement> PdfParams(string sql) =>
     System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).Distinct()
       .Select(p => new System.Xml.Linq.XElement("Parameter", new System.Xml.Linq.XElement("Name", p)));
-
-  /// <summary>Runs an SQL file against the database of `./start.sh --services` (start.sh --load); path relative to the repository.</summary>
-  public static void LoadSql(string file, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
-  {
-    var root = Path.GetDirectoryName(source);
-    while (root != null && !File.Exists(Path.Combine(root, "start.sh")))
-      root = Path.GetDirectoryName(root);
-    using var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash", $"{root}/start.sh --load {root}/{file}") { UseShellExecute = false });
-    p!.WaitForExit();
-    Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
-  }
 
   public void Dispose()
   {

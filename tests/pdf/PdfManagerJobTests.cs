@@ -1,4 +1,3 @@
-using System.Reflection;
 using LorleVel;
 using PDF;
 using PDF.Engine;
@@ -10,6 +9,7 @@ using PDF.View;
 using PDF.ViewModel;
 using Xunit;
 using static LorleVel.UnitTypeDefs;
+using static Tests.Pdf.PdfFixture;
 
 namespace Tests.Pdf;
 
@@ -174,7 +174,4 @@ public class PdfManagerJobTests(PdfFixture fx)
     Assert.ThrowsAny<Exception>(() => model.LoadFieldsForConfigCreation(new FileInfo(broken)));
     Assert.Contains("Fehler beim Öffnen der Datei", BraneRa.BellaNex.Instance.GetErrorsAsString());
   }
-
-  static void Invoke(object target, string method, params object[] args) =>
-    target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(target, args);
 }

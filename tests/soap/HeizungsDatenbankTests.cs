@@ -2,7 +2,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using JALVORO.Config;
 using LorleVel;
 using MeldaVex.DBConnection;
@@ -31,17 +30,12 @@ public sealed class HdbService : IDisposable
 		var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
 		Environment.SetEnvironmentVariable("SOLRITO_SERVICE_URL", $"http://127.0.0.1:{port}/");
-		var root = Path.GetDirectoryName(Here());
-		while (!System.IO.File.Exists(Path.Combine(root!, "start.sh")))
-			root = Path.GetDirectoryName(root);
-		var script = Path.Combine(root, "stubs", "HeizungsDatenbank", "hdb_service.py");
+		var script = Path.Combine(Checkout.Root, "stubs", "HeizungsDatenbank", "hdb_service.py");
 		process = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" --port {port} --dir \"{dir}\" --user mitte:geheim:611") { UseShellExecute = false })!;
 		for (var i = 0; i < 50; i++, Thread.Sleep(100))
 			try { using var c = new TcpClient("127.0.0.1", port); return; }
 			catch (SocketException) { }
 	}
-
-	private static string Here([CallerFilePath] string file = "") => file;
 
 	/// <summary>A file of the service's state for a host, e.g. ("noe.anlagendatenbank.net", "anlagen/3000-0101.xml").</summary>
 	public string File(string host, string name) => Path.Combine(dir, host, name);
@@ -84,7 +78,7 @@ public class HeizungsDatenbankTests
 	{
 		this.service = service;
 		service.Clear();
-		SolritoDb.Load("soap_seed.sql");
+		Checkout.LoadSql("soap_seed.sql");
 	}
 
 	/// <summary>The sync module of firm 31 in a region, the firm's password stored as that region's client reads it.</summary>
@@ -93,13 +87,9 @@ public class HeizungsDatenbankTests
 		var pa = new PlattformAdapterWinchim();
 		pa.DevInfo.DbLoader.DbVersion.Land = (int)land;
 		var key = (string)(land == TypSOLRITO.Steiermark ? typeof(HclStmk) : typeof(HclNoe)).GetField("KO_PWLICENCE", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
-		using (var conn = pa.DbConn.OpenDataConnection())
-		using (var trans = conn.GetDataTransaction(false))
-		{
-			var cmd = new SqlCommand("UPDATE FIRMA SET HDBPASSWORT=@P WHERE BEZEICHNUNG=31");
-			cmd.Parameters.Add(new SqlParameterData("@P", DbType.String, new MeldaVex.GZip.CryptoService(key).Encrypt(password)));
-			Assert.True(trans.ExecuteCommand(cmd));
-		}
+		var cmd = new SqlCommand("UPDATE FIRMA SET HDBPASSWORT=@P WHERE BEZEICHNUNG=31");
+		cmd.Parameters.Add(new SqlParameterData("@P", DbType.String, new MeldaVex.GZip.CryptoService(key).Encrypt(password)));
+		Assert.True(pa.DbConn.QuickExecuteCommand(cmd));
 		var controller = new ControllerSOLRITO(pa, new ViewGeneratorSOLRITO());
 		if (notify != null)
 			controller.OnNotifyChange += notify;
@@ -117,14 +107,13 @@ public class HeizungsDatenbankTests
 
 	private static SolritoBase Client(DataModuleSolrito data) => (SolritoBase)typeof(DataModuleSolrito).GetField("solrito", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(data);
 
+	private static readonly PlattformAdapterWinchim Db = new();
+
 	/// <summary>One value as stored now.</summary>
 	private static string Stored(string select, string anlnr)
 	{
-		var pa = new PlattformAdapterWinchim();
-		using var conn = pa.DbConn.OpenDataConnection();
-		using var trans = conn.GetDataTransaction(false);
 		var table = new TableDescription("X") { SqlSelect = select, Parameters = { new SqlParameterData("@Anlnr", DbType.String, anlnr) } };
-		return trans.ExecuteScalar(table)?.ToString().Trim();
+		return Db.DbConn.ExecuteScalar(table)?.ToString().Trim();
 	}
 
 	private static string Status(string anlnr) => Stored("SELECT HDBSTATUS || ' ' || COALESCE(HDBERRMESS, '') FROM FEUERSTAETTE WHERE ANLNR=@Anlnr", anlnr);

@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using JALVORO.Config;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using SOLRITO.Controller;
@@ -18,18 +16,7 @@ public class SolritoCollection : ICollectionFixture<SolritoDb>
 
 public class SolritoDb
 {
-	public SolritoDb() => Load("solrito_seed.sql");
-
-	internal static void Load(string file, [CallerFilePath] string source = "")
-	{
-		var dir = Path.GetDirectoryName(source);
-		var root = dir;
-		while (root != null && !File.Exists(Path.Combine(root, "start.sh")))
-			root = Path.GetDirectoryName(root);
-		using var p = Process.Start(new ProcessStartInfo("bash", $"{root}/start.sh --load {dir}/{file}") { UseShellExecute = false });
-		p!.WaitForExit();
-		Assert.True(p.ExitCode == 0, "start.sh --load " + file + " failed");
-	}
+	public SolritoDb() => Checkout.LoadSql("solrito_seed.sql");
 }
 
 [Collection("solrito")]
