@@ -46,8 +46,12 @@ public class DataModuleKesa : DataModulBase, IViewModel
 		return list;
 	}
 
-	public string LetzterAbgleich => Lade(TableFactory.GetTableKesaOptions(DevInfo.DbLoader.DbVersion))
-		.FirstOrDefault(p => "KESALASTSYNC".Equals(p.GetValue("NAME")))?.GetValue("WERT")?.ToString();
+	private const string KO_LASTSYNC = "KESALASTSYNC";
+
+	/// <summary>The option row that keeps the time of the last sync, or null.</summary>
+	private RecKesaZeile LadeLastSync(TableDescription table) => Lade(table).FirstOrDefault(p => KO_LASTSYNC.Equals(p.GetValue("NAME")));
+
+	public string LetzterAbgleich => LadeLastSync(TableFactory.GetTableKesaOptions(DevInfo.DbLoader.DbVersion))?.GetValue("WERT")?.ToString();
 
 	/// <summary>
 	/// Reads one catalogue file into rows typed by the table's parameters; every fault is thrown
@@ -63,6 +67,7 @@ public class DataModuleKesa : DataModulBase, IViewModel
 		if (fehlt.Any() || kopf.Distinct().Count() != kopf.Length)
 			throw new InvalidDataException($"{name} Zeile 1: Spalten passen nicht ({string.Join(", ", fehlt)})");
 		var result = new List<RecKesaZeile>();
+		var ids = new HashSet<int>();
 		for (var i = 1; i < lines.Length; i++)
 		{
 			var felder = lines[i].Split(';');
@@ -80,7 +85,7 @@ public class DataModuleKesa : DataModulBase, IViewModel
 					throw new InvalidDataException($"{name} Zeile {i + 1}, {kopf[k]}: {ex.Message}");
 				}
 			}
-			if (rec.Werte["ID"] == null || result.Any(p => p.Id == rec.Id))
+			if (rec.Werte["ID"] == null || !ids.Add(rec.Id))
 				throw new InvalidDataException($"{name} Zeile {i + 1}: Id fehlt oder doppelt");
 			result.Add(rec);
 		}
@@ -163,7 +168,8 @@ public class DataModuleKesa : DataModulBase, IViewModel
 					rec.UpdateState = alt == null ? UpdateStates.Inserted : UpdateStates.Modified;
 					aenderungen.Add(rec);
 				}
-				var weg = bestand.Values.Where(p => katalog.All(k => k.Id != p.Id)).ToList();
+				var katalogIds = new HashSet<int>(katalog.Select(k => k.Id));
+				var weg = bestand.Values.Where(p => !katalogIds.Contains(p.Id)).ToList();
 				weg.ForEach(p => p.UpdateState = UpdateStates.Deleted);
 				loeschungen.InsertRange(0, weg);
 				InvokeDataChange(40002, $"{table.Tablename.ToUpper()}: {katalog.Count} im Katalog, {neu} neu, {geaendert} geändert, {weg.Count} gelöscht");
@@ -198,11 +204,11 @@ public class DataModuleKesa : DataModulBase, IViewModel
 	private bool StoreLastSync(IDataTransaction trans)
 	{
 		var table = TableFactory.GetTableKesaOptions(DevInfo.DbLoader.DbVersion);
-		var rec = Lade(table).FirstOrDefault(p => "KESALASTSYNC".Equals(p.GetValue("NAME")));
+		var rec = LadeLastSync(table);
 		if (rec == null)
 		{
 			rec = new RecKesaZeile { Table = table, UpdateState = UpdateStates.Inserted };
-			rec.Werte["NAME"] = "KESALASTSYNC";
+			rec.Werte["NAME"] = KO_LASTSYNC;
 			rec.Werte["ID"] = GetNextId(trans);
 		}
 		else

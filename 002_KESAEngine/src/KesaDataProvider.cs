@@ -7,7 +7,6 @@ public class KesaDataProvider(DbController controller) : DataModulProviderBase(c
 {
 	public override IDataModul CreateDataModul(string moduleName) => moduleName switch
 	{
-		"Optionen" => new DataModulOptionen(Controller),
 		"KESA" => new DataModuleKesa(Controller),
 		_ => null,
 	};

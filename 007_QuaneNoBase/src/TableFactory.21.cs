@@ -87,7 +87,7 @@ namespace QuaneNo.Base
             #endregion
             
             #region Record USER_NAME
-            tableDesc.Properties.Add(new RecordProperty("USER_NAME", "varchar", 30, ""));
+            tableDesc.Properties.Add(new RecordProperty("USER_NAME", "varchar", 30));
             #endregion
             
             #region Record TRANSID
@@ -234,7 +234,7 @@ namespace QuaneNo.Base
             #endregion
             
             #region Record FIELDNAME
-            tableDesc.Properties.Add(new RecordProperty("FIELDNAME", "varchar", 30, ""));
+            tableDesc.Properties.Add(new RecordProperty("FIELDNAME", "varchar", 30));
             #endregion
             
             #region Record OLDVALUE
@@ -432,7 +432,7 @@ namespace QuaneNo.Base
             #endregion
             
             #region Record FIELDNAME
-            tableDesc.Properties.Add(new RecordProperty("FIELDNAME", "varchar", 30, ""));
+            tableDesc.Properties.Add(new RecordProperty("FIELDNAME", "varchar", 30));
             #endregion
             
             #region Record OLDVALUE
@@ -538,7 +538,7 @@ namespace QuaneNo.Base
             #endregion
             
             #region Record TABNAME
-            tableDesc.Properties.Add(new RecordProperty("TABNAME", "varchar", 30, ""));
+            tableDesc.Properties.Add(new RecordProperty("TABNAME", "varchar", 30));
             #endregion
             
             #region Record ACTIVITY_TYP

@@ -93,7 +93,7 @@ public partial class TableFactory
 		{
 			Properties =
 			{
-				new("KENNUNG", "varchar", 2, "", isPrimary: true),
+				new("KENNUNG", "varchar", 2, isPrimary: true),
 				new("TEXT", "varchar", 40, "W$TEXT40", false, true),
 				new("ANZAHLKEHRUNGEN", "smallint", 2, "W$SHORTNUM_N", false, true),
 				new("LASTCHANGEID", "integer", 4, "W$REFID", false, true),

@@ -93,7 +93,7 @@ public partial class TableFactory
 				new("ID", "integer", 4, "W$ID", true),
 				new("KURZ", "varchar", 10, "W$OBJNR"),
 				new("BEZ", "varchar", 255, "W$TEXTLARGE", false, true),
-				new("TYP", "smallint", 2, ""),
+				new("TYP", "smallint", 2),
 			}
 			
 		};

@@ -38,7 +38,6 @@ public static class MhConvert
 	public static object AsFloatingPoint(object value)
 	{
 		if (value == null || value == DBNull.Value || value is not string text) return value ?? DBNull.Value;
-		if (text.Length == 0) return DBNull.Value;
-		return double.Parse(text.Replace(',', '.'), CultureInfo.InvariantCulture);
+		return (object)text.ToDouble() ?? DBNull.Value;
 	}
 }

@@ -132,16 +132,30 @@ public class RecordBase : IRecBase
 
     #region IRec Members
 
-    /// <summary>
-    /// Unlike setting UpdateState, this writes the field directly, so MasterRecord and SubRecords
-    /// are left as they are.
-    /// </summary>
     public virtual int GetKeyId()
     {
         // -1 stands for a record with no Id.
         return -1;
     }
 
+    /// <summary>
+    /// The records of a detail table with its parameters set to the given values, each owned by this record.
+    /// </summary>
+    protected RecordList<T> LoadOwnedDetail<T>(TableDescription table, params (string Name, object Value)[] parameters) where T : IRecBase
+    {
+        foreach (var (name, value) in parameters)
+            table.GetParameterByName(name).Value = value;
+        var list = new RecordList<T>(RecordList.DbConn, table);
+        list.Load();
+        foreach (var item in list)
+            item.OwnerRecord = this;
+        return list;
+    }
+
+    /// <summary>
+    /// Unlike setting UpdateState, this writes the field directly, so MasterRecord and SubRecords
+    /// are left as they are.
+    /// </summary>
     public void Cancel()
     {
         updateState = UpdateStates.Unchanged;
@@ -757,7 +771,7 @@ public class RecordBase : IRecBase
 
     protected virtual T SetPropValue<T>(string propName, T oldValue, T newValue, bool changeState = true)
     {
-        if (Equals(oldValue, newValue)) return oldValue;
+        if (oldValue.IsEqual(newValue)) return oldValue;
         var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
         var dbType = type == typeof(byte[]) ? DbType.Byte : type == typeof(bool) ? DbType.Boolean : Type.GetTypeCode(type) switch
         {

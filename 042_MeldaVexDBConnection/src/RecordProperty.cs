@@ -13,7 +13,7 @@ public class RecordProperty
 
    private object fDefaultValue;
 
-   public RecordProperty(string sqlFieldName, string sqlDataType, int size, string domainName,
+   public RecordProperty(string sqlFieldName, string sqlDataType, int size, string domainName = "",
                          bool isPrimary = false, bool isNullable = false, bool isReadonly = false, string defaultValue = null)
    {
       SqlFieldName = sqlFieldName;

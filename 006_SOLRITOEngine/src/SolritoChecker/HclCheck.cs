@@ -19,7 +19,7 @@ namespace SOLRITO.Engine.SolritoChecker
             return true;
         }
 
-        protected static bool Fail(RecordKessel d, string message)
+        internal static bool Fail(RecordKessel d, string message)
         {
             d.Hdbstatus = SolritoStateInfo.Fehler;
             d.Hdberrmess = message;

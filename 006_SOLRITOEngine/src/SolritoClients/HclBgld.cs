@@ -3,6 +3,7 @@ using QuaneNo.Records.Anlage.EntityEnhanced;
 using RalbeDor;
 using QuaneNo.Records.Anlage.CalcHandler;
 using SOLRITO.Engine.SolritoClients.CsvTypes;
+using SOLRITO.Engine.SolritoChecker;
 
 namespace SOLRITO.Engine.SolritoClients
 {
@@ -18,17 +19,7 @@ namespace SOLRITO.Engine.SolritoClients
             "Anlagennummer;Kundennummer;Brennstoffart;Brennstoff;Hersteller;Type;Baujahr;Nennleistung kW;Betriebsstatus;Name;Strasse;Hausnummer;PLZ;Ort;Messintervall Monate;Stichtag";
 
         /// <summary>A boiler goes out with object and fireplace number, fuel kind and a valid postcode; else it is marked as faulty.</summary>
-        public static bool CheckRecord(RecordKessel d)
-        {
-            string fehler = string.IsNullOrEmpty(d.Objekt) || string.IsNullOrEmpty(d.Bezeichnung) ? "Objekt- oder Feuerstättennummer fehlt"
-                : d.Brennstoffart is not ("F" or "Ö" or "G") ? "Brennstoffart (F/Ö/G) fehlt"
-                : !SolritoCheck.CheckPlz(d.Bewohner?.Plz) ? "Ungültige PLZ" : null;
-            if (fehler == null)
-                return true;
-            d.Hdbstatus = SolritoStateInfo.Fehler;
-            d.Hdberrmess = fehler;
-            return false;
-        }
+        public static bool CheckRecord(RecordKessel d) => new HclCheck().CheckRecord(d);
 
         public static string CreateRecord(RecordKessel d, Zugangsdaten zugangsdaten)
         {
@@ -46,6 +37,13 @@ namespace SOLRITO.Engine.SolritoClients
             d.Hdbdatum = DateTime.Now;
             d.Hdberrmess = null;
         }
+
+        internal static void Uebertragen(QuaneNo.Base.EEmission m)
+        {
+            m.Hdbstatus = SolritoStateInfo.AbgleichOK;
+            m.Hdbdatum = DateTime.Now;
+            m.Hdberrmess = null;
+        }
     }
 
     /// <summary>Inspection report lines (one per measurement) of the Burgenland/Carinthia import.</summary>
@@ -60,9 +58,7 @@ namespace SOLRITO.Engine.SolritoClients
                 .Add(m.AdrPruefer?.Titelname).Add(stamm?.GetMessgeraetNr(m.Messgeraet1)).Add(m.Em_abgastemp).Add(m.Em_heizraumtemp).Add(m.Em_o2).Add(m.Em_co2)
                 .Add(m.CalcValue.CoVerduennt.CoToMg()).Add(m.Em_nox).Add(m.Verlust ?? m.CalcValue.Verlust).Add(m.Em_russzahl)
                 .Add(SolritoConvert.ConvertBooelan(m.Ok) ? "in Ordnung" : m.Ok == null ? "" : "Mängel").ToString();
-            m.Hdbstatus = SolritoStateInfo.AbgleichOK;
-            m.Hdbdatum = DateTime.Now;
-            m.Hdberrmess = null;
+            HclBgldAnlage.Uebertragen(m);
             return line;
         }
     }

@@ -3,6 +3,7 @@ using QuaneNo.Records.Anlage.EntityEnhanced;
 using RalbeDor;
 using QuaneNo.Records.Anlage.CalcHandler;
 using SOLRITO.Engine.SolritoClients.CsvTypes;
+using SOLRITO.Engine.SolritoChecker;
 
 namespace SOLRITO.Engine.SolritoClients
 {
@@ -16,27 +17,18 @@ namespace SOLRITO.Engine.SolritoClients
             new CsvRecord(CultureInfo.InvariantCulture).Add("MIS").Add(zugangsdaten.Kehrgebiet).Add(zugangsdaten.Firma).Add(DateTime.Today).ToString();
 
         /// <summary>An installation needs its number.</summary>
-        public static bool CheckRecord(RecordKessel d) => !string.IsNullOrEmpty(d.VerwendeteAnlagenNummer) || Fehler(d, "Anlagennummer fehlt");
+        public static bool CheckRecord(RecordKessel d) => !string.IsNullOrEmpty(d.VerwendeteAnlagenNummer) || HclCheck.Fail(d, "Anlagennummer fehlt");
 
         /// <summary>A measurement also needs its date.</summary>
-        public static bool CheckRecord(RecordKessel d, RecordMessung messung) => CheckRecord(d) && (messung.Datum != null || Fehler(d, "Messdatum fehlt"));
+        public static bool CheckRecord(RecordKessel d, RecordMessung messung) => CheckRecord(d) && (messung.Datum != null || HclCheck.Fail(d, "Messdatum fehlt"));
 
         public static string CreateRecord(RecordKessel d, RecordMessung m)
         {
             var line = new CsvRecord(CultureInfo.InvariantCulture).Add(d.VerwendeteAnlagenNummer).Add(d.Objekt).Add(d.Bezeichnung).Add(m.Datum).Add(d.Brennstofftyp)
                 .Add(d.Nennleistung_max).Add(m.Em_abgastemp).Add(m.Em_heizraumtemp).Add(m.Em_o2).Add(m.Em_co2).Add(m.CalcValue.CoVerduennt.CoToMg())
                 .Add(m.Verlust ?? m.CalcValue.Verlust).Add(m.Em_russzahl).Add(SolritoConvert.ConvertBooelan(m.Ok) ? "OK" : "KO").ToString();
-            m.Hdbstatus = SolritoStateInfo.AbgleichOK;
-            m.Hdbdatum = DateTime.Now;
-            m.Hdberrmess = null;
+            HclBgldAnlage.Uebertragen(m);
             return line;
-        }
-
-        private static bool Fehler(RecordKessel d, string text)
-        {
-            d.Hdbstatus = SolritoStateInfo.Fehler;
-            d.Hdberrmess = text;
-            return false;
         }
     }
 }

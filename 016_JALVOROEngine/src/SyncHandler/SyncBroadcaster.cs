@@ -30,21 +30,21 @@ public class SyncBroadcaster : SyncBase
                 SyncState.WorkDone = cmd[0] == "ChangeDeviceName" ? RenameDevice(cmd[2], cmd[1]) : WriteDeviceCommands(DevInfo, cmd[2], [cmd[0] + ":" + cmd[1]]);
                 break;
             case (int)SyncTask.Syncart.SendPdfDelete:
-                SyncState.WorkDone = SendToClients(_ => "RemoveAllPdf:");
+                SyncState.WorkDone = SendToClients("RemoveAllPdf:");
                 break;
             case (int)SyncTask.Syncart.PasswordSent:
                 var ftp = new FtpParams(Path.Combine(DevInfo.Config.IniPath, "ftp.xml"));
                 var pw = string.IsNullOrEmpty(syncTask.TaskParams as string) ? ftp.Password : (string)syncTask.TaskParams;
-                SyncState.WorkDone = SendToClients(_ => "DirChange:" + ftp.Username + ";" + pw + ";" + ftp.FtpServer + ";" + ftp.FtpRootDir + ";");
+                SyncState.WorkDone = SendToClients("DirChange:" + ftp.Username + ";" + pw + ";" + ftp.FtpServer + ";" + ftp.FtpRootDir + ";");
                 break;
             case (int)SyncTask.Syncart.RewriteNichtGesendet:
                 Controller.DbConnection.QuickExecuteCommand(new SqlCommand("UPDATE LOG_TOSYNC SET Status=0 WHERE Status=1"));
-                SyncState.WorkDone = SendToClients(_ => "Resend:");
+                SyncState.WorkDone = SendToClients("Resend:");
                 break;
             case (int)SyncTask.Syncart.ShowTerminData:
                 var tag = syncTask.TaskParams is int day ? DateTime.ParseExact(day.ToString(), "yyyyMMdd", null) : DateTime.Today;
                 var range = tag.ToString("dd.MM.yyyy") + ";" + tag.ToString("dd.MM.yyyy");
-                SyncState.WorkDone = SendToClients(_ => "ResendData:KEHRUNG;Datum;" + range + "\n" + "ResendData:TERMINERLEDIGT;Datum;" + range);
+                SyncState.WorkDone = SendToClients("ResendData:KEHRUNG;Datum;" + range + "\n" + "ResendData:TERMINERLEDIGT;Datum;" + range);
                 break;
             case 20 when DevInfo.IsServer:
                 SaveDeviceStates(syncTask.TaskParams as RecordAnwender);
@@ -77,11 +77,11 @@ public class SyncBroadcaster : SyncBase
         Ctrl.InvokeNotifyChange(JALVORO.BaseClasses.DataChange.DevicesChanged, null);
     }
 
-    private bool SendToClients(Func<RecordAnwender, string> command)
+    private bool SendToClients(string command)
     {
         var clients = DevInfo.DbLoader.Anwender.Where(p => p.Idrange > 0 && p.IsActivClient).ToList();
         foreach (var client in clients)
-            WriteDeviceCommands(DevInfo, client.Name, command(client).Split('\n'));
+            WriteDeviceCommands(DevInfo, client.Name, command.Split('\n'));
         return clients.Any();
     }
 

@@ -43,6 +43,9 @@ namespace JALVORO.Engine.SyncWorker
                 desc.GetParameterByName("@Idrange").Value = (int)client.Idrange;
                 if (!trans.Fill(desc, activities)) return false;
                 var done = new HashSet<string>();
+                // Records with a deleting activity (state bit 4), by "tabId;logId".
+                var deleted = new HashSet<string>(activities.Where(p => (Convert.ToInt16(p.GetValue("STATE")) & 4) == 4)
+                    .Select(p => Convert.ToInt32(p.GetValue("TABID")) + ";" + Convert.ToInt32(p.GetValue("REFERENZID"))));
                 foreach (var act in activities)
                 {
                     if (stopped) break;
@@ -53,7 +56,7 @@ namespace JALVORO.Engine.SyncWorker
                     // Later activities of the same record are in the fields read from the first one.
                     if (!done.Add(tabId + ";" + logId)) continue;
                     short state = Convert.ToInt16(act.GetValue("STATE"));
-                    if (activities.Any(p => Convert.ToInt32(p.GetValue("REFERENZID")) == logId && Convert.ToInt32(p.GetValue("TABID")) == tabId && (Convert.ToInt16(p.GetValue("STATE")) & 4) == 4))
+                    if (deleted.Contains(tabId + ";" + logId))
                         state = 4;
                     var jahr = act.GetValue("JAHR");
                     var data = new XmlDataRecord(jahr == null ? null : Convert.ToInt16(jahr)) { TableName = act.GetValue("TABNAME")?.ToString(), TableId = tabId, State = state };

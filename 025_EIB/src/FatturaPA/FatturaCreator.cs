@@ -26,7 +26,7 @@ public static class FatturaCreator
 		var codice = rechnung.Auftragsreferenz?.Trim();
 		if (codice?.Length != 7)
 			codice = null;
-		var pec = EibPosition.Required(codice ?? rechnung.Kundeemail, Resources.FS_07) == codice ? null : rechnung.Kundeemail.Trim();
+		var pec = codice == null ? EibPosition.Required(rechnung.Kundeemail, Resources.FS_07) : null;
 		var konto = EibPosition.GetBankkonto(rechnung);
 		var positionen = EibPosition.GetPositionen(rechnung, eibStamm);
 		var lfdNr = ToBase36(EibPosition.NextLfdNr(firma, eibStamm));

@@ -64,8 +64,6 @@ namespace PDF.Controller
             10019 => new VmSuche(this),
             10021 => new VmPerson(this),
             10022 => new VmFeuerungsanlagen(this),
-            // The parser data of the fill in progress; not kept, since each fill has its own.
-            10009 => DataProvider.UsedDataModul as IViewModel,
             _ => null
         };
 

@@ -93,12 +93,6 @@ public partial class RecordKessel : EFeuerstaette, IKessel
         var table = Table?.GetDetailTable("MESSUNGEN");
         if (table == null || RecordList == null || UpdateState == UpdateStates.Insert)
             return [];
-        var list = new RecordList<RecordMessung>(RecordList.DbConn, table);
-        table.GetParameterByName("@Objekt").Value = Objekt;
-        table.GetParameterByName("@Feuerstaette").Value = Bezeichnung;
-        list.Load();
-        foreach (var m in list)
-            m.OwnerRecord = this;
-        return list;
+        return LoadOwnedDetail<RecordMessung>(table, ("@Objekt", Objekt), ("@Feuerstaette", Bezeichnung));
     }
 }

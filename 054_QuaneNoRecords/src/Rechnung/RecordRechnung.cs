@@ -57,13 +57,7 @@ namespace QuaneNo.Records.Rechnung.EntityEnhanced
             var table = Table?.GetDetailTable("OBJEKTABRECHNUNG");
             if (table == null || RecordList?.DbConn == null || UpdateState == UpdateStates.Insert)
                 return new RecordList<RecordObjektabrechnung>();
-            table.GetParameterByName("@Id").Value = Id;
-            table.GetParameterByName("@Jahr").Value = Jahr;
-            var list = new RecordList<RecordObjektabrechnung>(RecordList.DbConn, table);
-            list.Load();
-            foreach (var item in list)
-                item.OwnerRecord = this;
-            return list;
+            return LoadOwnedDetail<RecordObjektabrechnung>(table, ("@Id", Id), ("@Jahr", Jahr));
         }
     }
 
@@ -91,13 +85,7 @@ namespace QuaneNo.Records.Rechnung.EntityEnhanced
             var table = Table?.GetDetailTable("LEISTUNGSABRECHNUNG");
             if (table == null || RecordList?.DbConn == null)
                 return new RecordList<RecordLeistungsabrechnung>();
-            table.GetParameterByName("@Objekt").Value = Objekt;
-            table.GetParameterByName("@Rechnung").Value = Rechnung;
-            var list = new RecordList<RecordLeistungsabrechnung>(RecordList.DbConn, table);
-            list.Load();
-            foreach (var item in list)
-                item.OwnerRecord = this;
-            return list;
+            return LoadOwnedDetail<RecordLeistungsabrechnung>(table, ("@Objekt", Objekt), ("@Rechnung", Rechnung));
         }
     }
 

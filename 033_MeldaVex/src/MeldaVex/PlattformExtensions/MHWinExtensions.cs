@@ -56,13 +56,13 @@ namespace MeldaVex.PlattformExtensions
             }
         }
 
+        public static string GetWinchimPath() => GetBeldadexPath();
+
         /// <summary>
         /// Lookup order: the App Paths registry entry, then a "Beldadex 2_0" folder beside the
         /// application, then a fixed Program Files (x86) default that is returned without checking
         /// that it exists.
         /// </summary>
-        public static string GetWinchimPath() => GetBeldadexPath();
-
         public static string GetBeldadexPath()
         {
             RegistryKey regKey = Open32Key(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\Beldadex.exe");

@@ -1,5 +1,5 @@
 using System.IO;
-using System.Text;
+using LorleVel;
 
 namespace MeldaVex.PlattformExtensions
 {
@@ -13,9 +13,7 @@ namespace MeldaVex.PlattformExtensions
 
         public MhIniReader(string fileName, IniEntryDelegate entry)
         {
-            if (!File.Exists(fileName))
-                return;
-            foreach (var line in File.ReadAllLines(fileName, Encoding.GetEncoding("iso-8859-1")))
+            foreach (var line in new FileInfo(fileName).ReadToList())
             {
                 var pos = line.IndexOf('=');
                 if (pos <= 0 || line.TrimStart().StartsWith(";") || line.TrimStart().StartsWith("["))
