@@ -48,18 +48,7 @@ public class FillPdfFixture : IDisposable
     form.Tabs.SelectMany(t => t.GetAllControls()).Where(c => c != null).GroupBy(c => c.FieldName).ToDictionary(g => g.Key, g => g.First());
 
   /// <summary>Runs act on the next modal progress/question dialog once it shows (from within its message loop).</summary>
-  public static void OnDialog(Action<WinProgressDialog> act)
-  {
-    var timer = new System.Windows.Forms.Timer { Interval = 50 };
-    timer.Tick += (_, _) =>
-    {
-      if (Application.OpenForms.OfType<WinProgressDialog>().FirstOrDefault(d => d.Visible) is not { } dlg)
-        return;
-      timer.Stop();
-      act(dlg);
-    };
-    timer.Start();
-  }
+  public static void OnDialog(Action<WinProgressDialog> act) => Dialogs.WhenShown(f => f is WinProgressDialog, f => act((WinProgressDialog)f));
 
   public static T Field<T>(object target, string name) =>
     (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(target);

@@ -24,21 +24,6 @@ public class MailTests
     ctrl.HandleAction(UnitMailDefs.MAIL_SELECTION_ERSTELLT_CHANGED, group.First());
   }
 
-  /// <summary>While a modal dialog runs, hands the first visible form that matches to <paramref name="act"/>.</summary>
-  static void WhenShown(Func<Form, bool> match, Action<Form> act)
-  {
-    var timer = new System.Windows.Forms.Timer { Interval = 200 };
-    timer.Tick += (s, e) =>
-    {
-      var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-      if (form == null)
-        return;
-      timer.Stop();
-      act(form);
-    };
-    timer.Start();
-  }
-
   static string Envelope(MimeMessage m) => m.Headers["X-Envelope-To"];
 
   [Fact]
@@ -204,7 +189,7 @@ public class MailTests
   public void SettingsDialogStoresEmailXmlWithTheEncryptedPassword()
   {
     using var ctrl = fx.NewController(null, s => s.Typ = EmailTyp.None, new ViewGeneratorMail());
-    WhenShown(f => f is FormMailSettings, f =>
+    Dialogs.WhenShown(f => f is FormMailSettings, f =>
     {
       Find<ComboBox>(f, "cbTyp").SelectedItem = EmailTyp.Mime;
       Find<TextBox>(f, "tbServer").Text = "smtp.kanzlei.test";
@@ -238,12 +223,12 @@ public class MailTests
     var list = Find<ListBox>(form, "lbTexte");
     list.SelectedItem = "Default.txt";
 
-    WhenShown(f => f is EditorForm, f => { ((EditorForm)f).EditText = "Grüß Gott [101]"; Find<Button>(f, "save").PerformClick(); });
+    Dialogs.WhenShown(f => f is EditorForm, f => { ((EditorForm)f).EditText = "Grüß Gott [101]"; Find<Button>(f, "save").PerformClick(); });
     Find<Button>(form, "btnEdit").PerformClick();
     Assert.Equal("Grüß Gott [101]", File.ReadAllText(Path.Combine(config, "Default.txt"), System.Text.Encoding.GetEncoding(28591)));
 
     list.SelectedItem = "Default.txt";
-    WhenShown(f => f.Text == "Bestätigung", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
+    Dialogs.WhenShown(f => f.Text == "Bestätigung", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
     Find<Button>(form, "btnDelete").PerformClick();
     Assert.Empty(Directory.GetFiles(config));
     Assert.Empty(list.Items);

@@ -52,20 +52,9 @@ public class SolritoDialogTests
 	}
 
 	/// <summary>Clicks the named button of the modal dialog as soon as it is shown.</summary>
-	private static void ClickWhenShown(string button)
-	{
-		var timer = new System.Windows.Forms.Timer { Interval = 300 };
-		timer.Tick += (s, e) =>
-		{
-			var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
-			if (dialog?.Controls.Find(button, true).FirstOrDefault() is System.Windows.Forms.Button b)
-			{
-				timer.Stop();
-				b.PerformClick();
-			}
-		};
-		timer.Start();
-	}
+	private static void ClickWhenShown(string button) =>
+		Dialogs.WhenShown(f => f.Modal && f.Controls.Find(button, true).FirstOrDefault() is System.Windows.Forms.Button,
+			f => ((System.Windows.Forms.Button)f.Controls.Find(button, true)[0]).PerformClick());
 
 	private static (DataModuleSolrito, RecordKessel) Boiler()
 	{
@@ -122,17 +111,11 @@ public class SolritoCsvTests
 	/// <summary>Answers the file dialog with this file (Mono's save dialog: file name box, then Save).</summary>
 	private static void SaveAs(string file)
 	{
-		var timer = new System.Windows.Forms.Timer { Interval = 300 };
-		timer.Tick += (s, e) =>
+		Dialogs.WhenShown(f => f.Modal, dialog =>
 		{
-			var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
-			if (dialog == null)
-				return;
-			timer.Stop();
 			dialog.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.Text == "").Text = file;
 			dialog.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Save").PerformClick();
-		};
-		timer.Start();
+		});
 	}
 
 	[Fact]
