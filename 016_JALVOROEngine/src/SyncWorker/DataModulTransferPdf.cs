@@ -36,13 +36,13 @@ namespace JALVORO.Engine.SyncWorker
         }
 
         /// <summary>
-        /// Zips the named templates (all files of the PDF template folder when none are named) once
+        /// Zips the named templates (all files of the PDF template folder when no list is given) once
         /// per selected device; files of the Word template folder go as "_RTF.zip".
         /// </summary>
         public bool TransferItems(FullSyncParams fullSyncParams)
         {
             var dir = new DirectoryInfo(DevInfo.Config.PdfVorlagenPath);
-            var files = fullSyncParams.Files?.Length > 0
+            var files = fullSyncParams.Files != null
                 ? fullSyncParams.Files.Select(p => new FileInfo(Path.IsPathRooted(p) ? p : Path.Combine(dir.FullName, p))).Where(p => p.Exists).ToArray()
                 : dir.GetFiles().Where(p => !p.Name.Equals("FrmInstalled.xml", StringComparison.InvariantCultureIgnoreCase)).ToArray();
             var wordDir = (DevInfo.Config as IPdfConfiguration)?.WordVorlagen;
