@@ -62,6 +62,7 @@ public class FormMailSender : FormBase
         FillLists();
         break;
       case UnitMailDefs.NOTIFICATION_CURRENT_PDF_CHANGED:
+      case UnitMailDefs.NOTIFICATION_CURRENT_DMS_CHANGED:
         ShowDetails(e.Parameter as PdfInfo);
         break;
       case UnitMailDefs.NOTIFICATION_MAIL_PROGRESS:

@@ -302,12 +302,15 @@ namespace MAILEngine
             {
                 if (!Directory.Exists(outputPfad))
                     Directory.CreateDirectory(outputPfad);
-                // An existing file of the same name in the target is replaced. gesendet is set
-                // only after the move succeeds. On failure the error is logged and false is
-                // returned.
-                if (File.Exists(Path.Combine(outputPfad, FileInfo.Name)))
-                    File.Delete(Path.Combine(outputPfad, FileInfo.Name));
-                FileInfo.MoveTo(Path.Combine(outputPfad, FileInfo.Name));
+                // An existing file of the same name in the target is replaced; a PDF that already
+                // lies in the target (sent again) stays. gesendet is set only after the move
+                // succeeds. On failure the error is logged and false is returned.
+                if (Path.GetFullPath(Path.Combine(outputPfad, FileInfo.Name)) != FileInfo.FullName)
+                {
+                    if (File.Exists(Path.Combine(outputPfad, FileInfo.Name)))
+                        File.Delete(Path.Combine(outputPfad, FileInfo.Name));
+                    FileInfo.MoveTo(Path.Combine(outputPfad, FileInfo.Name));
+                }
                 gesendet = true;
 
             }

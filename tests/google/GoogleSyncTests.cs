@@ -211,6 +211,27 @@ public class GoogleSyncTests
 	}
 
 	[Fact]
+	public void SyncAfterSyncAllSyncsTheChosenPairOnly()
+	{
+		Staff("P", "Pichler", 900005);
+		Staff("Q", "Quester", 900006);
+		var (calendarP, calendarQ) = (NewCalendar("Kalender Pichler"), NewCalendar("Kalender Quester"));
+		var (_, vm, _) = BehindLicenceCheck();
+		var chosen = Pair(vm, "P", calendarP);
+		Pair(vm, "Q", calendarQ);
+		vm.SetCombination(chosen);
+		vm.ExecuteSyncAll();
+
+		var day = DateTime.Today.AddDays(4);
+		Termin(900050, "P", day, 900, 30, "Kehrung Pichler");
+		Termin(900051, "Q", day, 900, 30, "Kehrung Quester");
+		vm.ExecuteSync();
+
+		Assert.Equal("Kehrung Pichler", Assert.Single(Events(calendarP)).Summary);
+		Assert.Empty(Events(calendarQ));
+	}
+
+	[Fact]
 	public void SingleEventsGoToGoogleAndToTheAppointmentBook()
 	{
 		Staff("J", "Jandl", 900003);

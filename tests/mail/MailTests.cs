@@ -67,6 +67,21 @@ public class MailTests
   }
 
   [Fact]
+  public async Task ResendingASentPdfMailsItAndKeepsItInGesendet()
+  {
+    var view = new RecordingView();
+    using var ctrl = fx.NewController(() => fx.Pdf("RE_Alt_1.pdf", "alt@kunde.test", Path.Combine("GESENDET", DateTime.Today.ToString("yyyy.MM.dd"))), view: view);
+    int before = fx.SinkCount;
+    ctrl.HandleAction(UnitMailDefs.MAIL_SELECTION_GESENDET_CHANGED, ctrl.MailHandler.GetGesendetList().Single());
+
+    Assert.True(await ctrl.HandleActionAsync(UnitMailDefs.MAIL_SEND_SINGLE, null));
+
+    Assert.Equal("alt@kunde.test, " + MailFixture.Bcc, Envelope(Assert.Single(fx.Received(before))));
+    Assert.Equal(new[] { "RE_Alt_1.pdf" }, MailFixture.Names(fx.GesendetHeute));
+    Assert.Empty(view.Messages);
+  }
+
+  [Fact]
   public async Task SendAllSendsProviderLimitGroupsThenPausesMinutenLimitBeforeTheRest()
   {
     using var ctrl = fx.NewController(() =>

@@ -73,6 +73,8 @@ namespace GOOGLESync.ViewModel
     public void ExecuteSyncAll()
     {
       data.Synchronize(true);
+      // The data module is left at the last pair synced: the chosen pair is set again.
+      SetCombination(combination);
       RefreshEvents();
     }
 
