@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Runs a program of the suite on this machine:
-#   ./start.sh NAME [args]   Firebird up, database created once, configuration laid down, then NAME.exe under Mono
+#   ./start.sh NAME [args]   Firebird up, database created once, configuration laid down, a PDF viewer at hand, then NAME.exe under Mono
 #   ./start.sh --services    only Firebird + database + configuration (used by .ci/run)
 #   ./start.sh --reset-db    drop the database and create it again from db/ (schema, procedures, seed)
 #   ./start.sh --load FILE   run an SQL file (e.g. tests/data/testdata.sql) against the database
@@ -18,6 +18,13 @@ fb_install() {
   echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
   apt-get update -q
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q firebird3.0-server firebird3.0-utils
+}
+
+# A filled PDF is opened through xdg-open (033 MHWinExtensions.OpenExternalProgram), which needs a PDF viewer.
+viewer_install() {
+  command -v xdg-open >/dev/null && [ -n "$(xdg-mime query default application/pdf 2>/dev/null)" ] && return
+  apt-get update -q
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -q xdg-utils mupdf
 }
 
 fb_up() { (exec 3<>"/dev/tcp/$FB_HOST/$FB_PORT") 2>/dev/null; }
@@ -123,5 +130,5 @@ case "${1:-}" in
   --services) services ;;
   --reset-db) fb_install; fb_start; db_reset ;;
   --load) fb_start; isql -i "$2" "$DATENBANK" ;;
-  *) services; run "$@" ;;
+  *) services; viewer_install; run "$@" ;;
 esac

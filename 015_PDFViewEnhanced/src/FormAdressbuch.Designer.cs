@@ -44,7 +44,7 @@ namespace PDF.View.Enhanced
             // 
             // btnOk
             // 
-            btnOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnOk.DialogResult = DialogResult.OK;
             btnOk.Location = new System.Drawing.Point(270, 500);
             btnOk.Name = "btnOk";
@@ -56,7 +56,7 @@ namespace PDF.View.Enhanced
             // 
             // btnCancel
             // 
-            btnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnCancel.DialogResult = DialogResult.OK;
             btnCancel.Location = new System.Drawing.Point(95, 500);
             btnCancel.Name = "btnCancel";

@@ -46,6 +46,9 @@ namespace PDF.View.Enhanced
             Row("E-Mail", tbEmail);
             Row("E-Mail 2", tbEmail2);
             Controls.Add(layout);
+            // Scales its fields itself, as UcPartei and UcAdressbuch do, so that it keeps the size its dialog's designer gives it.
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             // The places offered follow the postcode, the streets follow postcode and place.
             cbPlz.Leave += (s, e) => FillOrte();
             cbOrt.Leave += (s, e) => FillStrassen();
