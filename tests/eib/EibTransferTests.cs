@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Xml.Linq;
+using System.Xml.Schema;
 using EIB.Controller;
 using EIB.Engine;
 using EIB.View;
@@ -128,6 +129,10 @@ public class EibTransferTests : IDisposable
 			t.Element(eb + "TaxPercent").Attribute("TaxCategoryCode").Value + ":" + t.Element(eb + "TaxPercent").Value + ":" + t.Element(eb + "TaxAmount").Value));
 		Assert.Equal("152", xml.Root.Element(eb + "PayableAmount").Value);
 		Assert.Equal("AT611904300234573201", xml.Descendants(eb + "IBAN").Single().Value);
+		var schemas = new XmlSchemaSet();
+		schemas.Add(null, Checkout.Root + "/../shared/schemas/ebinterface-6.1.xsd");
+		foreach (var id in new[] { 7101, 7102 })
+			XDocument.Load(Path.Combine(portal.Store, (string)Db("EIBMESSAGE", id), "invoice.xml")).Validate(schemas, null);
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class EbInvoice : IEibInvoiceTypes
 	[XmlAttribute] public string DocumentType { get; set; } = "Invoice";
 	[XmlAttribute] public string InvoiceCurrency { get; set; } = "EUR";
 	[XmlAttribute] public string DocumentTitle { get; set; }
-	[XmlAttribute] public string Language { get; set; } = "ger";
+	[XmlAttribute] public string Language { get; set; } = "de";
 
 	public string InvoiceNumber { get; set; }
 	[XmlElement(DataType = "date")] public DateTime InvoiceDate { get; set; }
@@ -44,17 +44,17 @@ public class EbDelivery
 public class EbBiller
 {
 	public string VATIdentificationNumber { get; set; }
-	public string InvoiceRecipientsBillerID { get; set; }
 	public EbAddress Address { get; set; }
+	public string InvoiceRecipientsBillerID { get; set; }
 }
 
 [XmlType(Namespace = EbInvoice.Ns)]
 public class EbRecipient
 {
 	public string VATIdentificationNumber { get; set; }
-	public string BillersInvoiceRecipientID { get; set; }
 	public EbOrderReference OrderReference { get; set; }
 	public EbAddress Address { get; set; }
+	public string BillersInvoiceRecipientID { get; set; }
 }
 
 [XmlType(Namespace = EbInvoice.Ns)]

@@ -56,7 +56,7 @@ public static class FatturaCreator
 					},
 					Sede = Sede(firma.Strasse, firma.Hnr + firma.Hnrtxt, firma.Plz, firma.Ort, firma.Bezirk, firma.Staat),
 					IscrizioneREA = string.IsNullOrWhiteSpace(firma.Frei2) || string.IsNullOrWhiteSpace(firma.Bezirk) ? null
-						: new FeRea { Ufficio = firma.Bezirk.Trim(), NumeroREA = firma.Frei2.Trim() },
+						: new FeRea { Ufficio = firma.Bezirk.Trim().ToUpper(), NumeroREA = firma.Frei2.Trim() },
 					Contatti = string.IsNullOrWhiteSpace(firma.Email) ? null : new FeContatti { Email = firma.Email },
 				},
 				CessionarioCommittente = new FeSoggetto
