@@ -9,6 +9,7 @@ using PDF.View;
 using PDF.ViewModel;
 using Xunit;
 using static LorleVel.UnitTypeDefs;
+using static Tests.FillPdf.FillPdfFixture;
 using static Tests.Pdf.PdfFixture;
 
 namespace Tests.Pdf;
@@ -91,6 +92,50 @@ public class PdfManagerJobTests(PdfFixture fx)
     Assert.Contains("KUNDE", names);
     Assert.DoesNotContain("NAME", names);
     Assert.True(File.Exists(Path.Combine(fx.Vorlagen, "Befund.xml")));
+  }
+
+  [Fact]
+  public void StructureEditorsPreviewRunsTheFieldScriptsStoresAndClosesBackToTheEditor()
+  {
+    var ctrl = fx.NewController(out var views);
+    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
+    WriteConfig(Path.Combine(fx.Vorlagen, "Mess.xml"), "SELECT X.ID FROM OBJEKT X WHERE X.NUMMER = @Objekt", [],
+      new Tf("OBJEKT", Doc: "ONCHANGE$SETFIELDVALUE('MESSWERT', GETFIELDVALUE('OBJEKT'))$"));
+    model.OpenPdfForFormsCreation(new FileInfo(Path.Combine(fx.Vorlagen, "Messprotokoll.pdf")));
+    ctrl.HandleAction(ViewId.Misc, MiscViewId.FormBuilder);
+    var editor = views.Get<FormFormularStructure>();
+
+    Invoke(editor, "BtnFrmPreviewClick", null, EventArgs.Empty);
+    var preview = Application.OpenForms.OfType<FormFormular>().Last();
+    var fields = Controls(preview);
+    fields["OBJEKT"].Value = "4711";
+    Assert.Equal("4711", fields["MESSWERT"].Value);
+    Assert.True(preview.InvokeStoreForm());
+    preview.Close();
+    Assert.False(editor.IsDisposed);
+    views.CloseAll();
+  }
+
+  [Fact]
+  public void ScriptGivenToAPdfFieldIsWrittenIntoTheTemplatesNewXml()
+  {
+    var ctrl = fx.NewController(out var views);
+    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
+    model.LoadFieldsForConfigCreation(model.PdfVorlagen.First(f => f.Name == "Befund.pdf"));
+    ctrl.ExchangeObject = Doctype.NotSet;
+    ctrl.HandleAction(ViewId.Misc, MiscViewId.PdfFormCreation);
+    var editor = views.Get<FormConfigManager>();
+    ctrl.HandleAction(714, "NAME");
+    Field<TextBox>(Field<FieldEditor>(editor, "feField"), "tbScript").Text = "Value = 'Huber';";
+    Field<ListBox>(editor, "lbConfigs").SelectedItem = "Befund.xml";
+    Invoke(editor, "ChangeConfigClick", null, EventArgs.Empty);
+    Invoke(editor, "BtnSaveXmlClick", null, EventArgs.Empty);
+    Invoke(editor, "BntReopen", null, EventArgs.Empty);
+    var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+    var name = config.LoadPages("Befund.xml").SelectMany(p => p.TemplateFields).Single(f => f.TemplateName == "NAME");
+    views.CloseAll();
+
+    Assert.Equal("Value = 'Huber';", name.Script);
   }
 
   [Fact]

@@ -206,9 +206,9 @@ namespace PDF.Parser.Configs
             else // DefaultConfig!
             {
                 // A missing file still takes a slot, filled with an empty default config, so the
-                // indexes stay aligned with the file list; it carries the file name so that it is
-                // found by name and saved to that file.
-                configs.Add(new BaseParserConfig { Name = baseName });
+                // indexes stay aligned with the file list; it carries the file name and the
+                // template's pages so that it is found by name and its fields are saved to that file.
+                configs.Add(new BaseParserConfig { Name = baseName, TemplatePages = TemplatePages.Select(p => new TemplatePage(p.PageNumber, p.Name)).ToList() });
             }
         }
 

@@ -335,7 +335,10 @@ namespace PDF.Parser.Parser
 
             if(!PrepareDestination(destination))
                 return;
-            
+            // The data module and script executer as FillOut sets them up, without opening tables.
+            PrepareDataModul(GetMasterRec());
+            Data.Subscribe(this);
+            MakeScriptExecuter();
             FillFileFields();
             FrmDoc.FormView.Show();
 
