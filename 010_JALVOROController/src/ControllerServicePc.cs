@@ -196,13 +196,16 @@ namespace JALVORO.Controller
                 }
                 else
                     return false;
-                // The timer paused for a dialog runs again once the dialog is closed.
-                SyncService?.StartStopTimer(true);
             }
             catch (Exception ex)
             {
                 BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
                 return false;
+            }
+            finally
+            {
+                // The timer paused for a dialog runs again once the dialog is closed, whatever it did.
+                SyncService?.StartStopTimer(true);
             }
 
             return true;

@@ -4,6 +4,7 @@ using JALVORO.Controller;
 using JALVORO.Engine;
 using JALVORO.Engine.Helper;
 using LorleVel;
+using MeldaVex.DBLoader;
 using MeldaVex.PlattformExtensions;
 using static LorleVel.UnitTypeDefs;
 
@@ -76,9 +77,9 @@ public class ViewGeneratorServiceWn : ViewGeneratorBase
     }
 
     /// <summary>
-    /// PdfEdit starts FillPdf, AktivatePdfEdit starts PDFManager with the template (param) to
-    /// edit; both are looked for beside this program. DataPumpRun runs the cloud data pump of the
-    /// controller in the background.
+    /// PdfEdit starts FillPdf, AktivatePdfEdit starts PDFManager, whose start reads its registry
+    /// configuration from the first argument: it gets this program's. Both are looked for beside
+    /// this program. DataPumpRun runs the cloud data pump of the controller in the background.
     /// </summary>
     public override void StartExternal(int procId, object param)
     {
@@ -90,7 +91,8 @@ public class ViewGeneratorServiceWn : ViewGeneratorBase
         var program = procId == ExternalProcId.PdfEdit ? "FillPdf" : procId == ExternalProcId.AktivatePdfEdit ? "PDFManager" : null;
         if (program == null) return;
         var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program + ".exe");
-        var args = param == null ? "" : "\"" + param + "\"";
+        var config = ((Ctrl as DbController)?.DevInfo.Config as IWinchimConfiguration)?.ConfigurationName;
+        var args = procId == ExternalProcId.AktivatePdfEdit && config != null ? "\"" + config + "\"" : "";
         if (!File.Exists(exe) || !ClassProcesses.StartProcess(exe, args, null))
             ShowMessage("Das Programm " + program + " wurde nicht gefunden:\n" + exe, "Programmstart", MessageTyp.Error);
     }

@@ -114,6 +114,11 @@ namespace JALVORO.Config
 				PdfErr = Path.Combine(WinchimDatenDir, "PDFError");
 			}
 
+			if (string.IsNullOrEmpty(WordVorlagen))
+			{
+				WordVorlagen = Path.Combine(WinchimDatenDir, "Vorlagen");
+			}
+
 			if (string.IsNullOrEmpty(PdfPfad))
 			{
 				PdfPfad = Path.Combine(WinchimProgDir, "PDF");
@@ -131,6 +136,11 @@ namespace JALVORO.Config
 				if (!Directory.Exists(PdfVorlagen))
 				{
 					Directory.CreateDirectory(PdfVorlagen);
+				}
+
+				if (!Directory.Exists(WordVorlagen))
+				{
+					Directory.CreateDirectory(WordVorlagen);
 				}
 
 				if (!Directory.Exists(this.PdfErr))

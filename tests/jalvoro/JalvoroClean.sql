@@ -1,6 +1,7 @@
-/* Removes what the JALVORO tests add: devices JV* with their pending entries and changes, test table 900. */
+/* Removes what the JALVORO tests add: devices JV* with their pending entries and changes, the object states queued for them, test table 900. */
 DELETE FROM LOG_TOSYNC WHERE IDRANGE IN (SELECT IDRANGE FROM ANWENDER WHERE NAME STARTING WITH 'JV');
 DELETE FROM CHANGES WHERE ID BETWEEN 900000000 AND 999999999;
+DELETE FROM CHANGES WHERE TABID = 50;
 DELETE FROM LOG_FIELDS WHERE ID IN (SELECT ID FROM LOG_ACTIVITIES WHERE TABID = 900);
 DELETE FROM LOG_ACTIVITIES WHERE TABID = 900;
 DELETE FROM LOG_TABLES WHERE TABID = 900;

@@ -6,6 +6,7 @@ using JALVORO.Engine;
 using JALVORO.Engine.Helper;
 using JALVORO.Engine.Service;
 using JALVORO.Engine.SyncHandler;
+using JALVORO.Engine.SyncWorker;
 using JALVORO.View;
 using LorleVel;
 using LorleVel.MVC;
@@ -176,15 +177,19 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 		service.Stop();
 	}
 
+	/// <summary>
+	/// Devices are added behind the licence check of task 60, which without a mobile licence lets a device be added
+	/// while others (the server's id range 1 counts) exist only in January and December.
+	/// </summary>
 	[Fact]
 	public void DevicesAreAddedRenamedAndDeleted()
 	{
-		Run();
-		HandleActionResult result = null;
-		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVPC" }] }, ref result));
-		Assert.True(result.IsSuccess, result.Message);
+		var add = new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVPC" }] };
+		Assert.True(WorkerCreateWinDevice.CreateWinDevice(Ctrl, add), add.Message);
 		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC'"));
 
+		Run();
+		HandleActionResult result = null;
 		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevName, SelectedClients = [Device("JVTAB")], NewDeviceName = "JVTAB2" }, ref result));
 		Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ANWENDER WHERE NAME='JVTAB2'")));
 		Assert.Contains(DeviceFiles("JVTAB", "*.acc"), p => File.ReadAllText(p).StartsWith("DeviceConfig:JV02;JVTAB2;"));
@@ -196,11 +201,9 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 	[Fact]
 	public void NewDeviceUnderAUsedNameIsRefused()
 	{
-		Run();
-		HandleActionResult result = null;
-		Cycle(() => Ctrl.HandleAction(ActionId.FullSyncRequired, new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVDEV" }] }, ref result));
-		Assert.False(result.IsSuccess);
-		Assert.Contains("Fehler beim Anlegen des Clients JVDEV", result.Message);
+		var add = new FullSyncParams { SyncArt = FullSyncParams.Syncart.InsertDevice, DeviceKey = "WINDOWS", SelectedClients = [new RecordAnwender { Name = "JVDEV" }] };
+		Assert.False(WorkerCreateWinDevice.CreateWinDevice(Ctrl, add));
+		Assert.Contains("Fehler beim Anlegen des Clients JVDEV", add.Message);
 		Assert.Equal("5", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVDEV'"));
 	}
 
@@ -305,14 +308,20 @@ public class JalvoroEngineTests : JalvoroTestBase
 		Assert.Contains("Task 22: SyncPdfHandler geprüft", status);
 	}
 
+	/// <summary>The change file of device JVDEV with one change (its id) that sets the device's INFO.</summary>
+	private void DeviceChange(int id, string info)
+	{
+		var queue = new DataCommandQueue();
+		queue.Commmands.Add(new DataCommand { Sql = "UPDATE ANWENDER SET INFO=@Info WHERE NAME='JVDEV'", Parameter = [new DataParameter { Name = "@Info", DbType = System.Data.DbType.String, Value = info }] });
+		var changes = new EventList<RecordChange> { new RecordChange { Id = id, Tabid = 500, Transid = 1, State = 2, Referenzid = 0, Data = JsonConvert.SerializeObject(queue) } };
+		using (var w = new StreamWriter(Path.Combine(Log, "1_JVDEV_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml")))
+			new XmlSerializer(typeof(EventList<RecordChange>)).Serialize(w, changes);
+	}
+
 	[Fact]
 	public void ChangesOfADeviceAreAppliedAndConfirmed()
 	{
-		var queue = new DataCommandQueue();
-		queue.Commmands.Add(new DataCommand { Sql = "UPDATE ANWENDER SET INFO=@Info WHERE NAME='JVDEV'", Parameter = [new DataParameter { Name = "@Info", DbType = System.Data.DbType.String, Value = "vom Gerät" }] });
-		var changes = new EventList<RecordChange> { new RecordChange { Id = 900000001, Tabid = 500, Transid = 1, State = 2, Referenzid = 0, Data = JsonConvert.SerializeObject(queue) } };
-		using (var w = new StreamWriter(Path.Combine(Log, "1_JVDEV_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml")))
-			new XmlSerializer(typeof(EventList<RecordChange>)).Serialize(w, changes);
+		DeviceChange(900000001, "vom Gerät");
 
 		exec.Execute(new SyncTask(18));
 		exec.Execute(new SyncTask(19));
@@ -320,6 +329,22 @@ public class JalvoroEngineTests : JalvoroTestBase
 		Assert.Equal("vom Gerät", Scalar("SELECT INFO FROM ANWENDER WHERE NAME='JVDEV'"));
 		Assert.Equal(32, Convert.ToInt32(Scalar("SELECT STATE FROM CHANGES WHERE ID=900000001")));
 		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).Contains("Change:" + Ctrl.DevInfo.DbLoader.DieserAnwender.Idrange + ";900000001;7"));
+	}
+
+	/// <summary>The object states sent to the devices ("Erledigungsstatus aktualisieren") are not taken for device changes.</summary>
+	[Fact]
+	public void SentServerChangesAreNotAppliedAsDeviceChanges()
+	{
+		exec.Execute(new SyncTask(SyncTask.TaskOptions.ReloadObjektErledigung));
+		exec.Execute(new SyncTask(15));
+		Assert.Contains(DeviceFiles("JVDEV", "*.xml"), p => File.ReadAllText(p).Contains("OBJEKT_JAHR"));
+		DeviceChange(900000002, "nach den Objektstatus");
+
+		exec.Execute(new SyncTask(18));
+		exec.Execute(new SyncTask(19));
+
+		Assert.DoesNotContain(status, p => p?.StartsWith("SyncApplyChanges: Task 19 fehlgeschlagen") == true);
+		Assert.Equal("nach den Objektstatus", Scalar("SELECT INFO FROM ANWENDER WHERE NAME='JVDEV'"));
 	}
 
 	[Fact]

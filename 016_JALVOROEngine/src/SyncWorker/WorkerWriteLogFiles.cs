@@ -76,7 +76,9 @@ namespace JALVORO.Engine.SyncWorker
                     if (schema != null && !schema.CheckRecord(data, client)) continue;
                     changes.Add(new RecordChange { Id = id, Tabid = (short)tabId, Transid = Convert.ToInt32(act.GetValue("TRANSID") ?? 0), State = state, Referenzid = logId, Data = data.ToXmlString() });
                 }
-                // Changes the server itself queued (resend data, State below 10) go to every client.
+                // Changes the server itself queued (resend data, State below 10) go to every client; once
+                // sent they are done here (State 30 and up, as applied ones), which task 19 does not take
+                // for device changes (11 to 29) and task 6 removes.
                 if (client == ActiveClients().FirstOrDefault()) outgoing = TakeOutgoingChanges(trans, tables);
                 foreach (var ch in outgoing)
                     changes.Add(ch);
@@ -109,7 +111,7 @@ namespace JALVORO.Engine.SyncWorker
             foreach (var ch in list)
             {
                 var cmd = new SqlCommand("UPDATE Changes SET State=@State WHERE ID=@Id");
-                cmd.Parameters.Add(new SqlParameterData("@State", System.Data.DbType.Int16, (object)(short)(ch.State + 10)));
+                cmd.Parameters.Add(new SqlParameterData("@State", System.Data.DbType.Int16, (object)(short)(ch.State + 30)));
                 cmd.Parameters.Add(new SqlParameterData("@Id", System.Data.DbType.Int32, ch.Id));
                 trans.ExecuteCommand(cmd);
             }
