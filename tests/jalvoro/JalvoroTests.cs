@@ -345,6 +345,8 @@ public class JalvoroEngineTests : JalvoroTestBase
 
 		Assert.DoesNotContain(status, p => p?.StartsWith("SyncApplyChanges: Task 19 fehlgeschlagen") == true);
 		Assert.Equal("nach den Objektstatus", Scalar("SELECT INFO FROM ANWENDER WHERE NAME='JVDEV'"));
+		// the object states' file is large enough to make task 17 of a later test zip the device's files
+		foreach (var file in DeviceFiles("JVDEV", "*.xml")) File.Delete(file);
 	}
 
 	[Fact]
