@@ -77,11 +77,11 @@ def same_address(a, b):
 
 
 def when(s):
-    """The request's time (xs:dateTime) as local time; an empty one is the beginning."""
-    m = re.match(r'(\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d)(\.\d+)?(Z|[+-]\d\d:\d\d)?', s or '')
+    """The request's time (xs:dateTime, or xs:date as its midnight) as local time; an empty one is the beginning."""
+    m = re.match(r'(\d{4}-\d\d-\d\d)(T\d\d:\d\d:\d\d)?(\.\d+)?(Z|[+-]\d\d:\d\d)?', s or '')
     if not m:
         return datetime.min
-    t = datetime.fromisoformat(m.group(1) + (m.group(3) or '').replace('Z', '+00:00'))
+    t = datetime.fromisoformat(m.group(1) + (m.group(2) or 'T00:00:00') + (m.group(4) or '').replace('Z', '+00:00'))
     return t.astimezone().replace(tzinfo=None) if t.tzinfo else t
 
 

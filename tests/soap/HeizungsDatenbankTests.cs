@@ -190,6 +190,34 @@ public class HeizungsDatenbankTests
 	}
 
 	[Fact]
+	public async Task TheFirmIsNamedAndTheResidentChosenFromTheDatabaseInTheAddressCheckIsWrittenAndLinked()
+	{
+		// Someone else entered who disposes of 3000-0101 (the location is ours): the address check opens.
+		service.Put("noe.anlagendatenbank.net", "anlagen/3000-0101.xml", "<eintrag><anlage><kehrgebiet>611</kehrgebiet><anlagennummer>3000-0101</anlagennummer><brennstoff>gasfoermig</brennstoff><status>1</status>" +
+			"<standort><plz>3100</plz><ort>St. Poelten</ort><strasse>Rathausplatz</strasse><hausnummer>1</hausnummer><verfuegungsberechtigter><vorname>Maria</vorname><nachname>Lang</nachname>" +
+			"<plz>3100</plz><ort>St. Poelten</ort><strasse>Linzer Strasse</strasse><hausnummer>12b</hausnummer><aktualisierung><name>Gemeinde</name><rolle>Behoerde</rolle>" +
+			"<zeitpunkt>2026-01-02T10:00:00</zeitpunkt></aktualisierung></verfuegungsberechtigter></standort></anlage></eintrag>");
+		var data = Data(TypSOLRITO.Niederoesterreich);
+		// the firm's name and address from its access data (the MIS header, the data sheets' remarks)
+		var zugang = (RalbeDor.Zugangsdaten)typeof(SolritoGizmo).GetProperty("CurrentlyConnected", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Client(data));
+		Assert.StartsWith("MIS;611;Rauchfangkehrer Mitte;", HclItalien.CreateHeader(zugang));
+		Assert.Equal("Rathausplatz 2", zugang.Adresse);
+
+		// The dialog comes up on the thread the sync's awaits reach it on: no context of that thread may take the rest of the sync.
+		WindowsFormsSynchronizationContext.AutoInstall = false;
+		var sync = Sync(data, data.KesselListe(data.GisCheckState).Single(k => k.Anlnr == "3000-0101"));
+		Form dialog;
+		while ((dialog = Application.OpenForms.OfType<FormAdressCheck>().FirstOrDefault(f => f.Visible)) == null && !sync.IsCompleted)
+			await Task.Delay(100);
+		dialog?.Invoke(new Action(() => ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick()));  // "Adresse ist korrekt" (database)
+		await sync;
+		WindowsFormsSynchronizationContext.AutoInstall = true;
+
+		Assert.Equal("Lang 12 b", Stored("SELECT P.NAME1 || ' ' || P.HNR || ' ' || P.HNRTXT FROM FEUERSTAETTE F JOIN OBJEKT O ON O.NUMMER=F.OBJEKT " +
+			"JOIN PERSON P ON P.ID=O.BEWOHNER WHERE F.ANLNR=@Anlnr", "3000-0101"));
+	}
+
+	[Fact]
 	public async Task ARecordTheServiceRejectsShowsItsErrorText()
 	{
 		var messages = new List<string>();

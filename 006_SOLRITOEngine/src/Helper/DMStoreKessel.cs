@@ -256,7 +256,7 @@ namespace SOLRITO.Engine.Helper
                 command = new SqlCommand("UPDATE Objekt SET Bewohner=@Personid, Jahr=@Jahr WHERE Nummer=@Objekt");
                 command.Parameters.Add(new SqlParameterData("@Personid", System.Data.DbType.Int32, id));
                 command.Parameters.Add(new SqlParameterData("@Objekt", System.Data.DbType.String, d.Objekt));
-                command.Parameters.Add(new SqlParameterData("@Jahr", System.Data.DbType.Int32, DateTime.Today.Year));
+                command.Parameters.Add(new SqlParameterData("@Jahr", System.Data.DbType.Int32, 0, DateTime.Today.Year));
 
                 trans.ExecuteCommand(command, false);
             }

@@ -137,6 +137,9 @@ namespace SOLRITO.Engine.Helper
             personWc.Name2 = personSolrito.firma;
             personWc.Strasse = personSolrito.strasse;
             personWc.Hausnr = personSolrito.hausnummer;
+            personSolrito.hausnummer.Str2NrUnit(out int? nr, out string unit);
+            personWc.Hnr = (short?)nr;
+            personWc.Hnrtxt = unit;
             personWc.Plz = personSolrito.plz;
             personWc.Ort = personSolrito.ort;
             // Updated makes the save routines write this person as a new address.
