@@ -305,11 +305,12 @@ namespace MAILEngine
                 // An existing file of the same name in the target is replaced; a PDF that already
                 // lies in the target (sent again) stays. gesendet is set only after the move
                 // succeeds. On failure the error is logged and false is returned.
-                if (Path.GetFullPath(Path.Combine(outputPfad, FileInfo.Name)) != FileInfo.FullName)
+                var target = Path.Combine(outputPfad, FileInfo.Name);
+                if (Path.GetFullPath(target) != FileInfo.FullName)
                 {
-                    if (File.Exists(Path.Combine(outputPfad, FileInfo.Name)))
-                        File.Delete(Path.Combine(outputPfad, FileInfo.Name));
-                    FileInfo.MoveTo(Path.Combine(outputPfad, FileInfo.Name));
+                    if (File.Exists(target))
+                        File.Delete(target);
+                    FileInfo.MoveTo(target);
                 }
                 gesendet = true;
 
