@@ -166,12 +166,16 @@ public class EibTransferTests : IDisposable
 		data.SendImmediately = true;
 		void Settings(string user, string password)
 		{
+			// The window may not leave its context on the test thread: under Mono the portal call waits for a completion
+			// posted to it, while that thread is blocked in the call.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			using var form = (Form)view.CreateView(ctrl, ControllerEib.SETTINGS);
 			form.Show();
 			((ComboBox)form.Controls.Find("cbFirma", true)[0]).SelectedItem = "71";
 			form.Controls.Find("tbAt1", true)[0].Text = user;
 			form.Controls.Find("tbAt2", true)[0].Text = password;
 			((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
+			WindowsFormsSynchronizationContext.AutoInstall = true;
 		}
 
 		Settings("erbuser", "falsch");
