@@ -627,6 +627,8 @@ namespace INK.View
 			// Filtering by invoice number is offered only together with a single year.
 			edJahr.Enabled = rbJahr.Checked;
 			cbRechnr.Enabled = rbJahr.Checked;
+			if (!rbJahr.Checked) cbRechnr.Checked = false;
+			paRechnr.Visible = cbRechnr.Checked;
 		}
 
 		protected override void Dispose(bool disposing)
