@@ -14,8 +14,8 @@ namespace SOLRITO.Engine
         /// </summary>
         public static string[] KesselBez2Type(string kesselBez)
         {
-            // The list is only scanned linearly, so its order matters and not its sorting. Where
-            // one name is a prefix of another, the earlier entry decides the match.
+            // The list is scanned linearly in full, so neither its order nor its sorting matters.
+            // Where one name is a prefix of another, the longest matching entry decides the match.
             string[] herstellerBe= {
                 "2G Energy",
                 "A B K",
@@ -618,17 +618,19 @@ namespace SOLRITO.Engine
             string[] res = new string[2];
             foreach (string name in herstellerBe) 
             {
-                // The first entry in array order whose text is a prefix wins, so a shorter name
-                // listed before a longer one with the same start takes precedence. For example,
-                // "Bosch" is tried before "Bosch (A)". The test compares characters, not whole
+                // The longest entry whose text is a prefix wins, so a longer name takes
+                // precedence over a shorter one with the same start. For example,
+                // "Bosch (A)" wins over "Bosch". The test compares characters, not whole
                 // words, and ignores case under the invariant culture. A null kesselBez throws
                 // here.
-                if (kesselBez.StartsWith(name, StringComparison.InvariantCultureIgnoreCase))
+                if (kesselBez.StartsWith(name, StringComparison.InvariantCultureIgnoreCase)
+                    && (res[0] == null || name.Length > res[0].Length))
                     {
                     
                     // The manufacturer is returned in the list's spelling, not the input's casing.
                     // For example, "vaillant ecoTEC" yields "Vaillant".
                     res[0] = name;
+                    res[1] = null;
                     // The character right after the manufacturer name is skipped as the separator.
                     // The type is only taken if at least one more character follows it. Otherwise
                     // res[1] stays null rather than "", unlike the no-match path.
@@ -639,11 +641,12 @@ namespace SOLRITO.Engine
                         // extra spaces around the type.
                         res[1] = kesselBez.Substring(name.Length + 1).Trim();
                     }
-                    return res;
 
                 }
 
             }
+            if (res[0] != null)
+                return res;
             // No prefix matched; this also covers an empty designation, which gives two empty
             // strings.
             res[0] = kesselBez;
