@@ -15,8 +15,8 @@ using System.Xml.Serialization;
 namespace SOLRITO.Engine;
 
 /// <summary>
-/// Salzburg client for API 2.0 with Digest authentication. The service client is built once in the
-/// constructor; Connect only sets its credentials.
+/// Salzburg client for API 2.0 with Digest authentication. The service client is built in the
+/// constructor and rebuilt by Connect when the district changes; Connect then sets its credentials.
 /// </summary>
 public class HclSbg : IHclGizmo
 {
@@ -24,7 +24,7 @@ public class HclSbg : IHclGizmo
     private Zugangsdaten currentlyConnected;
     private readonly string debugPath;
     private int cnt;
-    private readonly HeizungsDatenbankApiRfkPortTypeClient solritoClient;
+    private HeizungsDatenbankApiRfkPortTypeClient solritoClient;
     private readonly clientType versionInfo;
     private SolritoClients.SolritoBase.DebugModeType debugMode = SolritoClients.SolritoBase.DebugModeType.Off;
 
@@ -70,7 +70,12 @@ public class HclSbg : IHclGizmo
             {
                 return currentlyConnected;
             }
-            solritoClient?.Close();
+            if (solritoClient != null)
+            {
+                var endpoint = solritoClient.Endpoint;
+                solritoClient.Close();
+                solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(endpoint.Binding, endpoint.Address);
+            }
         }
 
         if (solritoClient == null)
@@ -188,7 +193,7 @@ public class HclSbg : IHclGizmo
         {
             return null;
         }
-        if (!result.anlage.Any())
+        if (result.anlage == null || !result.anlage.Any())
         {
             return null;
         }
