@@ -27,7 +27,7 @@ public class HclStmk : IHclGizmo, IHcl, IDisposable
     private Zugangsdaten currentlyConnected;
     private readonly string debugPath;
     private int cnt;
-    private readonly HeizungsDatenbankApiRfkPortTypeClient solritoClient;
+    private HeizungsDatenbankApiRfkPortTypeClient solritoClient;
     private readonly clientType versionInfo;
     private DebugModeType debugMode;
 
@@ -81,7 +81,13 @@ public class HclStmk : IHclGizmo, IHcl, IDisposable
                 return currentlyConnected;
             }
 
-            solritoClient?.Close();
+            if (solritoClient != null)
+            {
+                var binding = solritoClient.Endpoint.Binding;
+                var address = solritoClient.Endpoint.Address;
+                solritoClient.Close();
+                solritoClient = new HeizungsDatenbankApiRfkPortTypeClient(binding, address);
+            }
         }
 
         // Returns null and leaves currentlyConnected as it was when the client or its credentials
@@ -228,7 +234,7 @@ public class HclStmk : IHclGizmo, IHcl, IDisposable
         // back, only the first is returned.
         if (respo == null) { return null; }
         if (!respo.success) { return null; }
-        if (!respo.anlage.Any()) { return null; }
+        if (respo.anlage == null || !respo.anlage.Any()) { return null; }
         return respo.anlage.First();
     }
 
