@@ -309,7 +309,9 @@ namespace SOLRITO.Engine.ServiceRefSbg
     {
       if (string.IsNullOrEmpty(verbrauch))
         return;
-      // A value without any letter, such as "1500", is never assigned.
+      // A value without any letter, such as "1500", is read as a whole.
+      if (!verbrauch.Any(char.IsLetter))
+        brennstoff.verbrauch = new einheit_string() { Value = decimal.Parse(verbrauch), einheit = ConvertEinheit(brennstoff.brennstoff) };
       for (int i = 0; i < verbrauch.Length; i++)
       {
         // The unit comes from the mapped fuel, not from the text, so "1500kg" for heating oil is
@@ -582,7 +584,7 @@ namespace SOLRITO.Engine.ServiceRefSbg
 
     /// <summary>
     /// Each code is followed by ";", for example "EG;OH;". A sonstiges entry writes the free text
-    /// instead of "SO", and an empty entry if that text is null.
+    /// instead of "SO", and "SO" if that text is null or empty.
     /// </summary>
     public static string? ConvertBrennstoffliste(energietraegerType[]? brennstoffliste, string? sonstigerBrennstoff)
     {
@@ -622,7 +624,7 @@ namespace SOLRITO.Engine.ServiceRefSbg
             sb.Append("FL;");
             break;
           case energietraegerType.sonstiges:
-            sb.Append(sonstigerBrennstoff + ";");
+            sb.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";");
             break;
         }
       }
