@@ -486,12 +486,12 @@ public class SolritoStmk : SolritoGizmo
             d.Notiz = ad.bemerkungen.bemerkungen;
         }
 
-        if (ad.brennergetrennt && !string.IsNullOrWhiteSpace(ad.brenner.fabrikat))
+        if (ad.brennergetrennt)
         {
             if (!string.IsNullOrWhiteSpace(ad.brenner.fabrikat))
             {
                 var x1 = ConvKesselType.KesselBez2Type(ad.brenner.fabrikat);
-                d.Brennerhersteller = ad.brenner.fabrikat;
+                d.Brennerhersteller = x1[0];
                 d.V_type = x1[1];
             }
             d.Brennertyp = SolritoConvertStmk.ConvertBrennerTyp(ad.brenner.art);
