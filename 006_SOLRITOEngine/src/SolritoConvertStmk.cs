@@ -268,13 +268,15 @@ namespace SOLRITO.Engine
 		{
 			if( string.IsNullOrEmpty(verbrauch) )
 				return;
+			// Text with no letter, such as "1200", is read as a whole.
+			if( !verbrauch.Any(Char.IsLetter) )
+				brennstoff.verbrauch = new ServiceRefStmk.einheit_string() { Value = decimal.Parse(verbrauch), einheit = ConvertEinheit(brennstoff.brennstoff) };
 			// The loop does not stop at the first letter, so each later letter parses a longer
 			// prefix; "1200kg" first parses "1200", then tries "1200k", which throws. That
 			// exception reaches the caller, where it is swallowed, and the value already set is
 			// kept.
 			for( int i = 0; i < verbrauch.Length; i++ )
 			{
-				// Text with no letter, such as "1200", leaves verbrauch unset.
 				if( Char.IsLetter(verbrauch[i]) )
 				{
 					brennstoff.verbrauch = new ServiceRefStmk.einheit_string()
@@ -565,11 +567,13 @@ namespace SOLRITO.Engine
 		/// <summary>
 		/// Each code is followed by ";", a trailing one included, which the splitting in the
 		/// forward method drops. Sonstiges writes the free text once for each sonstiges entry, and
-		/// a null text gives a lone ";".
+		/// "SO" if that text is null or empty.
 		/// </summary>
 		public static string ConvertBrennstoffliste(ServiceRefStmk.energietraegerType[] brennstoffliste, string sonstigerBrennstoff)
 		{
 			StringBuilder sb = new StringBuilder();
+			if( brennstoffliste == null )
+				return sb.ToString();
 			foreach( ServiceRefStmk.energietraegerType typ in brennstoffliste )
 			{
 				switch( typ )
@@ -602,7 +606,7 @@ namespace SOLRITO.Engine
 						sb.Append("FL;");
 						break;
 					case ServiceRefStmk.energietraegerType.sonstiges:
-						sb.Append(sonstigerBrennstoff + ";");
+						sb.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";");
 						break;
 				}
 			}
@@ -650,10 +654,12 @@ namespace SOLRITO.Engine
 
 		/// <summary>
 		/// Returns only the code of the first recognised fuel; an empty list, or one with only
-		/// unknown values, gives "SO".
+		/// unknown values, gives "SO", no list gives null.
 		/// </summary>
 		public static string ConvertBrennstoffTyp(ServiceRefStmk.energietraegerType[] brennstoffliste)
 		{
+			if( brennstoffliste == null )
+				return null;
 			foreach( ServiceRefStmk.energietraegerType typx in brennstoffliste )
 			{
 				switch( typx )
