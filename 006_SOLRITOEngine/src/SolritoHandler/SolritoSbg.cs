@@ -545,7 +545,7 @@ namespace SOLRITO.Engine.SolritoHandler
                 d.Notiz = valType.bemerkungen.bemerkungen;
 
             //Brenner
-            if (valType.brennergetrennt && !string.IsNullOrWhiteSpace(valType.brenner.fabrikat))
+            if (valType.brennergetrennt)
             {
                 if (!string.IsNullOrWhiteSpace(valType.brenner.fabrikat))
                 {
