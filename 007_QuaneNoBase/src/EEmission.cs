@@ -64,11 +64,13 @@ using LorleVel;
 				 /// </summary>
 				 public override void SetValue(string paramName, object value) {
             // Quoted form "\"#name\"": the quote and "#" are cut from the front and the closing
-            // quote from the end, e.g. "\"#Abc\"" gives "Abc". This branch does not return and
-            // does not write Stringfeld back; since the name starts with a quote, the "#" test
-            // below does not match, so it falls through to base.SetValue with the quoted name.
-            if (paramName.StartsWith("\"#") && paramName.EndsWith("\""))
+            // quote from the end, e.g. "\"#Abc\"" gives "Abc". Like the unquoted form below, the
+            // rebuilt text is written back to Stringfeld and the method returns.
+            if (paramName.StartsWith("\"#") && paramName.EndsWith("\"")) {
              FieldHandler.SetValue( paramName.Substring(2, paramName.Length-3), value==null?(string)null:value.ToString()) ;
+                base.SetValue("Stringfeld", FieldHandler.StringFeld);
+                return;
+            }
             // Unquoted "#name": the field is set in the handler and the rebuilt text is written to
             // Stringfeld through base.SetValue so that the change is tracked and saved. Values are
             // stored as text; null stays null.
