@@ -101,8 +101,7 @@ namespace QuaneNo.Base {
         // Sub-field values are stored as text. Null stays null instead of becoming an empty
         // string.
         FieldHandler.SetValue(paramName.Substring(2, paramName.Length - 3), value != null ? value.ToString() : null);
-      }
-      if (paramName.StartsWith("#")) {
+      } else if (paramName.StartsWith("#")) {
         FieldHandler.SetValue(paramName.Substring(1), value != null ? value.ToString() : null);
       } else if (paramName == "Stringfeld") {
         base.InternalSetValue(paramName, propInfo, FieldHandler.MergeValue(GetValue(paramName), value));
