@@ -165,9 +165,10 @@ public partial class ETerminerledigt : RecordId, IStringFeldRecord, IRecChangeIn
         if (paramName.StartsWith("\"#") && paramName.EndsWith("\""))
         {
             FieldHandler.SetValue(paramName.Substring(2, paramName.Length - 3), value?.ToString());
+            return;
         }
-        // A quoted name also starts with a quote, not "#", so it falls through to the plain-name
-        // branches after being set above.
+        // A quoted name also starts with a quote, not "#", so it is fully handled above and
+        // never reaches the plain-name branches.
         if (paramName.StartsWith("#"))
         {
             FieldHandler.SetValue(paramName.Substring(1), value?.ToString());
