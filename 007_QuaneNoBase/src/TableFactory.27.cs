@@ -399,9 +399,9 @@ public partial class TableFactory
 							" +
                 "ID=@Id, TITELNAME=@Titelname, NAME1=@Name1, NAME2=@Name2, NAME3=@Name3, VORNAME=@Vorname, TITEL=@Titel, ANREDE=@Anrede, ADRESSEID=@Adresseid, TEL1=@Tel1, TEL2=@Tel2, TEL3=@Tel3, EMAIL=@Email, EMAIL2=@Email2, EMAILPERMISSION=@Emailpermission, SMSINDEX=@Smsindex, FAX=@Fax, STRASSE=@Strasse, HNR=@Hnr, HNRTXT=@Hnrtxt, HAUSNR=@Hausnr, ANSCHRIFT=@Anschrift, ORTID=@Ortid, PLZ=@Plz, ORT=@Ort, STAAT=@Staat, BEZIRK=@Bezirk, VORWAHL=@Vorwahl, ORTKENNZIFFER=@Ortkennziffer, STRASSENKENNZIFFER=@Strassenkennziffer, GEMEINDENR=@Gemeindenr" +
                 @"
-							WHERE ",
+							WHERE " + "ID=@Id",
             SqlDelete =
-                @"DELETE FROM " + "PERSONENDATEN" + @" WHERE ",
+                @"DELETE FROM " + "PERSONENDATEN" + @" WHERE " + "ID=@Id",
             AutoGenerateChangeSql = true,
             Parameters =
             {
