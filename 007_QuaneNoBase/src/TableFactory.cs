@@ -85,7 +85,7 @@ public partial class TableFactory
 			{
 				new RecordProperty("ID", "integer", 4, "W$ID", true, false, false, null),
 				new RecordProperty("OBJEKT", "varchar", 10, "W$OBJNR", false, true, false, null),
-				new RecordProperty("DATUM", "varchar", 80, "W$DATUM_NOW", false, true, false, null),
+				new RecordProperty("DATUM", "timestamp", 8, "W$DATUM_NOW", false, true, false, null),
 				new RecordProperty("BLOBTYP", "integer", 4, "", false, false, false, null),
 				new RecordProperty("NAME", "varchar", 255, "", false, true, false, null),
 				new RecordProperty("EXTENSION", "varchar", 10, "W$EXTENSION", false, true, false, null),
