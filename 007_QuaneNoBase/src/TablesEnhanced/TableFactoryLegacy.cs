@@ -47,15 +47,15 @@ public class TableFactoryLegacy
         {
         case "ORT":
             table.TableId = 54; //ID
-            // These four tables get column removal only on mobile copies; the listed ones below
-            // always go through ConvertDsTable.
+            // ORT, ADRESSE and ADRESSBUCH get column removal only on mobile copies; PARTEI and the
+            // listed ones below always go through ConvertDsTable.
             return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
         case "ADRESSE":
             table.TableId = 2; //ID
             return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
         case "PARTEI":
             table.TableId = 56; //ID
-            return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
+            return ConvertDsTable(dbVersion, table);
         case "ADRESSBUCH":
              table.TableId = 1;//ID
             return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
