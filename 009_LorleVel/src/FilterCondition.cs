@@ -6,12 +6,12 @@ namespace LorleVel
     {
 
         /// <summary>
-        /// Every sign is tried and the last one found wins, so "a!=b" ends as "=" with Name "a!".
+        /// Every sign is tried and the last one found wins, so "a!=b" ends as "!=" with Name "a".
         /// The order of signs matters. Without any sign, Name, Sign and Value stay null.
         /// </summary>
         public FilterCondition(string filter)
         {
-            string[] signs = { "!=", ">", "<", "=", "~", "&=" };
+            string[] signs = { ">", "<", "=", "~", "&=", "!=" };
 
             foreach (string sign in signs)
             {
