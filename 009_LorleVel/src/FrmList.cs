@@ -68,6 +68,8 @@ public class FrmList
     {
 		foreach (FrmInfo info in Formulars)
 		{
+			if (info.FileNames == null)
+				continue;
 			for (int i = 0; i < info.FileNames.Count; i++)
 			{
 				// The stored name is used as a search pattern and only the first hit is taken. On
