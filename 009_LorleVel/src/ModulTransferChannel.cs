@@ -29,7 +29,7 @@ namespace LorleVel
         #endregion
 
         // Observer-Übersicht
-        private static List<IObserver> observers;
+        private static List<IObserver> observers = new List<IObserver>();
         private readonly string applicationName;
         private readonly string clientName;
         private bool canceled;
@@ -58,9 +58,8 @@ namespace LorleVel
 
         public ModulTransferChannel(ControllerBase cont, string appName, string clName) : base(cont)
         {
-            // The observer list is static, so every new channel replaces the list for all channels
-            // and drops observers already registered on any instance.
-            observers = new List<IObserver>();
+            // The observer list is static and shared by all channels; a new channel keeps the
+            // observers already registered on any instance.
             applicationName = appName;
             clientName = clName;
 
