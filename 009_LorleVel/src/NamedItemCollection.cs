@@ -77,14 +77,15 @@ namespace LorleVel
         }
 
         /// <summary>
-        /// Caches the last hit. Add, Remove and Clear do not reset this cache, so a replaced or
-        /// removed item can still be returned for the last name.
+        /// Caches the last hit. The cached item is returned only while it is still the current
+        /// item stored for the last name.
         /// </summary>
         public T GetItemByName(string name)
         {
             var sName = GetItemName(name);
 
-            if (sName == lastName && lastItem != null)
+            if (sName == lastName && lastItem != null
+                && itemsDict.TryGetValue(sName, out T cached) && EqualityComparer<T>.Default.Equals(cached, lastItem))
                 return lastItem;
 
             T item;
