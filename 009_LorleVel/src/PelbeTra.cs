@@ -570,9 +570,9 @@ namespace LorleVel
             }
 
             var sb = new StringBuilder(str);
-            // The bound uses the original length, so no trailing space is added after the last
+            // The bound uses the current length, so no trailing space is added after the last
             // full group.
-            for (var i = groupLength; i < str.Length; i += groupLength + 1)
+            for (var i = groupLength; i < sb.Length; i += groupLength + 1)
             {
                 sb.Insert(i, " ");
             }
@@ -1444,9 +1444,12 @@ namespace LorleVel
                         }
 
                         // Only the first occurrence of the next pattern char is tried, with no
-                        // backtracking. If it is absent, IndexOf returns -1, and the next literal
-                        // compare then reads from index -1.
+                        // backtracking. If it is absent, the text does not match.
                         j = str.IndexOf(pattern[i + 1], j);
+                        if (j < 0)
+                        {
+                            return false;
+                        }
                         break;
                     case '_':
                         j++;
