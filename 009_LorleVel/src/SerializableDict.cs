@@ -18,12 +18,15 @@ namespace LorleVel
 
         /// <summary>
         /// Reads elements with Name, Value and optional TypeName attributes. The cast of the key
-        /// only works for string keys. An element without Name is never read past.
+        /// only works for string keys. An element without Name is skipped.
         /// </summary>
         public void ReadXml(XmlReader reader)
         {
             if (reader.IsEmptyElement)
+            {
+                reader.Read();
                 return;
+            }
 
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)
@@ -48,9 +51,10 @@ namespace LorleVel
                     else
                     this.Add((TKey)sKey, (TValue)sValue);
                 
-                    reader.Read();
                 }
+                reader.Read();
             }
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
