@@ -52,8 +52,10 @@ public class SqlMethodParser
 
         int firstOpen = input.IndexOf("(", StringComparison.Ordinal);
         int firstClose = input.IndexOf(")", StringComparison.Ordinal);
-        int secondOpen = input.IndexOf("(", firstClose, StringComparison.Ordinal);
-        int secondClose = input.IndexOf(")", secondOpen, StringComparison.Ordinal);
+        int secondOpen = firstClose >= 0 ? input.IndexOf("(", firstClose, StringComparison.Ordinal) : -1;
+        int secondClose = secondOpen >= 0 ? FindMatchingClose(input, secondOpen) : -1;
+        if (firstOpen < 0 || firstClose < 0 || secondOpen < 0 || secondClose < 0)
+            return (input, new List<string>(), "", new List<string>(), "");
         string before = input.Substring(0, firstOpen);
         string first = input.Substring(firstOpen + 1, firstClose - firstOpen - 1).Trim();
         string middle = firstClose >= 0 ? input.Substring(firstClose + 1, secondOpen - firstClose - 1) : "";
@@ -79,6 +81,17 @@ public class SqlMethodParser
         string valueList = string.Join(", ", values);
 
         return $"{before}({paramList}){midle}({valueList}){after}".Trim();
+    }
+
+    private static int FindMatchingClose(string input, int open)
+    {
+        int depth = 0;
+        for (int i = open; i < input.Length; i++)
+        {
+            if (input[i] == '(') depth++;
+            else if (input[i] == ')' && --depth == 0) return i;
+        }
+        return -1;
     }
 
     /// <summary>
