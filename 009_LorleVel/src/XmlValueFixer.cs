@@ -75,15 +75,15 @@ public class XmlValueFixer
     /// <returns>Bereinigte Zeichenkette.</returns>
     private static string CleanValue(string value)
     {
-        // "&" is replaced first so the entities added afterwards are not escaped again. Text that
-        // already holds entities is escaped a second time, so "&lt;" becomes "&amp;lt;".
+        // "&" is replaced first so the entities added afterwards are not escaped again. An "&" that
+        // already starts a valid entity is kept, so "&lt;" stays "&lt;".
         if (string.IsNullOrEmpty(value))
         {
             return value;
         }
 
         // Maskieren von &, <, >, " und evtl. weiteren gefährlichen XML-Zeichen
-        value = value.Replace("&", "&amp;")
+        value = Regex.Replace(value, @"&(?!(?:amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;")
             .Replace("<", "&lt;")
             .Replace(">", "&gt;")
             .Replace("\"", "&quot;");
