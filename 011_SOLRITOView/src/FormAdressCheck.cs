@@ -75,8 +75,8 @@ public partial class FormAdressCheck : FormBase
         lbOrt.Text = personWc.Ort;
         lbAdresse.Text = personWc.Strasse + " " + personWc.Hnr + personWc.Hnrtxt;
 
-        // There is no fallback here: if the local owner is missing, the local Verfueger is set
-        // against the database owner.
+        // If the local owner is missing, the local Verfueger stands against the database owner,
+        // as in the comparison that raised this check.
         personSolrito = data.SyncState.Message == "Eigentümer"
                 ? data.SyncState.GisAdress.eigentuemer
                 : data.SyncState.GisAdress.verfuegungsberechtigter;
@@ -121,7 +121,8 @@ public partial class FormAdressCheck : FormBase
         // only through SyncState.Ok.
         DialogResult = DialogResult.Ignore;
 
-        personSolrito.aktualisierung.rolle = "KEEP";
+        if (personSolrito.aktualisierung != null)
+            personSolrito.aktualisierung.rolle = "KEEP";
         Close();
     }
 
