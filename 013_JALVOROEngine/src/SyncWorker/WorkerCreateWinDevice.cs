@@ -79,8 +79,11 @@ namespace JALVORO.Engine.SyncWorker
         private bool InternalMakeNewClient(DbParams sysLogin)
         {
             deviceParams.Ok = DbConn.ExecuteDbTransaction(CreateDevice, sysLogin);
-            DbConn.ExecuteDbTransaction(CreateUser, sysLogin);
-            DbConn.ExecuteDbTransaction(RegisterUser, sysLogin);
+            if(deviceParams.Ok)
+            {
+                DbConn.ExecuteDbTransaction(CreateUser, sysLogin);
+                DbConn.ExecuteDbTransaction(RegisterUser, sysLogin);
+            }
             if(deviceParams.Ok)
             {
                 Sh?.SendServiceMsg(this, new StatusChangedEventArgs
