@@ -44,7 +44,7 @@ namespace JALVORO.Engine.SyncWorker
 
         /// <summary>
         /// Returns true when nothing is selected. Returns false when record preparation fails or an
-        /// exception is thrown. Otherwise the result of the last build that ran decides it.
+        /// exception is thrown. Otherwise it is true only when every build that ran succeeded.
         /// </summary>
         public bool CreateMobileDbs(Helper.FullSyncParams fullSyncParams)
         {
@@ -86,10 +86,10 @@ namespace JALVORO.Engine.SyncWorker
 
                 //SD-Karten
                 var androidClients = fullSyncParams.SelectedClients.Where(p => p.IsAndroidClient).ToList();
-                // When both kinds of client are selected, this result overwrites the Windows
-                // result, so a failed Windows backup can still end in a success message.
+                // When both kinds of client are selected, this result is combined with the Windows
+                // result, so a failed Windows backup still ends in an error message.
                 if (androidClients.Any())
-                    result = MakeSdf(androidClients);
+                    result = MakeSdf(androidClients) && result;
 
 
                 if (result)
@@ -183,7 +183,7 @@ namespace JALVORO.Engine.SyncWorker
         /// <summary>
         /// Rewrites each client's Typ: 7 becomes 5, 6 becomes 4, and null becomes 5 when a device
         /// key is given, otherwise 4. It then runs PREPARE_MOBILECLIENT for each client in one
-        /// transaction. Only the last command's result is returned.
+        /// transaction. Returns true only when every command succeeded.
         /// </summary>
         bool PrepareFbDatabase(Helper.FullSyncParams fullSyncParams)
         {
@@ -220,7 +220,7 @@ namespace JALVORO.Engine.SyncWorker
                                                    .Replace("@Options", "'" + client.Options?.Replace("'", "''") + "'")
                                                    .Replace("@Mitarbeiter", "NULL")
                                                    .Replace("@Info", "NULL"));
-                    res = tran.ExecuteCommand(cmd);
+                    res = tran.ExecuteCommand(cmd) && res;
 
                     client.Lastsync = DateTime.Now;
                 }
