@@ -37,7 +37,7 @@ internal static class Program
         var insViewGenerator = new ViewGeneratorServiceWn();
         ControllerService insController = new ControllerServer(insBeldadexPlattformAdapter, insViewGenerator);
 
-        const string strBaseUri = "http://www.beldadex.com/files/LiveUpdate/UpdateInfo_JALVORO.xml";
+        const string strBaseUri = "https://www.beldadex.com/files/LiveUpdate/UpdateInfo_JALVORO.xml";
         AutoUpdater.Start(strBaseUri);
 
         //Starte den Rezepturservice nur wenn DB nicht geblockt ist
