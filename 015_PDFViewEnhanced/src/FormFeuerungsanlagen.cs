@@ -22,7 +22,10 @@ namespace PDF.View.Enhanced;
             // 10022 identifies this view when the controller looks up its view model.
             frmModel = controller.GetViewModel(GetViewId()) as VmFeuerungsanlagen;
             if (frmModel == null)
+            {
                 this.Close();
+                return;
+            }
 
             tabControl.SelectedTab = tpUebersicht;
             frmModel.LoadRecord();
@@ -150,6 +153,8 @@ namespace PDF.View.Enhanced;
         private void btnFangNeu_Click(object sender, EventArgs e)
         {
             var typ = this.SwitchToEdit();
+            if (typ == null)
+                return;
             frmModel.Edit(typ);
             LoadEditFields(typ);
         }
@@ -274,10 +279,8 @@ namespace PDF.View.Enhanced;
         {
             if (String.IsNullOrEmpty(bez))
             {
-                // An empty flue number clears the selection here, while an empty fireplace number
-                // selects index 0. The cbFangNr handler then returns early and leaves the flue
-                // fields as they were.
-                cbFangNr.SelectedItem = null;
+                // An empty flue number selects index 0, the "empty" entry, as for the fireplace.
+                cbFangNr.SelectedIndex = 0;
                 return;
             }
 
@@ -448,7 +451,7 @@ namespace PDF.View.Enhanced;
             tabControl.SelectedIndex = 1;
             // With no node selected, the first root node is used.
             var typ = treeView.SelectedNode?.Tag as IExpRec;
-            if (typ == null)
+            if (typ == null && treeView.Nodes.Count > 0)
                 typ = treeView.Nodes[0]?.Tag as IExpRec;
             return typ;
         }
