@@ -101,6 +101,8 @@ namespace PDF.View.Enhanced
 
         private void BtnContinueClick(object sender, EventArgs e)
         {
+            if (!(dgMangelliste.CurrentRow?.DataBoundItem is MangelInhaltListModel))
+                return;
             AddMangel();
             RefreshDescription(frmModel.CurrentMangel);
         }
@@ -130,9 +132,9 @@ namespace PDF.View.Enhanced
             rbStatus5.Checked = rm.Status == 5;
             rbStatus6.Checked = rm.Status == 6;
 
-            // A deadline on or before today is not shown; the checkbox is cleared and the picker
+            // A stored deadline is shown; without one the checkbox is cleared and the picker
             // is reset to today.
-            if (rm.Warndatum.HasValue && rm.Warndatum > DateTime.Now.Date)
+            if (rm.Warndatum.HasValue)
             {
                 cbFrist.Checked = true;
                 dtpFrist.Value = rm.Warndatum.Value;
