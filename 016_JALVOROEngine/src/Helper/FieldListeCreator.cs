@@ -104,7 +104,7 @@ internal static class FieldListeCreator
             case "FLOAT":
                 return System.Data.DbType.Double;
             case "NUMERIC":
-                return System.Data.DbType.Single;
+                return System.Data.DbType.Double;
             case "DECIMAL":
                 return System.Data.DbType.Double;
             case "BLOB":
