@@ -32,6 +32,9 @@ internal class SQLCommanderPlantermin : SQLCommander
             // A record with no change produces no command but still counts as handled.
             case UpdateStates.None:
                 return true;
+            // A desktop delete uses the generic base handling instead of the insert/update procedure.
+            case UpdateStates.Delete when DevInfo.DbLoader.DieserAnwender.IsMobile == false:
+                return base.CreateSQLCommand(updState, data, key, substitutions);
         }
 
         // The stored procedure path is used only for non-mobile clients.
