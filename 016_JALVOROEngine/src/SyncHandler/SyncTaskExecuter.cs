@@ -45,8 +45,7 @@ public class SyncTaskExecuter : SyncBase
                 var si = syncIntervalls.FirstOrDefault(p => p.TaskId == syncTask.TaskId);
                 if (si != null)
                 {
-                    // ResetLastSync stamps midnight, so the interval counts from the start of the
-                    // day.
+                    // ResetLastSync stamps midnight, so the task runs again in the next cycle.
                     si.LastSync = s.SyncState.ResetLastSync ? DateTime.Today : DateTime.Now;
                 }
 
@@ -86,7 +85,7 @@ public class SyncTaskExecuter : SyncBase
 
     protected override bool InternalExecute(SyncTaskExecuter taskExecuter, SyncTask syncTask)
     {
-        // Task 1 sets every interval's LastSync to today, so each interval counts from midnight.
+        // Task 1 sets every interval's LastSync to today, so each task runs in the next cycle.
         if (syncTask.TaskId == 1)
         {
             foreach (var s in syncIntervalls)
@@ -226,9 +225,9 @@ public class SyncTaskExecuter : SyncBase
         // wiederholte Ausführung
         if (si.MinutesIntervall > 0)
         {
-            // Hour 0 covers both a never-set LastSync and one stamped at midnight, so the task
-            // runs again right away.
-            if (si.LastSync.Hour == 0)
+            // A never-set LastSync or a midnight stamp (a reset) runs the task right away; a run
+            // stamped within the first hour of the day waits for its interval.
+            if (si.LastSync.TimeOfDay == TimeSpan.Zero)
             {
                 SyncQueue.Enqueue(new SyncTask(taskId, parameter));
             }
