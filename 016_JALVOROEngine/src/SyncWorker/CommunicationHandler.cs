@@ -171,7 +171,8 @@ namespace JALVORO.Engine.SyncWorker
                       !DevInfo.DbLoader.DieserAnwender.Name.Equals("ANDROIDDEMO"))
                   {
                     rootDir = moduleChannel.GetRootDir();
-                    SetToDemoModus(rootDir.StartsWith("Demo"));
+                    if (rootDir != null)
+                      SetToDemoModus(rootDir.StartsWith("Demo"));
                   }
 
                   var send = true;
@@ -292,7 +293,8 @@ namespace JALVORO.Engine.SyncWorker
       var channel = ModuleFtpChannelMh.NewInstance(Controller);
       channel.Configuration(true);
       rootDir = channel.GetRootDir();
-      SetToDemoModus(rootDir.StartsWith("Demo"));
+      if (rootDir != null)
+        SetToDemoModus(rootDir.StartsWith("Demo"));
       Channels.Add(channel);
       return rootDir;
     }
