@@ -164,9 +164,9 @@ namespace JALVORO.Engine.SyncWorker
 
         private void LoadKehrung(string[] sx, bool istKehrung)
         {
-            // The date filter reads sx[3], so a date command with only three parts throws
-            // IndexOutOfRange.
-            if (sx.Length < 3)
+            // The date filter reads sx[3], so a date command with only three parts does
+            // nothing.
+            if (sx.Length < 3 || (sx.Length < 4 && sx[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase)))
                 return;
 
             string termintyp = istKehrung ? "Termintyp=1" : "Termintyp>1";
