@@ -578,7 +578,6 @@ namespace MeldaVex.FtpService
         /// </summary>
         private List<FileInformation> CheckDownloadedFiles(FileInformation[] files, string destDir)
         {
-            canceled = false;
             var downloadedList = new List<FileInformation>();
 
             foreach (var fi in files)
