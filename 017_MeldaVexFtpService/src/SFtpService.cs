@@ -407,7 +407,7 @@ namespace MeldaVex.FtpService
 				var remotepath = GetRemotePath(remoteDir, fileName);
 
 				DateTime startTime = DateTime.Now; //start upload timer
-				using (var fs = new FileStream(filePath, FileMode.Open))
+				using (var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
 					len = fs.Length;
 					FtpClient?.UploadFile(fs, remotepath, uploaded =>
@@ -512,13 +512,27 @@ namespace MeldaVex.FtpService
 		{
 			try
 			{
+				string backup = null;
 				if(FtpClient.Exists(destination))
 				{
-					//delete file if exists
-					FtpClient.DeleteFile(destination);
+					//keep existing file aside until the rename has succeeded
+					backup = destination + "." + Guid.NewGuid().ToString("N");
+					FtpClient.RenameFile(destination, backup);
 				}
 
-				FtpClient.RenameFile(source, destination);
+				try
+				{
+					FtpClient.RenameFile(source, destination);
+				}
+				catch
+				{
+					if (backup != null)
+						FtpClient.RenameFile(backup, destination);
+					throw;
+				}
+
+				if (backup != null)
+					FtpClient.DeleteFile(backup);
 				return true;
 			}
 			catch (Exception ex)
