@@ -119,7 +119,7 @@ namespace INK.Engine
         /// </summary>
         public bool HasWarranty(string claimId)
         {
-            EnsureSchema();
+            if (!EnsureSchema()) return false;
             TableDescription tdCheck = new TableDescription("CONSENT_LOG")
             {
                 SqlSelect = "SELECT COUNT(*) FROM CONSENT_LOG",
