@@ -24,7 +24,7 @@ public class DataModulInkStamm : DataModulBase, IInkStamm, IDataModul
         catch (Exception)
         {
             // Any load error leaves the company list empty instead of failing construction;
-            // GetFirma can then throw because the record list may still be null.
+            // GetFirma then returns null because the record list may still be null.
             listezugangsdaten.Clear();
         }
     }
@@ -66,7 +66,7 @@ public class DataModulInkStamm : DataModulBase, IInkStamm, IDataModul
 
     public RecordFirma GetFirma(short firmaNr)
     {
-        return firma!.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung))!;
+        return firma?.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung))!;
     }
 
     public bool StoreFirmaSettings(QuaneNo.Records.RecordFirma firma)
