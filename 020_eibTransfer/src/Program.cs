@@ -29,7 +29,7 @@ namespace eibTransfer
             EIB.View.ViewGeneratorEib viewGenerator = new EIB.View.ViewGeneratorEib();
             EIB.Controller.ControllerEib controller = new EIB.Controller.ControllerEib(pa, viewGenerator);
 
-            AutoUpdaterDotNET.AutoUpdater.Start("http://updates.example/files/LiveUpdate/UpdateInfo_EIB.xml");
+            AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_EIB.xml");
             
             controller.RunApplication();
 
