@@ -40,7 +40,7 @@ namespace PDF.View
 
             while (input.Contains("\n\n")) input = input.Replace("\n\n", "\n");
 
-            return input.Replace("\n", "\r\n");
+            return input.Replace("\r\n", "\n").Replace("\n", "\r\n");
         }
     }
 }
