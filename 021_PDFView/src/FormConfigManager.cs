@@ -56,7 +56,7 @@ namespace PDF.View
         protected override void ControllerOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
         {
             // Both notification ids carry a field name to select. lbUsedField_DoubleClick raises
-            // 714 itself with the list item text.
+            // 714 itself with the field name taken from the list item text.
             if (e.ChangeId == 711 ||
                 e.ChangeId == 714)
             {
@@ -243,6 +243,7 @@ namespace PDF.View
             // The guard stops list selections that are set from code inside AfterSelect or
             // SetStatusText from starting a second, nested selection.
             if (inSelection) return;
+            inSelection = true;
             try
             {
                 if (sender == lbConfigs)
@@ -607,8 +608,10 @@ namespace PDF.View
 
         private void BntUpDownClick(object sender, EventArgs e)
         {
-            // Moves the config selection by one. Going past either end of the list throws.
-            lbConfigs.SelectedIndex += (sender == btnUp ? -1 : 1);
+            // Moves the config selection by one. Going past either end of the list is ignored.
+            int newIndex = lbConfigs.SelectedIndex + (sender == btnUp ? -1 : 1);
+            if (newIndex >= 0 && newIndex < lbConfigs.Items.Count)
+                lbConfigs.SelectedIndex = newIndex;
         }
 
         private void SaveParameterClick(object sender, EventArgs e)
@@ -741,6 +744,9 @@ namespace PDF.View
                     currentTable?.ChangeDefault(cbCategory.Text, currentFieldItem);
                     return;
                 }
+
+                if (currentTable == null)
+                    return;
 
                 ApplyConfig(currentTable, PdfStructureModel.Itemtype.Table);
                 currentTable.TableName = tbTable.Text;
@@ -1024,6 +1030,9 @@ namespace PDF.View
 
         private void menVerwField_Click(object sender, EventArgs e)
         {
+            if (currentFieldItem == null)
+                return;
+
             Cursor = Cursors.WaitCursor;
             currentSelectedXml = null;
             List<string> usedInList = vmConfig.FieldUsedBy(currentFieldItem.TemplateName);
@@ -1235,7 +1244,7 @@ namespace PDF.View
 
         private void lbUsedField_DoubleClick(object sender, EventArgs e)
         {
-            var field = lbUsedField.SelectedItem.ToString();
+            var field = GetTempfieldName(lbUsedField.SelectedItem.ToString());
             Ctrl.HandleAction(714, field);
         }
 
@@ -1243,6 +1252,9 @@ namespace PDF.View
         {
             // Renames the form field inside the template file from the name shown in the preview
             // to the edited text. This requires a field to have been shown in the preview first.
+            if (currentPdfField == null)
+                return;
+
             PdfHelper.ChangeFieldName(vmConfig.Parser.Doc.TemplateFilename,
                                       currentPdfField.TemplateName, tbPdfFieldName.Text);
         }
