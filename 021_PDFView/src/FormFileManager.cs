@@ -269,6 +269,7 @@ namespace PDF.View
 
             this.btnEdit.Text = "Erstellen";
             this.btnSaveAs.Enabled = false;
+            this.btnCreateFrmFromPdf.Enabled = false;
         }
 
         private void LbPdfDoubleClick(object sender, EventArgs e)
