@@ -126,6 +126,7 @@ namespace PDF.View {
                 parserDestDir = Path.Combine(parentFullName, parserDestDir);
 
               pdfFrmModel.SwitchDataModul(showFile);
+              cts = new CancellationTokenSource();
               FillPdf(showFile,
                            new ParserDestination(
                              parserDestDir),
@@ -144,10 +145,13 @@ namespace PDF.View {
           // selects the template and fills only Objekt.
           if (parameter[0] == "1" && parameter.Length > 2) {
             var itemNr = lbPdfs.FindString(parameter[1]);
+            if (itemNr < 0)
+              return;
             lbPdfs.SetSelected(itemNr, true);
             var indexOfView = masterParameterList.IndexOf("OBJEKT");
 
-            gridviews[indexOfView].DataSource = pdfFrmModel.Objekt(parameter[2], null, null);
+            if (indexOfView >= 0)
+              gridviews[indexOfView].DataSource = pdfFrmModel.Objekt(parameter[2], null, null);
             
             if (lbPdfs.SelectedItem is not FileInfo selPdfFileInfo)
                 return;
@@ -269,9 +273,11 @@ namespace PDF.View {
     }
 
     private void BtnSucheClick(object sender, EventArgs e) {
-      // Precondition: "OBJEKT" must be in the parameter list. The search grid is the one at
-      // OBJEKT's position.
+      // The search grid is the one at OBJEKT's position; without OBJEKT there is nothing to
+      // search.
       var i = masterParameterList.IndexOf("OBJEKT");
+      if (i < 0)
+        return;
       gridviews[i].DataSource = pdfFrmModel.Objekt(tbNummer.Text, tbName.Text, tbStrasse.Text);
       HideRows(gridviews[i]);
     }
@@ -312,13 +318,13 @@ namespace PDF.View {
           parserDestination.SuspendLayout();
           pdfFrmModel.SetFrmView(parserDestination);
           var pInfo=pdfFrmModel.FillPdf(showFrm, parserDestination, dataBoundItem, null);
-          if (pInfo.Success == ParserSucess.IsFormular) {
+          if (pInfo?.Success == ParserSucess.IsFormular) {
             parserDestination.Show();
-          } else if (pInfo.Success == ParserSucess.DatabaseError)
+          } else if (pInfo?.Success == ParserSucess.DatabaseError)
             MessageBox.Show("Kein Datensatz vorhanden.\nFormular konnte nicht erstellt werden!" + pInfo.ErrorInfo, @"Fehler", MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
           else
-            MessageBox.Show("Fehler bei Erstellung des Formulars. Details:\n" + pInfo.ErrorInfo, @"Fehler", MessageBoxButtons.OK,
+            MessageBox.Show("Fehler bei Erstellung des Formulars. Details:\n" + pInfo?.ErrorInfo, @"Fehler", MessageBoxButtons.OK,
                                                                   MessageBoxIcon.Warning);
           parserDestination.ResumeLayout();
         } else {
@@ -348,6 +354,7 @@ namespace PDF.View {
                              };
          
       var progressFormTask = customMessage.ShowDialogAsync(); 
+      try {
       await Task.Run(() => {
         var progress = new ProgressHandler(ct, customMessage.Message);
         
@@ -360,6 +367,10 @@ namespace PDF.View {
         
       }, ct);
       
+      } catch (OperationCanceledException) {
+      } catch (Exception ex) {
+        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+      }
       // Errors logged during the fill decide between the plain success message and the "created
       // with errors" message.
       string fillingmsg=SingletonProvider<BellaNex>.Instance.GetErrorsAsString();
@@ -678,11 +689,16 @@ namespace PDF.View {
       };
          
       var progressFormTask = pdblobs.ShowDialogAsync(); 
+      try {
       await Task.Run(() => {
         var progress = new ProgressHandler(ct, pdblobs.Message);
         progress.CheckProgress(pdfFrmModel.WriteBlobs( progress));
       }, ct);
       
+      } catch (OperationCanceledException) {
+      } catch (Exception ex) {
+        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+      }
       SingletonProvider<BellaNex>.Instance.GetErrorsAsString();
       pdblobs.CancelBtn.Visible = false;
       pdblobs.FinishBtn.Visible = true;
