@@ -863,7 +863,7 @@ namespace PDF.View
             try
             {
                 GetsEdited(sender, e);
-                if (_afterSelect)
+                if (!_afterSelect)
                 {
                     ((TextBox)GetExtraChild("tbSonstige")).Visible = ((CheckBox)sender).Checked;
                     ((TextBox)GetExtraChild("tbSonstigeTag")).Visible = ((CheckBox)sender).Checked;
@@ -1238,13 +1238,15 @@ namespace PDF.View
                 fft.Editable = ((CheckBox)GetExtraChild("cbComboEditable")).Checked;
                 fft.Searchable = ((CheckBox)GetExtraChild("cbSearchable")).Checked;
 
+                fft.Values?.Items.Clear();
+
                 foreach (var obj in ((ListBox)GetExtraChild("lbCbValues")).Items)
                 {
                     var item = obj as PropertyItem;
                     if (item != null)
                     {
-                        // Combobox values are added to the existing list without clearing it
-                        // first, unlike the radio values below.
+                        // Combobox values are rebuilt from the list box after clearing, like the
+                        // radio values below.
                         fft.Values?.Add(item.Key, item.Value);
                     }
                 }
@@ -1485,6 +1487,16 @@ namespace PDF.View
             return tvFrmFields.GetNodeAt(clientPoint) as FrmTreeNode;
         }
 
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (var p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
+        }
+
         /// <summary>
         /// Gedrückte Maus "fallen" lassen
         /// </summary>
@@ -1494,7 +1506,7 @@ namespace PDF.View
         {
             var targetNode = GetTargetNode(e);
 
-            if (_draggedNode == null || targetNode == null || _draggedNode.Equals(targetNode))
+            if (_draggedNode == null || targetNode == null || _draggedNode.Equals(targetNode) || IsDescendantOf(targetNode, _draggedNode))
                 return;
 
             // wechseln der Nodes
