@@ -267,7 +267,7 @@ namespace PDF.View
             Rect.Location = new Point(Math.Max(Math.Min(RectStartPoint.X, tempEndPoint.X), 0), Math.Max(Math.Min(RectStartPoint.Y, tempEndPoint.Y), 0));
             // Width and height are capped so the rectangle ends at least one pixel inside the
             // picture box. This keeps the scaled crop within the bitmap bounds checked in MouseUp.
-            Rect.Size = new Size(Math.Min(Math.Abs(Rect.Location.X - Math.Max(tempEndPoint.X, RectStartPoint.X)), this.pbLogo.Width - Rect.Location.X - 1), Math.Min(Math.Abs(Rect.Location.Y - Math.Max(tempEndPoint.Y, RectStartPoint.Y)), this.pbLogo.Height - Rect.Location.Y - 1));
+            Rect.Size = new Size(Math.Min(Math.Abs(Rect.Location.X - Math.Max(tempEndPoint.X, RectStartPoint.X)), this.pbLogo.ClientSize.Width - Rect.Location.X - 1), Math.Min(Math.Abs(Rect.Location.Y - Math.Max(tempEndPoint.Y, RectStartPoint.Y)), this.pbLogo.ClientSize.Height - Rect.Location.Y - 1));
            
             this.pbLogo.Invalidate();
         }
@@ -367,14 +367,11 @@ namespace PDF.View
 
         private Bitmap LoadImage(String path)
         {
-            Image img;
-
             using (var imgStream = File.OpenRead(path))
+            using (var img = Image.FromStream(imgStream))
             {
-                img = Image.FromStream(imgStream);
+                return new Bitmap(img);
             }
-
-            return new Bitmap(img);
         }
 
         /// <summary>
@@ -543,6 +540,7 @@ namespace PDF.View
             else
             {
                 this.pbLogo.Image = null;
+                this.init = false;
                 // A 100x100 placeholder keeps the layout and minimum sizes valid while no image is
                 // shown.
                 this.ChangeLogoSize(100, 100);
@@ -565,7 +563,7 @@ namespace PDF.View
 
         /// <summary>
         /// Auto-fit pads one pixel on each of two opposite sides per pass until the image ratio is
-        /// within 0.1% of the field's ratio. A wider field pads left and right, and a taller field
+        /// within 0.1% of the field's ratio or has just passed it. A wider field pads left and right, and a taller field
         /// pads top and bottom. It only ever adds white and stops after 10000 passes. Each pass
         /// rebuilds the bitmap through FillWithWhiteSpace.
         /// </summary>
@@ -577,9 +575,10 @@ namespace PDF.View
             float ratio = (float)this.pbLogoInside.ClientSize.Width / (float)this.pbLogoInside.ClientSize.Height;
             float target = (float)this.pbLogo.Image.Size.Width / (float)this.pbLogo.Image.Size.Height;
             int i;
-            for (i = 0; (i < 10000) && ((ratio/target) > 1.001 || (ratio / target) < 0.999); i++)
+            bool wider = ratio > target;
+            for (i = 0; (i < 10000) && (wider ? (ratio / target) > 1.001 : (ratio / target) < 0.999); i++)
             {
-                if (ratio > target)
+                if (wider)
                 {
                     this.crop[0] = this.crop[0] + 1;
                     this.crop[2] = this.crop[2] + 1;
