@@ -88,13 +88,14 @@ namespace PDF.View.ParserControls
 			}
 			set
 			{
+				tempValue = null;
 				if (value == null)
 				{
 					comboBox.Text = "";
 					return;
 				}
-				// A fixed box cannot show text outside its list, so an unmatched value is held in
-				// tempValue until Items is next assigned.
+				// A fixed box cannot show text outside its list, so an unmatched value clears the
+				// selection and is held in tempValue until Items is next assigned.
 				if (!SelectComboValue(value))
 				{
 					if (Editable)
@@ -104,6 +105,7 @@ namespace PDF.View.ParserControls
 					}
 					else
 					{
+						comboBox.SelectedItem = null;
 						tempValue = value.ToString();
 					}
 				}
