@@ -52,12 +52,11 @@ namespace PDF.View.ParserControls
         /// </summary>
         private Bitmap LoadImage(string path)
         {
-            Image tmp;
             using (var img = File.OpenRead(path))
+            using (var tmp = Image.FromStream(img))
             {
-                tmp = Image.FromStream(img);
+                return new Bitmap(tmp);
             }
-            return new Bitmap(tmp);
         }
 
         public override object Value
