@@ -2,6 +2,7 @@ namespace PDF.View.ParserControls;
 
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -50,7 +51,14 @@ public class UniImageBox : UniImageBase
             {
                 imageFile = openFileDialog.FileName;
                 Stream fs = openFileDialog.OpenFile();
-                DrawImage(fs);
+                try
+                {
+                    DrawImage(fs);
+                }
+                catch (ArgumentException)
+                {
+                    fs.Dispose();
+                }
             }
         };
         Controls.Add(btnSelect);
