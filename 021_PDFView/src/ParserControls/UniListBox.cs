@@ -244,7 +244,7 @@ namespace PDF.View.ParserControls
                     return ExecuteCheckMandatory();
                 }
 
-                return items?.Src == null || items.Src.Count == 0;
+                return items?.Src != null && items.Src.Count > 0;
             }
         }
 
@@ -933,15 +933,13 @@ namespace PDF.View.ParserControls
                 return;
             }
 
-            Image img;
-            // The image is copied into a new Bitmap so it no longer depends on the file stream,
-            // which is closed at the end of this block.
+            // The image is copied into a new Bitmap while the file stream is still open, so the
+            // copy no longer depends on it.
             using (Stream tis = File.OpenRead(path))
+            using (Image img = Image.FromStream(tis))
             {
-                img = Image.FromStream(tis);
+                btn.Image = new Bitmap(img);
             }
-
-            btn.Image = new Bitmap(img);
         }
 
         /// <summary>
@@ -1023,7 +1021,7 @@ namespace PDF.View.ParserControls
 
                 IRecBase? tag = null;
                 // Without parameters, the current grid row is deleted. This is the button path.
-                if (param == null)
+                if (param == null || param.Count == 0)
                 {
                     tag = Dg.CurrentRow?.DataBoundItem as IRecBase;
                     items.Delete(tag);
