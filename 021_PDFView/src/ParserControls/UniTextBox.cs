@@ -241,7 +241,8 @@ namespace PDF.View.ParserControls
                         {
                             if (double.TryParse(value.ToString(), out double d))
                             {
-                                var d2 = Math.Truncate(d * Math.Pow(10, Convert.ToInt16(Validation.Digits))) / Math.Pow(10, Convert.ToInt16(Validation.Digits));
+                                var p = (decimal)Math.Pow(10, Convert.ToInt16(Validation.Digits));
+                                var d2 = Math.Truncate((decimal)d * p) / p;
                                 SpecialControl.Text = d2.ToString(CultureInfo.CurrentCulture);
                             }
                         }
