@@ -125,9 +125,9 @@ namespace MeldaVex.DBConnection
         {
             
             string port = login.ServerPort;
-            // This overload knows only the fb3 and fb15 libraries; a ".fb5" path gets the FB 1.5
-            // client here.
-            string clientLibrary = login.DbFile.Contains(".fb3", StringComparison.InvariantCultureIgnoreCase) ? KO_LIBRARY_FB30 : KO_LIBRARY_FB15;
+            // ".fb3" in the path wins over ".fb5"; any other path gets the FB 1.5 client here.
+            string clientLibrary = login.DbFile.Contains(".fb3", StringComparison.InvariantCultureIgnoreCase) ? KO_LIBRARY_FB30
+                : login.DbFile.Contains(".fb5", StringComparison.InvariantCultureIgnoreCase) ? KO_LIBRARY_FB50 : KO_LIBRARY_FB15;
 
             // Only a path containing "Demo" (case-sensitive) with no server name opens embedded;
             // every other empty server name goes to LOCALHOST below.
@@ -250,13 +250,13 @@ namespace MeldaVex.DBConnection
                       return FbDbType.Decimal;
                   case DbType.Date:
                       return FbDbType.Date;
-                  // DateTime, DateTime2 and DateTimeOffset all map to Date, not TimeStamp.
+                  // DateTime, DateTime2 and DateTimeOffset all map to TimeStamp.
                   case DbType.DateTime:
-                      return FbDbType.Date;
+                      return FbDbType.TimeStamp;
                   case DbType.Decimal:
                       return FbDbType.Decimal;
                   case DbType.Double:
-                      return FbDbType.Float;
+                      return FbDbType.Double;
                   case DbType.Guid:
                       return FbDbType.Guid;
                   case DbType.Int16:
@@ -290,9 +290,9 @@ namespace MeldaVex.DBConnection
                   case DbType.Xml:
                       return FbDbType.Text;
                   case DbType.DateTime2:
-                      return FbDbType.Date;
+                      return FbDbType.TimeStamp;
                   case DbType.DateTimeOffset:
-                      return FbDbType.Date;
+                      return FbDbType.TimeStamp;
                   default:
                       // The message uses type.GetType(), so it always names DbType, not the value
                       // that failed.
