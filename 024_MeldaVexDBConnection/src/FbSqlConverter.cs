@@ -26,7 +26,7 @@ namespace MeldaVex.DBConnection
             if (sql.Contains("INSERT OR IGNORE"))
                 sqlOut = sqlOut.Replace("INSERT OR IGNORE", "INSERT");
 
-            // Only the first DATEOF found by ParseExpression is converted.
+            // Every DATEOF found by ParseExpression is converted.
             if (sqlOut.Contains("DATEOF"))
             {
                 sqlOut = ConvertDateOfFunction(sqlOut);
@@ -43,10 +43,10 @@ namespace MeldaVex.DBConnection
                 return sql;
 
             // Lazy ".+?" stops at the first WHERE, so only the SET list is rewritten; an UPDATE
-            // with no WHERE does not match and comes back unchanged.
+            // with no WHERE has its SET list rewritten up to the end of the statement.
             Match match = Regex.Match(
                 sql,
-                @"(SET\s+)(.+?)(\s+WHERE\s+.*)",
+                @"(SET\s+)(.+?)(\s+WHERE\s+.*|$)",
                 RegexOptions.IgnoreCase | RegexOptions.Singleline
             );
 
@@ -155,6 +155,8 @@ namespace MeldaVex.DBConnection
                 // The second DATEOF argument must parse as an int; a non-numeric value throws
                 // FormatException.
                 int mmm = int.Parse(res[1]);
+                if (after.Contains("DATEOF"))
+                    after = ConvertDateOfFunction(after);
                 if (mmm > 0)
                     outSql = before + "DATEADD(DAY, " + mmm.ToString() + ", " + res[0] + ")" + after;
                 else
