@@ -50,6 +50,8 @@ public sealed class DatabaseHealthService
 
     public bool DeepRepair(string dbPath, Action<string>? log, bool tryRepair = true)
     {
+        log ??= (_ => { });
+
         // The backup is made first and File.Copy does not overwrite, so two runs within the same
         // second throw before any change.
         CreateTimestampedBackup(dbPath, log);
@@ -256,12 +258,9 @@ public sealed class DatabaseHealthService
             }
 
             using (var conn = OpenConn(inputPath, readOnly: false))
-            using (var tx = conn.BeginTransaction())
             {
                 Exec(conn, "PRAGMA foreign_keys=OFF;");
                 Exec(conn, "PRAGMA recursive_triggers=OFF;");
-                // Every copy step below runs inside one transaction, and a fatal error drops the
-                // whole copy.
                 Exec(conn, "PRAGMA journal_mode=OFF;");
 
                 var attachPath = Escape(Path.GetFullPath(outputPath));
@@ -269,6 +268,10 @@ public sealed class DatabaseHealthService
 
                 Exec(conn, "PRAGMA repaired.synchronous=OFF;");
                 Exec(conn, "PRAGMA repaired.foreign_keys=OFF;");
+
+                // Every copy step below runs inside one transaction, and a fatal error drops the
+                // whole copy.
+                using var tx = conn.BeginTransaction();
 
                 var tables = new List<Tuple<string, string>>();
                 using (var cmd = conn.CreateCommand())
@@ -385,7 +388,7 @@ public sealed class DatabaseHealthService
         var columns = new List<string>();
         using (var cmd = conn.CreateCommand())
         {
-            cmd.CommandText = "PRAGMA table_info(main." + "\"" + quotedTable + "\");";
+            cmd.CommandText = "PRAGMA main.table_info(" + "\"" + quotedTable + "\");";
             using var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -541,7 +544,16 @@ public sealed class DatabaseHealthService
             Path.GetFileNameWithoutExtension(original) + "_original_pre_repair" + Path.GetExtension(original));
         // Throws if a "_original_pre_repair" file already exists, so a second repair needs the
         // first one removed or renamed.
+        // Idle pooled connections still hold the files open, so they are closed before the move.
+        SqliteConnection.ClearAllPools();
         File.Move(original, orig);
+        foreach (var side in new[] { "-wal", "-shm" })
+        {
+            if (File.Exists(original + side))
+            {
+                File.Move(original + side, orig + side);
+            }
+        }
 
         // repariert an den Platz verschieben
         File.Move(repaired, original);
@@ -644,11 +656,7 @@ public sealed class DatabaseHealthService
         }
 
         var tblPart = rest.Substring(0, parenPos).Trim();
-        // A table name that already contains a dot is left as it is.
-        if (!tblPart.Contains("."))
-        {
-            tblPart = schema + "." + tblPart;
-        }
+        // The table name stays unqualified; the schema on the index name decides where it is built.
 
         var colsPart = rest.Substring(parenPos);
 
