@@ -16,11 +16,15 @@ namespace ZenraLio
 
             string result = sql;
 
-            // Only the first DATEOF call is rewritten, so SQL holding several still keeps the
-            // later ones as they are.
-            if (result.Contains("DATEOF"))
+            // Each DATEOF call is rewritten in turn until none is left or one cannot be parsed.
+            while (result.Contains("DATEOF"))
             {
-                result = ConvertDateOfFunction(result);
+                string converted = ConvertDateOfFunction(result);
+                if (converted == result)
+                {
+                    break;
+                }
+                result = converted;
             }
 
             return result;
