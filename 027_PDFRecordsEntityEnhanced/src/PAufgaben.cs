@@ -113,8 +113,9 @@ namespace PDF.Records.EntityEnhanced
 
             if (!(e.Record is PTerminErledigt erledigt)) return;
 
-            // Records the changed completion's date as the last execution, even if that date is
-            // older than the current value.
+            // Records the changed completion's date as the last execution only if it has a date
+            // newer than the current value.
+            if (erledigt.Datum == null || (Letztedurchfuehrung != null && erledigt.Datum <= Letztedurchfuehrung)) return;
             Letztedurchfuehrung = erledigt.Datum;
         }
     }
