@@ -82,7 +82,7 @@ public class PMangel : EMangel, IEntityBase
     /// </summary>
     public override string ToString()
     {
-        return Nummer + " " + inhalt!.Titel;
+        return Nummer + " " + inhalt?.Titel;
     }
 
     bool IEntityBase.IsSelected
