@@ -179,9 +179,9 @@ namespace PDF.Engine
 
                             if (field == null || field.Config == null)
                             {
-                                // If a name occurs twice across tabs or files, Add throws, and the
-                                // catch below drops the rest of that template.
-                                output.Add(parserField.FieldName, null);
+                                // A name that occurs twice across tabs or files keeps a single
+                                // entry.
+                                output[parserField.FieldName] = null;
                             }
                         }
                     }
@@ -235,9 +235,8 @@ namespace PDF.Engine
                         // XML.
                         if (xmlFilesFromFrm.Contains(xml))
                         {
-                            // A second configuration that also defines the field would reach Add
-                            // below with a duplicate key; that throws and is swallowed by the
-                            // catch.
+                            // A second configuration that also defines the field keeps the first
+                            // configuration's entry below.
                             if (doc.GetTemplateField(fieldname) != null)
                             {
                                 output[fieldname].FrmFiles.Add(Path.GetFileName(file));
@@ -260,7 +259,17 @@ namespace PDF.Engine
                             field2.FrmFiles.Add(Path.GetFileName(file));
                         }
 
-                        output.Add(fieldname, field2);
+                        if (!output.ContainsKey(fieldname))
+                        {
+                            output.Add(fieldname, field2);
+                        }
+                        else
+                        {
+                            if (doc.GetTemplateField(fieldname) != null && !output[fieldname].FrmFiles.Contains(Path.GetFileName(file)))
+                            {
+                                output[fieldname].FrmFiles.Add(Path.GetFileName(file));
+                            }
+                        }
                         xmlFilesFromFrm.Add(xml);
                     }
                 }
@@ -455,6 +464,7 @@ namespace PDF.Engine
                     foreach (var xml in xmls)
                     {
                         var fields = CheckTokenInXml(Path.Combine(vorlagenDirectory, xml), token);
+                        var xmlSeen = xmlFilesFromFrm.Contains(xml);
 
                         foreach (var field in fields)
                         {
@@ -463,7 +473,7 @@ namespace PDF.Engine
                                 var field2 = new TemplateFieldUsage(field, xml);
                                 output.Add(field.Name, field2);
                             }
-                            else if(!xmlFilesFromFrm.Contains(xml))
+                            else if(!xmlSeen)
                             {
                                 output[field.Name].Fields.Add(new XmlTemplateField(field, xml));
                             }
@@ -550,18 +560,25 @@ namespace PDF.Engine
             {
                 var filename = Path.Combine(vorlagenDirectory, xml);
 
-                foreach (var field in output)
+                try
                 {
-                    // Each call re-parses the XML file, so the cost grows as config files ×
-                    // distinct field names.
-                    var fields = CheckTokenInXml(filename, field.Key);
-
-                    foreach (var field2 in fields)
+                    foreach (var field in output)
                     {
-                        // This stores the full path, whereas FindUsage stores the bare
-                        // configuration name.
-                        output[field.Key].Fields.Add(new XmlTemplateField(field2, filename));
+                        // Each call re-parses the XML file, so the cost grows as config files ×
+                        // distinct field names.
+                        var fields = CheckTokenInXml(filename, field.Key);
+
+                        foreach (var field2 in fields)
+                        {
+                            // This stores the full path, whereas FindUsage stores the bare
+                            // configuration name.
+                            output[field.Key].Fields.Add(new XmlTemplateField(field2, filename));
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
             }
 
