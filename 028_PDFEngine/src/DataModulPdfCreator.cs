@@ -121,7 +121,7 @@ namespace PDF.Engine
         public override bool SaveBefundBlob(FileInfo fi, object ph)
         {
             // Moves the file into destPath; returns true when the move succeeds, when a same-named
-            // file is already there (the source is then deleted), or when the missing folder could
+            // file is already there (that file is then replaced), or when the missing folder could
             // be created and the retried move succeeds.
             bool MoveThisFile(string destPath)
             {
@@ -134,7 +134,8 @@ namespace PDF.Engine
                 {
                     if (File.Exists(Path.Combine(destPath, fi.Name)))
                     {
-                        fi.Delete();
+                        File.Delete(Path.Combine(destPath, fi.Name));
+                        fi.MoveTo(Path.Combine(destPath, fi.Name));
                         return true;
                     }
                     if (!Directory.Exists(destPath))
