@@ -234,7 +234,7 @@ namespace PDF.Engine.RecordSets
           {
             var pSqlCommand = SqlCommandMaker.GetSqlCommand(textValue.ToString()!, defaultValues);
             if (pSqlCommand == null)
-              return true;
+              continue;
             post = post && trans.ExecuteCommand(pSqlCommand, false);
           }
 
