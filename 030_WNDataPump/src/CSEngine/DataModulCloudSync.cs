@@ -19,7 +19,7 @@ namespace CSEngine
     /// </summary>
     public class DataModulCloudSync : DataModulBase, IViewModel
     {
-        private List<SyncTask> syncTasks;
+        private List<SyncTask> syncTasks = new List<SyncTask>();
         /// <summary>
         /// The numeric values are not used for ordering; execution order comes only from the order
         /// LoadSyncTasks adds entries.
