@@ -14,13 +14,14 @@ public class DataConverterCloudPump : DataConverterCloud
     }
 
     /// <summary>
-    /// Marks every local activity that is not yet synced as synced, whatever ok says, and does so
+    /// Marks every local activity that is not yet synced as synced when ok is true, and does so
     /// before the log entry is written.
     /// </summary>
     public override void FinishSync(DataConnector localConnector, DataConnector remoteConnector, DataPumpBase.SyncDirection syncDirection, bool ok)
     {
         // Records which has been transfered to the cloud will be marked as synchronized
         // in local db
+        if (ok)
         using (IDbConnection? localConn = localConnector.ConnectToDb(false))
         {
             using var localTrans = localConn!.BeginTransaction();
