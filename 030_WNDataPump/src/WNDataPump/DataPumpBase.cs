@@ -158,9 +158,8 @@ namespace WNDataPump
                 WorkFlowKey = "21"
             });
 
-            // The result reflects only whether the user stopped the run, not whether the copy
-            // succeeded.
-            return !Sh.Stopped;
+            // The result is false if any stage failed or the user stopped the run.
+            return ok && !Sh.Stopped;
 
         }
 
