@@ -193,9 +193,9 @@ namespace MeldaVex.PlattformExtensions
 
         public static void WriteRegistryKey(this RegistryKey regType, string subKey, string name, object value)
         {
-            // Opens the redirected path for writing. If that fails, subKey is created unredirected
-            // as given. If both give null, nothing is written.
-            var regKey = Open32Key(regType, subKey, true) ?? regType.CreateSubKey(subKey);
+            // Opens the redirected path for writing. If that fails, subKey is created at the path
+            // the read overload uses. If both give null, nothing is written.
+            var regKey = Open32Key(regType, subKey, true) ?? regType.CreateSubKey((regType == Registry.LocalMachine && System.IntPtr.Size == 8) ? subKey.ToUpper().Replace(@"SOFTWARE", @"SOFTWARE\Wow6432Node") : subKey);
             if (regKey == null)
             {
                 return;
@@ -240,31 +240,33 @@ namespace MeldaVex.PlattformExtensions
             try
             {
                 string name;
+                string baseName = Path.GetFileNameWithoutExtension(processName);
+                string fileName = Path.HasExtension(processName) ? processName : processName + ".exe";
                 // These two names are mapped to their PC process names only for the lookup.
                 // Starting still uses processName.
-                if (processName.Equals("ChimService"))
+                if (baseName.Equals("ChimService"))
                 {
                     name = "PCChimService";
                 }
-                else if (processName.Equals("MobileChim"))
+                else if (baseName.Equals("MobileChim"))
                 {
                     name = "PCChim";
                 }
                 else
                 {
-                    name = processName;
+                    name = baseName;
                 }
                 // Contains is a case-sensitive substring match, so "PCChim" also matches
                 // "PCChimService".
                 IEnumerable<Process> procList = Process.GetProcesses().Where(record => record.ProcessName.Contains(name));
                 if (procList.Count() > 0)
                 {
-                    // When a match is running, both force-start options launch processName +
-                    // ".exe" again without arguments. The kill option ends only the first match.
+                    // When a match is running, both force-start options launch the program file
+                    // again without arguments. The kill option ends only the first match.
                     // Any match returns true.
                     if (option == UnitTypeDefs.StartingOption.FORCE_START_NEW || option == UnitTypeDefs.StartingOption.FORCE_START_BUT_LET_EXISTING_PROCESS_RUN)
                     {
-                        Process.Start(Path.Combine(MHWinExtensions.GetApplicationPath(), processName + ".exe"));
+                        Process.Start(Path.Combine(MHWinExtensions.GetApplicationPath(), fileName));
                     }
                     else if (option == UnitTypeDefs.StartingOption.FORCE_START_BUT_KILL_EXISTING_PROCESS)
                     {
@@ -276,11 +278,11 @@ namespace MeldaVex.PlattformExtensions
                 else
                 {
 
-                    // When nothing matches, the path is processName exactly as given, so the
-                    // caller supplies any extension. Any exception in this method returns false.
+                    // When nothing matches, ".exe" is appended when processName has no
+                    // extension. Any exception in this method returns false.
                     if (option == UnitTypeDefs.StartingOption.START_NEW_IF_WASNT_ALIVE || option == UnitTypeDefs.StartingOption.FORCE_START_NEW)
                     {
-                        string actPath = Path.Combine(MHWinExtensions.GetApplicationPath(), processName);
+                        string actPath = Path.Combine(MHWinExtensions.GetApplicationPath(), fileName);
                         if (System.IO.File.Exists(actPath))
                         {
                             Process.Start(actPath, arguments);
