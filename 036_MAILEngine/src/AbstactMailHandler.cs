@@ -77,6 +77,7 @@ namespace MAILEngine
         public async Task<bool> SendGroupList(IEnumerable<IGrouping<string, PdfInfo>> groupedFiles, int cntAll, int cntOk)
         {
             cntErr = 1;
+            this.cntOk = cntOk;
 
             var objektGroups = groupedFiles as IList<IGrouping<string, PdfInfo>> ?? groupedFiles.ToList();
             if (objektGroups.Count() == 0) return true;
@@ -84,7 +85,12 @@ namespace MAILEngine
             InvokeMailProgress(
                 new MailProgressEventArgs(MailProgressEventArgs.ProgressState.Start, cntAll, 0, 0));
 
-            if (!await OpenMailServer()) return false;
+            if (!await OpenMailServer())
+            {
+                InvokeMailProgress(
+                    new MailProgressEventArgs(MailProgressEventArgs.ProgressState.Finished, cntAll, cntOk, cntErr));
+                return false;
+            }
 
             try
             {
@@ -124,6 +130,7 @@ namespace MAILEngine
             finally
             {
                 CloseMailServer();
+                this.cntOk = cntOk;
                 InvokeMailProgress(
                     new MailProgressEventArgs(MailProgressEventArgs.ProgressState.Finished, cntAll, cntOk, cntErr));
             }
@@ -138,7 +145,12 @@ namespace MAILEngine
             InvokeMailProgress(
                 new MailProgressEventArgs(MailProgressEventArgs.ProgressState.Start, 1, 0, 0));
 
-            if (!await OpenMailServer()) return false;
+            if (!await OpenMailServer())
+            {
+                InvokeMailProgress(
+                    new MailProgressEventArgs(MailProgressEventArgs.ProgressState.Finished, 1, cntOk, cntErr));
+                return false;
+            }
 
             try
             {
