@@ -42,7 +42,7 @@ namespace MAILEngine
             if (string.IsNullOrEmpty(firma)) firma = "1";
 
             if (bodyFile != null) //gefunden, egal welches Dokumentmuster
-                if (bodyFile.Name.StartsWith(ertragsGruppe + ".")) //Ertragsgruppe.*
+                if (bodyFile.Name.StartsWith(ertragsGruppe + ".") && firma.Equals(lastFirma)) //Ertragsgruppe.*
                     return true;
 
             if (bodyFile != null) //gefunden, egal welches Dokumentmuster
@@ -68,7 +68,7 @@ namespace MAILEngine
                 }
 
                 files = baseDir.GetFiles("Default_" + firma + ".*"); //Default_Firma
-                if (files.Length > 0)
+                if (bodyFile == null && files.Length > 0)
                 {
                     bodyFile = files[0];
                 }
@@ -104,7 +104,7 @@ namespace MAILEngine
 
             foreach (string line in lines)
             {
-                sb.Append(line);
+                sb.AppendLine(line);
             }
 
             return GetBodyLine(sb.ToString(), pdfInfo);
@@ -150,6 +150,20 @@ namespace MAILEngine
             return line;
         }
 
+        private string ReplacePlaceholders(string line, PdfInfo pdfInfo)
+        {
+            int pos1 = line.IndexOf("[", StringComparison.Ordinal);
+            int pos2 = line.IndexOf("]", StringComparison.Ordinal);
+            while (pos1 >= 0 && pos2 > pos1)
+            {
+                string suchBereich = line.Substring(pos1 + 1, pos2 - pos1 - 1);
+                line = line.Substring(0, pos1) + pdfInfo.GetZusatzParameter(suchBereich) + line.Substring(pos2 + 1);
+                pos1 = line.IndexOf("[", StringComparison.Ordinal);
+                pos2 = line.IndexOf("]", StringComparison.Ordinal);
+            }
+            return line;
+        }
+
         private string GetLineCondition(string line, PdfInfo pdfInfo)
         {
             bool CheckCondition(string sx1, string sx2, string sign)
@@ -181,7 +195,7 @@ namespace MAILEngine
             if (pos2 > pos1)
             {
                 string[] parts = line.Substring(pos1 + 1, pos2 - pos1 - 1).Split('|');
-                if (parts.Length<2) return line;
+                if (parts.Length<2) return ReplacePlaceholders(line, pdfInfo);
 
                 string sign = "=";
                 string[] parts2 = null;
