@@ -23,10 +23,9 @@ namespace MAILEngine
       try
       {
         // The message is sent synchronously on the shared client opened by the handler. The PDFs
-        // are moved only after a successful send, and its result is ignored here.
+        // are moved only after a successful send, and a failed move is reported as false.
         mailClient.Send(this.mailItem);
-        MoveToSended();
-        return true;
+        return MoveToSended();
       }
       catch (System.Exception ex)
       {
