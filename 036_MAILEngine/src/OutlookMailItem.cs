@@ -44,7 +44,7 @@ namespace MAILEngine
           return false;
         }
 
-        return true;
+        return sent;
       }
       catch (System.Exception ex)
       {
