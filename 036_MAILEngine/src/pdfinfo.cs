@@ -13,8 +13,7 @@ namespace MAILEngine
 
     /// <summary>
     /// One invoice PDF. Type, property and number come from the file name. Recipient data is read
-    /// lazily from the PDF metadata on first access of Name, Email, Titel, Firma, Ertragsgruppe or
-    /// ZusatzInfo.
+    /// lazily from the PDF metadata on first access of a property that comes from it.
     /// </summary>
     public class PdfInfo : IFtpItem
     {
@@ -115,21 +114,17 @@ namespace MAILEngine
             }
         }
 
-        /// <summary>
-        /// Betreff, Dateiname, Anrede, Syntax and JedeRechnungExtra do not trigger loading. They
-        /// keep their defaults until one of the loading properties has been read.
-        /// </summary>
         public bool Gesendet => gesendet;
 
-        public string Betreff => betreff;
+        public string Betreff { get { if (!loaded) LoadPdf(); return betreff; } }
 
-        public string Dateiname => dateiname;
+        public string Dateiname { get { if (!loaded) LoadPdf(); return dateiname; } }
 
-        public string Anrede => anrede;
+        public string Anrede { get { if (!loaded) LoadPdf(); return anrede; } }
 
-        public string Syntax => syntax;
+        public string Syntax { get { if (!loaded) LoadPdf(); return syntax; } }
 
-        public bool JedeRechnungExtra => jedeRechnungExtra;
+        public bool JedeRechnungExtra { get { if (!loaded) LoadPdf(); return jedeRechnungExtra; } }
         #endregion
 
         public PdfInfo(FileInfo fileInfo)
@@ -330,6 +325,8 @@ namespace MAILEngine
             // Fixed codes 100 to 110 come first, then named metadata entries, then a numeric index
             // into the Keywords lines, so "2" gives the third line. Anything else yields an empty
             // string.
+            if (!loaded)
+                LoadPdf();
             switch (param)
             {
                 case "100":
@@ -362,7 +359,7 @@ namespace MAILEngine
             }
 
             // Interne Zählung in $A und $[xx]
-            var parts = ZusatzInfo.Split('\n');
+            var parts = (ZusatzInfo ?? "").Split('\n');
             if (int.TryParse(param, out int interne) && interne < parts.Length)
             {
                 return parts[interne].Trim();
