@@ -77,8 +77,9 @@ namespace MAILPlattformAdapter
 				{
 					//	Open path from ProgData
 					regKey = MHWinExtensions.Open32Key(Registry.LocalMachine, @"SOFTWARE\Beldadex\ProgData");
-					// If ProgData is missing, iniFile still holds the ini file path, so the PDF
-					// folder is built from that instead.
+					// If ProgData is missing, the PDF folder is built in the folder holding
+					// Beldadex.ini.
+					iniFile = IniPath.TrimEnd('\\');
 					if (regKey != null)
 						iniFile = regKey.GetValue("ProgPath").ToString();
 					// For example, ProgPath "C:\Prog" gives "C:\Prog\PDF\".
