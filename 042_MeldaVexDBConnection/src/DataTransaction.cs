@@ -128,7 +128,7 @@ namespace MeldaVex.DBConnection
                 // transaction is still ended and the call reports success.
                 if (Transaction?.Connection != null)
                 {
-                    if (dbConnection.DbLoader.DoBeforeCommit(this)==false)
+                    if (dbConnection.DbLoader?.DoBeforeCommit(this)==false)
                         return false;
                     Transaction.Commit();
                 }
