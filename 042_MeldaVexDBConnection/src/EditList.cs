@@ -156,8 +156,8 @@ public class EditList
     if (rec.UpdateState == UpdateStates.Delete)
     {
       Source.DeleteItem(rec);
-      // The event carries the current Record and not rec, the item that was removed.
-      InvokeDataChange((int)UpdateStates.Delete, Record);
+      // The event carries rec, the item that was removed.
+      InvokeDataChange((int)UpdateStates.Delete, rec);
     }
   }
 
