@@ -73,9 +73,13 @@ namespace MeldaVex.DBConnection
                 int wcPos = dbError.Exception.Message.IndexOf("WCCONSTR_", StringComparison.InvariantCultureIgnoreCase);
                 if (wcPos > 0)
                 {
-                    // If no space follows the name, endPos is -1 and Substring throws.
+                    // If no space follows the name, the name runs to the end of the message.
                     int endPos = dbError.Exception.Message.IndexOf(" ", wcPos, StringComparison.InvariantCultureIgnoreCase);
-                    return dbError.Record.HandleEntityError(dbError.Exception.Message.Substring(wcPos + 9, endPos - wcPos - 1), dbError.Exception);
+                    if (endPos < 0)
+                    {
+                        endPos = dbError.Exception.Message.Length;
+                    }
+                    return dbError.Record.HandleEntityError(dbError.Exception.Message.Substring(wcPos + 9, endPos - wcPos - 9), dbError.Exception);
                 }
             }
             return dbError.Exception.Message;
