@@ -46,10 +46,9 @@ public class SqlParameterData : SqlField
   {
     try
     {
-      // A null or DBNull value is replaced by the text "NULL" and stays replaced, so this call
-      // changes Value; the later date and number casts then throw and the catch returns "NULL".
+      // A null or DBNull value is written as the text "NULL"; Value itself is left as it is.
       if (Value == null || Value == DBNull.Value)
-        Value = "NULL";
+        return "NULL";
 
       switch (Value)
       {
@@ -91,10 +90,10 @@ public class SqlParameterData : SqlField
   {
     try
     {
-      // This replaces Value with the "[NULL]" marker that GetValueFromXmlString reads back as
-      // null, so Value is changed by the call.
+      // A null value is written as the "[NULL]" marker that GetValueFromXmlString reads back as
+      // null; Value itself is left as it is.
       if (Value == null || Value == DBNull.Value)
-        Value = "[NULL]";
+        return "[NULL]";
 
       switch (Value)
       {
