@@ -101,6 +101,7 @@ public class TableDescription
 				if (rest.StartsWith("="))
 				{
 					int c = rest.IndexOf("@", StringComparison.InvariantCultureIgnoreCase);
+					if (c < 0) { c = rest.Length - rest.Substring(1).TrimStart().Length; }
 					int a = rest.IndexOf(" ", c, StringComparison.InvariantCultureIgnoreCase);
 					rest = a < 0 ? "" : rest.Substring(a);
 					multilineCopy = false;
@@ -316,7 +317,7 @@ public class TableDescription
 	{
 		get 
 		{ 
-			return this.sqlSelect + "  " + (string.IsNullOrEmpty(RefreshCondition) ? "WHERE ID=@Id" : RefreshCondition); 
+			return this.SqlSelect + "  " + (string.IsNullOrEmpty(RefreshCondition) ? "WHERE ID=@Id" : RefreshCondition); 
 		}
 	}
 
