@@ -26,7 +26,7 @@ namespace FTPTransfer
 			ViewGeneratorFtpTransfer viewGenerator = new ViewGeneratorFtpTransfer();
 			ControllerFtpTransfer ctrl = new ControllerFtpTransfer(adapter, viewGenerator);
 
-			AutoUpdater.Start("http://updates.example/files/LiveUpdate/UpdateInfo_FtpTransfer.xml");
+			AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_FtpTransfer.xml");
 			ctrl.RunApplication();
 
 			SingletonProvider<BellaNex>.Instance.SaveToFile();
