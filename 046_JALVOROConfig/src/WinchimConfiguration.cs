@@ -193,7 +193,8 @@ namespace JALVORO.Config
 				new MhIniReader(iniPath, this.ReadIniEntry);
 
 				// If the ProgData key is missing, the program and data directories fall back to
-				// the Winchim.ini path string.
+				// the folder holding Winchim.ini.
+				iniPath = this.IniPath;
 				key = Registry.LocalMachine.Open32Key(@"SOFTWARE\Winchim\ProgData");
 				if (key != null)
 				{
