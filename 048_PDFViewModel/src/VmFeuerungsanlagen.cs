@@ -156,7 +156,7 @@ namespace PDF.ViewModel
          }
          Controller.HandleAction(CommandEvents.WriteAsLog, msg);
          // After the delete the explorer is reloaded for the same object.
-         Prepare(rec.Objekt);
+         Prepare(rec.Objekt, jahr);
       }
 
       public void AktivateAnlage(IExpFangFeuer rec)
@@ -182,7 +182,7 @@ namespace PDF.ViewModel
             WriteMobileChanges(trans, msg, rec.Id, UpdateStates.Updated);
          }
          Controller.HandleAction(CommandEvents.WriteAsLog,msg);
-         Prepare(rec.Objekt);
+         Prepare(rec.Objekt, jahr);
       }
 
       /// <summary>
@@ -330,7 +330,7 @@ namespace PDF.ViewModel
             WriteMobileChanges(trans, "Änderungen am Anlagenexplorer", persistId, UpdateStates.Updated);
          }
          // Prepare clears the cached explorer so the next read reloads it from the database.
-         Prepare(partei.Objekt);
+         Prepare(partei.Objekt, jahr);
          Controller.HandleAction(CommandEvents.WriteAsLog, "Änderung Anlagenexplorer ");
          return retval;
       }
