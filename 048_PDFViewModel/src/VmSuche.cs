@@ -36,9 +36,11 @@ namespace PDF.ViewModel
       if (itemContainer != null) {
         items = new List<DataItem>();
         foreach (object o in itemContainer.Items) {
-          // Entries that are not DataItem are added as null.
+          // Entries that are not DataItem are skipped.
           DataItem di = o as DataItem;
-          Items.Add(di);
+          if (di != null) {
+            Items.Add(di);
+          }
         }
       }
     }
