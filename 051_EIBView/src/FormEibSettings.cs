@@ -120,7 +120,8 @@ public class FormEibSettings : FormBase
                 var newPass = Encrypt(tbAt2.Text);
                 if (rec.Eibuser == tbAt1.Text &&
                     rec.Eibpasswort == newPass &&
-                    rec.EibLieferid == tbAt3.Text) return;
+                    rec.EibLieferid == tbAt3.Text &&
+                    rec.Email == tbEmail.Text) return;
 
                 rec.Eibuser = tbAt1.Text;
                 rec.Eibpasswort = newPass;
@@ -131,7 +132,8 @@ public class FormEibSettings : FormBase
             {
                 if (rec.Frei1 == tbIt1.Text &&
                     rec.Frei2 == tbIt2.Text &&
-                    rec.Bezirk == tbIt3.Text) return;
+                    rec.Bezirk == tbIt3.Text &&
+                    rec.Email == tbEmail.Text) return;
 
                 rec.Frei1 = tbIt1.Text;
                 rec.Frei2 = tbIt2.Text;
