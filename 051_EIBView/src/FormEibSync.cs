@@ -351,6 +351,7 @@ namespace EIB.View
 			try
 			{
 				Data.SendImmediately = cbSend.Checked;
+				Data.StoreToZip = cbZip.Checked;
 				Data.AttachmentRequired = cbWithPdf.Checked;
 				RecordRechnung rechnung = gridRechnung?.CurrentRow?.DataBoundItem as RecordRechnung;
 				if (rechnung != null)
