@@ -29,7 +29,7 @@ namespace PDF.Parser.Configs
 		{
 			if (Properties == null) return null;
 			var pv = Properties.Items.FirstOrDefault(x => x.Key.ToUpper().Equals(propertyname.ToUpper()));
-			return pv?.Value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+			return pv?.Value?.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 		}
 
 		/// <summary>
