@@ -141,6 +141,8 @@ public class FormConfig : IParserPage
             {
                 tab.AddItem(formTab);
             }
+
+            return;
         }
 
         tab?.AddItem(FormFieldCreator.CreateFormField(newField));
