@@ -23,7 +23,7 @@ namespace PDF.Parser.Frm
                 }
                 // The range check runs only when MinValue and MaxValue print differently, so equal
                 // bounds mean no range.
-                minMaxCheck = !validation.MinValue.ToString().Equals(validation.MaxValue.ToString());
+                minMaxCheck = !string.Equals(validation.MinValue?.ToString(), validation.MaxValue?.ToString());
                 if (validation.Digits > 0)
                 {
                     // A comma is accepted as the decimal separator before the invariant parse, so
@@ -113,7 +113,7 @@ namespace PDF.Parser.Frm
             }
             try
             {
-                minMaxCheck = !validation.MinValue.ToString().Equals(validation.MaxValue.ToString());
+                minMaxCheck = !string.Equals(validation.MinValue?.ToString(), validation.MaxValue?.ToString());
                 // Types other than TIME and DATE pass without any change.
                 switch (validation.Type)
                 {
