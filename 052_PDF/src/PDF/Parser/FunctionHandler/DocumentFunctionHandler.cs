@@ -705,7 +705,7 @@ namespace PDF.Parser.FunctionHandler
         /// </summary>
         public void MakePagesDependable(TemplateField tf)
         {
-            var field = (Xfinium.Pdf.Forms.PdfField)Docfield;
+            var field = (Xfinium.Pdf.Forms.PdfField)((IParserControl)Docfield)?.Control;
             if (tf.PageDependent || field.Name.Contains(".BeldadexTemplate."))
             {
                 return;
