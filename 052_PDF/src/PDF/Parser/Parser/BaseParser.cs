@@ -695,10 +695,10 @@ namespace PDF.Parser.Parser
                                 var temp = t0;
                                 MainConfig.ParserTables[i] = t1;
                                 MainConfig.ParserTables[j] = temp;
-                                // Set to 1 rather than 2 because the loop's i++ runs before the
+                                // Set to 0 rather than 1 because the loop's i++ runs before the
                                 // next check; together with the p assignment this leaves both
                                 // inner loops and restarts the scan right after the master.
-                                i = 1;
+                                i = 0;
                                 p = t0.Parameters.Count;
                                 break;
                             }
