@@ -294,7 +294,7 @@ namespace PDF.Parser.Parser
         protected override void CopyPages(int pages)
         {
             // Each pass parses the template from this one stream and takes page 0 from it.
-            FileStream file = new FileStream(Pdf.TemplateFilename, FileMode.Open);
+            using (FileStream file = new FileStream(Pdf.TemplateFilename, FileMode.Open))
             
             while (pages > Pdf.Document.Pages.Count)
             {
