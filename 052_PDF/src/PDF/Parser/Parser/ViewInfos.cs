@@ -74,9 +74,14 @@ namespace PDF.Parser.Parser
 						Field = fld.Name;
 					}
 				}
-				// The document is saved over the stream it was loaded from, and the position is
-				// reset so readers start at the beginning.
-				pdfDoc.Save(MemStream);
+				// The saved document replaces the contents of the stream it was loaded from, and the
+				// position is reset so readers start at the beginning.
+				using (MemoryStream output = new MemoryStream())
+				{
+					pdfDoc.Save(output);
+					MemStream.SetLength(0);
+					output.WriteTo(MemStream);
+				}
 				MemStream.Position = 0;
 			}
 			catch (Exception ex)
