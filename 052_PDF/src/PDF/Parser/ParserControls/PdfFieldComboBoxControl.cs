@@ -85,6 +85,7 @@ namespace PDF.Parser.ParserControls
                 if (value == null) return;
                 // Each item is compared by name and by value; with several matches the last one is
                 // selected.
+                this.pdfComboBox.SelectedIndex = -1;
                 for (int i = 0; i < this.pdfComboBox.Items.Count; i++)
                 {
                     if (value.ToString().Equals(this.pdfComboBox.Items[i].Name) ||
