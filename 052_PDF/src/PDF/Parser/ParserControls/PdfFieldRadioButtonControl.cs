@@ -76,6 +76,11 @@ namespace PDF.Parser.ParserControls
                 // untouched.
                 if (found || this.SonstigeIndex <0 || this.SonstigeIndex > rbField.Widgets.Count-1)
                     return;
+                if (value == null)
+                {
+                    rbField.SelectedIndex = -1;
+                    return;
+                }
                 if (this.SonstigeIndex >= 0)
                 {
                     rbField.SelectedIndex = this.SonstigeIndex;
