@@ -310,10 +310,10 @@ namespace MeldaVex.DBLoader
 				{
 					ReloadNextId(trans);
 					recordChange.Id = GetNextId(trans);
-					trans.PostUpdates(recordChange.Table, recordChange);
+					return trans.PostUpdates(recordChange.Table, recordChange);
 				}
 			}
-			// The retry inside the catch ignores its result, so this path always reports failure.
+			// Any other error, or a failed post without an ID clash, reports failure.
 			return false;
 		}
 
