@@ -100,8 +100,8 @@ namespace MeldaVex.DBLoader
                     Cnt = reader.ReadShortValue(index);
                     return true;
                 case "REFERENZID":
-                    // GetInt32 throws on a NULL column.
-                    Referenzid = reader.GetInt32(index);
+                    // A NULL column leaves Referenzid null.
+                    Referenzid = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);
                     return true;
                 case "DATA":
                     Data = reader.ReadStringValue(index);
