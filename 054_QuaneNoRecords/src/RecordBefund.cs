@@ -119,6 +119,7 @@ namespace QuaneNo.Records
                 {
                     Dateiname = Path.GetFileName(datei);
                     file = null;
+                    dateiVorhanden = null;
                     var ph = Path.GetDirectoryName(datei);
                     if (!string.IsNullOrEmpty(ph)) DataDir = ph;
                 }
