@@ -212,8 +212,7 @@ public class HclNoe : IHclGizmo
         {
             return null;
         }
-        // Any() relies on anlage being non-null whenever success is true.
-        if (!result.anlage.Any())
+        if (result.anlage == null || !result.anlage.Any())
         {
             return null;
         }
