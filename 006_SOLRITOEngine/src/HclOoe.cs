@@ -112,7 +112,7 @@ public class HclOoe : IHclGizmo
         {
             return null;
         }
-        if (!result.anlage.Any())
+        if (result.anlage == null || !result.anlage.Any())
         {
             return null;
         }
