@@ -792,9 +792,9 @@ public class SolritoNoe : SolritoGizmo
                 SolritoConvertNoe.ConvertWarmwasser(at.heizkessel.warmwasserbereitungsanlagen));
         }
 
-        // The burner is only taken over when it is separate and has a maker text. Otherwise the
-        // burner type is set to "A".
-        if (at.brennergetrennt && !String.IsNullOrWhiteSpace(at.brenner.fabrikat))
+        // The burner is taken over when it is separate; its maker only when there is a maker
+        // text. Otherwise the burner type is set to "A".
+        if (at.brennergetrennt)
         {
             if (!string.IsNullOrWhiteSpace(at.brenner.fabrikat))
             {
