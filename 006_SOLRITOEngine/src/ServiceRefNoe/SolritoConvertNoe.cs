@@ -153,7 +153,7 @@ namespace SOLRITO.Engine.ServiceRefNoe
                     case energietraegerType.heizoelleicht: sb.Append("HL;"); break;
                     case energietraegerType.erdgas: sb.Append("EG;"); break;
                     case energietraegerType.fluessiggas: sb.Append("FL;"); break;
-                    case energietraegerType.sonstiges: sb.Append(sonstigerBrennstoff + ";"); break;
+                    case energietraegerType.sonstiges: sb.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";"); break;
                     default: break;
                 }
             return sb.ToString();
