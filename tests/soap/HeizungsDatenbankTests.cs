@@ -31,7 +31,7 @@ public sealed class HdbService : IDisposable
 		listener.Stop();
 		Environment.SetEnvironmentVariable("SOLRITO_SERVICE_URL", $"http://127.0.0.1:{port}/");
 		var script = Path.Combine(Checkout.Root, "stubs", "HeizungsDatenbank", "hdb_service.py");
-		process = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" --port {port} --dir \"{dir}\" --user mitte:geheim:611") { UseShellExecute = false })!;
+		process = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" --port {port} --dir \"{dir}\" --user mitte:geheim:611 --user west:geheim:612") { UseShellExecute = false })!;
 		for (var i = 0; i < 50; i++, Thread.Sleep(100))
 			try { using var c = new TcpClient("127.0.0.1", port); return; }
 			catch (SocketException) { }
@@ -87,7 +87,7 @@ public class HeizungsDatenbankTests
 		var pa = new PlattformAdapterWinchim();
 		pa.DevInfo.DbLoader.DbVersion.Land = (int)land;
 		var key = (string)(land == TypSOLRITO.Steiermark ? typeof(HclStmk) : typeof(HclNoe)).GetField("KO_PWLICENCE", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
-		var cmd = new SqlCommand("UPDATE FIRMA SET HDBPASSWORT=@P WHERE BEZEICHNUNG=31");
+		var cmd = new SqlCommand("UPDATE FIRMA SET HDBPASSWORT=@P WHERE BEZEICHNUNG IN (31, 32)");
 		cmd.Parameters.Add(new SqlParameterData("@P", DbType.String, new MeldaVex.GZip.CryptoService(key).Encrypt(password)));
 		Assert.True(pa.DbConn.QuickExecuteCommand(cmd));
 		var controller = new ControllerSOLRITO(pa, new ViewGeneratorSOLRITO());
@@ -187,6 +187,38 @@ public class HeizungsDatenbankTests
 
 		data.RemoveItem(fremd);                                             // "Auswahl entfernen"
 		Assert.Equal(new[] { "3000-0101" }, data.GetChangeList(true, true, true, true).Select(c => c.Anlagennummer));
+	}
+
+	[Theory]
+	[InlineData(TypSOLRITO.Salzburg)]
+	[InlineData(TypSOLRITO.Steiermark)]
+	public async Task AfterChoosingAnotherFirmOfTheRegionItsBoilersGoToTheDatabase(TypSOLRITO land)
+	{
+		var data = Data(land);                                              // firm 31 is logged in
+		data.Firma = 32;                                                    // the firm box
+		Assert.True((bool)Behind(data, "ConnectToSolrito", data.SyncMode));
+
+		await Sync(data, data.KesselListe(data.GisCheckState).Single());
+
+		Assert.Equal("3", Status("3000-0105"));
+	}
+
+	[Fact]
+	public async Task ADataSheetWrittenBackKeepsMakerTypeAndTheSeparateBurner()
+	{
+		// Changed by someone else: a Ferroli boiler with a separate burner whose make could not be determined, no fuels given.
+		service.Put("stmk.heizungsdatenbank.net", "anlagen/3000-0101.xml", "<eintrag><anlage><kehrgebiet>611</kehrgebiet><anlagennummer>3000-0101</anlagennummer><brennstoff>gasfoermig</brennstoff><status>1</status>" +
+			"<standort><plz>3100</plz><ort>St. Poelten</ort><strasse>Rathausplatz</strasse><hausnummer>1</hausnummer></standort></anlage>" +
+			"<anlagedatenblatt><anlagennummer>3000-0101</anlagennummer><stand>2026-12-01</stand><heizkessel><fabrikat>Ferroli Divatop</fabrikat><art>standardkessel</art><baujahr>1998</baujahr></heizkessel>" +
+			"<brennergetrennt>true</brennergetrennt><brenner><art>geblaese</art><fabrikatnichtfeststellbar>true</fabrikatnichtfeststellbar><baujahr>1998</baujahr></brenner></anlagedatenblatt></eintrag>");
+		var data = Data(TypSOLRITO.Steiermark);
+		var changes = await Client(data).GetChanges(false, new DateTime(2000, 1, 1), 0, null, null, null);
+		typeof(DataModuleSolrito).GetField("changes", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(data, changes);
+		await (Task)Behind(data, "LoadKesselToChanges", changes, true);
+
+		await data.WriteBackSingle(data.GetChangeList(true, true, false, true).Single());
+
+		Assert.Equal("Ferroli|Divatop|G|1998", Stored("SELECT KESSELHERSTELLER || '|' || W_TYPE || '|' || BRENNERTYP || '|' || V_BAUJAHR FROM FEUERSTAETTE WHERE ANLNR=@Anlnr", "3000-0101"));
 	}
 
 	[Fact]
