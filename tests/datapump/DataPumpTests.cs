@@ -117,6 +117,18 @@ public class DataPumpTests
 	}
 
 	[Fact]
+	public void PumpWithoutItsTemplateReportsFailure()
+	{
+		var template = Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db");
+		File.Delete(template);
+		try
+		{
+			Assert.False(new DataPumpPChim(ctrl).ExecuteDataPump());
+		}
+		finally { File.Copy(Path.Combine(Checkout.Root, "030_WNDataPump/PChim.db"), template, true); }
+	}
+
+	[Fact]
 	public async Task CloudSyncUploadsTheTablesThenExchangesTheChanges()
 	{
 		// First run: the firm is created in the cloud and every table is copied up.
