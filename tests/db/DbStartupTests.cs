@@ -1,4 +1,5 @@
 using JALVORO.Config;
+using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using Xunit;
 
@@ -36,5 +37,23 @@ public class DbStartupTests
 		int id = loader.GetNextId(null);
 		Assert.InRange(id, 100000001, 199999999);
 		Assert.True(loader.GetNextId(null) > id);
+	}
+
+	[Fact]
+	public void ChangeWithoutReferenceIsLoaded()
+	{
+		var adapter = new PlattformAdapterWinchim();
+		using var conn = adapter.DbConn.OpenDataConnection(adapter.Configuration.DbParams);
+		using var trans = conn.GetDataTransaction();
+		try
+		{
+			Assert.True(trans.ExecuteCommand(new SqlCommand("INSERT INTO CHANGES (ID, TABID, TRANSID, STATE) VALUES (999999001, 0, 0, 8)")));
+			var table = new TablesSettings().GetTableDescription("CHANGES");
+			table.SqlCondition = "WHERE ID=999999001";
+			var changes = new RecordList<RecordChange>();
+			Assert.True(trans.Fill(table, changes));
+			Assert.Null(Assert.Single(changes).Referenzid);
+		}
+		finally { trans.Rollback(); }
 	}
 }
