@@ -15,8 +15,7 @@ namespace MAILEngine
         {
             try 
             { 
-                MoveToSended();
-                return true;
+                return MoveToSended();
             }
             catch (Exception ex) 
             { 
