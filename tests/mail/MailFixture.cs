@@ -87,8 +87,9 @@ public class MailFixture : IDisposable
 
   public string EmailXml => File.ReadAllText(Path.Combine(IniDir, "email.xml"));
 
-  /// <summary>A PDF as the invoice programs write it: Subject = recipient, Keywords = invoice no., salutation, name.</summary>
-  public string Pdf(string name, string email, string sub = "ERSTELLT")
+  /// <summary>A PDF as the invoice programs write it: Subject = recipient, Keywords = invoice no., salutation, name,
+  /// then the named lines in <paramref name="more"/> (e.g. "Betreff=...").</summary>
+  public string Pdf(string name, string email, string sub = "ERSTELLT", string more = null)
   {
     var path = Path.Combine(PdfDir, sub, name);
     Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -97,7 +98,7 @@ public class MailFixture : IDisposable
     PdfWriter.GetInstance(doc, fs);
     doc.AddSubject(email);
     doc.AddTitle("Rechnung " + name);
-    doc.AddKeywords("R-" + Path.GetFileNameWithoutExtension(name) + "\nHerr\nJosef Maier");
+    doc.AddKeywords("R-" + Path.GetFileNameWithoutExtension(name) + "\nHerr\nJosef Maier" + (more == null ? "" : "\n" + more));
     doc.Open();
     doc.Add(new Paragraph(name));
     doc.Close();

@@ -66,6 +66,55 @@ public class MailTests
     Assert.Equal(new[] { "RE_Haus_Nord_17.pdf", "RE_Haus_Nord_18.pdf" }, MailFixture.Names(fx.GesendetHeute));
   }
 
+  static async Task<MimeMessage> SendSingle(MailFixture fx, ControllerMailSender ctrl)
+  {
+    int before = fx.SinkCount;
+    ctrl.HandleAction(UnitMailDefs.MAIL_SELECTION_ERSTELLT_CHANGED, ctrl.MailHandler.GetErstelltList().Single().Single());
+    Assert.True(await ctrl.HandleActionAsync(UnitMailDefs.MAIL_SEND_SINGLE, null));
+    return Assert.Single(fx.Received(before));
+  }
+
+  static void Template(MailFixture fx, string name, string text)
+  {
+    Directory.CreateDirectory(Path.Combine(fx.PdfDir, "CONFIG"));
+    File.WriteAllText(Path.Combine(fx.PdfDir, "CONFIG", name), text);
+  }
+
+  [Fact]
+  public async Task TextTemplateOfSeveralLinesIsSentLineByLine()
+  {
+    using var ctrl = fx.NewController(() =>
+    {
+      fx.Pdf("RE_Hof_West_9.pdf", "berger@kunde.test");
+      Template(fx, "Default.txt", "Sehr geehrte(r) [101]\r\nMit freundlichen Gruessen\r\n");
+    });
+
+    var mail = await SendSingle(fx, ctrl);
+
+    Assert.Equal(new[] { "Sehr geehrte(r) Josef Maier", "Mit freundlichen Gruessen" }, mail.TextBody.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+  }
+
+  [Fact]
+  public async Task TemplateOfThePdfsGroupIsTakenBeforeTheFirmsDefault()
+  {
+    using var ctrl = fx.NewController(() =>
+    {
+      fx.Pdf("RE_Hof_West_9.pdf", "berger@kunde.test", more: "Gruppe=Kehrung");
+      Template(fx, "Kehrung.txt", "Text der Kehrung");
+      Template(fx, "Default_1.txt", "Text der Firma");
+    });
+
+    Assert.Equal("Text der Kehrung", (await SendSingle(fx, ctrl)).TextBody.Trim());
+  }
+
+  [Fact]
+  public async Task SubjectNamedInThePdfIsTheMailsSubject()
+  {
+    using var ctrl = fx.NewController(() => fx.Pdf("RE_Hof_West_9.pdf", "berger@kunde.test", more: "Betreff=Ihre Kehrrechnung"));
+
+    Assert.Equal("Ihre Kehrrechnung", (await SendSingle(fx, ctrl)).Subject);
+  }
+
   [Fact]
   public async Task ResendingASentPdfMailsItAndKeepsItInGesendet()
   {
