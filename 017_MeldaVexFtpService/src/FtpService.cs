@@ -333,10 +333,27 @@ namespace MeldaVex.FtpService
         {
             try
             {
+                string backup = null;
                 if (FtpClient.FileExists(destination))
-                    FtpClient.DeleteFile(destination);
+                {
+                    // keep the existing file aside until the rename has succeeded
+                    backup = destination + "." + Guid.NewGuid().ToString("N");
+                    FtpClient.Rename(destination, backup);
+                }
 
-                FtpClient.Rename(source, destination);
+                try
+                {
+                    FtpClient.Rename(source, destination);
+                }
+                catch
+                {
+                    if (backup != null)
+                        FtpClient.Rename(backup, destination);
+                    throw;
+                }
+
+                if (backup != null)
+                    FtpClient.DeleteFile(backup);
                 return true;
             }
             catch (Exception ex)
