@@ -205,6 +205,7 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 		Assert.False(WorkerCreateWinDevice.CreateWinDevice(Ctrl, add));
 		Assert.Contains("Fehler beim Anlegen des Clients JVDEV", add.Message);
 		Assert.Equal("5", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVDEV'"));
+		Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM DBUSER WHERE NAME='JVDEV'")));
 	}
 
 	/// <summary>Only real changes are sent: the dialog gives an empty tariff filter as "", the device's file has none.</summary>
