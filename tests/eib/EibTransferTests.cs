@@ -189,6 +189,19 @@ public class EibTransferTests : IDisposable
 	}
 
 	[Fact]
+	public void SettingsStoreAnEmailChangedAlone()
+	{
+		Start(71);
+		using var form = (Form)view.CreateView(ctrl, ControllerEib.SETTINGS);
+		form.Show();
+		((ComboBox)form.Controls.Find("cbFirma", true)[0]).SelectedItem = "71";
+		form.Controls.Find("tbEmail", true)[0].Text = "buero@alpen.test";
+		((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
+
+		Assert.Equal("buero@alpen.test", adapter.DbConn.ExecuteScalar("SELECT EMAIL FROM PERSON WHERE ID=7021"));
+	}
+
+	[Fact]
 	public void LinkedFileIsDeliveredWithTheInvoiceAndARemovedOneIsMissed()
 	{
 		Start(71);
