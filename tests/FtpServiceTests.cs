@@ -66,6 +66,29 @@ public class FtpServiceTests : IClassFixture<FtpServers>
 		Assert.DoesNotContain(ftp.GetFileList("LOG", "*.*"), f => f.Filename == name);
 	}
 
+	// A rename into an existing remote file that fails (its source is gone) keeps that file.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void FailedRenameKeepsTheExistingTarget(bool ssh)
+	{
+		var local = NewLocalDir();
+		var name = "1_" + Guid.NewGuid().ToString("N") + ".txt";
+		File.WriteAllText(Path.Combine(local, "LOG", name), "Kehrtermine 2025");
+		using var ftp = new JalvoroFtpService(Account(ssh), true);
+		ftp.SetLocalPath(local);
+		Assert.True(ftp.Connect());
+		foreach (var d in new[] { "TMP", "LOG" })
+			if (!ftp.DirectoryExists(d))
+				Assert.True(ftp.MakeDir(d));
+		Assert.True(ftp.Upload(new[] { name }));
+
+		Assert.False(ftp.RenameFile("TMP/" + name, "LOG/" + name));
+
+		Assert.Contains(ftp.GetFileList("LOG", "1_*.txt"), f => f.Filename == name && f.Size == 16);
+		Assert.True(ftp.DeleteFiles("LOG", new[] { name }));
+	}
+
 	// MAIL's DMS/support sending: account from an XML file with encrypted credentials, upload under a
 	// temporary name, then renamed to the real one.
 	[Fact]
