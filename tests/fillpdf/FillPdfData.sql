@@ -1,5 +1,5 @@
 /* FillPdf (041) runs and tests: objects FP01 (two parties, two flues, three fireplaces: one per party and one of the house)
-   and FP02 of the current year, an address book entry, a defect and a defects catalogue; ids 9410000..9419999. Load with ./start.sh --load FILE
+   and FP02 of the current year, an address book entry, a defect (its deadline a week ago) and a defects catalogue; ids 9410000..9419999. Load with ./start.sh --load FILE
    after FillPdfClean.sql (which removes them again). Booleans are 'J'/'N'. */
 INSERT INTO ORT (ID, PLZ, STAAT, ORT) VALUES (9410001, '4020', 'A', 'Linz');
 INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (9410011, 'Landstrasse', 9410001);
@@ -35,7 +35,7 @@ INSERT INTO FEUERSTAETTE (OBJEKT, BEZEICHNUNG, ID, RAUCHFANG, BRENNSTOFF, BRENNS
 INSERT INTO FEUERSTAETTE (OBJEKT, BEZEICHNUNG, ID, RAUCHFANG, BRENNSTOFF, BRENNSTOFFART, KESSELART, KESSELHERSTELLER, NENNLEISTUNG_MAX, W_BAUJAHR)
   VALUES ('FP02', 'K1', 9410114, 'F1', 'G', 'G', 'Brennwertkessel', 'Buderus', 18, 2020);
 INSERT INTO ADRESSBUCH (ID, BEZEICHNUNG, PERSON, EINTRAGSTYP, PERSONHISTORYID, VERWENDUNG) VALUES (9410025, 'FP-Huemer', 9410025, 'Installateur', 9410025, 4);
-INSERT INTO MANGEL (ID, OBJEKT, NUMMER, TEXT, TABELLE, DATENSATZ, STATUS) VALUES (9410201, 'FP01', 'M1', 'Putztuer undicht', 0, 9410101, 0);
+INSERT INTO MANGEL (ID, OBJEKT, NUMMER, TEXT, TABELLE, DATENSATZ, STATUS, WARNDATUM) VALUES (9410201, 'FP01', 'M1', 'Putztuer undicht', 0, 9410101, 0, CURRENT_DATE - 7);
 INSERT INTO MANGELKATALOG (ID, BEZEICHNUNG) VALUES (9410300, 'FillPdf-Katalog');
 INSERT INTO MANGELINHALT (ID, KATALOGID, NUMMER, TITEL, INHALT, VORSCHLAG, FRIST) VALUES (9410301, 9410300, 'FP-M1', 'Putztuer undicht', 'Die Putztuer schliesst nicht dicht.', 'Putztuer abdichten', 30);
 INSERT INTO MANGELINHALT (ID, KATALOGID, NUMMER, TITEL, INHALT, VORSCHLAG, FRIST) VALUES (9410302, 9410300, 'FP-M2', 'Verbindungsstueck korrodiert', 'Das Verbindungsstueck ist durchgerostet.', 'Verbindungsstueck tauschen', 14);

@@ -218,4 +218,28 @@ public class FillPdfJobTests(FillPdfFixture fx)
     foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is FormPreview or FormFeuerungsanlagen).ToList())
       f.Close();
   }
+
+  [Fact]
+  public void ADefectWhoseDeadlineHasPassedKeepsItWhenEdited()
+  {
+    var ctrl = fx.NewController(out var views);
+    var form = FillFrm(ctrl);
+    var c = Controls(form);
+    var list = (UniListBox)c["MAENGEL"];
+    var grid = Field<DataGridView>(list, "Dg");
+    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((IRecBase)r.DataBoundItem).GetValue("Nummer")?.ToString() == "M1");
+    var m1 = (IRecBase)row.DataBoundItem;
+    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(x => x.Visible);
+    list.HandleAction(new List<object> { "EDIT" });
+    Invoke(views.Get<FormMaengelliste>(), "BtnAddClick", null, EventArgs.Empty);
+    // Checked before the form is stored: a lost deadline makes the store fail with a modal error dialog.
+    Assert.Equal(DateTime.Today.AddDays(-7), m1.GetValue("Warndatum"));
+    c["PRUEFER"].Value = "Ing. Berger";
+    Invoke(form, "BtnOkClick", null, EventArgs.Empty);
+
+    Assert.Equal(DateTime.Today.AddDays(-7), Scalar(ctrl, "SELECT WARNDATUM FROM MANGEL WHERE ID = 9410201"));
+    foreach (var f in Application.OpenForms.OfType<FormPreview>().ToList())
+      f.Close();
+  }
+
 }
