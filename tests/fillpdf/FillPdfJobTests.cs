@@ -12,6 +12,7 @@ using PDF.View;
 using PDF.View.Enhanced;
 using PDF.View.ParserControls;
 using PDF.ViewModel;
+using QuaneNo.Records.Anlage.AnlagenExplorer;
 using Xunit;
 using static Tests.FillPdf.FillPdfFixture;
 using static Tests.Pdf.PdfFixture;
@@ -242,4 +243,23 @@ public class FillPdfJobTests(FillPdfFixture fx)
       f.Close();
   }
 
+  [Fact]
+  public void InstallationsExplorerStoresAPartyEditedThere()
+  {
+    var ctrl = fx.NewController(out var views);
+    var form = FillFrm(ctrl);
+    Field<TabControl>(form, "tabControl").SelectedIndex = 1;
+    Application.DoEvents();
+    ((Button)Controls(form)["BTN_ANLAGEN"].Control).PerformClick();
+    var explorer = views.Get<FormFeuerungsanlagen>();
+    var tree = Field<TreeView>(explorer, "treeView");
+    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => (n.Tag as ExpPartei)?.Wgsnr == "Top 1");
+    Invoke(explorer, "btnFangNeu_Click", null, EventArgs.Empty);
+    Field<TextBox>(explorer, "txGeschoss").Text = "2. OG";
+    Invoke(explorer, "btnOk_Click", null, EventArgs.Empty);
+
+    Assert.Equal("2. OG", Scalar(ctrl, "SELECT GESCHOSS FROM PARTEI WHERE ID = 9410081"));
+    explorer.Close();
+    form.Close();
+  }
 }
