@@ -62,11 +62,16 @@ public class UniRadioTextBox : UniRadioBox
     }
 
     /// <summary>
-    /// Any value that does not equal a radio Tag, including null, selects the other option and puts
-    /// the value into the text box.
+    /// Null clears the selection. Any other value that does not equal a radio Tag selects the
+    /// other option and puts the value into the text box.
     /// </summary>
     protected override void SetValue(object? value)
     {
+        if (value == null)
+        {
+            base.SetValue(null);
+            return;
+        }
         bool radioButtonSelected = false;
         foreach (Control control in Controls)
         {
