@@ -25,7 +25,7 @@ namespace SyncKesa
             var view = new ViewGeneratorKesa();
             var controller = new ControllerKesa(dbLoader, view);
 
-            AutoUpdaterDotNET.AutoUpdater.Start("http://updates.example/files/LiveUpdate/UpdateInfo_SyncKesa.xml");
+            AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_SyncKesa.xml");
 
             controller.RunApplication();
             BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.SaveToFile();
