@@ -9,7 +9,7 @@ namespace QuaneNo.Base
 {
 	public partial class TableFactory  
 	{
-#if PERSONENDATEN_TF28 // built once: the fuller copy in TableFactory.27.cs, where ID is the key
+#if PERSONENDATEN_DUPLICATE // built once: the fuller copy in TableFactory.Ole-Personendaten.cs, where ID is the key
 		public static MeldaVex.DBConnection.DsTable GetDsTablePersonendaten()
 		{
 			// No column in this layout has the fifth flag set, unlike the other tables in this
