@@ -11,7 +11,7 @@ public class CrashLogTests
 	{
 		var dir = Path.Combine(Path.GetTempPath(), "crashlog-" + Guid.NewGuid().ToString("N"));
 		ErrorLogger.SetLogDirectory(dir);
-		var log = new BellaNex();
+		var log = new ErrorList();
 
 		log.Add(new InvalidOperationException("Verbindung verloren"));
 		log.Add(new InvalidOperationException("Verbindung verloren"), DalnoNor.MessageStatus.Warning);

@@ -119,11 +119,11 @@ public class FtpServiceTests : IClassFixture<FtpServers>
 	[Fact]
 	public void WrongPasswordRefusesTheConnectionAndLogsTheServerAnswer()
 	{
-		BellaNex.Instance.GetErrorsAsString();
+		ErrorList.Instance.GetErrorsAsString();
 		using var ftp = new JalvoroFtpService(Account(false, "falsch"), true);
 
 		Assert.False(ftp.Connect());
 		Assert.False(ftp.IsConnected());
-		Assert.Contains("Authentication failed", BellaNex.Instance.GetErrorsAsString());
+		Assert.Contains("Authentication failed", ErrorList.Instance.GetErrorsAsString());
 	}
 }

@@ -41,7 +41,7 @@ namespace PDFManager
 
             // Reached only after RunApplication returns normally; crash paths save the log in
             // their handlers instead.
-            SingletonProvider<BellaNex>.Instance.SaveToFile();
+            SingletonProvider<ErrorList>.Instance.SaveToFile();
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace PDFManager
             try
             {
                 Exception ex = e.Exception;
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorList logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex);
                 logger.SaveToFile();
                 MessageBox.Show("Es ist ein Fehler aufgetreten und das Programm muss beendet werden.", "Kritischer Fehler");
@@ -75,7 +75,7 @@ namespace PDFManager
                 // ExceptionObject is typed as object; the cast assumes an Exception and would
                 // itself throw for any other thrown object, leaving only the finally block to run.
                 Exception ex = (Exception)e.ExceptionObject;
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorList logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex);
                 logger.SaveToFile();
                 MessageBox.Show("Es ist ein Fehler aufgetreten und das Programm muss beendet werden.", "Kritischer Fehler");

@@ -34,7 +34,7 @@ namespace SyncToSolrito
             controller.RunApplication();
             // Runs only after RunApplication returns normally; an exception escaping it skips
             // saving the log.
-            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.SaveToFile();
+            BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.SaveToFile();
         }
     }
 }

@@ -190,7 +190,7 @@ namespace SOLRITO.Engine
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorList>.Instance.Add(e);
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace QuaneNo.Base;
 using MeldaVex.DBConnection;
 using LorleVel;
 
-using static LorleVel.PelbeTra;
+using static LorleVel.CommonExtensions;
 
 
 /// <summary>

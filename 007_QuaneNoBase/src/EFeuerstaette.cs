@@ -5,7 +5,7 @@ using System.Reflection;
 
 using LorleVel;
 using MeldaVex.DBConnection;
-using static LorleVel.PelbeTra;
+using static LorleVel.CommonExtensions;
 
 namespace QuaneNo.Base
 {

@@ -1,5 +1,5 @@
 using System.Data;              // für IDataReader
-using LorleVel;       // für PelbeTra.ReadXXXValue()
+using LorleVel;       // für CommonExtensions.ReadXXXValue()
 using MeldaVex.DBConnection;    // für RecordBase, DiBase
 
 namespace QuaneNo.Base

@@ -1144,611 +1144,611 @@ namespace QuaneNo.Base
                     // SetPropValue. A value read from the database is therefore stored as read,
                     // even when it would fail InternalCheckValue, for example a 1930 date or a
                     // month of 13.
-                    Ditem.Nummer = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Nummer = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     // Returning true tells the caller this column was consumed by this entity.
                     // Only the default branch asks the base class.
                     return true;
 				case "OBJEKT":
-                    Ditem.Objekt = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Objekt = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "KUNDE":
-                    Ditem.Kunde = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Kunde = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "OJ_ID":
-                    Ditem.Oj_id = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Oj_id = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "AID":
-                    Ditem.Aid = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Aid = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "BEWOHNER":
-                    Ditem.Bewohner = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Bewohner = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "PREISKLASSE":
                     // The reader helper must match the property's type: short columns use
                     // ReadShortValue and int columns use ReadIntValue. Swapping them changes the
                     // type handed to the data item.
-                    Ditem.Preisklasse = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Preisklasse = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "BEARBEITUNG":
                     // All date columns use TryGetDateTime, while other types use the Read…Value
                     // helpers. Keep new date columns on the same helper so they load the same way.
-                    Ditem.Bearbeitung = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Bearbeitung = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "ALIQUOT":
-                    Ditem.Aliquot = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Aliquot = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "FIRMA":
-                    Ditem.Firma = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Firma = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "MODUS":
-                    Ditem.Modus = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Modus = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "KEHRBUCH":
-                    Ditem.Kehrbuch = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Kehrbuch = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "MITARBEITER":
-                    Ditem.Mitarbeiter = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Mitarbeiter = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "MITARBEITER2":
-                    Ditem.Mitarbeiter2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Mitarbeiter2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "MITARBEITER3":
-                    Ditem.Mitarbeiter3 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Mitarbeiter3 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "WEGZEIT":
-                    Ditem.Wegzeit = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Wegzeit = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "PAUSCHALBETRAG":
                     // Money-like and sort columns (Pauschalbetrag, Betrag0..5, Sort1..6) are read
                     // as double. Counts and the Z and Anz columns are read as float, so the two
                     // groups keep different precision.
-                    Ditem.Pauschalbetrag = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Pauschalbetrag = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "ABRECHNEN":
-                    Ditem.Abrechnen = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Abrechnen = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "SUCHCODE":
-                    Ditem.Suchcode = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Suchcode = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREITEXT":
-                    Ditem.Freitext = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Freitext = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "JAHRESTEXT":
-                    Ditem.Jahrestext = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Jahrestext = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BAUJAHR":
-                    Ditem.Baujahr = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Baujahr = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "GEOHOEHE":
-                    Ditem.Geohoehe = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Geohoehe = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "OBJEKTTYP":
-                    Ditem.Objekttyp = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Objekttyp = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BESITZER":
-                    Ditem.Besitzer = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Besitzer = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "OBJGEB":
-                    Ditem.Objgeb = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Objgeb = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "KEHRKARTE":
-                    Ditem.Kehrkarte = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Kehrkarte = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "TEXT":
-                    Ditem.Text = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Text = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "AUFNAHME":
-                    Ditem.Aufnahme = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Aufnahme = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "JAHRESABSCHLUSS":
-                    Ditem.Jahresabschluss = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Jahresabschluss = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				// Route, Route2 and Route3 are int while Tour1..Tour6 are short. Keep the reader
 				// helper in step if a column type changes.
 				case "ROUTE":
-                    Ditem.Route = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Route = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "ROUTE2":
-                    Ditem.Route2 = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Route2 = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "ROUTE3":
-                    Ditem.Route3 = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Route3 = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "QUITTIERUNG":
-                    Ditem.Quittierung = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Quittierung = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "GEMEINDENR":
-                    Ditem.Gemeindenr = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Gemeindenr = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "DRUCKTERMINE":
-                    Ditem.Drucktermine = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Drucktermine = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "FEUERBESCHAU":
-                    Ditem.Feuerbeschau = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Feuerbeschau = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "MESSUNG":
-                    Ditem.Messung = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Messung = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "VEREINBARUNG":
-                    Ditem.Vereinbarung = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Vereinbarung = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "DRUCKKEHRTERMINE":
-                    Ditem.Druckkehrtermine = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Druckkehrtermine = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "KTMAIL":
-                    Ditem.Ktmail = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Ktmail = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "HK":
-                    Ditem.Hk = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Hk = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "AKTIVIERT":
-                    Ditem.Aktiviert = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Aktiviert = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "JAHR":
-                    Ditem.Jahr = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Jahr = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "SAMMELNR":
-                    Ditem.Sammelnr = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Sammelnr = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "OBJEKTART":
-                    Ditem.Objektart = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Objektart = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "INTERNEBEZEICHNUNG":
-                    Ditem.Internebezeichnung = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Internebezeichnung = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "PERADRESSE":
-                    Ditem.Peradresse = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Peradresse = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "KEHRKUNDE":
-                    Ditem.Kehrkunde = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Kehrkunde = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "VONZEIT":
-                    Ditem.Vonzeit = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Vonzeit = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "BISZEIT":
-                    Ditem.Biszeit = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Biszeit = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "GWZ1":
-                    Ditem.Gwz1 = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Gwz1 = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "GWZ2":
-                    Ditem.Gwz2 = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Gwz2 = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "GWZ3":
-                    Ditem.Gwz3 = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Gwz3 = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "STRINGFELD":
-                    Ditem.Stringfeld = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Stringfeld = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "KEHRBUCHTEXT":
-                    Ditem.Kehrbuchtext = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Kehrbuchtext = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "VONMONAT":
-                    Ditem.Vonmonat = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Vonmonat = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "ABRMONAT":
-                    Ditem.Abrmonat = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Abrmonat = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "ABRMONATMAX":
-                    Ditem.Abrmonatmax = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Abrmonatmax = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "OBJGEBMONAT":
-                    Ditem.Objgebmonat = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Objgebmonat = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TITELNAME":
-                    Ditem.Titelname = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Titelname = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "NAME1":
-                    Ditem.Name1 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Name1 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "NAME2":
-                    Ditem.Name2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Name2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "NAME3":
-                    Ditem.Name3 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Name3 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "VORNAME":
-                    Ditem.Vorname = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Vorname = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TITEL":
-                    Ditem.Titel = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Titel = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ANREDE":
-                    Ditem.Anrede = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Anrede = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ADRESSEID":
-                    Ditem.Adresseid = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Adresseid = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "VORWAHL":
-                    Ditem.Vorwahl = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Vorwahl = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TEL1":
-                    Ditem.Tel1 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Tel1 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TEL2":
-                    Ditem.Tel2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Tel2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TEL3":
-                    Ditem.Tel3 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Tel3 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "WWW":
-                    Ditem.Www = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Www = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "SMSINDEX":
-                    Ditem.Smsindex = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Smsindex = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "EMAIL":
-                    Ditem.Email = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Email = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "EMAIL2":
-                    Ditem.Email2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Email2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "EMAILPERMISSION":
-                    Ditem.Emailpermission = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Emailpermission = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "BLZ":
-                    Ditem.Blz = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Blz = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "KTONR":
-                    Ditem.Ktonr = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Ktonr = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "IBAN":
-                    Ditem.Iban = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Iban = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FAX":
-                    Ditem.Fax = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Fax = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "STRASSE":
-                    Ditem.Strasse = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Strasse = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "HNR":
-                    Ditem.Hnr = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Hnr = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "HNRTXT":
-                    Ditem.Hnrtxt = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Hnrtxt = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ADRESSE":
-                    Ditem.Adresse = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Adresse = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "GEBIET":
-                    Ditem.Gebiet = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Gebiet = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ORTID":
-                    Ditem.Ortid = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Ortid = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "PLZ":
-                    Ditem.Plz = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Plz = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ORT":
-                    Ditem.Ort = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Ort = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "STAAT":
-                    Ditem.Staat = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Staat = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "ORTGEMEINDENR":
-                    Ditem.Ortgemeindenr = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Ortgemeindenr = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "BEZIRK":
-                    Ditem.Bezirk = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bezirk = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FBJAHR":
-                    Ditem.Fbjahr = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Fbjahr = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "FBART":
-                    Ditem.Fbart = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Fbart = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FBINTERVALL":
-                    Ditem.Fbintervall = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Fbintervall = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "KENNFARBE":
-                    Ditem.Kennfarbe = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Kennfarbe = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "LETZTEKEHRUNG":
-                    Ditem.Letztekehrung = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztekehrung = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "ARBEITSSTATUS":
-                    Ditem.Arbeitsstatus = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Arbeitsstatus = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TERMINSTATUS":
-                    Ditem.Terminstatus = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Terminstatus = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TERMINFIXIERUNG":
-                    Ditem.Terminfixierung = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Terminfixierung = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "KONTROLLEKEHRUNG":
-                    Ditem.Kontrollekehrung = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Kontrollekehrung = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "SELEKTION":
-                    Ditem.Selektion = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Selektion = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "LETZTERTERMIN1":
                     // The seven Letztertermin columns load independently, and any of them can be
                     // null while others hold dates.
-                    Ditem.Letztertermin1 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin1 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN2":
-                    Ditem.Letztertermin2 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin2 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN3":
-                    Ditem.Letztertermin3 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin3 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN4":
-                    Ditem.Letztertermin4 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin4 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN5":
-                    Ditem.Letztertermin5 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin5 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN6":
-                    Ditem.Letztertermin6 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin6 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LETZTERTERMIN7":
-                    Ditem.Letztertermin7 = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Letztertermin7 = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "LASTCHANGED":
                     // Lastchanged is loaded like any other column. Nothing in this class updates
                     // it when a property changes.
-                    Ditem.Lastchanged = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Lastchanged = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "STATUSID":
-                    Ditem.Statusid = LorleVel.PelbeTra.ReadIntValue(reader,index);
+                    Ditem.Statusid = LorleVel.CommonExtensions.ReadIntValue(reader,index);
                     return true;
 				case "FREI1":
-                    Ditem.Frei1 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei1 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI2":
-                    Ditem.Frei2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI3":
-                    Ditem.Frei3 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei3 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI4":
-                    Ditem.Frei4 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei4 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI5":
-                    Ditem.Frei5 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei5 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI6":
-                    Ditem.Frei6 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei6 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI7":
-                    Ditem.Frei7 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei7 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI8":
-                    Ditem.Frei8 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei8 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI9":
-                    Ditem.Frei9 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei9 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI10":
-                    Ditem.Frei10 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei10 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI11":
-                    Ditem.Frei11 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei11 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI12":
-                    Ditem.Frei12 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei12 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI13":
-                    Ditem.Frei13 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei13 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI14":
-                    Ditem.Frei14 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei14 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "FREI15":
-                    Ditem.Frei15 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Frei15 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "Z01":
-                    Ditem.Z01 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z01 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z02":
-                    Ditem.Z02 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z02 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z03":
-                    Ditem.Z03 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z03 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z04":
-                    Ditem.Z04 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z04 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z05":
-                    Ditem.Z05 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z05 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z06":
-                    Ditem.Z06 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z06 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z07":
-                    Ditem.Z07 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z07 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z08":
-                    Ditem.Z08 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z08 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z09":
-                    Ditem.Z09 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z09 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z10":
-                    Ditem.Z10 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z10 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z11":
-                    Ditem.Z11 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z11 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z12":
-                    Ditem.Z12 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z12 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z13":
-                    Ditem.Z13 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z13 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z14":
-                    Ditem.Z14 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z14 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "Z15":
-                    Ditem.Z15 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Z15 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "B01":
-                    Ditem.B01 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B01 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B02":
-                    Ditem.B02 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B02 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B03":
-                    Ditem.B03 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B03 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B04":
-                    Ditem.B04 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B04 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B05":
-                    Ditem.B05 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B05 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B06":
-                    Ditem.B06 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B06 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B07":
-                    Ditem.B07 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B07 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B08":
-                    Ditem.B08 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B08 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B09":
-                    Ditem.B09 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B09 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B10":
-                    Ditem.B10 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B10 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B11":
-                    Ditem.B11 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B11 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B12":
-                    Ditem.B12 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B12 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B13":
-                    Ditem.B13 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B13 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B14":
-                    Ditem.B14 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B14 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "B15":
-                    Ditem.B15 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.B15 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BESTELLDATUM":
-                    Ditem.Bestelldatum = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Bestelldatum = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "BESTELLUNG1":
-                    Ditem.Bestellung1 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bestellung1 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BESTELLUNG2":
-                    Ditem.Bestellung2 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bestellung2 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BESTELLUNG3":
-                    Ditem.Bestellung3 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bestellung3 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BESTELLUNG4":
-                    Ditem.Bestellung4 = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bestellung4 = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "BETRAG0":
-                    Ditem.Betrag0 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag0 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "BETRAG1":
-                    Ditem.Betrag1 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag1 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "BETRAG2":
-                    Ditem.Betrag2 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag2 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "BETRAG3":
-                    Ditem.Betrag3 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag3 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "BETRAG4":
-                    Ditem.Betrag4 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag4 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "BETRAG5":
-                    Ditem.Betrag5 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Betrag5 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "ANZ0":
-                    Ditem.Anz0 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz0 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "ANZ1":
-                    Ditem.Anz1 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz1 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "ANZ2":
-                    Ditem.Anz2 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz2 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "ANZ3":
-                    Ditem.Anz3 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz3 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "ANZ4":
-                    Ditem.Anz4 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz4 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "ANZ5":
-                    Ditem.Anz5 = LorleVel.PelbeTra.ReadFloatValue(reader,index);
+                    Ditem.Anz5 = LorleVel.CommonExtensions.ReadFloatValue(reader,index);
                     return true;
 				case "SUBDIR":
-                    Ditem.Subdir = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Subdir = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "SUBDIRCREATED":
-                    Ditem.Subdircreated = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Subdircreated = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "KEHRPLANANKUNDE":
-                    Ditem.Kehrplanankunde = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Kehrplanankunde = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "TERMINANMERKUNG":
-                    Ditem.Terminanmerkung = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Terminanmerkung = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "KEHRPLANTEXT":
-                    Ditem.Kehrplantext = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Kehrplantext = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "WUNSCHTAG":
-                    Ditem.Wunschtag = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Wunschtag = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "MITARBEITERNOTIZ":
-                    Ditem.Mitarbeiternotiz = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Mitarbeiternotiz = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TOUR1":
-                    Ditem.Tour1 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour1 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TOUR2":
-                    Ditem.Tour2 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour2 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TOUR3":
-                    Ditem.Tour3 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour3 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TOUR4":
-                    Ditem.Tour4 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour4 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TOUR5":
-                    Ditem.Tour5 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour5 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "TOUR6":
-                    Ditem.Tour6 = LorleVel.PelbeTra.ReadShortValue(reader,index);
+                    Ditem.Tour6 = LorleVel.CommonExtensions.ReadShortValue(reader,index);
                     return true;
 				case "KEHRGANG":
-                    Ditem.Kehrgang = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Kehrgang = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "TOURFOLGE":
-                    Ditem.Tourfolge = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Tourfolge = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
 				case "SORT1":
-                    Ditem.Sort1 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort1 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "SORT2":
-                    Ditem.Sort2 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort2 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "SORT3":
-                    Ditem.Sort3 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort3 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "SORT4":
-                    Ditem.Sort4 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort4 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "SORT5":
-                    Ditem.Sort5 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort5 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "SORT6":
-                    Ditem.Sort6 = LorleVel.PelbeTra.ReadDoubleValue(reader,index);
+                    Ditem.Sort6 = LorleVel.CommonExtensions.ReadDoubleValue(reader,index);
                     return true;
 				case "INSKETCHCHIM":
-                    Ditem.Insketchchim = LorleVel.PelbeTra.ReadBoolValue(reader,index);
+                    Ditem.Insketchchim = LorleVel.CommonExtensions.ReadBoolValue(reader,index);
                     return true;
 				case "BEARBEITUNGDATUM":
-                    Ditem.Bearbeitungdatum = LorleVel.PelbeTra.TryGetDateTime(reader,index);
+                    Ditem.Bearbeitungdatum = LorleVel.CommonExtensions.TryGetDateTime(reader,index);
                     return true;
 				case "BEARBEITUNGKZ":
-                    Ditem.Bearbeitungkz = LorleVel.PelbeTra.ReadStringValue(reader,index);
+                    Ditem.Bearbeitungkz = LorleVel.CommonExtensions.ReadStringValue(reader,index);
                     return true;
                 default:
                     // Any column name without a case here, including the id column handled through

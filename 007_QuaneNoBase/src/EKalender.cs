@@ -117,19 +117,19 @@ public class EKalender : RecordId
 		switch (CheckPrefix(propName))
 		{
 			case "JAHR":
-				Ditem.Jahr = PelbeTra.ReadShortValue(reader, index);
+				Ditem.Jahr = CommonExtensions.ReadShortValue(reader, index);
 				return true;
 			case "DATEN":
-				Ditem.Daten = PelbeTra.ReadBlobValue(reader, index);
+				Ditem.Daten = CommonExtensions.ReadBlobValue(reader, index);
 				return true;
 			case "GESELLE":
-				Ditem.Geselle = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Geselle = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "VERERBT":
-				Ditem.Vererbt = PelbeTra.ReadBoolValue(reader, index);
+				Ditem.Vererbt = CommonExtensions.ReadBoolValue(reader, index);
 				return true;
 			case "LASTCHANGEID":
-				Ditem.Lastchangeid = PelbeTra.ReadIntValue(reader, index);
+				Ditem.Lastchangeid = CommonExtensions.ReadIntValue(reader, index);
 				return true;
 			default:
 				return base.LoadProperty(reader, propName, index);

@@ -360,81 +360,81 @@ public class EKehrbuch : RecordBase
 		switch (CheckPrefix(propName))
 		{
 			case "KBID":
-				Ditem.Kbid = PelbeTra.ReadIntValue(reader, index);
+				Ditem.Kbid = CommonExtensions.ReadIntValue(reader, index);
 				return true;
 			case "PLANLEISTUNG":
-				Ditem.Planleistung = PelbeTra.ReadIntValue(reader, index);
+				Ditem.Planleistung = CommonExtensions.ReadIntValue(reader, index);
 				return true;
 			case "JAHR":
-				Ditem.Jahr = PelbeTra.ReadShortValue(reader, index);
+				Ditem.Jahr = CommonExtensions.ReadShortValue(reader, index);
 				return true;
 			case "TARIF":
-				Ditem.Tarif = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Tarif = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "KEHRUNGPLAN":
-				Ditem.Kehrungplan = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Kehrungplan = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "KEHRUNG":
-				Ditem.Kehrung = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Kehrung = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "MITARBEITER":
-				Ditem.Mitarbeiter = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Mitarbeiter = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "PLANTAG":
-				Ditem.Plantag = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Plantag = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "KEHRTAG":
-				Ditem.Kehrtag = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Kehrtag = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "VERSUCHE":
-				Ditem.Versuche = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Versuche = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "ERSCHWERNIS":
-				Ditem.Erschwernis = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Erschwernis = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "BRENNSTOFF":
-				Ditem.Brennstoff = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Brennstoff = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "STK":
-				Ditem.Stk = PelbeTra.ReadFloatValue(reader, index);
+				Ditem.Stk = CommonExtensions.ReadFloatValue(reader, index);
 				return true;
 			case "GM":
-				Ditem.Gm = PelbeTra.ReadFloatValue(reader, index);
+				Ditem.Gm = CommonExtensions.ReadFloatValue(reader, index);
 				return true;
 			// Read as double to match the double? property; the other amounts use ReadFloatValue.
 			case "PAUSCHALE":
-				Ditem.Pauschale = PelbeTra.ReadDoubleValue(reader, index);
+				Ditem.Pauschale = CommonExtensions.ReadDoubleValue(reader, index);
 				return true;
 			case "ZUSCHLAG":
-				Ditem.Zuschlag = PelbeTra.ReadFloatValue(reader, index);
+				Ditem.Zuschlag = CommonExtensions.ReadFloatValue(reader, index);
 				return true;
 			case "GEBZUSCHLAG":
-				Ditem.Gebzuschlag = PelbeTra.ReadFloatValue(reader, index);
+				Ditem.Gebzuschlag = CommonExtensions.ReadFloatValue(reader, index);
 				return true;
 			// Goes into a non-nullable bool, unlike the nullable fields around it.
 			case "AKTIVIERT":
-				Ditem.Aktiviert = PelbeTra.ReadBoolValue(reader, index);
+				Ditem.Aktiviert = CommonExtensions.ReadBoolValue(reader, index);
 				return true;
 			case "LASTCHANGEID":
-				Ditem.Lastchangeid = PelbeTra.ReadIntValue(reader, index);
+				Ditem.Lastchangeid = CommonExtensions.ReadIntValue(reader, index);
 				return true;
 			case "KEHRINFO":
-				Ditem.Kehrinfo = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Kehrinfo = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "ROUTE":
-				Ditem.Route = PelbeTra.ReadIntValue(reader, index);
+				Ditem.Route = CommonExtensions.ReadIntValue(reader, index);
 				return true;
 			case "PLANMITARBEITER":
-				Ditem.Planmitarbeiter = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Planmitarbeiter = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "ABRSTATUS":
-				Ditem.Abrstatus = PelbeTra.ReadShortValue(reader, index);
+				Ditem.Abrstatus = CommonExtensions.ReadShortValue(reader, index);
 				return true;
 			case "ZUSATZINFO":
-				Ditem.Zusatzinfo = PelbeTra.ReadStringValue(reader, index);
+				Ditem.Zusatzinfo = CommonExtensions.ReadStringValue(reader, index);
 				return true;
 			case "ABREXTRA":
-				Ditem.Abrextra = PelbeTra.ReadShortValue(reader, index);
+				Ditem.Abrextra = CommonExtensions.ReadShortValue(reader, index);
 				return true;
 			default:
 				return base.LoadProperty(reader, propName, index);

@@ -83,10 +83,10 @@ namespace QuaneNo.Base
            switch (CheckPrefix(propName))
            {
              case "DATUM":
-                Ditem.Datum = PelbeTra.TryGetDateTime(reader, index);
+                Ditem.Datum = CommonExtensions.TryGetDateTime(reader, index);
                 return true;
              case "PERSON":
-                Ditem.Person = PelbeTra.ReadIntValue(reader, index);
+                Ditem.Person = CommonExtensions.ReadIntValue(reader, index);
                 return true;
             default:
                return base.LoadProperty(reader, propName, index);

@@ -503,109 +503,109 @@ namespace QuaneNo.Base
            switch (CheckPrefix(propName))
            {
              case "OBJEKT":
-                Ditem.Objekt = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Objekt = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "RAUCHFANG":
-                Ditem.Rauchfang = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Rauchfang = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "FEUERSTAETTE":
-                Ditem.Feuerstaette = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Feuerstaette = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "TARIFPLAN":
-                Ditem.Tarifplan = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Tarifplan = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "KUNDE":
-                Ditem.Kunde = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Kunde = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "AKTIVIERT":
-                Ditem.Aktiviert = PelbeTra.ReadBoolValue(reader, index);
+                Ditem.Aktiviert = CommonExtensions.ReadBoolValue(reader, index);
                 return true;
              case "JAHRESMODUS":
-                Ditem.Jahresmodus = PelbeTra.ReadShortValue(reader, index);
+                Ditem.Jahresmodus = CommonExtensions.ReadShortValue(reader, index);
                 return true;
              case "JAHRNEXT":
-                Ditem.Jahrnext = PelbeTra.ReadShortValue(reader, index);
+                Ditem.Jahrnext = CommonExtensions.ReadShortValue(reader, index);
                 return true;
              case "KEHRUNGPLAN":
-                Ditem.Kehrungplan = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Kehrungplan = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "PARTEIID":
-                Ditem.Parteiid = PelbeTra.ReadIntValue(reader, index);
+                Ditem.Parteiid = CommonExtensions.ReadIntValue(reader, index);
                 return true;
              case "LFDNR":
-                Ditem.Lfdnr = PelbeTra.ReadShortValue(reader, index);
+                Ditem.Lfdnr = CommonExtensions.ReadShortValue(reader, index);
                 return true;
              case "ERSCHWERNIS":
-                Ditem.Erschwernis = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Erschwernis = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "BRENNSTOFF":
-                Ditem.Brennstoff = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Brennstoff = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "TEXT":
-                Ditem.Text = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Text = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "STK":
-                Ditem.Stk = PelbeTra.ReadFloatValue(reader, index);
+                Ditem.Stk = CommonExtensions.ReadFloatValue(reader, index);
                 return true;
              case "GM":
-                Ditem.Gm = PelbeTra.ReadFloatValue(reader, index);
+                Ditem.Gm = CommonExtensions.ReadFloatValue(reader, index);
                 return true;
              case "PAUSCHALE":
-                Ditem.Pauschale = PelbeTra.ReadDoubleValue(reader, index);
+                Ditem.Pauschale = CommonExtensions.ReadDoubleValue(reader, index);
                 return true;
              case "ZUSCHLAG":
-                Ditem.Zuschlag = PelbeTra.ReadFloatValue(reader, index);
+                Ditem.Zuschlag = CommonExtensions.ReadFloatValue(reader, index);
                 return true;
              case "GEBZUSCHLAG":
-                Ditem.Gebzuschlag = PelbeTra.ReadFloatValue(reader, index);
+                Ditem.Gebzuschlag = CommonExtensions.ReadFloatValue(reader, index);
                 return true;
              case "BEZEICHNUNG":
-                Ditem.Bezeichnung = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Bezeichnung = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              // Read-only columns are still filled here, since loading bypasses SetPropValue.
              case "SORTFANG":
-                Ditem.Sortfang = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Sortfang = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "SORTFEUER":
-                Ditem.Sortfeuer = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Sortfeuer = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "GELOESCHT":
-                Ditem.Geloescht = PelbeTra.ReadBoolValue(reader, index);
+                Ditem.Geloescht = CommonExtensions.ReadBoolValue(reader, index);
                 return true;
              case "RECHNUNGSTEXT":
-                Ditem.Rechnungstext = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Rechnungstext = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "EXTRA":
-                Ditem.Extra = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Extra = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "LASTCHANGEID":
-                Ditem.Lastchangeid = PelbeTra.ReadIntValue(reader, index);
+                Ditem.Lastchangeid = CommonExtensions.ReadIntValue(reader, index);
                 return true;
              case "LETZTEKEHRUNG":
                 // Dates use TryGetDateTime, so an unreadable value is handled by that helper
                 // instead of a typed read.
-                Ditem.Letztekehrung = PelbeTra.TryGetDateTime(reader, index);
+                Ditem.Letztekehrung = CommonExtensions.TryGetDateTime(reader, index);
                 return true;
              case "KURZTEXT":
-                Ditem.Kurztext = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Kurztext = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "TEXTFELD1":
-                Ditem.Textfeld1 = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Textfeld1 = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "TEXTFELD2":
-                Ditem.Textfeld2 = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Textfeld2 = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "TEXTFELD3":
-                Ditem.Textfeld3 = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Textfeld3 = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "GRUPPE":
-                Ditem.Gruppe = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Gruppe = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "ANMERKUNG":
-                Ditem.Anmerkung = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Anmerkung = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "VERBERGEN":
-                Ditem.Verbergen = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Verbergen = CommonExtensions.ReadStringValue(reader, index);
                 return true;
             // Unknown columns go to the base class; a column added to DiPlanleistung also needs a
             // case here or it is left to the base.

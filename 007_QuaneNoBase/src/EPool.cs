@@ -121,19 +121,19 @@ namespace QuaneNo.Base
            switch (CheckPrefix(propName))
            {
              case "BEZEICHNUNG":
-                Ditem.Bezeichnung = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Bezeichnung = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "DATUM":
-                Ditem.Datum = PelbeTra.TryGetDateTime(reader, index);
+                Ditem.Datum = CommonExtensions.TryGetDateTime(reader, index);
                 return true;
              case "ORDERSTRING":
-                Ditem.Orderstring = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Orderstring = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "JAHR":
-                Ditem.Jahr = PelbeTra.ReadShortValue(reader, index);
+                Ditem.Jahr = CommonExtensions.ReadShortValue(reader, index);
                 return true;
              case "MOBILE":
-                Ditem.Mobile = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Mobile = CommonExtensions.ReadStringValue(reader, index);
                 return true;
             default:
                return base.LoadProperty(reader, propName, index);

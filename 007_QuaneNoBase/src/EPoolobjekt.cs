@@ -95,13 +95,13 @@ namespace QuaneNo.Base
            switch (CheckPrefix(propName))
            {
              case "POOLID":
-                Ditem.Poolid = PelbeTra.ReadIntValue(reader, index);
+                Ditem.Poolid = CommonExtensions.ReadIntValue(reader, index);
                 return true;
              case "OBJEKT":
-                Ditem.Objekt = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Objekt = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "SORTNR":
-                Ditem.Sortnr = PelbeTra.ReadShortValue(reader, index);
+                Ditem.Sortnr = CommonExtensions.ReadShortValue(reader, index);
                 return true;
             default:
                return base.LoadProperty(reader, propName, index);

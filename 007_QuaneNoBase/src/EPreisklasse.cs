@@ -95,13 +95,13 @@ namespace QuaneNo.Base
            switch (CheckPrefix(propName))
            {
              case "NAME":
-                Ditem.Name = PelbeTra.ReadStringValue(reader, index);
+                Ditem.Name = CommonExtensions.ReadStringValue(reader, index);
                 return true;
              case "MINDESTBETRAGMONAT":
-                Ditem.Mindestbetragmonat = PelbeTra.ReadDoubleValue(reader, index);
+                Ditem.Mindestbetragmonat = CommonExtensions.ReadDoubleValue(reader, index);
                 return true;
              case "MINDESTBETRAGJAHR":
-                Ditem.Mindestbetragjahr = PelbeTra.ReadDoubleValue(reader, index);
+                Ditem.Mindestbetragjahr = CommonExtensions.ReadDoubleValue(reader, index);
                 return true;
             default:
                return base.LoadProperty(reader, propName, index);

@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Reflection;
 using LorleVel;
 using MeldaVex.DBConnection;
-using static LorleVel.PelbeTra;
+using static LorleVel.CommonExtensions;
 
 namespace QuaneNo.Base {
   public class ERauchfang : RecordId, IStringFeldRecord, IRauchfang, IFotosAttachable, IKesaReceiver {

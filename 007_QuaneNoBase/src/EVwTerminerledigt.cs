@@ -243,111 +243,111 @@ public int?  Statusid
         case "DATUM":
             // Dates go through TryGetDateTime rather than a direct cast, so the value a database
             // returns in an unexpected form is handled by that helper.
-            Ditem.Datum = PelbeTra.TryGetDateTime(reader, index);
+            Ditem.Datum = CommonExtensions.TryGetDateTime(reader, index);
             return true;
         case "OBJEKT":
-            Ditem.Objekt = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Objekt = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "HK":
-            Ditem.Hk = PelbeTra.ReadBoolValue(reader, index);
+            Ditem.Hk = CommonExtensions.ReadBoolValue(reader, index);
             return true;
         case "MITARBEITER":
-            Ditem.Mitarbeiter = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Mitarbeiter = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "TERMINTYP":
-            Ditem.Termintyp = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Termintyp = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "BEZEICHNUNG":
-            Ditem.Bezeichnung = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Bezeichnung = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "TEXT":
-            Ditem.Text = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Text = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "ZEIT":
-            Ditem.Zeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Zeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "REFERENZ":
-            Ditem.Referenz = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Referenz = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "REFERENZID":
-            Ditem.Referenzid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Referenzid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "PDFID":
-            Ditem.Pdfid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Pdfid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "ARCHIVID":
-            Ditem.Archivid = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Archivid = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "VONZEIT":
-            Ditem.Vonzeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Vonzeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "BISZEIT":
-            Ditem.Biszeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Biszeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "REMINDER":
-            Ditem.Reminder = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Reminder = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "PARTEIID":
-            Ditem.Parteiid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Parteiid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "MONAT":
-            Ditem.Monat = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Monat = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "JAHR":
-            Ditem.Jahr = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Jahr = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "RECHID":
-            Ditem.Rechid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Rechid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "TERMINID":
-            Ditem.Terminid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Terminid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "ERLEDIGTID":
-            Ditem.Erledigtid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Erledigtid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "AUFGABENID":
-            Ditem.Aufgabenid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Aufgabenid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "DURCHGEFUEHRT":
-            Ditem.Durchgefuehrt = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Durchgefuehrt = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "DATUMDURCHFUEHRUNG":
-            Ditem.Datumdurchfuehrung = PelbeTra.TryGetDateTime(reader, index);
+            Ditem.Datumdurchfuehrung = CommonExtensions.TryGetDateTime(reader, index);
             return true;
         case "DURCHGEFUEHRTVON":
-            Ditem.Durchgefuehrtvon = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Durchgefuehrtvon = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "BEGINZEIT":
-            Ditem.Beginzeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Beginzeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "ENDZEIT":
-            Ditem.Endzeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Endzeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "ARBEITSZEIT":
-            Ditem.Arbeitszeit = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Arbeitszeit = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "BEMERKUNG":
-            Ditem.Bemerkung = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Bemerkung = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "UNTERSCHRIFT":
             // The signature columns are read as raw byte arrays; a large blob is held in memory as
             // one array.
-            Ditem.Unterschrift = PelbeTra.ReadBlobValue(reader, index);
+            Ditem.Unterschrift = CommonExtensions.ReadBlobValue(reader, index);
             return true;
         case "UNTERSCHRIFT2":
-            Ditem.Unterschrift2 = PelbeTra.ReadBlobValue(reader, index);
+            Ditem.Unterschrift2 = CommonExtensions.ReadBlobValue(reader, index);
             return true;
         case "UNTERSCHRIFT3":
-            Ditem.Unterschrift3 = PelbeTra.ReadBlobValue(reader, index);
+            Ditem.Unterschrift3 = CommonExtensions.ReadBlobValue(reader, index);
             return true;
         case "UTEXT":
-            Ditem.Utext = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Utext = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "ZTEXT":
-            Ditem.Ztext = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Ztext = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "STATUSID":
-            Ditem.Statusid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Statusid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         }
         // Columns not listed here fall back to the base loader, which must handle Id and any

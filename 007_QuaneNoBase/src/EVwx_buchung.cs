@@ -272,65 +272,65 @@ public string Sollhaben
         switch (CheckPrefix(propName))
         {
         case "DATUM":
-            Ditem.Datum = PelbeTra.TryGetDateTime(reader, index);
+            Ditem.Datum = CommonExtensions.TryGetDateTime(reader, index);
             return true;
         case "BETRAG":
-            Ditem.Betrag = PelbeTra.ReadDoubleValue(reader, index);
+            Ditem.Betrag = CommonExtensions.ReadDoubleValue(reader, index);
             return true;
         case "KUNDE":
-            Ditem.Kunde = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Kunde = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "TEXT":
-            Ditem.Text = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Text = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "BELEGNR":
-            Ditem.Belegnr = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Belegnr = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "RECHNUNG":
-            Ditem.Rechnung = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Rechnung = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "SOLLKTO":
-            Ditem.Sollkto = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Sollkto = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "HABENKTO":
-            Ditem.Habenkto = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Habenkto = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "FIRMA":
-            Ditem.Firma = PelbeTra.ReadShortValue(reader, index);
+            Ditem.Firma = CommonExtensions.ReadShortValue(reader, index);
             return true;
         case "BUCHUNGSART":
-            Ditem.Buchungsart = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Buchungsart = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "UST":
-            Ditem.Ust = PelbeTra.ReadDoubleValue(reader, index);
+            Ditem.Ust = CommonExtensions.ReadDoubleValue(reader, index);
             return true;
         case "BRUTTO":
             // Writes straight to the data item, which bypasses validation; this is the only path
             // that sets the read-only columns.
-            Ditem.Brutto = PelbeTra.ReadDoubleValue(reader, index);
+            Ditem.Brutto = CommonExtensions.ReadDoubleValue(reader, index);
             return true;
         case "BUCHUNGSTEXT":
-            Ditem.Buchungstext = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Buchungstext = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "ADRBUCH":
-            Ditem.Adrbuch = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Adrbuch = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "LIEFERANT":
-            Ditem.Lieferant = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Lieferant = CommonExtensions.ReadStringValue(reader, index);
             return true;
         case "USTID":
-            Ditem.Ustid = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Ustid = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "JAHR":
             // Read as int here, while the completed-appointments view reads its Jahr column as
             // short.
-            Ditem.Jahr = PelbeTra.ReadIntValue(reader, index);
+            Ditem.Jahr = CommonExtensions.ReadIntValue(reader, index);
             return true;
         case "ISTUST":
-            Ditem.Istust = PelbeTra.ReadBoolValue(reader, index);
+            Ditem.Istust = CommonExtensions.ReadBoolValue(reader, index);
             return true;
         case "SOLLHABEN":
-            Ditem.Sollhaben = PelbeTra.ReadStringValue(reader, index);
+            Ditem.Sollhaben = CommonExtensions.ReadStringValue(reader, index);
             return true;
         }
         return base.LoadProperty(reader, propName, index);

@@ -65,7 +65,7 @@ public static class MhFunctions
 		return text.Equals("J", StringComparison.OrdinalIgnoreCase) || text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase);
 	}
 
-	public static string EnsureDelimiter(string s, string delimiter) => PelbeTra.EnsureDelimiter(s, delimiter);
+	public static string EnsureDelimiter(string s, string delimiter) => CommonExtensions.EnsureDelimiter(s, delimiter);
 
 	public static string PathCombine(params string[] paths) => Path.Combine(paths);
 

@@ -72,7 +72,7 @@ namespace JALVORO.Controller
             {
                 // Serialization or send failures are logged and swallowed, so the caller still
                 // gets true.
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
             }
         }
     }

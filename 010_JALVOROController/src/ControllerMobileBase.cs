@@ -18,7 +18,7 @@ namespace JALVORO.Controller
         }
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex.Instance.Add(exception, BraneRa.DalnoNor.MessageStatus.Fatal);
+            ErrorList.Instance.Add(exception, BraneRa.DalnoNor.MessageStatus.Fatal);
             // False signals the exception was not handled by the controller.
             return false;
         }

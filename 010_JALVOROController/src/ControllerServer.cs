@@ -135,7 +135,7 @@ namespace JALVORO.Controller
                             }
                             catch (Exception ex)
                             {
-                                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
                             }
                         }
                         // Reload runs once after all keys are set, so the service sees the
@@ -150,7 +150,7 @@ namespace JALVORO.Controller
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
             }
             return false;
         }
@@ -210,7 +210,7 @@ namespace JALVORO.Controller
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
             }
 
             // Also true after a caught exception, so the menu item counts as handled even when it

@@ -109,7 +109,7 @@ namespace JALVORO.Controller
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
             }
             // Unknown action ids end here with false, so this class does not delegate further.
             return false;

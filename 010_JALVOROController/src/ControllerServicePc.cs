@@ -125,7 +125,7 @@ namespace JALVORO.Controller
                         }
                         catch (Exception ex)
                         {
-                            BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                            ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
                         }
                         return false;
                 }
@@ -136,7 +136,7 @@ namespace JALVORO.Controller
             catch (Exception ex)
             {
                 // Any failure here is logged and reported as not handled.
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
             }
 
             return false;
@@ -199,7 +199,7 @@ namespace JALVORO.Controller
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
+                ErrorList.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
                 return false;
             }
             finally

@@ -46,7 +46,7 @@ internal static class Program
             insController.RunApplication();
         }
 
-        SingletonProvider<BellaNex>.Instance.SaveToFile();
+        SingletonProvider<ErrorList>.Instance.SaveToFile();
     }
 
     /// <summary>
@@ -57,7 +57,7 @@ internal static class Program
         try
         {
             Exception ex = e.Exception;
-            BellaNex errorLogger = SingletonProvider<BellaNex>.Instance;
+            ErrorList errorLogger = SingletonProvider<ErrorList>.Instance;
             errorLogger.Add(ex, DalnoNor.MessageStatus.Error, null);
             errorLogger.SaveToFile();
 
@@ -78,7 +78,7 @@ internal static class Program
         try
         {
             var ex = (Exception) e.ExceptionObject;
-            BellaNex errorLogger = SingletonProvider<BellaNex>.Instance;
+            ErrorList errorLogger = SingletonProvider<ErrorList>.Instance;
             errorLogger.Add(ex, DalnoNor.MessageStatus.Error, null);
             errorLogger.SaveToFile();
 

@@ -6,7 +6,7 @@ using QuaneNo.Base;
 using QuaneNo.Records;
 using QuaneNo.Records.Anlage.AnlagenExplorer;
 using MeldaVex.DBConnection;
-using static LorleVel.PelbeTra;
+using static LorleVel.CommonExtensions;
 
 namespace PDF.View.Enhanced;
 

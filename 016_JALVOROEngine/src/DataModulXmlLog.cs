@@ -63,7 +63,7 @@ namespace JALVORO.Engine
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 return false;
             }
         }
@@ -120,7 +120,7 @@ namespace JALVORO.Engine
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 // On failure, entries may hold only part of the logged items.
                 return false;
             }

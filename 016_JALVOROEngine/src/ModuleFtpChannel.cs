@@ -117,7 +117,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                     -3,
                     "Interner Fehler: FTP-Service kann nicht erzeugt werden!")
             );
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
         }
     }
 
@@ -233,7 +233,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         }
         catch (Exception retI)
         {
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
             return false;
         }
     }
@@ -293,7 +293,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
             }
             catch (Exception retI)
             {
-                BellaNex.Instance.Add(retI);
+                ErrorList.Instance.Add(retI);
             }
         }
     }
@@ -348,7 +348,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         }
         catch (Exception retI)
         {
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
             return 0;
         }
     }
@@ -416,7 +416,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         }
         catch (Exception retI)
         {
-            BellaNex.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
+            ErrorList.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
         }
 
         return false;
@@ -468,7 +468,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                 }
                 catch (Exception retI)
                 {
-                    BellaNex.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
+                    ErrorList.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
                 }
 
                 var allFiles = files.Where(record => !IsBlocked(record));
@@ -544,7 +544,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         catch (Exception retI)
         {
             Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-7, "FTP: Fehler beim Sendern der Dateien"));
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
             return 0;
         }
 
@@ -676,7 +676,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         catch (Exception retI)
         {
             Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien", null));
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
         }
 
         return null;
@@ -711,7 +711,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
         {
             Sh?.InvokeStatusChanged(this,
                 new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien"));
-            BellaNex.Instance.Add(retI);
+            ErrorList.Instance.Add(retI);
         }
 
         return null;

@@ -61,7 +61,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
         }
 
         return null;
@@ -116,7 +116,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
         }
 
         return null;
@@ -164,7 +164,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
         }
     }
 
@@ -240,7 +240,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
         }
     }
 

@@ -55,7 +55,7 @@ namespace JALVORO.Engine
 			}
 			catch (Exception myException)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(myException);
+				SingletonProvider<ErrorList>.Instance.Add(myException);
 				return false;
 			}
 

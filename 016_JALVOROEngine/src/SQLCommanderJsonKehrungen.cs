@@ -68,7 +68,7 @@ namespace JALVORO.Engine
             {
                 // Any exception while building, including bad JSON, is only logged at debug level
                 // and reported as false. Commands already added stay in SqlCommands.
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Debug, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Debug, null);
                 return false;
             }
             return true;

@@ -31,7 +31,7 @@ namespace MeldaVex.FtpService
 
         public static string EnsureDelimiter(string s, string delimiter)
         {
-            return PelbeTra.EnsureDelimiter(s, delimiter);
+            return CommonExtensions.EnsureDelimiter(s, delimiter);
         }
     }
 }

@@ -75,7 +75,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
                 Disconnect();
                 return false;
             }

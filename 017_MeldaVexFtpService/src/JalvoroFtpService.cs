@@ -59,7 +59,7 @@ namespace MeldaVex.FtpService
                 }
                 catch (Exception exception)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(exception);
+                    SingletonProvider<ErrorList>.Instance.Add(exception);
                 }
 
                 return ftpClient;
@@ -121,7 +121,7 @@ namespace MeldaVex.FtpService
                     {
                         InvokeTransferCompleted(new TransferCompletedEventArgs(res, TransferModes.Upload, SucessModes.Error,
                             exception.Message));
-                        SingletonProvider<BellaNex>.Instance.Add(exception);
+                        SingletonProvider<ErrorList>.Instance.Add(exception);
                     }
                 }
 
@@ -217,7 +217,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
                 // Disconnect errors are swallowed so that the original failure is the one logged
                 // and false is returned.
                 try
@@ -393,7 +393,7 @@ namespace MeldaVex.FtpService
                     }
                     catch (Exception exception)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(exception);
+                        SingletonProvider<ErrorList>.Instance.Add(exception);
                     }
 
                     CheckUploadedFiles();
@@ -403,7 +403,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exp)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exp);
+                SingletonProvider<ErrorList>.Instance.Add(exp);
                 return false;
             }
         }
@@ -436,7 +436,7 @@ namespace MeldaVex.FtpService
                     }
                     catch (Exception exception)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(exception);
+                        SingletonProvider<ErrorList>.Instance.Add(exception);
                     }
                 }
 
@@ -458,7 +458,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exp)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exp);
+                SingletonProvider<ErrorList>.Instance.Add(exp);
                 return false;
             }
         }
@@ -490,7 +490,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exp)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exp);
+                SingletonProvider<ErrorList>.Instance.Add(exp);
             }
             return false;
         }
@@ -514,7 +514,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
             }
             return false;
         }
@@ -551,14 +551,14 @@ namespace MeldaVex.FtpService
                         }
                         catch (Exception exception)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(exception);
+                            SingletonProvider<ErrorList>.Instance.Add(exception);
                         }
 
                         downloadedList.AddRange(CheckDownloadedFiles(sublist, destDir));
                     }
                     catch (Exception exception)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(exception);
+                        SingletonProvider<ErrorList>.Instance.Add(exception);
                     }
                 }
 
@@ -566,7 +566,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
                 return downloadedList;
             }
         }
@@ -622,7 +622,7 @@ namespace MeldaVex.FtpService
                 {
                     InvokeTransferCompleted(new TransferCompletedEventArgs(downloadedList, TransferModes.Download,
                         SucessModes.Error, exception.Message));
-                    SingletonProvider<BellaNex>.Instance.Add(exception);
+                    SingletonProvider<ErrorList>.Instance.Add(exception);
                 }
             }
 
@@ -647,7 +647,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
                 return false;
             }
         }
@@ -686,7 +686,7 @@ namespace MeldaVex.FtpService
                         }
                         catch (Exception exception)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(exception, DalnoNor.MessageStatus.Error);
+                            SingletonProvider<ErrorList>.Instance.Add(exception, DalnoNor.MessageStatus.Error);
                         }
                     }
                 }
@@ -704,7 +704,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
             }
 
             return -1;
@@ -764,7 +764,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
                 return -1;
             }
         }
@@ -795,7 +795,7 @@ namespace MeldaVex.FtpService
             catch (Exception exception)
             {
                 lastErrorOnDelete = DateTime.Now;
-                SingletonProvider<BellaNex>.Instance.Add(exception, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(exception, DalnoNor.MessageStatus.Error);
             }
         }
 
@@ -839,7 +839,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
                 return false;
             }
         }
@@ -872,7 +872,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorList>.Instance.Add(exception);
             }
         }
         #endregion

@@ -92,7 +92,7 @@ namespace MeldaVex.FtpService
 				}
 				catch (Exception ex)
 				{
-					BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, MessageStatus.Error);
+					BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, MessageStatus.Error);
 				}
 				return ftpClient;
 			}

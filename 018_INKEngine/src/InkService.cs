@@ -251,7 +251,7 @@ namespace INK.Engine
                 // Any exception stops further processing, unlike an HTTP error answer. This
                 // includes network failures, timeouts and calls made before ConnectToWebService
                 // has set http.
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 this.DumpDebug(name + "_error", ex.ToString());
                 this.stopProcessing = true;
                 return InkResult<T>.Fail(ex.Message);

@@ -46,7 +46,7 @@ namespace MAIL
                 controllerMailSender.RunApplication();
                 // This runs only when the main loop returns normally, and before the controller is
                 // disposed.
-                SingletonProvider<BellaNex>.Instance.SaveToFile();
+                SingletonProvider<ErrorList>.Instance.SaveToFile();
             }
         }
         public static void ApplicationThreadException(object sender, ThreadExceptionEventArgs e)
@@ -54,7 +54,7 @@ namespace MAIL
             try
             {
                 Exception ex = e.Exception;
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorList logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Critical);
                 logger.SaveToFile();
                 MessageBox.Show(
@@ -74,7 +74,7 @@ namespace MAIL
             try
             {
                 Exception ex = (Exception)e.ExceptionObject;
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorList logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Critical);
                 logger.SaveToFile();
                 MessageBox.Show(

@@ -33,7 +33,7 @@ namespace eibTransfer
             
             controller.RunApplication();
 
-            SingletonProvider<BellaNex>.Instance.SaveToFile();
+            SingletonProvider<ErrorList>.Instance.SaveToFile();
         }
     }
 }

@@ -258,7 +258,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
 
         }
@@ -277,7 +277,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
 
         }
@@ -307,7 +307,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
 
         }
@@ -368,7 +368,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
             rbValidateDateTime.CheckedChanged += (sender, args) =>
@@ -393,7 +393,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
             rbValidateNone.CheckedChanged += (sender, args) =>
@@ -411,7 +411,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
 
@@ -441,7 +441,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
             rbValidateDate.CheckedChanged += (sender, args) =>
@@ -465,7 +465,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
 
@@ -481,7 +481,7 @@ namespace PDF.View
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             };
 
@@ -549,7 +549,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -568,7 +568,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -588,7 +588,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -614,7 +614,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -687,7 +687,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -716,7 +716,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -735,7 +735,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 

@@ -224,7 +224,7 @@ namespace PDF.View
             ct);
             // Errors are read from the shared logger after the import, so they can include entries
             // that other code logged earlier.
-            string errors = SingletonProvider<BellaNex>.Instance.GetErrorsAsString();
+            string errors = SingletonProvider<ErrorList>.Instance.GetErrorsAsString();
             this.pd.CancelBtn.Visible = false;
             this.pd.FinishBtn.Visible = true;
             this.pd.FinishBtn.Click += (sender, e) => this.pd.Close();

@@ -77,7 +77,7 @@ namespace PDF.View {
             masterParameterList[i] = masterParameterList[i].ToUpper().Trim();
         }
       } catch (Exception queryLegalAccessException) {
-        SingletonProvider<BellaNex>.Instance.Add(queryLegalAccessException, DalnoNor.MessageStatus.Error, null);
+        SingletonProvider<ErrorList>.Instance.Add(queryLegalAccessException, DalnoNor.MessageStatus.Error, null);
       }
 
       Init();
@@ -369,11 +369,11 @@ namespace PDF.View {
       
       } catch (OperationCanceledException) {
       } catch (Exception ex) {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
       }
       // Errors logged during the fill decide between the plain success message and the "created
       // with errors" message.
-      string fillingmsg=SingletonProvider<BellaNex>.Instance.GetErrorsAsString();
+      string fillingmsg=SingletonProvider<ErrorList>.Instance.GetErrorsAsString();
       customMessage.CancelBtn.Visible = false;
       customMessage.FinishBtn.Visible = true;
       // Finish handlers are added, not replaced. On success, closing the dialog and then opening
@@ -697,9 +697,9 @@ namespace PDF.View {
       
       } catch (OperationCanceledException) {
       } catch (Exception ex) {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
       }
-      SingletonProvider<BellaNex>.Instance.GetErrorsAsString();
+      SingletonProvider<ErrorList>.Instance.GetErrorsAsString();
       pdblobs.CancelBtn.Visible = false;
       pdblobs.FinishBtn.Visible = true;
       pdblobs.FinishBtn.Click += (sender, e) => {
@@ -748,7 +748,7 @@ namespace PDF.View {
         Location = Settings.Default.MainLocation;
         Size = Settings.Default.MainSize;
       } catch (Exception exception) {
-        SingletonProvider<BellaNex>.Instance.Add(exception, DalnoNor.MessageStatus.Error, null);
+        SingletonProvider<ErrorList>.Instance.Add(exception, DalnoNor.MessageStatus.Error, null);
       }
     }
   }

@@ -361,7 +361,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
             uitab.AutoScrollMinSize = new Size(5, 5);
             return uitab;
         } catch (Exception x) {
-            SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.Error, null);
+            SingletonProvider<ErrorList>.Instance.Add(x, DalnoNor.MessageStatus.Error, null);
             return null;
         }
     }
@@ -422,7 +422,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
 
         }
         catch (Exception ex) {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+            SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
         }
         return ret;
     }
@@ -516,7 +516,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
                     StoreChanges();
             }
         } catch (Exception ex) {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+            SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
         }
     }
 
@@ -634,7 +634,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
             oldSize = base.Size;
         }
         catch (Exception ex) {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+            SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
         }
     }
 
@@ -656,13 +656,13 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                     }
                 }
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+            SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
         }
         // This is set even if initialisation threw, so FormVisible and Invisible reflect that
         // Shown has run.

@@ -75,7 +75,7 @@ namespace PDF.Engine
                         }
                         catch (Exception ex)
                         {
-                            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                            BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
                         }
                     }
 

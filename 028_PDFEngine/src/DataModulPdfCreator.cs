@@ -106,7 +106,7 @@ namespace PDF.Engine
             {
                 // A file that cannot be read is only logged, so the caller gets the names found so
                 // far.
-                SingletonProvider<BellaNex>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
             }
 
             return names;
@@ -144,7 +144,7 @@ namespace PDF.Engine
                         fi.MoveTo(Path.Combine(destPath, fi.Name));
                         return true;
                     }
-                    SingletonProvider<BellaNex>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                    SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
                 }
                 return false;
             }
@@ -213,7 +213,7 @@ namespace PDF.Engine
                 }
                 catch (System.Exception dk)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                    SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
                     ok = false;
                 }
                 if (ok)
@@ -246,7 +246,7 @@ namespace PDF.Engine
             }
             catch (System.Exception dk)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
             }
         }
 

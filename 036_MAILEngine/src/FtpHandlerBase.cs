@@ -169,14 +169,14 @@ namespace MAILEngine
                 }
                 catch (Exception exx)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(exx, DalnoNor.MessageStatus.Error);
+                    SingletonProvider<ErrorList>.Instance.Add(exx, DalnoNor.MessageStatus.Error);
                 }
 
                 return false;
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
                 return false;
             }
         }
@@ -249,7 +249,7 @@ namespace MAILEngine
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
 
             return cntOk;

@@ -36,7 +36,7 @@ namespace MAILEngine
             catch (Exception ex)
             {
                 SetErrorMessage(ex.Message);
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
                 return null;
             }
         }

@@ -19,7 +19,7 @@ namespace MAILEngine
             }
             catch (Exception ex) 
             { 
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error); 
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error); 
                 return false;
             }
         }

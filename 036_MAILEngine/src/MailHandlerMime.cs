@@ -41,7 +41,7 @@ namespace MAILEngine
       catch (System.Exception ex)
       {
         SetErrorMessage(ex.Message);
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
         return Task.FromResult(false);
       }
     }
@@ -152,7 +152,7 @@ namespace MAILEngine
       catch (System.Exception ex)
       {
         SetErrorMessage(ex.Message);
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
         return null;
       }
     }

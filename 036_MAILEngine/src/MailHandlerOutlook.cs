@@ -53,13 +53,13 @@ public class MailHandlerOutlook : AbstactMailHandler
 		catch (Exception ex) when (ex is InvalidCastException or COMException)
 		{
 			SetErrorMessage(OUTLOOK_NICHT_KOMPATIBEL);
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
+			SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
 			return Task.FromResult(false);
 		}
 		catch (Exception ex)
 		{
 			SetErrorMessage(ex.Message);
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
+			SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
 			return Task.FromResult(false);
 		}
 	}
@@ -235,7 +235,7 @@ public class MailHandlerOutlook : AbstactMailHandler
 			else
 			{
 				SetErrorMessage(ex.Message);
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
+				SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.ERROR, null);
 			}
 			return null;
 		}

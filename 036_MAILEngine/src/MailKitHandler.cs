@@ -51,7 +51,7 @@ namespace MAILEngine
             catch (Exception ex)
             {
                 SetErrorMessage(ex.Message);
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
 
                 return false;
             }
@@ -149,7 +149,7 @@ namespace MAILEngine
             catch (Exception ex)
             {
                 SetErrorMessage(ex.Message);
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
 
                 return null;
             }

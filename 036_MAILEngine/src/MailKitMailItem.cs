@@ -28,14 +28,14 @@ namespace MAILEngine
                 var res = MoveToSended();
                 if (!res)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(new System.IO.IOException("PDF konnte nach dem Senden nicht in den GESENDET-Ordner verschoben werden."), DalnoNor.MessageStatus.Error);
+                    SingletonProvider<ErrorList>.Instance.Add(new System.IO.IOException("PDF konnte nach dem Senden nicht in den GESENDET-Ordner verschoben werden."), DalnoNor.MessageStatus.Error);
                     return false;
                 }
                 return true;
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
                 return false;
             }
         }

@@ -30,7 +30,7 @@ namespace MAILEngine
       catch (System.Exception ex)
       {
         // Any send failure is logged and reported as false, so the PDFs stay where they are.
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
         return false;
       }
     }

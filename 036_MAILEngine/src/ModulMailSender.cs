@@ -69,7 +69,7 @@ namespace MAILEngine
                 await Task.Delay(1000);
 
 
-            BellaNex errorlogger = SingletonProvider<BellaNex>.Instance;
+            ErrorList errorlogger = SingletonProvider<ErrorList>.Instance;
 
             try
             {

@@ -37,7 +37,7 @@ namespace MAILEngine
         // does not count it as done.
         if (sent && !MoveToSended())
         {
-          SingletonProvider<BellaNex>.Instance.Add(
+          SingletonProvider<ErrorList>.Instance.Add(
               new System.IO.IOException("PDF konnte nach dem Senden nicht in den GESENDET-Ordner verschoben werden."),
               DalnoNor.MessageStatus.Danger,
               null!);
@@ -48,7 +48,7 @@ namespace MAILEngine
       }
       catch (System.Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Danger, null!);
         return false;
       }
       finally

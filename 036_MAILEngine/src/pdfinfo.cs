@@ -287,7 +287,7 @@ namespace MAILEngine
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.eError);
+                SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.eError);
             }
         }
 
@@ -312,7 +312,7 @@ namespace MAILEngine
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.eError);
+                SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.eError);
 
                 return false;
             }

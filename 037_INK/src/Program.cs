@@ -27,7 +27,7 @@ namespace INK
             INK.Controller.ControllerInk controller = new INK.Controller.ControllerInk(pa, viewGenerator);
             controller.RunApplication();
 
-            SingletonProvider<BellaNex>.Instance.SaveToFile();
+            SingletonProvider<ErrorList>.Instance.SaveToFile();
         }
     }
 }

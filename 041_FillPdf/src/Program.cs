@@ -35,7 +35,7 @@ namespace FillPdf
             controllerPdfManager.RunApplication();
             // Flushes the log after a normal return from RunApplication; the handlers below save
             // on their own, since an unhandled error may skip this line.
-            SingletonProvider<BellaNex>.Instance.SaveToFile();
+            SingletonProvider<ErrorList>.Instance.SaveToFile();
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace FillPdf
             try
             {
                 var ex = e.Exception;
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Error, null);
                 logger.SaveToFile();
                 MessageBox.Show("Es ist ein Fehler aufgetreten und das Programm muss beendet werden.", "Kritischer Fehler");
@@ -68,7 +68,7 @@ namespace FillPdf
                 // ExceptionObject is typed object; this cast assumes the thrown object is an
                 // Exception.
                 var ex = (Exception)e.ExceptionObject;
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorList>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Error, null);
                 logger.SaveToFile();
                 MessageBox.Show("Es ist ein Fehler aufgetreten und das Programm muss beendet werden.", "Kritischer Fehler");

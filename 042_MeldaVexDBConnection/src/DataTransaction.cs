@@ -108,7 +108,7 @@ namespace MeldaVex.DBConnection
 
                 dbConnection.EndTransaction(this);
                 if (!e.Message.StartsWith("Rollback auf nicht verwendete Transaction"))
-                    BellaNex.Instance.Add(e);
+                    ErrorList.Instance.Add(e);
 
             }
             rolledBack = true;
@@ -140,7 +140,7 @@ namespace MeldaVex.DBConnection
             }
             catch (Exception e)
             {
-                BellaNex.Instance.Add(e);
+                ErrorList.Instance.Add(e);
                 dbConnection.EndTransaction(this);
 
                 return false;
@@ -219,7 +219,7 @@ namespace MeldaVex.DBConnection
                             }
                             catch (Exception e)
                             {
-                                BellaNex.Instance.Add(e);
+                                ErrorList.Instance.Add(e);
                                 if (!table.IgnoreFillErrors)
                                 {
                                     throw   new Exception(e.Message, e);
@@ -238,7 +238,7 @@ namespace MeldaVex.DBConnection
                 {
                     list.Clear();
                     lastException = e;
-                    BellaNex.Instance.Add(e);
+                    ErrorList.Instance.Add(e);
                     dbConnection.HandleSqlError(e);
                     return false;
                 }
@@ -312,7 +312,7 @@ namespace MeldaVex.DBConnection
                 catch (Exception e)
                 {
                     lastException = e;
-                    BellaNex.Instance.Add(e);
+                    ErrorList.Instance.Add(e);
                     dbConnection.HandleSqlError(e);
                     return false;
                 }
@@ -338,7 +338,7 @@ namespace MeldaVex.DBConnection
                 }
                 catch (Exception e)
                 {
-                    BellaNex.Instance.Add(e);
+                    ErrorList.Instance.Add(e);
                     return false;
                 }
             }
@@ -492,7 +492,7 @@ namespace MeldaVex.DBConnection
                 // already ran stay in the transaction.
                 lastException = e;
                 ErrorHandler.WriteError(e, record);
-                BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                ErrorList.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 return false;
             }
 
@@ -686,7 +686,7 @@ namespace MeldaVex.DBConnection
             {
                 lastException = e;
                 ErrorHandler.WriteError(e);
-                BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                ErrorList.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 return false;
             }
         }
@@ -759,7 +759,7 @@ namespace MeldaVex.DBConnection
                     throw new Exception("Fehler beim Ausführen der SQL-Anweisung", e);
 
                 ErrorHandler.WriteError(e);
-                BellaNex.Instance.Add(new Exception(e.Message + " | SQL: " + GetSqlHead(command.Sql), e), DalnoNor.MessageStatus.Error, null);
+                ErrorList.Instance.Add(new Exception(e.Message + " | SQL: " + GetSqlHead(command.Sql), e), DalnoNor.MessageStatus.Error, null);
                 return false;
             }
 
@@ -826,7 +826,7 @@ namespace MeldaVex.DBConnection
                 {
                     lastException = e;
                     ErrorHandler.WriteError(e);
-                    BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    ErrorList.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
 
                 return null;
@@ -857,7 +857,7 @@ namespace MeldaVex.DBConnection
                 {
                     lastException = e;
                     ErrorHandler.WriteError(e);
-                    BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    ErrorList.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
 
                 return null;

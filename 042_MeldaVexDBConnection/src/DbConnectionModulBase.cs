@@ -159,7 +159,7 @@ namespace MeldaVex.DBConnection
 			}
 			catch (Exception ex)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warning, null);
+				SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning, null);
 			}
 			return false;
 		}
@@ -411,7 +411,7 @@ namespace MeldaVex.DBConnection
 			}
 			catch (Exception ex)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+				SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 				return null;
 			}
 		}
@@ -586,7 +586,7 @@ namespace MeldaVex.DBConnection
 				}
 				catch (Exception ex)
 				{
-					SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+					SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 					return false;
 				}
 			}
@@ -628,7 +628,7 @@ namespace MeldaVex.DBConnection
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
             }
         }

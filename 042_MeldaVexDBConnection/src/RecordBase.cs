@@ -271,7 +271,7 @@ public class RecordBase : IRecBase
         }
         catch (Exception e)
         {
-            SingletonProvider<BellaNex>.Instance.Add(e);
+            SingletonProvider<ErrorList>.Instance.Add(e);
         }
 
         return null;

@@ -88,7 +88,7 @@ namespace GOOGLESync.Engine
       }
       catch (Exception ex)
       {
-        BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+        ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
       }
     }
 

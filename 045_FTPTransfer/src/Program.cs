@@ -29,7 +29,7 @@ namespace FTPTransfer
 			AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_FtpTransfer.xml");
 			ctrl.RunApplication();
 
-			SingletonProvider<BellaNex>.Instance.SaveToFile();
+			SingletonProvider<ErrorList>.Instance.SaveToFile();
 		}
 
 		
@@ -38,7 +38,7 @@ namespace FTPTransfer
 			try
 			{
 				Exception ex = e.Exception;
-				BellaNex logger = SingletonProvider<BellaNex>.Instance;
+				ErrorList logger = SingletonProvider<ErrorList>.Instance;
 				logger.Add( ex, DalnoNor.MessageStatus.ExitApplication );
 				logger.SaveToFile();
 
@@ -56,7 +56,7 @@ namespace FTPTransfer
 			try
 			{
 				Exception ex = (Exception) e.ExceptionObject;
-				BellaNex logger = SingletonProvider<BellaNex>.Instance;
+				ErrorList logger = SingletonProvider<ErrorList>.Instance;
 				logger.Add( ex, DalnoNor.MessageStatus.ExitApplication );
 				logger.SaveToFile();
 

@@ -174,7 +174,7 @@ namespace JALVORO.Config
 			}
 			catch (Exception e)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(e);
+				SingletonProvider<ErrorList>.Instance.Add(e);
 			}
 		}
 

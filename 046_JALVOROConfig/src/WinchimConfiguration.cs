@@ -284,7 +284,7 @@ namespace JALVORO.Config
 			}
 			catch (Exception exception)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(exception);
+				SingletonProvider<ErrorList>.Instance.Add(exception);
 			}
 
 			if (!Directory.Exists(this.DataPath))
@@ -502,7 +502,7 @@ namespace JALVORO.Config
 			}
 			catch (Exception e)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(e,DalnoNor.MessageStatus.Warning);
+				SingletonProvider<ErrorList>.Instance.Add(e,DalnoNor.MessageStatus.Warning);
 			}
 		}
 

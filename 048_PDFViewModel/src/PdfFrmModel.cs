@@ -179,7 +179,7 @@ namespace PDF.ViewModel
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
         }
 
@@ -480,7 +480,7 @@ namespace PDF.ViewModel
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
 
         }

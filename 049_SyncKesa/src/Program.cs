@@ -28,7 +28,7 @@ namespace SyncKesa
             AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_SyncKesa.xml");
 
             controller.RunApplication();
-            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.SaveToFile();
+            BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.SaveToFile();
         }
 
         public static void ApplicationThreadException(object sender,
@@ -37,7 +37,7 @@ namespace SyncKesa
             try
             {
                 Exception ex = e.Exception;
-                var logger = BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance;
+                var logger = BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance;
 
                 logger.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
                 logger.SaveToFile();
@@ -57,7 +57,7 @@ namespace SyncKesa
             try
             {
                 Exception ex = (Exception)e.ExceptionObject;
-                var logger = BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance;
+                var logger = BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance;
 
                 logger.Add(ex, BraneRa.DalnoNor.MessageStatus.Error);
                 logger.SaveToFile();

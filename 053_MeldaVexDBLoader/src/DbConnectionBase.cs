@@ -152,7 +152,7 @@ namespace MeldaVex.DBLoader
             {
                 // If the entry cannot be built the record is still posted, just without a log
                 // entry.
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error);
                 return null;
             }
         }

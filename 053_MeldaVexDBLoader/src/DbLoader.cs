@@ -261,7 +261,7 @@ namespace MeldaVex.DBLoader
 
 		private void CreateDummyAnwender(IDbConfiguration configuration)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(new Exception("ANWENDER für diesen Computer nicht gefunden! (SYNC='J'?)"), DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorList>.Instance.Add(new Exception("ANWENDER für diesen Computer nicht gefunden! (SYNC='J'?)"), DalnoNor.MessageStatus.Error, null);
 			RecordAnwender item = new RecordAnwender
 			{
 				Name = configuration.DeviceName,

@@ -58,7 +58,7 @@ public static class HlpBefundListe
     }
     catch (Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorList>.Instance.Add(e);
     }
   }
 
@@ -79,7 +79,7 @@ public static class HlpBefundListe
     }
     catch (Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorList>.Instance.Add(e);
     }
 
     return null;
@@ -108,7 +108,7 @@ public static class HlpBefundListe
     }
     catch (Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorList>.Instance.Add(e);
     }
   }
 }

@@ -245,7 +245,7 @@ public class XmlDataRecord
         // never used.
         Valuelist.Clear();
         xmlOk = false;
-        SingletonProvider<BellaNex>.Instance.Add(e);
+        SingletonProvider<ErrorList>.Instance.Add(e);
       }
     }
   }

@@ -26,7 +26,7 @@ namespace GOOGLESync
 
             ControllerGoogleSync controller = new ControllerGoogleSync(plattformAdapter, new ViewGeneratorGoogleSync());
             controller.RunApplication();
-            SingletonProvider<BellaNex>.Instance.SaveToFile();
+            SingletonProvider<ErrorList>.Instance.SaveToFile();
         }
     }
 }

@@ -59,7 +59,7 @@ public class FillPdfPipeTests(FillPdfFixture fx)
             pipe.Write(text, 0, text.Length);
           }
           WaitFor(() => Application.OpenForms.OfType<FormFormular>().Except(open).Any());
-          BraneRa.BellaNex.Instance.GetErrorsAsString();
+          BraneRa.ErrorList.Instance.GetErrorsAsString();
           main.BeginInvoke(new Action(() => c.HandleAction(ControllerBase.EControllerActions.WinzwangOnlineOpenPDF, new PropertyItem { Key = "/OPENPDF", Value = "Befund.pdf" })));
           WaitFor(() => Application.OpenForms.OfType<WinProgressDialog>().Any(d => d.FinishBtn.Visible));
           finished = Ui(() => Application.OpenForms.OfType<WinProgressDialog>().First().Message.Text);

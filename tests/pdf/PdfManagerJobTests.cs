@@ -214,9 +214,9 @@ public class PdfManagerJobTests(PdfFixture fx)
     var model = (PdfFrmModel)ctrl.GetViewModel(10006);
     var broken = Path.Combine(fx.Vorlagen, "Kaputt.frm");
     File.WriteAllText(broken, "<FormConfig><Tabs><FormTab><Fields><FormField xsi:type=\"Unbekannt\"");
-    BraneRa.BellaNex.Instance.GetErrorsAsString();
+    BraneRa.ErrorList.Instance.GetErrorsAsString();
 
     Assert.ThrowsAny<Exception>(() => model.LoadFieldsForConfigCreation(new FileInfo(broken)));
-    Assert.Contains("Fehler beim Öffnen der Datei", BraneRa.BellaNex.Instance.GetErrorsAsString());
+    Assert.Contains("Fehler beim Öffnen der Datei", BraneRa.ErrorList.Instance.GetErrorsAsString());
   }
 }

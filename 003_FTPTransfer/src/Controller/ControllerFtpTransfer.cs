@@ -55,7 +55,7 @@ namespace FTPTransfer.Controller
 
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex.Instance.Add(exception);
+            ErrorList.Instance.Add(exception);
             return false;
         }
     }

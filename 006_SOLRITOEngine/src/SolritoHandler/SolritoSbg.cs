@@ -553,7 +553,7 @@ namespace SOLRITO.Engine.SolritoHandler
                     d.Brennerhersteller = t[0];
                     d.V_type = t[1];
                 }
-                d.V_baujahr = LorleVel.PelbeTra.ToShortNull(valType.brenner.baujahr);
+                d.V_baujahr = LorleVel.CommonExtensions.ToShortNull(valType.brenner.baujahr);
                 d.B10 = ServiceRefSbg.SolritoConvertSbg.ConvertBrennerBetriebsweise(valType.brenner.betriebsweise);
                 if (valType.brenner.leistungvonSpecified)
                     d.Z01 = (float)valType.brenner.leistungvon;
@@ -570,7 +570,7 @@ namespace SOLRITO.Engine.SolritoHandler
 
             //Heizkessel
             d.Kesselart = ServiceRefSbg.SolritoConvertSbg.ConcvertHeizkesselType(valType.heizkessel.art, valType.heizkessel.artsonstiges);
-            d.W_baujahr = LorleVel.PelbeTra.ToShortNull(valType.heizkessel.baujahr);
+            d.W_baujahr = LorleVel.CommonExtensions.ToShortNull(valType.heizkessel.baujahr);
             if (valType.heizkessel.brennstoffwaermeleistungSpecified)
                 d.Z04 = (float)valType.heizkessel.brennstoffwaermeleistung;
             d.Herstellernr = valType.heizkessel.herstellernummer;

@@ -22,7 +22,7 @@ public class Hausnummer
         {
             // Gives the position of the first character that is not a digit, which ends the
             // numeric part.
-            int intpos = PelbeTra.GetFirstNotNumber(hausnummer);
+            int intpos = CommonExtensions.GetFirstNotNumber(hausnummer);
             // If no digits lead the string, the number comes from whatever TryToInt returns for an
             // empty string. A value over 32767 makes Convert.ToInt16 throw.
             hnr = Convert.ToInt16(hausnummer.Substring(0, intpos).TryToInt());

@@ -104,7 +104,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return false;
             }
 
@@ -134,7 +134,7 @@ namespace JALVORO.Engine.SyncWorker
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                     return false;
                 }
             }

@@ -41,7 +41,7 @@ internal static class ZipHandler
         {
             // Any error ends the loop, so remaining devices are skipped; it is logged, not
             // rethrown.
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
         }
     }
 }

@@ -64,7 +64,7 @@ public abstract class SyncBase : CtrlBaseModul
         catch (Exception ex)
         {
             SyncState.Error = true;
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             Sh?.SendErrorMsg(this, new StatusChangedEventArgs { MessId = -1053, WorkFlowKey = syncTask.TaskId.ToString(), Message = GetType().Name + ": Task " + syncTask.TaskId + " fehlgeschlagen: " + ex.Message });
             return true;
         }

@@ -207,7 +207,7 @@ namespace JALVORO.Engine.SyncHandler
                         }
                         catch (Exception ex)
                         {
-                            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                            BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                             Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-15, "Logfiles in Tabelle CHANGES importieren - FEHLER", clName));
                             tm.Rollback();
                         }
@@ -216,7 +216,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-15, "Datenbankverbindung nicht möglich - FEHLER", clName));
             }
         }
@@ -261,7 +261,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-1043, "Fehler beim Konfigurationsdateien einlesen", clName));
             }
         }
@@ -289,7 +289,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-1043, "Fehler beim einlesen der PDF-Vorlagen", clName));
             }
         }
@@ -315,7 +315,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-1043, "Fehler beim Einlesen der Word-Vorlagen", clName));
             }
         }
@@ -375,7 +375,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
             finally
             {
@@ -403,7 +403,7 @@ namespace JALVORO.Engine.SyncHandler
                         catch
                         {
                         }
-                        BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                        BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
                     }
                     if (!DevInfo.Config.IsPc)
                     {
@@ -435,7 +435,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
 
@@ -452,7 +452,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
             finally
             {
@@ -494,7 +494,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
 
@@ -516,7 +516,7 @@ namespace JALVORO.Engine.SyncHandler
                     }
                     catch (Exception ex)
                     {
-                        var eh = BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance;
+                        var eh = BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance;
                         Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-18, "Statusfile " + fileInfo.FullName.ToUpper() + " konnte nicht verarbeitet werden", DataExchange.GetClientName(fileInfo.Name), ex));
                         eh.Add(ex);
                     }
@@ -527,7 +527,7 @@ namespace JALVORO.Engine.SyncHandler
             catch (Exception ex)
             {
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-18, "Statusfile " + fileInfo.FullName.ToUpper() + " konnte nicht verarbeitet werden", DataExchange.GetClientName(fileInfo.Name), ex));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
 
@@ -689,7 +689,7 @@ namespace JALVORO.Engine.SyncHandler
                         catch (Exception ex)
                         {
                             bcont = false;
-                            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                            BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
                         }
                     }
                 }
@@ -718,7 +718,7 @@ namespace JALVORO.Engine.SyncHandler
             catch (Exception ex)
             {
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(19, "Fehler beim Auswerten des Files: " + fileInfo.FullName.ToUpper(), DataExchange.GetClientName(fileInfo.Name), ex));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
 
@@ -814,7 +814,7 @@ namespace JALVORO.Engine.SyncHandler
             catch (Exception ex)
             {
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(19, "Fehler beim Erstellen des Registry-Zipfiles", DevInfo.DbLoader.DieserAnwender.Name, ex));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
         void ChangeSetting(string setting)
@@ -851,7 +851,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
         void ClearDir(string param)
@@ -871,7 +871,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
         public bool ExecuteSql(string sql)
@@ -883,7 +883,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
                 return false;
             }
         }
@@ -953,7 +953,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
             }
         }
         void ResendBefundData(string parameter, string devName)
@@ -1025,7 +1025,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
             }
         }
         bool ConfirmChanges(IDataTransaction trans, int idRange, int idChange, int status)

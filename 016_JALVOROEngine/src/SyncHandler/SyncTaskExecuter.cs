@@ -129,7 +129,7 @@ public class SyncTaskExecuter : SyncBase
         {
             // Errors are logged and not rethrown, so one failing task ends this cycle without
             // crashing the caller.
-            SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.Failure);
+            SingletonProvider<ErrorList>.Instance.Add(x, DalnoNor.MessageStatus.Failure);
         }
     }
 

@@ -191,7 +191,7 @@ namespace JALVORO.Engine.SyncWorker
                 }
                 catch (Exception ex)
                 {
-                  SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
+                  SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
                 }
             }
             finally
@@ -205,7 +205,7 @@ namespace JALVORO.Engine.SyncWorker
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
       }
 
       // True when at least one file was received from any channel.
@@ -314,7 +314,7 @@ namespace JALVORO.Engine.SyncWorker
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
       }
 
       // If filling the channels fails, this returns true, so the service channel is built as SFTP.
@@ -385,7 +385,7 @@ namespace JALVORO.Engine.SyncWorker
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Failure);
       }
 
       return true;

@@ -94,7 +94,7 @@ namespace JALVORO.Engine.SyncWorker
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
+                        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
                     }
                 }
             }

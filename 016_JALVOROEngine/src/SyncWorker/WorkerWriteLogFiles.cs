@@ -129,7 +129,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                 return false;
             }
         }

@@ -37,7 +37,7 @@ public class DataModulDeviceSettings : DataModulBase
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
             }
         }
     }

@@ -136,7 +136,7 @@ public class ControllerMailSender : ControllerBase, IMailController, IDisposable
 
     protected override bool InternalHandleException(Exception exception)
     {
-        BellaNex.Instance.Add(exception);
+        ErrorList.Instance.Add(exception);
         return false;
     }
 

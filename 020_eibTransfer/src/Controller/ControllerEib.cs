@@ -37,7 +37,7 @@ public class ControllerEib : DbController
 
 	protected override bool InternalHandleException(Exception exception)
 	{
-		BellaNex.Instance.Add(exception);
+		ErrorList.Instance.Add(exception);
 		return false;
 	}
 }

@@ -219,7 +219,7 @@ namespace PDF.View.ParserControls
 				}
 				catch (Exception ex)
 				{
-					BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.ERROR);
+					BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.ERROR);
 				}
 			};
 

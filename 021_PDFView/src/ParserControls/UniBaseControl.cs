@@ -460,7 +460,7 @@ namespace PDF.View.ParserControls
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
             }
         }
 

@@ -259,7 +259,7 @@ namespace PDF.View.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.TASKSTOP);
+                    SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.TASKSTOP);
                 }
             }
         }

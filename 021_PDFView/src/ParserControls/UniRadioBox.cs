@@ -136,7 +136,7 @@ namespace PDF.View.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.error);
+                    SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.error);
                 }
 
                 return null;

@@ -441,7 +441,7 @@ namespace EIB.Engine
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus._999);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus._999);
             }
         }
 
@@ -466,7 +466,7 @@ namespace EIB.Engine
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception, DalnoNor.MessageStatus._999);
+                SingletonProvider<ErrorList>.Instance.Add(exception, DalnoNor.MessageStatus._999);
                 this.InvokeDataChange(-(int)EDataProviderEvents.CHANGED_FILE, Resources.ERR_04);
                 return null;
             }

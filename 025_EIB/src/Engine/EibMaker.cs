@@ -30,7 +30,7 @@ internal class EibMaker
             // the batch can go on.
             rechnung.Eibmessage = ex.Message;
             rechnung.Eibstatus = 1;
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return null;
         }
     }

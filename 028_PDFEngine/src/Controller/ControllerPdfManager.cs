@@ -44,7 +44,7 @@ namespace PDF.Controller
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
+                ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
             }
             ViewGenerator.RunApplication(null);
             pipeServer?.Dispose();
@@ -113,7 +113,7 @@ namespace PDF.Controller
 
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex.Instance.Add(exception);
+            ErrorList.Instance.Add(exception);
             return false;
         }
 

@@ -163,7 +163,7 @@ namespace PDF.Engine.DataModuls
 				}
 				catch (Exception exp)
 				{
-					BellaNex.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
+					ErrorList.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
 				}
 			}
 			return null;
@@ -469,7 +469,7 @@ namespace PDF.Engine.DataModuls
 			{
 				destInfo.Success = ParserSucess.Failed;
 				destInfo.ErrorInfo = exp.Message;
-				BellaNex.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
+				ErrorList.Instance.Add(exp, DalnoNor.MessageStatus.StsError);
 				return false;
 			}
 		}

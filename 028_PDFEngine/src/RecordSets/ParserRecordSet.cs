@@ -182,7 +182,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception ex)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while updating data", ex),
+          SingletonProvider<ErrorList>.Instance.Add(new Exception("Error while updating data", ex),
             DalnoNor.MessageStatus.Error);
         }
       }
@@ -201,7 +201,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception ex)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while copying new values After Post", ex),
+          SingletonProvider<ErrorList>.Instance.Add(new Exception("Error while copying new values After Post", ex),
             DalnoNor.MessageStatus.Error);
         }
 
@@ -352,7 +352,7 @@ namespace PDF.Engine.RecordSets
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(
+        SingletonProvider<ErrorList>.Instance.Add(
           new Exception("Error while copying new values into the database records", ex),
           DalnoNor.MessageStatus.Error);
       }
@@ -417,7 +417,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception ex)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error trying using a default table value", ex),
+          SingletonProvider<ErrorList>.Instance.Add(new Exception("Error trying using a default table value", ex),
             DalnoNor.MessageStatus.Error);
         }
     }

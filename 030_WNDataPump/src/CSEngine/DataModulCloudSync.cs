@@ -183,7 +183,7 @@ namespace CSEngine
                 catch (Exception ex)
                 {
                     // Errors are only logged; any tasks added before the exception still run.
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                 }
             }
         }

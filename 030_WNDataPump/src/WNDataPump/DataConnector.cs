@@ -59,7 +59,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
             return null;
         }
@@ -117,7 +117,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
             return null;
         }
@@ -165,7 +165,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
             return null;
         }

@@ -99,7 +99,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return false;
             }
             return true;
@@ -275,7 +275,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return false;
             }
         }
@@ -325,7 +325,7 @@ namespace WNDataPump
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return false;
             }
         }

@@ -160,7 +160,7 @@ public abstract class PumpTableBase
         catch (Exception ex)
         {
             Error = ex.Message;
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             return false;
         }
     }
@@ -178,7 +178,7 @@ public abstract class PumpTableBase
         {
             // SourceColumn holds the reader column index as text; parameters without one, such as
             // the added company parameter, keep their value and are only passed to the converter.
-            var columnIndex = PelbeTra.TryToInt(parameter.SourceColumn);
+            var columnIndex = CommonExtensions.TryToInt(parameter.SourceColumn);
             if (columnIndex >= 0)
                 parameter.Value = dataReader.GetValue(columnIndex.Value);
             dataConverter?.ConvertParameter(parameter);

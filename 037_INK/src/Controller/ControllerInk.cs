@@ -50,7 +50,7 @@ namespace INK.Controller
         protected override bool InternalHandleException(Exception exception)
         {
             // Logs the exception, then returns false.
-            BellaNex.Instance.Add(exception);
+            ErrorList.Instance.Add(exception);
             return false;
         }
 

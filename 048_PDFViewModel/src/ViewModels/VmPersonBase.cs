@@ -156,7 +156,7 @@ namespace PDF.ViewModel.ViewModels
         return ret;
       }
       catch (Exception e) {
-        BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(e);
+        BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(e);
         return false;
       }
     }

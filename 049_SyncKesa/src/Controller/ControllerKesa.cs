@@ -24,7 +24,7 @@ public class ControllerKesa : DbController
 
 	protected override bool InternalHandleException(Exception exception)
 	{
-		BellaNex.Instance.Add(exception);
+		ErrorList.Instance.Add(exception);
 		return false;
 	}
 }

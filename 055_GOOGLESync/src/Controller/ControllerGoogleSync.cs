@@ -57,7 +57,7 @@ namespace GOOGLESync.Controller
 
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex.Instance.Add(exception);
+            ErrorList.Instance.Add(exception);
             return false;
         }
     }

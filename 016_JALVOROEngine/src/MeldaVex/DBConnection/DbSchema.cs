@@ -123,7 +123,7 @@ namespace MeldaVex.DBConnection
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
             }
         }
     }

@@ -168,7 +168,7 @@ namespace MeldaVex.DBConnection
         {
             try
             {
-                SingletonProvider<BellaNex>.Instance.Add(new System.Exception(message), status);
+                SingletonProvider<ErrorList>.Instance.Add(new System.Exception(message), status);
             }
             catch
             {
@@ -426,7 +426,7 @@ namespace MeldaVex.DBConnection
                 // A swap counts as a warning when it fails or takes 1000 ms or more; otherwise it
                 // is only a notification.
                 var status = elapsedMs >= 1000 || !ok ? DalnoNor.MessageStatus.Warning : DalnoNor.MessageStatus.Notification;
-                SingletonProvider<BellaNex>.Instance.Add(new System.Exception(text), status);
+                SingletonProvider<ErrorList>.Instance.Add(new System.Exception(text), status);
             }
             catch
             {

@@ -49,7 +49,7 @@ public abstract class DataConverter : IDataConverter
         catch (Exception ex)
         {
             ErrorMessage = "Fehler beim Laden der zu synchronisierenden Tabellen: " + ex.Message;
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             return false;
         }
     }

@@ -64,7 +64,7 @@ public class DataConverterCloud : DataConverter
         }
         catch (Exception ex)
         {
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             ErrorMessage= "Fehler beim Starten der Transaction: " + ex.Message;
             return false;
         }
@@ -95,7 +95,7 @@ public class DataConverterCloud : DataConverter
         }
         catch (Exception ex)
         {
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             ErrorMessage = "Fehler bei der Ermittlung der Seriennummer: " + ex.Message;
             return false;
         }
@@ -128,7 +128,7 @@ public class DataConverterCloud : DataConverter
         }
         catch (Exception ex)
         {
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             ErrorMessage = "Fehler bei der Ermittlung der CompanyID: " + ex.Message;
             return false;
         }
@@ -184,7 +184,7 @@ public class DataConverterCloud : DataConverter
         }
         catch (Exception ex)
         {
-            BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             ErrorMessage = "Fehler beim Eintragen des DataPumps in LOG_CLOUD: " + ex.Message;
         }
     }

@@ -47,7 +47,7 @@ namespace WNDataPump.DataConverter
       catch (Exception ex)
       {
         // Errors are only logged; the method returns true so the copy still runs.
-        SingletonProvider<BellaNex>.Instance
+        SingletonProvider<ErrorList>.Instance
           .Add(ex, DalnoNor.MessageStatus.Error);
       }
       return true;
@@ -120,7 +120,7 @@ namespace WNDataPump.DataConverter
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance
+        SingletonProvider<ErrorList>.Instance
           .Add(ex, DalnoNor.MessageStatus.Error);
       }
     }

@@ -123,7 +123,7 @@ namespace WNDataPump.DataConverter
       catch (Exception ex)
       {
         ErrorMessage = "Fehler beim Laden der zu synchronisierenden Änderungen: " + ex.Message;
-        SingletonProvider<BellaNex>.Instance
+        SingletonProvider<ErrorList>.Instance
           .Add(ex, DalnoNor.MessageStatus.Error);
         return false;
       }
@@ -170,7 +170,7 @@ namespace WNDataPump.DataConverter
       catch (Exception ex)
       {
         // A failed mark is only logged and does not abort the sync.
-        SingletonProvider<BellaNex>.Instance
+        SingletonProvider<ErrorList>.Instance
           .Add(ex, DalnoNor.MessageStatus.Error);
       }
     }

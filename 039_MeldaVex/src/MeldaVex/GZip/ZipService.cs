@@ -36,7 +36,7 @@ public static class ZipService
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return false;
         }
     }
@@ -73,7 +73,7 @@ public static class ZipService
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return false;
         }
     }
@@ -112,7 +112,7 @@ public static class ZipService
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return false;
         }
     }
@@ -154,7 +154,7 @@ public static class ZipService
                 }
                 catch (Exception exception)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(exception);
+                    SingletonProvider<ErrorList>.Instance.Add(exception);
                 }
             }
 
@@ -164,7 +164,7 @@ public static class ZipService
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return null;
         }
     }
@@ -201,7 +201,7 @@ public static class ZipService
                 }
                 catch (Exception exception)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(exception);
+                    SingletonProvider<ErrorList>.Instance.Add(exception);
                 }
             }
 
@@ -210,7 +210,7 @@ public static class ZipService
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex);
+            SingletonProvider<ErrorList>.Instance.Add(ex);
             return false;
         }
     }

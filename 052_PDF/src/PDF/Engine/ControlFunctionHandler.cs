@@ -120,7 +120,7 @@ namespace PDF.Engine
 				}
 				catch (Exception e)
 				{
-					BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Fehler);
+					BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Fehler);
 				}
 				finally
 				{
@@ -143,7 +143,7 @@ namespace PDF.Engine
 				}
 				catch (Exception e)
 				{
-					BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Fehler);
+					BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Fehler);
 				}
 				finally
 				{

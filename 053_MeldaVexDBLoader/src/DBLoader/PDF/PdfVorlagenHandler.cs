@@ -99,7 +99,7 @@ namespace DBLoader.PDF
                     }
                     catch (Exception e)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error);
+                        SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error);
                     }
                 }
             }
@@ -144,7 +144,7 @@ namespace DBLoader.PDF
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error);
                 return null;
             }
         }
@@ -171,7 +171,7 @@ namespace DBLoader.PDF
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error);
                 return files;
             }
         }

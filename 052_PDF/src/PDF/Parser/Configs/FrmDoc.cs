@@ -124,7 +124,7 @@ namespace PDF.Parser.Configs
 			}
 			catch (Exception ex)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+				SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
 			}
 		}
 

@@ -87,7 +87,7 @@ namespace PDF.Parser.Configs
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.CRITICAL);
+                ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.CRITICAL);
             }
         }
 
@@ -200,7 +200,7 @@ namespace PDF.Parser.Configs
                 {
                     // A file that fails to deserialize is logged and not added, which shifts the
                     // index of every config that follows.
-                    BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.CRITICAL);
+                    ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.CRITICAL);
                 }
             }
             else // DefaultConfig!

@@ -156,7 +156,7 @@ namespace PDF.Parser.Configs
             }
             catch (Exception ex)
             {
-                BraneRa.BellaNex.Instance.Add(new Exception("Error in SaveTemplate", ex), BraneRa.DalnoNor.MessageStatus.CRITICAL);
+                BraneRa.ErrorList.Instance.Add(new Exception("Error in SaveTemplate", ex), BraneRa.DalnoNor.MessageStatus.CRITICAL);
                 // Every failure is logged and rethrown as a BefundException with the original
                 // message appended.
                 throw new BefundException("FILECREATE", "Datei kann nicht erstellt werden!"+ ex.Message);

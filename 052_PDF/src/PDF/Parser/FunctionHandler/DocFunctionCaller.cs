@@ -43,7 +43,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
             }
         }
@@ -69,7 +69,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorList>.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
             }
             // Everything after the last "$" is the remaining script. With no "$" the whole text is

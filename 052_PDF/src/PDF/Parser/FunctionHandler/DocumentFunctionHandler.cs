@@ -455,7 +455,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
             return rv;
         }
@@ -609,7 +609,7 @@ namespace PDF.Parser.FunctionHandler
                             }
                             catch (Exception itemEx)
                             {
-                                SingletonProvider<BellaNex>.Instance.Add(itemEx);
+                                SingletonProvider<ErrorList>.Instance.Add(itemEx);
                             }
                         }
                     }
@@ -617,7 +617,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch(Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 
@@ -649,7 +649,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return null;
             }
         }
@@ -665,7 +665,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
                 return null;
             }
         }

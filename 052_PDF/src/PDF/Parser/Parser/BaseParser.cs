@@ -101,7 +101,7 @@ namespace PDF.Parser.Parser
                     }
                     catch (Exception e)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(e);
+                        SingletonProvider<ErrorList>.Instance.Add(e);
                         doc = null;
                     }
 
@@ -162,7 +162,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
 
             return DestinationInfo;
@@ -194,7 +194,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.ErrorInfo = e.Message;
                 DestinationInfo.Success = ParserSucess.Error;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
 
             return DestinationInfo;
@@ -248,7 +248,7 @@ namespace PDF.Parser.Parser
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorList>.Instance.Add(e);
                 }
             }
 
@@ -282,7 +282,7 @@ namespace PDF.Parser.Parser
                     }
                     catch (Exception e)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception("Config-Default Feld " +
+                        SingletonProvider<ErrorList>.Instance.Add(new Exception("Config-Default Feld " +
                                                                                     def.TemplateName + " in " +
                                                                                     defs.When + ": \n" + e.Message));
                     }
@@ -420,7 +420,7 @@ namespace PDF.Parser.Parser
                     }
                     catch (Exception e)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception("Feld " + tf.TemplateName + ": " +
+                        SingletonProvider<ErrorList>.Instance.Add(new Exception("Feld " + tf.TemplateName + ": " +
                                                                                     e.Message));
                     }
             }
@@ -443,7 +443,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
         }
 
@@ -550,7 +550,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(new Exception("Error adding a new MASTER ID field" + ex.Message));
+                SingletonProvider<ErrorList>.Instance.Add(new Exception("Error adding a new MASTER ID field" + ex.Message));
             }
         }
 
@@ -586,7 +586,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
                 return false;
             }
         }
@@ -607,7 +607,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
         }
 
@@ -621,7 +621,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
                 return null;
             }
         }
@@ -716,7 +716,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(new Exception(
+                SingletonProvider<ErrorList>.Instance.Add(new Exception(
                     "Error in Rearranging Parsertables " + e.Message));
             }
         }
@@ -758,7 +758,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
         }
 
@@ -793,7 +793,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.Success = ParserSucess.Error;
                 DestinationInfo.ErrorInfo = e.Message;
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorList>.Instance.Add(e);
             }
         }
 
@@ -846,7 +846,7 @@ namespace PDF.Parser.Parser
                             }
                             catch (Exception e)
                             {
-                                SingletonProvider<BellaNex>.Instance.Add(e);
+                                SingletonProvider<ErrorList>.Instance.Add(e);
                             }
                     else if (!rec.RecordNo.HasValue) rec.RecordNo = 0;
 

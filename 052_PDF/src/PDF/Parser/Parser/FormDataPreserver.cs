@@ -47,7 +47,7 @@ namespace PDF.Parser.Parser
                     }
                     catch (Exception ex)
                     {
-                        BellaNex.Instance.Add(ex);
+                        ErrorList.Instance.Add(ex);
                     }
                 }
             }

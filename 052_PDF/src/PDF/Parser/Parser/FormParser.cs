@@ -168,7 +168,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex);
+                ErrorList.Instance.Add(ex);
                 return false;
             }
         }
@@ -311,7 +311,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex);
+                ErrorList.Instance.Add(ex);
             }
         }
     }

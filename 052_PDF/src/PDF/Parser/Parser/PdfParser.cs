@@ -169,7 +169,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
 
                 return DestinationInfo;
             }
@@ -247,7 +247,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
 
             return images;
@@ -336,7 +336,7 @@ namespace PDF.Parser.Parser
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorList>.Instance.Add(ex);
                     // Copying stops at the first failing page, so the document may end with fewer
                     // pages than requested.
                     break;
@@ -391,7 +391,7 @@ namespace PDF.Parser.Parser
                         }
                         catch (Exception ex)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Kopieren der Felder", ex));
+                            SingletonProvider<ErrorList>.Instance.Add(new Exception("Fehler beim Kopieren der Felder", ex));
                             break;
                         }
                     }
@@ -402,7 +402,7 @@ namespace PDF.Parser.Parser
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Kopieren der Seiten", ex));
+                    SingletonProvider<ErrorList>.Instance.Add(new Exception("Fehler beim Kopieren der Seiten", ex));
                     break;
                 }
             }
@@ -462,7 +462,7 @@ namespace PDF.Parser.Parser
             {
                 DestinationInfo.ErrorInfo = ex.Message;
 
-                SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Speichern der PDF", ex));
+                SingletonProvider<ErrorList>.Instance.Add(new Exception("Fehler beim Speichern der PDF", ex));
 
                 return false;
             }
@@ -513,7 +513,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Flatten der Signaturfelder", ex), DalnoNor.MessageStatus.Warning);
+                SingletonProvider<ErrorList>.Instance.Add(new Exception("Fehler beim Flatten der Signaturfelder", ex), DalnoNor.MessageStatus.Warning);
             }
         }
         /// <summary>
@@ -557,14 +557,14 @@ namespace PDF.Parser.Parser
                         }
                         catch (Exception ex)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Befüllen des PDF-Feldes " + control.Name, ex));
+                            SingletonProvider<ErrorList>.Instance.Add(new Exception("Fehler beim Befüllen des PDF-Feldes " + control.Name, ex));
                         }
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(new Exception("Error beim PDF-Felder Durchlaufen", ex));
+                    SingletonProvider<ErrorList>.Instance.Add(new Exception("Error beim PDF-Felder Durchlaufen", ex));
                 }
             }
 
@@ -645,7 +645,7 @@ namespace PDF.Parser.Parser
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while removing unnecessary fields", ex));
+                        SingletonProvider<ErrorList>.Instance.Add(new Exception("Error while removing unnecessary fields", ex));
                     }
                 }
             }
@@ -700,7 +700,7 @@ namespace PDF.Parser.Parser
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorList>.Instance.Add(ex);
             }
         }
 

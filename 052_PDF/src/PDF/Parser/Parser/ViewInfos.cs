@@ -86,7 +86,7 @@ namespace PDF.Parser.Parser
 			}
 			catch (Exception ex)
 			{
-                BraneRa.SingletonProvider<BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
         }
 

@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace LorleVel
 {
-    public static class PelbeTra
+    public static class CommonExtensions
     {
         public static DateTime? TryGetDateTime(this IDataReader reader, int index)
         {

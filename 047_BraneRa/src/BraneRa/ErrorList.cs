@@ -1,13 +1,13 @@
 namespace BraneRa
 {
-    public class BellaNex
+    public class ErrorList
     {
         private static object exceptionLock = new object();
         private readonly List<DalnoNor> errorList;
 
-        public static BellaNex Instance => SingletonProvider<BellaNex>.Instance;
+        public static ErrorList Instance => SingletonProvider<ErrorList>.Instance;
 
-        public BellaNex()
+        public ErrorList()
         {
             errorList = new List<DalnoNor>();
         }
