@@ -56,8 +56,7 @@ namespace INK.Engine
         /// <summary>Pfad des PDFs zur Rechnung: PDF-Verzeichnis plus Zahlungsreferenz mit Endung .pdf.</summary>
         public static string GetPdfFileName(IInkStamm inkStamm, RecordRechnung rechnung)
         {
-            // Throws InvalidCastException unless rechnung is an EVwRechnung.
-            return Path.Combine(inkStamm.PdfPath, ((EVwRechnung)rechnung).Zahlungsreferenz + ".pdf");
+            return Path.Combine(inkStamm.PdfPath, rechnung.Zahlungsreferenz + ".pdf");
         }
     }
 }

@@ -25,8 +25,8 @@ namespace INK.Engine
         public static bool IsCompany(RecordRechnung r)
         {
             // A UID alone marks a company, whatever the names say.
-            if (!string.IsNullOrWhiteSpace(((EVwRechnung)r).Uidnr)) return true;
-            if (((EVwRechnung)r).Kundeanrede?.Trim().StartsWith("Firma", StringComparison.OrdinalIgnoreCase) == true) return true;
+            if (!string.IsNullOrWhiteSpace(r.Uidnr)) return true;
+            if (r.Kundeanrede?.Trim().StartsWith("Firma", StringComparison.OrdinalIgnoreCase) == true) return true;
             // Whole-word match with case: "AG" in "Bauer AG" matches, but "Ag" or "HAGEN" do not.
             return RechtsformRegex.IsMatch(JoinNames(r));
         }
@@ -41,14 +41,14 @@ namespace INK.Engine
         /// </summary>
         public static InkZahlungsstand GetZahlungsstand(RecordRechnung r)
         {
-            decimal? rechnungsbetrag = Money(((EVwRechnung)r).Rechnungsbetrag);
-            decimal spesen = Money(((EVwRechnung)r).GesamtSpesen) ?? 0;
+            decimal? rechnungsbetrag = Money(r.Rechnungsbetrag);
+            decimal spesen = Money(r.GesamtSpesen) ?? 0;
             decimal bezahlt = 0;
             // With no invoice amount or no open amount, paid stays 0.
-            if (rechnungsbetrag != null && ((EVwRechnung)r).Offen != null)
-                bezahlt = Math.Max(0, (rechnungsbetrag.Value + spesen) - Math.Round((decimal)((EVwRechnung)r).Offen.Value, 2));
+            if (rechnungsbetrag != null && r.Offen != null)
+                bezahlt = Math.Max(0, (rechnungsbetrag.Value + spesen) - Math.Round((decimal)r.Offen.Value, 2));
             // The receipt date is passed only if something was paid.
-            return new InkZahlungsstand(rechnungsbetrag, bezahlt, spesen, (bezahlt > 0) ? ((EVwRechnung)r).Eingang : null);
+            return new InkZahlungsstand(rechnungsbetrag, bezahlt, spesen, (bezahlt > 0) ? r.Eingang : null);
         }
 
         public static CustomerRequest BuildCustomer(RecordFirma f, IInkStamm stamm)
@@ -56,17 +56,17 @@ namespace INK.Engine
             return new CustomerRequest
             {
                 Name = FirmaDisplayName(f),
-                Email = NullIfEmpty(((RecPerson)f).Email),
-                Phone = NullIfEmpty(((RecPerson)f).Telefon),
+                Email = NullIfEmpty(f.Email),
+                Phone = NullIfEmpty(f.Telefon),
                 PartnerId = NullIfEmpty(f.Ico_partner_id),
                 Uid = NullIfEmpty(f.Uidnr),
                 PartnerClientReference = stamm.SerialKey,
                 Address = new InkAddress
                 {
-                    Street = NullIfEmpty(((RecPerson)f).StrAdresse) ?? "",
-                    Zip = (((RecPerson)f).Plz ?? "").Trim(),
-                    City = (((RecPerson)f).Ort ?? "").Trim(),
-                    Country = MapCountry(((RecPerson)f).Staat),
+                    Street = NullIfEmpty(f.StrAdresse) ?? "",
+                    Zip = (f.Plz ?? "").Trim(),
+                    City = (f.Ort ?? "").Trim(),
+                    Country = MapCountry(f.Staat),
                 },
             };
         }
@@ -80,10 +80,10 @@ namespace INK.Engine
             {
                 ActingAs = company ? "company" : "person",
                 DebtorType = company ? "unprotocolled_company" : "privateperson",
-                Iban = NullIfEmpty(r.Sepamandat?.Iban) ?? NullIfEmpty(((EVwRechnung)r).Kundeiban),
+                Iban = NullIfEmpty(r.Sepamandat?.Iban) ?? NullIfEmpty(r.Kundeiban),
                 Bic = NullIfEmpty(r.Sepamandat?.Bic),
                 Addresses = new System.Collections.Generic.List<InkAddress> { BuildAddress(r) },
-                PartnerClientReference = NullIfEmpty(((EVwRechnung)r).Kunde),
+                PartnerClientReference = NullIfEmpty(r.Kunde),
             };
 
             if (company)
@@ -94,13 +94,13 @@ namespace INK.Engine
             {
                 // First name from Kundevorname, last name from the joined customer names;
                 // without customer names the first name becomes the last name.
-                string vorname = (((EVwRechnung)r).Kundevorname ?? "").Trim();
+                string vorname = (r.Kundevorname ?? "").Trim();
                 string nachname = JoinNames(r);
                 // With no name fields, "Anna" becomes the last name and the first name is empty.
                 if (nachname.Length == 0) { nachname = vorname; vorname = ""; }
                 d.Person = new InkPerson
                 {
-                    Salutation = MapSalutation(((EVwRechnung)r).Kundeanrede),
+                    Salutation = MapSalutation(r.Kundeanrede),
                     FirstName = vorname,
                     LastName = nachname,
                 };
@@ -108,7 +108,7 @@ namespace INK.Engine
 
             var channels = new System.Collections.Generic.List<InkCommunicationChannel>();
             // Order counts: the first email and the first phone become primary.
-            AddChannel(channels, "email", ((EVwRechnung)r).Kundeemail);
+            AddChannel(channels, "email", r.Kundeemail);
             AddChannel(channels, "email", r.XPerson?.Email2);
             AddChannel(channels, "phone", r.XPerson?.Tel1);
             AddChannel(channels, "phone", r.XPerson?.Tel2);
@@ -124,11 +124,11 @@ namespace INK.Engine
         {
             DebtorPatchRequest p = new DebtorPatchRequest
             {
-                PartnerClientReference = NullIfEmpty(((EVwRechnung)r).Kunde),
+                PartnerClientReference = NullIfEmpty(r.Kunde),
             };
             // Unlike IsCompany, the patch requires a UID; a company recognized only by salutation
             // or legal form is not switched.
-            if (IsCompany(r) && !string.IsNullOrWhiteSpace(((EVwRechnung)r).Uidnr))
+            if (IsCompany(r) && !string.IsNullOrWhiteSpace(r.Uidnr))
             {
                 p.ActingAs = "company";
                 p.DebtorType = "unprotocolled_company";
@@ -159,17 +159,17 @@ namespace INK.Engine
                 && zahlung.Bezahlt < zahlung.Rechnungsbetrag;
             return new InvoiceUpload
             {
-                InvoiceNumber = NullIfEmpty(((EVwRechnung)r).Renr) ?? ((EVwRechnung)r).Rechnr?.ToString(),
+                InvoiceNumber = NullIfEmpty(r.Renr) ?? r.Rechnr?.ToString(),
                 TotalAmount = zahlung.Rechnungsbetrag,
-                InvoiceAmountNet = Money(((EVwRechnung)r).Nettobetrag),
+                InvoiceAmountNet = Money(r.Nettobetrag),
                 CreditorReminderFeesIncurred = (zahlung.OffeneSpesen > 0) ? (decimal?)zahlung.OffeneSpesen : null,
                 AmountPaid = zahlungBekannt ? (decimal?)zahlung.Bezahlt : null,
                 LastPaymentDate = zahlungBekannt ? zahlung.LetzteZahlung : null,
-                IssueDate = ((EVwRechnung)r).Datum,
-                MaturityDate = ((EVwRechnung)r).Faellig,
+                IssueDate = r.Datum,
+                MaturityDate = r.Faellig,
                 InvoiceIssuer = (f != null) ? FirmaDisplayName(f) : null,
                 InvoiceRecipient = NullIfEmpty(JoinNames(r)),
-                Subject = NullIfEmpty(((EVwRechnung)r).Text),
+                Subject = NullIfEmpty(r.Text),
             };
         }
 
@@ -177,8 +177,8 @@ namespace INK.Engine
         {
             return new InkCompany
             {
-                CompanyName = (JoinNames(r).Length > 0) ? JoinNames(r) : ((((EVwRechnung)r).Kundevorname ?? "").Trim()),
-                Uid = NullIfEmpty(((EVwRechnung)r).Uidnr),
+                CompanyName = (JoinNames(r).Length > 0) ? JoinNames(r) : ((r.Kundevorname ?? "").Trim()),
+                Uid = NullIfEmpty(r.Uidnr),
                 NotProtocolled = true,
             };
         }
@@ -200,10 +200,10 @@ namespace INK.Engine
         {
             return new InkAddress
             {
-                Street = NullIfEmpty(((EVwRechnung)r).KundeStrAdresse) ?? "",
-                Zip = (((EVwRechnung)r).Kundeplz ?? "").Trim(),
-                City = (((EVwRechnung)r).Kundeort ?? "").Trim(),
-                Country = MapCountry(((EVwRechnung)r).Kundestaat),
+                Street = NullIfEmpty(r.KundeStrAdresse) ?? "",
+                Zip = (r.Kundeplz ?? "").Trim(),
+                City = (r.Kundeort ?? "").Trim(),
+                Country = MapCountry(r.Kundestaat),
                 IsPrimary = true,   // explicit main address
             };
         }
@@ -211,7 +211,7 @@ namespace INK.Engine
         private static string JoinNames(RecordRechnung r)
         {
             // Blank parts are skipped, so "Meier", null, "KG" gives "Meier KG".
-            return string.Join(" ", new[] { ((EVwRechnung)r).Kundename1, ((EVwRechnung)r).Kundename2, ((EVwRechnung)r).Kundename3 }
+            return string.Join(" ", new[] { r.Kundename1, r.Kundename2, r.Kundename3 }
                 .Where(s => !string.IsNullOrWhiteSpace(s))).Trim();
         }
 
@@ -249,7 +249,7 @@ namespace INK.Engine
         private static string FirmaDisplayName(RecordFirma f)
         {
             // Falls back to "Firma " plus Bezeichnung; a null Bezeichnung gives just "Firma ".
-            return NullIfEmpty(((RecPerson)f).Titelname) ?? ("Firma " + f.Bezeichnung);
+            return NullIfEmpty(f.Titelname) ?? ("Firma " + f.Bezeichnung);
         }
 
         #endregion
