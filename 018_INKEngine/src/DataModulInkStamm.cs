@@ -9,7 +9,7 @@ namespace INK.Engine;
 
 public class DataModulInkStamm : DataModulBase, IInkStamm, IDataModul
 {
-    private RecordList<RecordFirma>? firma;
+    private RecordList<RecordFirma>? firmen;
     private string? pdfPath;
     private string? debugPath;
     private bool isDebugging;
@@ -33,10 +33,10 @@ public class DataModulInkStamm : DataModulBase, IInkStamm, IDataModul
     {
         TableDescription td = TableFactoryINK.GetTableFirma();
         td.SqlOrder = "ORDER BY Bezeichnung";
-        firma = new RecordList<RecordFirma>(DbConn, td);
-        firma.Load();
+        firmen = new RecordList<RecordFirma>(DbConn, td);
+        firmen.Load();
         listezugangsdaten.Clear();
-        foreach (RecordFirma f in firma)
+        foreach (RecordFirma f in firmen)
         {
             // Company numbers are used as keys, so a duplicate number throws on Add and, inside
             // the constructor, empties the whole list.
@@ -66,7 +66,7 @@ public class DataModulInkStamm : DataModulBase, IInkStamm, IDataModul
 
     public RecordFirma GetFirma(short firmaNr)
     {
-        return firma?.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung))!;
+        return firmen?.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung))!;
     }
 
     public bool StoreFirmaSettings(QuaneNo.Records.RecordFirma firma)
