@@ -46,7 +46,7 @@ public class SolritoStmk : SolritoGizmo
             return false;
         try
         {
-            var e = new abgasmessungRequest
+            var rq = new abgasmessungRequest
             {
                 anlagennummer = anlagenNr,
                 kehrgebiet = string.IsNullOrEmpty(d.Kessel?.Hdbbetrieb)? CurrentlyConnected.Kehrgebiet : d.Kessel?.Hdbbetrieb
@@ -56,7 +56,7 @@ public class SolritoStmk : SolritoGizmo
                 anlass = SolritoConvertStmk.ConvertMessAnlass(d.Anlass),
                 brennstoffe = SolritoConvertStmk.ConvertBrennstoffVerbrauch(d.Frei1, d.Frei2, d.Frei3,d.Frei4)
             };
-            var x1 = new funktionsueberpruefungType
+            var funktion = new funktionsueberpruefungType
             {
                 abgasklappe = SolritoConvertStmk.ConvertSolritoBooelan(d.Rauchgasklappe),
                 lagerung = SolritoConvertStmk.ConvertSolritoBooelan(d.Stroemung),
@@ -67,7 +67,7 @@ public class SolritoStmk : SolritoGizmo
                 zulaessigerbrennstoff = SolritoConvertStmk.ConvertSolritoBooelan(d.Brennstoffok),
                 abgasfuehrung = SolritoConvertStmk.ConvertSolritoBooelan(d.Frei1)
             };
-            pb.funktionsueberpruefung = x1;
+            pb.funktionsueberpruefung = funktion;
             // Defects are reported only when the result is explicitly not OK. In that case a
             // deadline is required. A missing Ok flag counts as no defects, so maengel stays null.
             if (d.Ok != null && !SolritoConvert.ConvertBooelan(d.Ok))
@@ -85,7 +85,7 @@ public class SolritoStmk : SolritoGizmo
             else
                 pb.maengel = null; 
             pb.messgeraetnummer = SolritoStamm.GetMessgeraetNr(d.Messgeraet1);
-            var x = new pruefberichtTypeMesswerte
+            var messwerte = new pruefberichtTypeMesswerte
             {
                 abgastemperatur = SolritoConvertStmk.ConvertTemperatur(d.Em_abgastemp),
                 kesseltemperatur = SolritoConvertStmk.ConvertTemperatur(d.Em_h2otemp),
@@ -105,29 +105,29 @@ public class SolritoStmk : SolritoGizmo
             // is recorded as an error on the measurement.
             if (d.CalcValue.O2Bezug == 11)
             {
-                x.cogehaltbei11o2 = SolritoConvertStmk.ConvertCoBezug11(EmissionConvert.CoToMg(d.CalcValue.CoBezug(11)),
+                messwerte.cogehaltbei11o2 = SolritoConvertStmk.ConvertCoBezug11(EmissionConvert.CoToMg(d.CalcValue.CoBezug(11)),
                     d.Kessel?.GrenzValue?.CoMg);
             }
             else if (d.CalcValue.O2Bezug == 13)
             {
-                x.cogehaltbei11o2 = SolritoConvertStmk.ConvertCoBezug11(EmissionConvert.CoToMg(d.CalcValue.CoBezug(11)),
+                messwerte.cogehaltbei11o2 = SolritoConvertStmk.ConvertCoBezug11(EmissionConvert.CoToMg(d.CalcValue.CoBezug(11)),
                     d.Kessel?.GrenzValue?.CoMg);
             }
             else if (d.CalcValue.O2Bezug == 6)
             {
-                x.cogehaltbei6o2 = SolritoConvertStmk.ConvertCoBezug6(EmissionConvert.CoToMg(d.CalcValue.CoBezug(6)),
+                messwerte.cogehaltbei6o2 = SolritoConvertStmk.ConvertCoBezug6(EmissionConvert.CoToMg(d.CalcValue.CoBezug(6)),
                     d.Kessel?.GrenzValue?.CoMg);
             }
             else if (d.CalcValue.O2Bezug == 3)
             {
-                x.cogehaltbei3o2 = SolritoConvertStmk.ConvertCoBezug3(EmissionConvert.CoToMg(d.CalcValue.CoBezug(3)),
+                messwerte.cogehaltbei3o2 = SolritoConvertStmk.ConvertCoBezug3(EmissionConvert.CoToMg(d.CalcValue.CoBezug(3)),
                     d.Kessel?.GrenzValue?.CoMg);
             }
             else throw new SolritoException("Bezugssauerstoff nicht korrekt angegeben! - Brennstoff kontrollieren!");
-            x.foerderdruckfang = SolritoConvertStmk.ConvertDruck(d.Em_druck);
-            x.noxgehalt = SolritoConvertStmk.ConvertPpm(d.Em_nox);
-            x.russzahl = SolritoConvertStmk.ConvertRusszahl(d.Russ1, d.Russ2, d.Russ3);
-            pb.messwerte = x;
+            messwerte.foerderdruckfang = SolritoConvertStmk.ConvertDruck(d.Em_druck);
+            messwerte.noxgehalt = SolritoConvertStmk.ConvertPpm(d.Em_nox);
+            messwerte.russzahl = SolritoConvertStmk.ConvertRusszahl(d.Russ1, d.Russ2, d.Russ3);
+            pb.messwerte = messwerte;
             // A missing date surfaces as an exception on Value and is rethrown as a readable
             // message. The outer catch then stores that message on the record.
             try
@@ -149,8 +149,8 @@ public class SolritoStmk : SolritoGizmo
             {
                 throw new SolritoException("Prüfernummer nicht angegeben!");
             }
-            e.pruefbericht = pb;
-            return await AbgasmessungSpeichernAsync(d, e);
+            rq.pruefbericht = pb;
+            return await AbgasmessungSpeichernAsync(d, rq);
         }
         catch (Exception e)
         {
@@ -175,7 +175,7 @@ public class SolritoStmk : SolritoGizmo
             };
             if (d.Aenderungid != null)
             {
-                var x1 = new anlageDatenblattTypeAenderung
+                var aenderung = new anlageDatenblattTypeAenderung
                 {
                     anschrift = (d.Aenderung?.Anschrift + d.Aenderung?.Plz + " " + d.Aenderung?.Ort).Trim(),
                     firma = d.Aenderung?.Titelname ?? d.Aenderung?.Bezeichnung,
@@ -185,19 +185,19 @@ public class SolritoStmk : SolritoGizmo
                 // unset.
                 var date = SolritoConvert.ConvertDatum(d.Frei7);
                 if (date != null)
-                    x1.datum = date.Value;
-                rq.aenderung = x1;
+                    aenderung.datum = date.Value;
+                rq.aenderung = aenderung;
             }
 
             if (!string.IsNullOrWhiteSpace(d.Notiz))
             {
-                var x1 = new anlageDatenblattTypeBemerkungen
+                var bemerkungen = new anlageDatenblattTypeBemerkungen
                 {
                     bemerkungen = d.Notiz,
                     firma = CurrentlyConnected.Firma,
                     anschrift = CurrentlyConnected.Adresse
                 };
-                rq.bemerkungen = x1;
+                rq.bemerkungen = bemerkungen;
             }
             // A burner block is sent only if there is a manufacturer, a type, or a year of
             // manufacture after 1980. A record with none of these and a missing year (treated as
@@ -205,7 +205,7 @@ public class SolritoStmk : SolritoGizmo
             if (!(string.IsNullOrWhiteSpace(d.Brennerhersteller) && string.IsNullOrWhiteSpace(d.V_type) 
                   && (d.V_baujahr??0) <= 1980))
             {
-                var x1 =
+                var brenner =
                     new anlageDatenblattTypeBrenner
                     {
                         art = SolritoConvertStmk.ConvertBrennerTyp(d.Brennertyp),
@@ -223,11 +223,11 @@ public class SolritoStmk : SolritoGizmo
                     };
                 // A burner fuel list kept in Frei2 takes precedence. Otherwise the list is derived
                 // from the general fuel type. The same rule applies to the boiler with Frei1.
-                x1.brennstoffe = string.IsNullOrWhiteSpace(d.Frei2)
+                brenner.brennstoffe = string.IsNullOrWhiteSpace(d.Frei2)
                     ? SolritoConvertStmk.ConvertBrennstoffliste(d.Brennstofftyp, out var brennstoffsonstige)
                     : SolritoConvertStmk.ConvertBrennstoffliste(d.Frei2, out brennstoffsonstige);
-                x1.brennstoffsonstige = brennstoffsonstige;
-                rq.brenner = x1;
+                brenner.brennstoffsonstige = brennstoffsonstige;
+                rq.brenner = brenner;
                 rq.brennergetrennt = true;
             }
             else
@@ -235,7 +235,7 @@ public class SolritoStmk : SolritoGizmo
 
             if (d.Installationsfirma != null)
             {
-                var x1 = new anlageDatenblattTypeEinbau()
+                var einbau = new anlageDatenblattTypeEinbau()
                 {
                     anschrift = (d.Installateur?.Anschrift + ", " + d.Installateur?.Plz + " " +
                                  d.Installateur?.Ort).Trim(),
@@ -244,12 +244,12 @@ public class SolritoStmk : SolritoGizmo
                 };
                 // The installation date is flagged as specified only when the text parses.
                 var date = SolritoConvert.ConvertDatum(d.Frei5);
-                x1.datumSpecified = date != null;
+                einbau.datumSpecified = date != null;
                 if (date != null)
-                    x1.datum = date.Value;
-                rq.einbau = x1;
+                    einbau.datum = date.Value;
+                rq.einbau = einbau;
             }
-            var x = new anlageDatenblattTypeHeizkessel
+            var heizkessel = new anlageDatenblattTypeHeizkessel
             {
                 art = SolritoConvertStmk.ConcvertHeizkesselType(d.Kesselart),
                 baujahr = d.W_baujahr.ToString(),
@@ -273,38 +273,38 @@ public class SolritoStmk : SolritoGizmo
                 NotifyStateChange(MessageTyp.Error, -16, "FEHLER (Datenblatt speichern)", "Typenschild", null, d);
                 return null;
             }
-            x.typenschild = SolritoConvert.ConvertBooelan(d.B11);
-            x.typenschildSpecified = true;
-            x.fabrikat = (d.Kesselhersteller + " " + d.W_type).Trim();
+            heizkessel.typenschild = SolritoConvert.ConvertBooelan(d.B11);
+            heizkessel.typenschildSpecified = true;
+            heizkessel.fabrikat = (d.Kesselhersteller + " " + d.W_type).Trim();
             // An empty combined brand is sent as "not determinable" instead of an empty string.
-            if (string.IsNullOrWhiteSpace(x.fabrikat))
+            if (string.IsNullOrWhiteSpace(heizkessel.fabrikat))
             {
-                x.fabrikat = null;
-                x.fabrikatnichtfeststellbar = true;
+                heizkessel.fabrikat = null;
+                heizkessel.fabrikatnichtfeststellbar = true;
             }
 
             // For the catch-all boiler type, the local boiler type text is passed on as the free
             // description.
-            if (x.art == heizkesselType.sonstiges)
+            if (heizkessel.art == heizkesselType.sonstiges)
             {
-                x.artsonstiges = d.Kesselart;
+                heizkessel.artsonstiges = d.Kesselart;
             }
 
           
-            x.brennstoffe = string.IsNullOrWhiteSpace(d.Frei1)
+            heizkessel.brennstoffe = string.IsNullOrWhiteSpace(d.Frei1)
                 ? SolritoConvertStmk.ConvertBrennstoffliste(d.Brennstofftyp, out var kesselbrennstoffsonstige)
                 : SolritoConvertStmk.ConvertBrennstoffliste(d.Frei1, out kesselbrennstoffsonstige);
 
-            x.brennstoffsonstige = kesselbrennstoffsonstige;
-            x.pufferspeicher = new anlageDatenblattTypeHeizkesselPufferspeicher
+            heizkessel.brennstoffsonstige = kesselbrennstoffsonstige;
+            heizkessel.pufferspeicher = new anlageDatenblattTypeHeizkesselPufferspeicher
             {
                 ausreichend = SolritoConvertStmk.ConvertXBoolean(d.B01),
                 ausreichendSpecified = true,
                 volumen = d.Z03 == null? 0 : Convert.ToDecimal(d.Z03),
                 volumenSpecified = d.Z03 != null
             };
-            rq.heizkessel = x;
-            var x2 = new anlageDatenblattTypeSonstigeanlagen
+            rq.heizkessel = heizkessel;
+            var sonstigeAnlagen = new anlageDatenblattTypeSonstigeanlagen
             {
                 beheiztenutzflaeche = Convert.ToDecimal(d.Z06),
                 beheiztenutzflaecheSpecified = d.Z06 != null,
@@ -323,11 +323,10 @@ public class SolritoStmk : SolritoGizmo
                 sonstigesheizsystem = SolritoConvert.ConvertBooelan(d.B08),
                 sonstigesheizsystembeschreibung = d.Frei4
             };
-            var x3 = x2;
             // The heat pump fields are set on the same object by the converter, after the
             // initializer.
-            SolritoConvertStmk.ConvertWaermepumpe(d.B07, x3);
-            rq.sonstigeanlagen = x3;
+            SolritoConvertStmk.ConvertWaermepumpe(d.B07, sonstigeAnlagen);
+            rq.sonstigeanlagen = sonstigeAnlagen;
             return rq;
         }
         catch (Exception e)
@@ -490,9 +489,9 @@ public class SolritoStmk : SolritoGizmo
         {
             if (!string.IsNullOrWhiteSpace(ad.brenner.fabrikat))
             {
-                var x1 = ConvKesselType.KesselBez2Type(ad.brenner.fabrikat);
-                d.Brennerhersteller = x1[0];
-                d.V_type = x1[1];
+                var fabrikat = ConvKesselType.KesselBez2Type(ad.brenner.fabrikat);
+                d.Brennerhersteller = fabrikat[0];
+                d.V_type = fabrikat[1];
             }
             d.Brennertyp = SolritoConvertStmk.ConvertBrennerTyp(ad.brenner.art);
             d.V_baujahr = ad.brenner.baujahr.ToShortNull();
@@ -528,9 +527,9 @@ public class SolritoStmk : SolritoGizmo
         d.B11= ad.heizkessel.typenschild ? "J":"N";
         if (!string.IsNullOrWhiteSpace(ad.heizkessel.fabrikat))
         {
-            var x1 = ConvKesselType.KesselBez2Type(ad.heizkessel.fabrikat);
-            d.Kesselhersteller = x1[0];
-            d.W_type = x1[1];
+            var fabrikat = ConvKesselType.KesselBez2Type(ad.heizkessel.fabrikat);
+            d.Kesselhersteller = fabrikat[0];
+            d.W_type = fabrikat[1];
         }
         if (ad.heizkessel.elektronischessteuersystemSpecified)
         {
