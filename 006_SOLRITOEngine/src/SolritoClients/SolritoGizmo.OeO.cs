@@ -50,11 +50,11 @@ namespace SOLRITO.Engine.SolritoClients
                     d.Hdberrmess = "Keine Anlagennummer angegeben";
                     return false;
                 }
-                var css = anlNr.Split('-');
+                var teile = anlNr.Split('-');
                 // The number must split on '-' into exactly two parts of four characters each, so
                 // "1234-5678" passes while "123-45678" and "1234-5678-9" fail. The characters
                 // themselves are not checked.
-                if (css.Length != 2 || css[0].Length != 4 || css[1].Length != 4)
+                if (teile.Length != 2 || teile[0].Length != 4 || teile[1].Length != 4)
                 {
                     NotifyStateChange(ILoggerSolrito.MessType.error, -15, "FEHLER: Anlagennummer",
                      "Ungültiges Format der Anlagennummer", null, d);

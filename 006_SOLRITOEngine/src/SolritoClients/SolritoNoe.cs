@@ -744,9 +744,9 @@ public class SolritoNoe : SolritoGizmo
         {
             // The combined maker-and-type text is split into two parts. Both indexes are read, so
             // the split has to yield at least two entries.
-            var br = ConvKesselType.KesselBez2Type(at.heizkessel.fabrikat);
-            d.Kesselhersteller = br[0];
-            d.W_type = br[1];
+            var fabrikat = ConvKesselType.KesselBez2Type(at.heizkessel.fabrikat);
+            d.Kesselhersteller = fabrikat[0];
+            d.W_type = fabrikat[1];
         }
 
         d.Kesselart = SolritoConvertNoe.ConcvertHeizkesselType(at.heizkessel.art, at.heizkessel.artsonstiges);
@@ -798,9 +798,9 @@ public class SolritoNoe : SolritoGizmo
         {
             if (!string.IsNullOrWhiteSpace(at.brenner.fabrikat))
             {
-                var br = ConvKesselType.KesselBez2Type(at.brenner.fabrikat);
-                d.Brennerhersteller = br[0];
-                d.V_type = br[1];
+                var fabrikat = ConvKesselType.KesselBez2Type(at.brenner.fabrikat);
+                d.Brennerhersteller = fabrikat[0];
+                d.V_type = fabrikat[1];
             }
 
             d.Brennertyp = SolritoConvertNoe.ConvertBrennerTyp(at.brenner.art);

@@ -217,13 +217,13 @@ namespace SOLRITO.Engine.SolritoHandler
                 //Bemerkung
                 if (!string.IsNullOrWhiteSpace(d.Notiz))
                 {
-                    var fenster = new ServiceRefSbg.anlageDatenblattTypeBemerkungen()
+                    var bemerkungen = new ServiceRefSbg.anlageDatenblattTypeBemerkungen()
                     {
                         bemerkungen = d.Notiz,
                         firma = CurrentlyConnected.Firma,
                         anschrift = CurrentlyConnected.Adresse,
                     };
-                    rq.bemerkungen = fenster;
+                    rq.bemerkungen = bemerkungen;
                 }
 
                 //Brenner
@@ -387,10 +387,10 @@ namespace SOLRITO.Engine.SolritoHandler
                     anlagennummer = d.Anlnr,
                 };
 
-                var now = ServiceRefSbg.SolritoConvertSbg.GetStichtag(d.Aufgaben);
-                anlageRq.stichtagSpecified = now != null;
-                if (now != null)
-                    anlageRq.stichtag = now.Value;
+                var stichtag = ServiceRefSbg.SolritoConvertSbg.GetStichtag(d.Aufgaben);
+                anlageRq.stichtagSpecified = stichtag != null;
+                if (stichtag != null)
+                    anlageRq.stichtag = stichtag.Value;
                 rq = anlageRq;
 
                 //Eigentümer setzen
