@@ -139,13 +139,12 @@ namespace SOLRITO.Engine.SolritoClients
         protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage,
             string solritoDetails, RecordKessel d)
         {
-            var kessel = d;
             solritoSycState.SyncEbene = ebene;
             solritoSycState.MessId = messId;
             solritoSycState.Message = message;
             solritoSycState.SolritoMessage = solritoMessage;
             solritoSycState.SolritoDetails = solritoDetails;
-            solritoSycState.Kessel = kessel;
+            solritoSycState.Kessel = d;
             solritoSycState.Messung = null;
             observer?.NotifyStateChange(this);
         }
@@ -154,16 +153,15 @@ namespace SOLRITO.Engine.SolritoClients
         protected void NotifyStateChange(int ebene, int messId, string message, string solritoMessage,
             string solritoDetails, RecordMessung d)
         {
-            var messung = d;
             solritoSycState.SyncEbene = ebene;
             solritoSycState.MessId = messId;
             solritoSycState.Message = message;
             solritoSycState.SolritoMessage = solritoMessage;
             solritoSycState.SolritoDetails = solritoDetails;
-            // messung must not be null. Kessel becomes null when the owner record is not a
+            // d must not be null. Kessel becomes null when the owner record is not a
             // RecordKessel.
-            solritoSycState.Kessel = messung.OwnerRecord as RecordKessel;
-            solritoSycState.Messung = messung;
+            solritoSycState.Kessel = d.OwnerRecord as RecordKessel;
+            solritoSycState.Messung = d;
             observer?.NotifyStateChange(this);
         }
 
