@@ -22,8 +22,8 @@ namespace SOLRITO.Engine.Helper
         {
             // When T cannot be created as an IStandortType, default(T) is returned and nothing is
             // filled.
-            IStandortType dest = Activator.CreateInstance<T>() as IStandortType;
-            if (dest is not T temp)
+            IStandortType dest = Activator.CreateInstance<T>();
+            if (dest is not T)
                 return default(T);
 
             dest.Initialize();
@@ -64,7 +64,7 @@ namespace SOLRITO.Engine.Helper
             else 
             { 
                 // Gang 16
-                IKontaktType eigentuemer = Activator.CreateInstance<TKontakt>() as IKontaktType;
+                IKontaktType eigentuemer = Activator.CreateInstance<TKontakt>();
                 // person is the owner, or the tenant when no owner exists. If both are null this
                 // throws.
                 eigentuemer.anrede = person.Anrede;
@@ -96,7 +96,7 @@ namespace SOLRITO.Engine.Helper
             else if (person != d.Verfueger)
             {
                 // Gang 16
-                IKontaktType verfueger = Activator.CreateInstance<TKontakt>() as IKontaktType;
+                IKontaktType verfueger = Activator.CreateInstance<TKontakt>();
                 verfueger.anrede = d.Verfueger.Anrede;
                 verfueger.vorname = d.Verfueger.TitelVorname;
                 verfueger.nachname = d.Verfueger.Name1;
