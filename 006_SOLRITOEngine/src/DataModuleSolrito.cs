@@ -285,7 +285,7 @@ namespace SOLRITO.Engine
                 {
                     // SetBundesland is called first so the table's Land and the current client
                     // match the chosen company before the query is built.
-                    var z = SetBundesland();
+                    var zugang = SetBundesland();
                     kessel.Clear();
                     // A limit of 0 means no row limit; Nur100 caps the list at 100 systems.
                     kessel.Table.Limit = Nur100 ? 100 : 0;
@@ -378,7 +378,7 @@ namespace SOLRITO.Engine
 
                     // Job#16334: Kärnten hat zwei Anlagenummern. Die AnlagenNummer wird nicht mehr von der SOLRITO übernommen, daher Textabsuche nach der AnlNr und dem Betriebstyp
                     // Job#19366 - 2019 - von 2020 Kärnten PKN-Zähler durch KG-Zähler der Kärnten CSV-SOLRITO ersetzt --> Check im GisCheck reicht nicht mehr, Filter für alle Kärntner Emissionen muss mit drin sein
-                    AddSqlForLand(z.Land,kessel.Table);
+                    AddSqlForLand(zugang.Land,kessel.Table);
 
                     kessel.Load();
                     kesselGeladen = true;
