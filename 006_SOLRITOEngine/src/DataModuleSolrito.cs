@@ -459,7 +459,7 @@ namespace SOLRITO.Engine
             // Bei diesem Laden der Feuerungsanlagen über einer SQl-Query muss keine Berechtigung und keine Filterung auf die Firma etc erfolgen, da diese Anlge
             // über den GisCheck ohnehin nachgezogen bzw zugewiesen wird
             // Für das Update (ausschließlich DbEvo15, da das für CCT nicht funktioniert) soll aber das normale Table-Objekt verwendet werden.
-            table.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableFeuerstaette();
+            table.SqlGenerator = TableFactory.GetDsTableFeuerstaette();
             table.AutoGenerateChangeSql = true;
             table.SqlCondition = "WHERE F.AnlNr=@Anlnr";
             // Setting running lets StopSync end the loop after the current entry.
