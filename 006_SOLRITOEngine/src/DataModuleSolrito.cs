@@ -886,7 +886,7 @@ namespace SOLRITO.Engine
         public bool CheckDbVersion()
         {
             // Compared against the version number read from DB_VERSION at construction.
-            return dbVersion >= 30002;
+            return dbVersion >= SolritoConstants.SOLRITO_REQUIERED_DB_VERSION;
         }
 
         public void Dispose()
