@@ -437,12 +437,11 @@ namespace SOLRITO.Engine.ServiceRefNoe
         /// </summary>
         public static einheit_string ConvertVerbrauch(float? dVerbrauch, brennstoffverbrauchTypeBrennstoff brstTyp)
         {
-            var d = new einheit_string()
+            return new einheit_string()
             {
                 Value = ToDecimal(dVerbrauch),
                 einheit = ConvertEinheit(brstTyp)
             };
-            return d;
         }
 
         /// <summary>
