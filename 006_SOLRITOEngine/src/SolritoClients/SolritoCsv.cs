@@ -65,14 +65,14 @@ namespace SOLRITO.Engine.SolritoClients
                 }
                 catch (Exception exc)
                 {
-                    NotifyStateChange(0, -18, exc.Message, "File " + file.FullName + " kann nicht geschrieben werden",
+                    NotifyStateChange(Anfangspunkt.Anmeldung, -18, exc.Message, "File " + file.FullName + " kann nicht geschrieben werden",
                         "Datei in Verwendung");
                     return false;
                 }
             }
             if (!string.IsNullOrEmpty(landFactory.ErrorMessage))
             {
-                NotifyStateChange(0, -18, landFactory.ErrorMessage, landFactory.ErrorMessage, "Keine Datei ausgewählt");
+                NotifyStateChange(Anfangspunkt.Anmeldung, -18, landFactory.ErrorMessage, landFactory.ErrorMessage, "Keine Datei ausgewählt");
             }
             return false;
         }

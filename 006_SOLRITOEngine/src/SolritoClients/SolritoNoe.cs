@@ -218,7 +218,7 @@ public class SolritoNoe : SolritoGizmo
         {
             d.Hdbstatus = "2";
             d.Hdberrmess = ex.Message;
-           NotifyStateChange(4, -17, "FEHLER (Messung speichern)", ex.Message, null, d);
+           NotifyStateChange(Anfangspunkt.Messung_Uebernehmen, -17, "FEHLER (Messung speichern)", ex.Message, null, d);
             return false;
         }
     }
@@ -467,7 +467,7 @@ public class SolritoNoe : SolritoGizmo
         catch (Exception ex)
         {
             WriteErrorMessageToRecord(d, "FEHLER (Datenblatt befüllen)" + ex.Message);
-           NotifyStateChange(3, -16, "FEHLER (Datenblatt befüllen)", ex.Message, null, d);
+           NotifyStateChange(Anfangspunkt.Datenblatt_Aktualisieren, -16, "FEHLER (Datenblatt befüllen)", ex.Message, null, d);
             return null;
         }
     }
@@ -485,7 +485,7 @@ public class SolritoNoe : SolritoGizmo
         {
             if (!SolritoChecker.HclCheckNoe.CheckAnlNr(d))
             {
-                NotifyStateChange(2, -15, "FEHLER: Anlagennummer", d.Hdberrmess, null, d);
+                NotifyStateChange(Anfangspunkt.Anlage_Aktualisieren, -15, "FEHLER: Anlagennummer", d.Hdberrmess, null, d);
                 return false;
             }
 
@@ -574,7 +574,7 @@ public class SolritoNoe : SolritoGizmo
         }
         catch (Exception ex)
         {
-           NotifyStateChange(2, -15, "Fehler beim Speichern der Feuerstaette", ex.Message, null, d);
+           NotifyStateChange(Anfangspunkt.Anlage_Aktualisieren, -15, "Fehler beim Speichern der Feuerstaette", ex.Message, null, d);
             d.Hdbstatus = "2";
             d.Hdberrmess =ex.Message;
             return false;
@@ -628,7 +628,7 @@ public class SolritoNoe : SolritoGizmo
         var response = await HclNoe!.Agwr(d.Anlnr);
         if (!response.success)
         {
-           NotifyStateChange(2, -15, "AWGR-Abfrage nicht erfolgreich!", response.error.description,
+           NotifyStateChange(Anfangspunkt.Anlage_Aktualisieren, -15, "AWGR-Abfrage nicht erfolgreich!", response.error.description,
                 response.error.details, d);
             // A failed query marks the record with status "5" but still returns Ok, so the sync
             // carries on.
@@ -641,7 +641,7 @@ public class SolritoNoe : SolritoGizmo
         // The state is preset to Cancel before the notification. A handler has to change it, or
         // the sync stops here.
         SolritoSyncState.Ok = SolritoSyncResult.Cancel;
-        NotifyStateChange(2, 12, "AgwrCheck", null, null, d);
+        NotifyStateChange(Anfangspunkt.Anlage_Aktualisieren, (int)Notification.HeizungssystemHasChanged, "AgwrCheck", null, null, d);
 
         if (SolritoSyncState.Ok == SolritoSyncResult.Cancel)
         {
@@ -685,7 +685,7 @@ public class SolritoNoe : SolritoGizmo
         {
             d.Hdbstatus = "2";
             d.Hdberrmess = "Ungültige PLZ";
-            NotifyStateChange(2, -15, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
+            NotifyStateChange(Anfangspunkt.Anlage_Aktualisieren, -15, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
             return null;
         }
 
