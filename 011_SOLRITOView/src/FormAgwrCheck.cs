@@ -72,13 +72,13 @@ namespace SOLRITO.View
             // recorded as well as for zero or negative areas.
             btnUebernehmen.Visible = kessel.Z15 > 0.0f;
 
-            var aw = data.Nutzungseinheiten;
+            var einheiten = data.Nutzungseinheiten;
             // Without units the grid stays unbound; OK then shows the error message instead of
             // closing.
-            if (aw == null)
+            if (einheiten == null)
                 return;
 
-            gvAdressen.DataSource = aw;
+            gvAdressen.DataSource = einheiten;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
