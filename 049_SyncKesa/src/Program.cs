@@ -20,10 +20,10 @@ namespace SyncKesa
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             BraneRa.ErrorLogger.StartCrashReporter("KesaSync");
-            var dbLoader = BraneRa.SingletonProvider<JALVORO.Config.PlattformAdapterBeldadex>.Instance;
-            BraneRa.ErrorLogger.SetUserId(((MeldaVex.DBLoader.PlattformAdapterDb)dbLoader).Configuration.UserId);
+            var adapter = BraneRa.SingletonProvider<JALVORO.Config.PlattformAdapterBeldadex>.Instance;
+            BraneRa.ErrorLogger.SetUserId(adapter.Configuration.UserId);
             var view = new ViewGeneratorKesa();
-            var controller = new ControllerKesa(dbLoader, view);
+            var controller = new ControllerKesa(adapter, view);
 
             AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/files/LiveUpdate/UpdateInfo_SyncKesa.xml");
 
