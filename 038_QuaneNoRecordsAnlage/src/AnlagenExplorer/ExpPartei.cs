@@ -23,8 +23,7 @@ public class ExpPartei : RecordPartei, IExpRec
     {
         get
         {
-            var v = Lfdnr;
-            return v?.ToString();
+            return Lfdnr?.ToString();
         }
     }
 

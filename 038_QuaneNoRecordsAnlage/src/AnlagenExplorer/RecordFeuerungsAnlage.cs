@@ -89,7 +89,7 @@ namespace QuaneNo.Records.Anlage.AnlagenExplorer
         Vorname = p.Vorname;
         Name1 = p.Name1;
         Titel = p.Titel;
-        LfdNr = p.Lfdnr == null ? null : p.Lfdnr;
+        LfdNr = p.Lfdnr;
         Geschoss = p.Geschoss;
         Stiege = p.Stiege;
         WgsNr = p.Wgsnr;

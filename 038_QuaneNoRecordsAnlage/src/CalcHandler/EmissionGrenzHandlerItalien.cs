@@ -23,7 +23,7 @@ public class EmissionGrenzHandlerItalien : EmissionGrenzHandler
         {
             // A null build year makes this comparison false, so such boilers take the older
             // branch.
-            if ((int?)Feuer.W_baujahr >= 2018)
+            if (Feuer.W_baujahr >= 2018)
             {
                 if (Feuer.Nennleistung_max >= 500)
                     return 250;

@@ -16,7 +16,7 @@ public class EmissionGrenzHandlerNoe : EmissionGrenzHandler
     {
         if (Feuer.Fav.IsTrue())
             return base.CalcVerlust();
-        if ((int?)Feuer.W_baujahr >= 2014)
+        if (Feuer.W_baujahr >= 2014)
         {
             if (Feuer.Brennstoffart == "F")
                 return Feuer.Beschickungsart == "A" ? 19 : 20;
@@ -33,7 +33,7 @@ public class EmissionGrenzHandlerNoe : EmissionGrenzHandler
     {
         if (Feuer.Fav.IsTrue())
             return base.CalcCoMg();
-        if ((int?)Feuer.W_baujahr >= 2014)
+        if (Feuer.W_baujahr >= 2014)
         {
             if (Feuer.Brennstoffart == "F")
                 return Feuer.Beschickungsart == "A" ? 1500 : 3500;
