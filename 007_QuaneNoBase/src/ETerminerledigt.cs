@@ -111,8 +111,8 @@ public partial class ETerminerledigt : RecordId, IStringFeldRecord, IRecChangeIn
         if (Table?.DbInfo?.Mobile != true)
             return base.DoAfterPost(trans);
         if (Aufgabenid != null &&
-            Statusid != 102 &&
-            Statusid != 103)
+            Statusid != UnitTypeDefs.BEARBSTATUS_KV &&
+            Statusid != UnitTypeDefs.BEARBSTATUS_NZ)
         {
             // The next due date is the completion date plus the task's Periode in months, so a
             // completion on 15 March with Periode 3 gives 15 June. LetzteDurchfuehrung is set to

@@ -125,10 +125,10 @@ namespace QuaneNo.Records
                 // Sweep statuses 100..103 count only for 14 days after the last sweep.
                 if (Letztekehrung != null && Letztekehrung.Value.AddDays(14) > DateTime.Now)
                 {
-                    if (Statusid == 103) return 5;
-                    if (Statusid == 102) return 8;
-                    if (Statusid == 100) return 8;
-                    if (Statusid == 101 && MonatsStatus == '2') return 6;
+                    if (Statusid == UnitTypeDefs.BEARBSTATUS_NZ) return 5;
+                    if (Statusid == UnitTypeDefs.BEARBSTATUS_KV) return 8;
+                    if (Statusid == UnitTypeDefs.BEARBSTATUS_KK) return 8;
+                    if (Statusid == UnitTypeDefs.BEARBSTATUS_OK && MonatsStatus == '2') return 6;
                 }
                 if (MonatsStatus == '5') return 9; 
                 if (MonatsStatus == '4') return 7; //beauftragt
@@ -142,7 +142,7 @@ namespace QuaneNo.Records
                         return 9;
                     if (Faelligkeit > 0)
                     {
-                        if (Letztekehrung != null && Statusid == 101 && Letztekehrung.Value.AddDays(7) > DateTime.Now)
+                        if (Letztekehrung != null && Statusid == UnitTypeDefs.BEARBSTATUS_OK && Letztekehrung.Value.AddDays(7) > DateTime.Now)
                             return 9;
                     
                         return 3;
@@ -155,12 +155,12 @@ namespace QuaneNo.Records
                     }
                 } 
                 //juengere Monate
-                if (Letztekehrung != null && Statusid == 101)
+                if (Letztekehrung != null && Statusid == UnitTypeDefs.BEARBSTATUS_OK)
                 {
                     if (Letztekehrung.Value.AddDays(7) > DateTime.Now)
                         return 9;
 
-                    if (einsatz && Faelligkeit < 0 && Statusid == 101) //beauftragt war
+                    if (einsatz && Faelligkeit < 0 && Statusid == UnitTypeDefs.BEARBSTATUS_OK) //beauftragt war
                         if (Letztekehrung.Value.AddDays(14) > DateTime.Now)
                             return 9;
                 }

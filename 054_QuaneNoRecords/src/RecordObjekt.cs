@@ -284,10 +284,10 @@ namespace QuaneNo.Records
                 {
                     switch (Statusid.GetValueOrDefault())
                     {
-                        case 101: return Letztekehrung.ToFormatString("dd.MM.yyyy");
-                        case 102: return "KV: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
-                        case 103: return "NZ: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
-                        case 100: return "KK: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
+                        case UnitTypeDefs.BEARBSTATUS_OK: return Letztekehrung.ToFormatString("dd.MM.yyyy");
+                        case UnitTypeDefs.BEARBSTATUS_KV: return "KV: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
+                        case UnitTypeDefs.BEARBSTATUS_NZ: return "NZ: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
+                        case UnitTypeDefs.BEARBSTATUS_KK: return "KK: " + Letztekehrung.ToFormatString("dd.MM.yyyy");
                     }
                 }
 

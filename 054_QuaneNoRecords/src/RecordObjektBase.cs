@@ -340,7 +340,7 @@ namespace QuaneNo.Records
                     Kehrdatum = reader.TryGetDateTime(index);
                     // Status 103 depends on STATUSID having been read earlier in the row;
                     // otherwise the date stays in Kehrdatum.
-                    if (Statusid == 103) { //kehrversuch
+                    if (Statusid == UnitTypeDefs.BEARBSTATUS_NZ) { //kehrversuch
                         kehrversuchdatum = Kehrdatum;
                         Kehrdatum = null;
                     }
@@ -350,7 +350,7 @@ namespace QuaneNo.Records
                     //Kennfarbe wird hier nicht gelesen. Wird von Mobile nicht genutzt.
                     if (statusid == null && letztekehrung != null)
                         statusid = (int?)value;
-                    if ((int?)value == 103) //kehrversuch
+                    if (value == UnitTypeDefs.BEARBSTATUS_NZ) //kehrversuch
                     {
                         // A failed attempt counts only if the last sweep is less than 10 days old.
                         if (Letztekehrung!=null && Letztekehrung.Value.AddDays(10)>DateTime.Today)
