@@ -22,8 +22,7 @@ namespace QuaneNo.Records
         {
             get
             { 
-                string result = Suchname + ";" + StrAdresse + ";" + Name2 + ";" +  Name3 + ";" + Objekt + ";" + Kehrbuch;
-                return result.Trim();
+                return (Suchname + ";" + StrAdresse + ";" + Name2 + ";" +  Name3 + ";" + Objekt + ";" + Kehrbuch).Trim();
             }
         }
 
@@ -205,13 +204,13 @@ namespace QuaneNo.Records
             if (oindex < 7) //HuBe, HuHe,KM, BeKo, HAU
             {
                 // oindex 2..6 reads positions 1..5.
-                char index = Terminstatus[oindex - 1];
-                if (index == '0') return 3;
-                if (index == '1') return 4;
-                if (index == '2') return 4;
-                if (index == '3') return 5;
-                if (index == '4') return 6;
-                if (index == '5') return 9;
+                char status = Terminstatus[oindex - 1];
+                if (status == '0') return 3;
+                if (status == '1') return 4;
+                if (status == '2') return 4;
+                if (status == '3') return 5;
+                if (status == '4') return 6;
+                if (status == '5') return 9;
             }
 
             return 2;

@@ -121,8 +121,7 @@ namespace QuaneNo.Records
         {
             // Cycles 0,1,...,7 and back to 0; a null status restarts at 0. Example: 5 becomes 6
             // and gets today's fix date, 6 becomes 7 and loses it.
-            int? i = Status == 7 || Status == null ? 0 : Status + 1;
-            Status = (short?)i;
+            Status = (short?)(Status == 7 || Status == null ? 0 : Status + 1);
             if (Status == 6)
                 Behebungsdatum = DateTime.Now;
             else

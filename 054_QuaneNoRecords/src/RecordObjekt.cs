@@ -344,9 +344,9 @@ namespace QuaneNo.Records
                 case "ROUTENNAME": routenname = reader.ReadStringValue(index, ""); return true;
                 case "MITARBEITER": mitarbeiter = reader.ReadStringValue(index, ""); return true;
                 case "BEWOHNER": bewohner = reader.ReadIntValue(index, 0); return true;
-                case "ABRMONAT": abrMonat = reader.ReadShortValue(index, (short)0); return true;
-                case "OBJGEBMONAT": objGebMonat = reader.ReadShortValue(index, (short)0); return true;
-                case "MODUS": modus = reader.ReadShortValue(index, (short)0); return true;
+                case "ABRMONAT": abrMonat = reader.ReadShortValue(index, 0); return true;
+                case "OBJGEBMONAT": objGebMonat = reader.ReadShortValue(index, 0); return true;
+                case "MODUS": modus = reader.ReadShortValue(index, 0); return true;
                 // ObjGeb, Rabatt and Saldo are set through their auto-properties, which do not
                 // record changes.
                 case "OBJGEB": ObjGeb = reader.ReadFloatValue(index, 0f); return true;

@@ -44,7 +44,7 @@ namespace QuaneNo.Records
         public RecordObjektBase()
         {
             statusid = null;
-            monat = (short)0;
+            monat = 0;
         }
 
         protected int? TempIndex { get { return tempIndex; } }
@@ -349,7 +349,7 @@ namespace QuaneNo.Records
                     value = reader.ReadShortValue(index);
                     //Kennfarbe wird hier nicht gelesen. Wird von Mobile nicht genutzt.
                     if (statusid == null && letztekehrung != null)
-                        statusid = (int?)value;
+                        statusid = value;
                     if (value == UnitTypeDefs.BEARBSTATUS_NZ) //kehrversuch
                     {
                         // A failed attempt counts only if the last sweep is less than 10 days old.
@@ -421,9 +421,8 @@ namespace QuaneNo.Records
         {
             if (monat == 0)
             {
-                object result = GetExternalObject("Monat");
                 // GetValueOrDefault leaves monat at 0 when the lookup returns null.
-                monat = ((short?)result).GetValueOrDefault();
+                monat = ((short?)GetExternalObject("Monat")).GetValueOrDefault();
             }
         }
 
