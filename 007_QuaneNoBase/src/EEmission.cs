@@ -132,7 +132,7 @@ using LorleVel;
 		     Ditem.Objekt=null;
 		     Ditem.Feuerstaette=null;
 		     Ditem.Datum=null;
-		     Ditem.Einheit=(short)0;
+		     Ditem.Einheit=0;
 		}
 		public string Objekt{
 			get{

@@ -66,46 +66,46 @@ namespace QuaneNo.Base
             // Nullable ints and shorts start at 0, not null, so a new record reports 0 for these
             // ids and codes until it is loaded or set. Code that tests "not yet set" with a null
             // check will not see a new record as unset.
-            Ditem.Oj_id = (int)0;
-            Ditem.Aid = (int)0;
-            Ditem.Bewohner = (int)0;
-            Ditem.Preisklasse = (short)0;
+            Ditem.Oj_id = 0;
+            Ditem.Aid = 0;
+            Ditem.Bewohner = 0;
+            Ditem.Preisklasse = 0;
             Ditem.Bearbeitung = null;
             // These flags are non-nullable bool properties, so false is their only "empty" state.
             // A record cannot tell "not set" apart from "no".
-            Ditem.Aliquot = (bool)false;
-            Ditem.Firma = (short)0;
-            Ditem.Modus = (short)0;
-            Ditem.Abrechnen = (bool)false;
-            Ditem.Kehrkarte = (bool)false;
-            Ditem.Jahresabschluss = (bool)false;
-            Ditem.Quittierung = (bool)false;
-            Ditem.Drucktermine = (bool)false;
-            Ditem.Druckkehrtermine = (bool)false;
-            Ditem.Ktmail = (bool)false;
-            Ditem.Aktiviert = (bool)false;
+            Ditem.Aliquot = false;
+            Ditem.Firma = 0;
+            Ditem.Modus = 0;
+            Ditem.Abrechnen = false;
+            Ditem.Kehrkarte = false;
+            Ditem.Jahresabschluss = false;
+            Ditem.Quittierung = false;
+            Ditem.Drucktermine = false;
+            Ditem.Druckkehrtermine = false;
+            Ditem.Ktmail = false;
+            Ditem.Aktiviert = false;
             // This starting value of 0 is outside the 1800–2200 range enforced for JAHR in
             // InternalCheckValue.
-            Ditem.Jahr = (short)0;
+            Ditem.Jahr = 0;
             Ditem.Sammelnr = null;
-            Ditem.Peradresse = (bool)false;
-            Ditem.Kehrkunde = (bool)false;
+            Ditem.Peradresse = false;
+            Ditem.Kehrkunde = false;
             // Zero is inside the 0–12 range InternalCheckValue allows for the month fields, so
             // these defaults pass that check.
-            Ditem.Vonmonat = (short)0;
-            Ditem.Abrmonat = (short)0;
-            Ditem.Abrmonatmax = (short)0;
-            Ditem.Objgebmonat = (short)0;
+            Ditem.Vonmonat = 0;
+            Ditem.Abrmonat = 0;
+            Ditem.Abrmonatmax = 0;
+            Ditem.Objgebmonat = 0;
             Ditem.Name1 = null;
-            Ditem.Adresseid = (int)0;
+            Ditem.Adresseid = 0;
             Ditem.Strasse = null;
-            Ditem.Ortid = (int)0;
+            Ditem.Ortid = 0;
             Ditem.Plz = null;
             Ditem.Ort = null;
             Ditem.Staat = null;
-            Ditem.Fbintervall = (short)0;
-            Ditem.Kehrplanankunde = (bool)false;
-            Ditem.Insketchchim = (bool)false;
+            Ditem.Fbintervall = 0;
+            Ditem.Kehrplanankunde = false;
+            Ditem.Insketchchim = false;
         }
 
         #endregion Construktor

@@ -48,7 +48,7 @@ namespace QuaneNo.Base
     /// </summary>
     public override T GetData<T>()
     {
-      return (object)this.Ditem as T;
+      return this.Ditem as T;
     }
     
 
@@ -80,11 +80,11 @@ namespace QuaneNo.Base
         // Numeric starting values are 0 rather than null, so these nullable fields have a value
         // before any row is loaded.
         Ditem.Bewohner = 0;
-        Ditem.Preisklasse = (short)0;
+        Ditem.Preisklasse = 0;
         Ditem.Bearbeitung = default(DateTime?);
         Ditem.Aliquot = false;
-        Ditem.Firma = (short)0;
-        Ditem.Modus = (short)0;
+        Ditem.Firma = 0;
+        Ditem.Modus = 0;
         Ditem.Mitarbeiter = null;
         Ditem.Abrechnen = false;
         Ditem.Kehrkarte = false;
@@ -96,7 +96,7 @@ namespace QuaneNo.Base
         Ditem.Aktiviert = false;
         // Jahr starts at 0, which lies outside the 1800 to 2200 range that InternalCheckValue
         // enforces for this name.
-        Ditem.Jahr = (short)0;
+        Ditem.Jahr = 0;
         Ditem.Peradresse = false;
         Ditem.Kehrkunde = false;
         Ditem.Sammelnr = null;

@@ -58,11 +58,11 @@ namespace QuaneNo.Base
     public EObjekt_jahr_rech()
     {
       Ditem.Objekt = null;
-      Ditem.Jahr = (short)0;
-      Ditem.Vonmonat = (short)0;
-      Ditem.Abrmonat = (short)0;
-      Ditem.Abrmonatmax = (short)0;
-      Ditem.Objgebmonat = (short)0;
+      Ditem.Jahr = 0;
+      Ditem.Vonmonat = 0;
+      Ditem.Abrmonat = 0;
+      Ditem.Abrmonatmax = 0;
+      Ditem.Objgebmonat = 0;
     }
     #region *** Properties ***
     public String Objekt

@@ -51,7 +51,7 @@ namespace QuaneNo.Base
         {
             Ditem.Kurzbezeichnung = null;
             // A new discount group starts at a discount of zero rather than null.
-            Ditem.Rabatt = (float)0;
+            Ditem.Rabatt = 0;
         }
 
         public string Kurzbezeichnung
