@@ -121,7 +121,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Firma_jahr")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableFirma_jahr(),
+			SqlGenerator = GetDsTableFirma_jahr(),
 			AutoGenerateChangeSql = true,
 		};
 	}
@@ -196,7 +196,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Fixwerte")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableFixwerte(),
+			SqlGenerator = GetDsTableFixwerte(),
 			AutoGenerateChangeSql = true,
 		};
 	}
@@ -259,7 +259,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Gasgeraetetypen")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableGasgeraetetypen(),
+			SqlGenerator = GetDsTableGasgeraetetypen(),
 			AutoGenerateChangeSql = true,
 		};
 	}
@@ -322,7 +322,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Gebaeude")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableGebaeude(),
+			SqlGenerator = GetDsTableGebaeude(),
 			AutoGenerateChangeSql = true,
 		};
 	}
@@ -385,7 +385,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Gemeinde")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableGemeinde(),
+			SqlGenerator = GetDsTableGemeinde(),
 			AutoGenerateChangeSql = true,
 		};
 	}
@@ -455,7 +455,7 @@ public partial class TableFactory
 	{
 		return new TableDescription("Googlecalendar")
 		{
-			SqlGenerator = (ISqlGenerator)GetDsTableGooglecalendar(),
+			SqlGenerator = GetDsTableGooglecalendar(),
 			AutoGenerateChangeSql = true,
 		};
 	}

@@ -165,7 +165,7 @@ namespace QuaneNo.Base
         {
             TableDescription tableDesc = new TableDescription("Log_blobfields");
             // The dataset definition itself serves as the SQL generator when no version is given.
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_blobfields();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_blobfields();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -268,7 +268,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableLog_cloud()
         {
             TableDescription tableDesc = new TableDescription("Log_cloud");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_cloud();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_cloud();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -364,7 +364,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableLog_fields()
         {
             TableDescription tableDesc = new TableDescription("Log_fields");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_fields();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_fields();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -464,7 +464,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableLog_tables()
         {
             TableDescription tableDesc = new TableDescription("Log_tables");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_tables();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_tables();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -604,7 +604,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableLog_termine()
         {
             TableDescription tableDesc = new TableDescription("Log_termine");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_termine();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_termine();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -755,7 +755,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableLog_tosync()
         {
             TableDescription tableDesc = new TableDescription("Log_tosync");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableLog_tosync();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableLog_tosync();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }
@@ -857,7 +857,7 @@ namespace QuaneNo.Base
         public static TableDescription GetTableMangel()
         {
             TableDescription tableDesc = new TableDescription("Mangel");
-            tableDesc.SqlGenerator = (ISqlGenerator)TableFactory.GetDsTableMangel();
+            tableDesc.SqlGenerator = TableFactory.GetDsTableMangel();
             tableDesc.AutoGenerateChangeSql = true;
             return tableDesc;
         }

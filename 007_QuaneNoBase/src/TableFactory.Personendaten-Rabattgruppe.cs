@@ -72,7 +72,7 @@ namespace QuaneNo.Base
 			var retVal = new MeldaVex.DBConnection.TableDescription("Personhistory");
 			// This is an explicit cast, so it throws InvalidCastException at run time if the
 			// DsTable does not implement ISqlGenerator. It is not checked at compile time.
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTablePersonhistory();
+			retVal.SqlGenerator = GetDsTablePersonhistory();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}
@@ -139,7 +139,7 @@ namespace QuaneNo.Base
 		public static MeldaVex.DBConnection.TableDescription GetTablePlanleistung()
 		{
 			var retVal = new MeldaVex.DBConnection.TableDescription("Planleistung");
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTablePlanleistung();
+			retVal.SqlGenerator = GetDsTablePlanleistung();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}
@@ -268,7 +268,7 @@ namespace QuaneNo.Base
 		public static MeldaVex.DBConnection.TableDescription GetTablePool()
 		{
 			var retVal = new MeldaVex.DBConnection.TableDescription("Pool");
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTablePool();
+			retVal.SqlGenerator = GetDsTablePool();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}
@@ -330,7 +330,7 @@ namespace QuaneNo.Base
 		public static MeldaVex.DBConnection.TableDescription GetTablePoolobjekt()
 		{
 			var retVal = new MeldaVex.DBConnection.TableDescription("Poolobjekt");
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTablePoolobjekt();
+			retVal.SqlGenerator = GetDsTablePoolobjekt();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}
@@ -390,7 +390,7 @@ namespace QuaneNo.Base
 		public static MeldaVex.DBConnection.TableDescription GetTablePreisklasse()
 		{
 			var retVal = new MeldaVex.DBConnection.TableDescription("Preisklasse");
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTablePreisklasse();
+			retVal.SqlGenerator = GetDsTablePreisklasse();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}
@@ -448,7 +448,7 @@ namespace QuaneNo.Base
 		public static MeldaVex.DBConnection.TableDescription GetTableRabattgruppe()
 		{
 			var retVal = new MeldaVex.DBConnection.TableDescription("Rabattgruppe");
-			retVal.SqlGenerator = (MeldaVex.DBConnection.ISqlGenerator)GetDsTableRabattgruppe();
+			retVal.SqlGenerator = GetDsTableRabattgruppe();
 			retVal.AutoGenerateChangeSql = true;
 			return retVal;
 		}

@@ -143,7 +143,7 @@ public partial class TableFactory
     }
     public static TableDescription GetTableRauchfanggruppe()
     {
-        return new TableDescription("Rauchfanggruppe") { SqlGenerator =(ISqlGenerator)GetDsTableRauchfanggruppe(), AutoGenerateChangeSql = true};
+        return new TableDescription("Rauchfanggruppe") { SqlGenerator =GetDsTableRauchfanggruppe(), AutoGenerateChangeSql = true};
     }
 
     /// <summary>
@@ -195,7 +195,7 @@ public partial class TableFactory
     }
     public static TableDescription GetTableRoute()
     {
-        return new TableDescription("Route") { SqlGenerator =(ISqlGenerator)GetDsTableRoute(), AutoGenerateChangeSql = true};
+        return new TableDescription("Route") { SqlGenerator =GetDsTableRoute(), AutoGenerateChangeSql = true};
     }
 
     /// <summary>
@@ -284,7 +284,7 @@ public partial class TableFactory
     }
     public static TableDescription GetTableRoute_termine()
     {
-        return new TableDescription("Route_termine") { SqlGenerator =(ISqlGenerator)GetDsTableRoute_termine(), AutoGenerateChangeSql = true};
+        return new TableDescription("Route_termine") { SqlGenerator =GetDsTableRoute_termine(), AutoGenerateChangeSql = true};
     }
 
     /// <summary>

@@ -361,7 +361,7 @@ public partial class TableFactory
       // This uses a non-nullable cast, unlike the VwTermin counterpart. In either case the
       // conversion is checked only at run time.
       return new TableDescription("VwTerminerl"){
-                                                    SqlGenerator = (ISqlGenerator)GetDsTableVwTerminerl(),
+                                                    SqlGenerator = GetDsTableVwTerminerl(),
                                                     AutoGenerateChangeSql = true
       };
   }
