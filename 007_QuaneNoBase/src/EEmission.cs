@@ -67,7 +67,7 @@ using LorleVel;
             // quote from the end, e.g. "\"#Abc\"" gives "Abc". Like the unquoted form below, the
             // rebuilt text is written back to Stringfeld and the method returns.
             if (paramName.StartsWith("\"#") && paramName.EndsWith("\"")) {
-             FieldHandler.SetValue( paramName.Substring(2, paramName.Length-3), value==null?(string)null:value.ToString()) ;
+             FieldHandler.SetValue( paramName.Substring(2, paramName.Length-3), value==null?null:value.ToString()) ;
                 base.SetValue("Stringfeld", FieldHandler.StringFeld);
                 return;
             }
@@ -75,7 +75,7 @@ using LorleVel;
             // Stringfeld through base.SetValue so that the change is tracked and saved. Values are
             // stored as text; null stays null.
             if (paramName.StartsWith("#")) {
-                FieldHandler.SetValue( paramName.Substring(1), value==null?(string)null:value.ToString());
+                FieldHandler.SetValue( paramName.Substring(1), value==null?null:value.ToString());
                 // Writing Stringfeld goes through SetPropValue, which replaces fieldHandler with a
                 // new one parsed from this same text, so the handler in use before this line is
                 // dropped.
