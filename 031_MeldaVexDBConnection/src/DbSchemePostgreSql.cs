@@ -50,7 +50,7 @@ namespace MeldaVex.DBConnection
             string fieldTypeSrc = null;
             object defValue = null;
             DbType fieldTypeDst;
-            bool primaryKey = false;
+            bool readOnly = false;
             int? fieldLength = null;
 
             using (var reader = srcCmd.ExecuteReader())
@@ -71,9 +71,9 @@ namespace MeldaVex.DBConnection
                         }
                         else if (reader.GetName(i).Equals("is_generated", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            // A column generated ALWAYS is taken as the primary key. Any other
+                            // A column generated ALWAYS is taken as read-only. Any other
                             // value, including NEVER, gives false.
-                            primaryKey = reader.GetString(i) == "ALWAYS";
+                            readOnly = reader.GetString(i) == "ALWAYS";
                         }
                         else if (reader.GetName(i).Equals("character_maximum_length", StringComparison.CurrentCultureIgnoreCase))
                         {
@@ -131,7 +131,7 @@ namespace MeldaVex.DBConnection
                     }
                     fieldTypeDst = GetDbType(fieldTypeUpper);
                     // The field keeps the raw source type next to the mapped DbType.
-                    var field = new TableField(schemeTable.TableName, fieldName, fieldTypeSrc, fieldTypeDst, fieldLength, defValue, primaryKey);
+                    var field = new TableField(schemeTable.TableName, fieldName, fieldTypeSrc, fieldTypeDst, fieldLength, defValue, readOnly);
                     schemeTable.Fields.Add(field);
                 }
             }
