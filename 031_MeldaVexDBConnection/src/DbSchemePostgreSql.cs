@@ -83,22 +83,22 @@ namespace MeldaVex.DBConnection
                         }
                         else if (reader.GetName(i).Equals("Column_default", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            var obj11 = reader.GetValue(i);
-                            if (obj11 == null)
+                            var columnDefault = reader.GetValue(i);
+                            if (columnDefault == null)
                             {
                                 defValue = null;
                             }
-                            else if (obj11 is DBNull)
+                            else if (columnDefault is DBNull)
                             {
                                 defValue = null;
                             }
-                            else if ("NULL".Equals(obj11))
+                            else if ("NULL".Equals(columnDefault))
                             {
                                 defValue = null;
                             }
                             else
                             {
-                                defValue = obj11;
+                                defValue = columnDefault;
                             }
                         }
 
