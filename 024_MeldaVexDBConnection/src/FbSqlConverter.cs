@@ -154,13 +154,13 @@ namespace MeldaVex.DBConnection
             {
                 // The second DATEOF argument must parse as an int; a non-numeric value throws
                 // FormatException.
-                int mmm = int.Parse(res[1]);
+                int days = int.Parse(res[1]);
                 if (after.Contains("DATEOF"))
                     after = ConvertDateOfFunction(after);
-                if (mmm > 0)
-                    outSql = before + "DATEADD(DAY, " + mmm.ToString() + ", " + res[0] + ")" + after;
+                if (days > 0)
+                    outSql = before + "DATEADD(DAY, " + days.ToString() + ", " + res[0] + ")" + after;
                 else
-                    outSql = before + "DATEADD(DAY, " + mmm.ToString() + ", " + res[0] + ")" + after;
+                    outSql = before + "DATEADD(DAY, " + days.ToString() + ", " + res[0] + ")" + after;
             }
             return outSql;
         }
