@@ -36,7 +36,6 @@ namespace MeldaVex.DBConnection
         }
         public static string GetConnectionStr(IDbAccount login)
         {
-            var forcePort = login.Port;
             // The port is taken from the account itself. Detailed server errors are turned on so
             // PostgreSQL messages show parameter values.
             string constr = "Host={0};Username={1};Password={2};Database={3};Port={4};Include Error Detail=true";
@@ -44,7 +43,6 @@ namespace MeldaVex.DBConnection
         }
         public static string GetConnectionStr(DbParams login)
         {
-            var forcePort = login.ServerPort;
             // No Port key is written here, so Npgsql's default port applies whatever ServerPort
             // holds.
             string constr = "Host={0};Username={1};Password={2};Database={3};Include Error Detail=true;";
@@ -58,8 +56,7 @@ namespace MeldaVex.DBConnection
         protected override IDbConnection CreateDbConnection(string connectionString)
         {
             // Wraps the Npgsql connection so the shared layer only ever sees IDbConnection.
-            var conn = new PgConnection(connectionString);
-            return conn;
+            return new PgConnection(connectionString);
         }
         public override IDbCommand CreateDbCommand(string commandText)
         {

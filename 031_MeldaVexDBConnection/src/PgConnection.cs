@@ -22,8 +22,7 @@ namespace MeldaVex.DBConnection
         /// </summary>
         public NpgsqlTransaction BeginTransaction(TransactionOptions options)
         {
-            var trans = connection.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
-            return trans;
+            return connection.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
         }
         public string ConnectionString
         {
