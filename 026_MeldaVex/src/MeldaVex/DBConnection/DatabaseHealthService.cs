@@ -365,8 +365,7 @@ public sealed class DatabaseHealthService
                 tx.Commit();
             }
 
-            var saveOk = File.Exists(outputPath) && new FileInfo(outputPath).Length > 0;
-            return saveOk;
+            return File.Exists(outputPath) && new FileInfo(outputPath).Length > 0;
         }
         catch (Exception ex)
         {

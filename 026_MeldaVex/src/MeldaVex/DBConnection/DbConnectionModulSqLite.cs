@@ -436,8 +436,7 @@ namespace MeldaVex.DBConnection
 
         protected override IDbConnection CreateDbConnection(string connectionString)
         {
-            var con = new ESqliteConnection(connectionString);
-            return con;
+            return new ESqliteConnection(connectionString);
         }
 
         public override IDbCommand CreateDbCommand(string commandText)
