@@ -24,9 +24,9 @@ public class DbInfo
   public override string ToString()
   {
     // The version is packed as major*10000 + minor*100 + build, so 30215 gives "3.2.15".
-    var majorversion = (int)(DbVersion / 10000);
-    var minorversion = (int)((DbVersion - (majorversion * 10000)) / 100);
-    var build = (int)(DbVersion % 100);
+    var majorversion = DbVersion / 10000;
+    var minorversion = (DbVersion - (majorversion * 10000)) / 100;
+    var build = DbVersion % 100;
     return $"{majorversion:d}.{minorversion:d}.{build:d}";
   }
 

@@ -83,8 +83,8 @@ public class EntityGenerator : IEntityGenerator
             // Both values are compared as object through Equals, so the key name must match the
             // table and column text exactly, including case.
             var isPrimary = primaryKeys.FirstOrDefault(
-               p => ((object)p.First).Equals(table.Name)
-                    && ((object)p.Second).Equals(
+               p => p.First.Equals(table.Name)
+                    && p.Second.Equals(
                        fieldName)) != null;
 
             // A column counts as readonly when COMPUTED_SOURCE is not empty. IS_NULLABLE only

@@ -204,7 +204,7 @@ public class SqlParameterData : SqlField
 
       // Only types without a case get here; for them DataTyp is never String, so Cut(Size) is
       // never reached and the value is returned unchanged.
-      return DataTyp == System.Data.DbType.String && (Size > 0) ? value.ToString().Cut(Size) : (object)value;
+      return DataTyp == System.Data.DbType.String && (Size > 0) ? value.ToString().Cut(Size) : value;
     }
     catch
     {
