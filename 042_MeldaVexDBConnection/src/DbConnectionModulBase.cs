@@ -551,9 +551,9 @@ namespace MeldaVex.DBConnection
 							// If deleting the old backup or moving the current file fails,
 							// subscribers decide. RetryChange false marks the database as locked.
 							// Either way this open fails.
-							var ex = new ChangeDbFileRequestEventArgs(dbName);
-							InvokeOnChangeDbFileRequest(ex);
-							if (!ex.RetryChange)
+							var request = new ChangeDbFileRequestEventArgs(dbName);
+							InvokeOnChangeDbFileRequest(request);
+							if (!request.RetryChange)
 							{
 								dataBaseLocked = true;
 							}
