@@ -326,7 +326,7 @@ public class RecordBase : IRecBase
         if (propInfo != null)
         {
             // to handle nullable properties
-            // for example: the value is null, the property is string type and with nullable declaration -> the value will be set to null
+            // for example: the value is empty, the property is string type and with nullable declaration -> the value will be set to null
             // this is important to handle properties which was registered as non-nullable in previous version
             // but now they are nullable
             if (typeof(T) == typeof(string) && value is string && value.ToString().Equals("") && propInfo.PropertyType.FullName != null &&
@@ -335,8 +335,7 @@ public class RecordBase : IRecBase
                 var oldValueString = GetValueIC(paramName);
                 if (oldValueString != null)
                 {
-                    var newValueString = default(string);
-                    InternalSetValue(paramName, propInfo, newValueString);
+                    InternalSetValue(paramName, propInfo, null);
                     return true;
                 }
             }
@@ -392,10 +391,9 @@ public class RecordBase : IRecBase
                     catch
                     {
                         //retry in case of CurrentCulture error (when a numeric value is displayed in a grid with a different culture)
-                        var ci = CultureInfo.InvariantCulture;
                         // Changes the thread culture for the retry; the finally block always
                         // restores the culture saved before conversion.
-                        Thread.CurrentThread.CurrentCulture = ci;
+                        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
                         newValue = value == null || value is DBNull ? null : Convert.ChangeType(value, targetType);
                     }
                 }
