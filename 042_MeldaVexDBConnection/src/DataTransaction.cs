@@ -531,8 +531,7 @@ namespace MeldaVex.DBConnection
             foreach (var parameter in cmdr.Parameters)
             {
                 var cmdParameter = (DbParameter)dbConnection.CreateDbParameter(parameter.Name, parameter.DataTyp, parameter.Size);
-                var paramvalue =parameter.Value;
-                AddParameterToCmd(cmd, paramvalue, cmdParameter, parameter);
+                AddParameterToCmd(cmd, parameter.Value, cmdParameter, parameter);
             }
 
 
