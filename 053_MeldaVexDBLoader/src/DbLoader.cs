@@ -129,10 +129,8 @@ namespace MeldaVex.DBLoader
 		/// </summary>
 		public override int GetNextId(IDataTransaction trans)
 		{
-			GlobalDbFunctions local = GlobalDbFunctions;
-			IDataTransaction transaction = trans;
 			short? idrange = dieserAnwender?.Idrange;
-			return local.GetNextId(transaction, idrange.GetValueOrDefault());
+			return GlobalDbFunctions.GetNextId(trans, idrange.GetValueOrDefault());
 		}
 
 		/// <summary>
@@ -174,15 +172,14 @@ namespace MeldaVex.DBLoader
 		private void LoadDbInfo(IDataTransaction trans, IDbConfiguration config)
 		{
 			// PC and mobile databases keep the version under different option names.
-			string text2 = (config.IsPc ? trans.ExecuteScalar(SQL_DBVERSION_PC) : trans.ExecuteScalar(SQL_DBVERSION_MOBILE))?.ToString();
+			string versionText = (config.IsPc ? trans.ExecuteScalar(SQL_DBVERSION_PC) : trans.ExecuteScalar(SQL_DBVERSION_MOBILE))?.ToString();
 			// A missing or non-numeric DB_LAND falls back to country 9.
-			if (!int.TryParse(( trans.ExecuteScalar("SELECT Wert FROM Options where name='DB_LAND'"))?.ToString(), out var result))
+			if (!int.TryParse(( trans.ExecuteScalar(SQL_DBLAND))?.ToString(), out var land))
 			{
-				result = 9;
+				land = 9;
 			}
-			DbVersion = new DbInfo(MhFunctions.GetVersionNumber(text2), !config.IsPc, result);
-			string text3 = trans.ExecuteScalar("SELECT Wert FROM Options where name='USERNAME'")?.ToString();
-			config.SetUserProperty("UserId", text3);
+			DbVersion = new DbInfo(MhFunctions.GetVersionNumber(versionText), !config.IsPc, land);
+			config.SetUserProperty("UserId", trans.ExecuteScalar(SQL_USER)?.ToString());
 		}
 
 		protected void SetNextId(int newId)
@@ -326,19 +323,19 @@ namespace MeldaVex.DBLoader
 		{
 			TableDescription tableDescription = tableSettings.GetTableDescription(DbVersion.Mobile ? "MAXID_CHANGES_MOBILE" : "MAXID_CHANGES");
 			tableDescription.GetParameterByName("@Idrange").Value = DieserAnwender.Idrange;
-			int num = Convert.ToInt32(trans.ExecuteScalar(tableDescription));
+			int maxId = Convert.ToInt32(trans.ExecuteScalar(tableDescription));
 			tableDescription = tableSettings.GetTableDescription(DbVersion.Mobile ? "MAXID_TERMINE_MOBILE" : "MAXID_TERMINE");
 			tableDescription.GetParameterByName("@Idrange").Value = DieserAnwender.Idrange;
-			int val = Convert.ToInt32(trans.ExecuteScalar(tableDescription));
-			if (val > num)
+			int maxTerminId = Convert.ToInt32(trans.ExecuteScalar(tableDescription));
+			if (maxTerminId > maxId)
 			{
-				num = val;
+				maxId = maxTerminId;
 			}
 			// Values are placed into the SQL text directly; both are numbers taken from the user
 			// record and a query result.
-			SqlCommand command = new SqlCommand("UPDATE Anwender SET AKT_CHANGE=@Changeid, AKT_G=@Changeid WHERE IDRANGE=@Idrange AND AKT_G<@Changeid".Replace("@Idrange", DieserAnwender.Idrange.ToString()).Replace("@Changeid", num.ToString()));
+			SqlCommand command = new SqlCommand("UPDATE Anwender SET AKT_CHANGE=@Changeid, AKT_G=@Changeid WHERE IDRANGE=@Idrange AND AKT_G<@Changeid".Replace("@Idrange", DieserAnwender.Idrange.ToString()).Replace("@Changeid", maxId.ToString()));
 			trans.ExecuteCommand(command, false);
-			SetNextId(Math.Max(NextId, num + 1));
+			SetNextId(Math.Max(NextId, maxId + 1));
 		}
 	}
 }
