@@ -20,8 +20,8 @@ public class TableFactoryApp
         return GetTableAnwender(dbInfo);
       else
       {
-        var IWinchimConfiguration = (IWinchimConfiguration)configuration;
-        if (IWinchimConfiguration.UseRemoteLap == false)
+        var winchimConfiguration = (IWinchimConfiguration)configuration;
+        if (winchimConfiguration.UseRemoteLap == false)
           return GetTableAnwenderPc(dbInfo);
         else
           return GetTableAnwenderLapSync(dbInfo);
