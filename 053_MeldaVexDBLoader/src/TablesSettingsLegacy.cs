@@ -10,13 +10,13 @@ public class TablesSettingsLegacy : TableCollection
   public const string SQL_GID = "EXECUTE PROCEDURE GET_ID";
   public TablesSettingsLegacy()
   {
-    var table2 =
+    var logTables =
      this.AddNewItem("LOG_TABLES");
-    table2.SqlSelect = "SELECT TABID ID, TABNAME, SYNCWRITE, SYNCREAD, SQL_INSERT FROM LOG_TABLES";
+    logTables.SqlSelect = "SELECT TABID ID, TABNAME, SYNCWRITE, SYNCREAD, SQL_INSERT FROM LOG_TABLES";
 
-    var table3 = this.AddNewItem("LOG_TABLES_MOBILE");
+    var logTablesMobile = this.AddNewItem("LOG_TABLES_MOBILE");
     // The mobile form casts TABID to INTEGER and omits SQL_INSERT.
-    table3.SqlSelect = "SELECT CAST(TABID AS INTEGER) ID, TABNAME, SYNCWRITE, SYNCREAD FROM LOG_TABLES";
+    logTablesMobile.SqlSelect = "SELECT CAST(TABID AS INTEGER) ID, TABNAME, SYNCWRITE, SYNCREAD FROM LOG_TABLES";
 
     this.AddNewItem("ARCHIVDB").SqlSelect = "SELECT ID, Server, Pfad FROM ArchivDB";
 
