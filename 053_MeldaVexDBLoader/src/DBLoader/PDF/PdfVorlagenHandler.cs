@@ -38,11 +38,11 @@ namespace DBLoader.PDF
         {
             FilesToInstall = new List<string>();
 
-            foreach (var process in selected)
+            foreach (var form in selected)
             {
-                FilesToInstall.Add(process.FileName);
-                foreach (var npAhk in process.FileNames)
-                    FilesToInstall.Add(npAhk);
+                FilesToInstall.Add(form.FileName);
+                foreach (var fileName in form.FileNames)
+                    FilesToInstall.Add(fileName);
             }
         }
 
