@@ -8,10 +8,10 @@ public class DbController : ControllerBase
   public DbController(IDbPlattformAdapter pfAdapter, ViewGeneratorBase viewGen) :
     base(pfAdapter, viewGen)
   {
-    // A locked database triggers action 362 while the controller is still being constructed.
+    // A locked database triggers SRV_NOTIFYDBCHANGEREQUEST while the controller is still being constructed.
     if (pfAdapter.DbConn.DataBaseLocked)
     {
-      HandleAction(362);
+      HandleAction(UnitTypeDefs.SRV_NOTIFYDBCHANGEREQUEST);
     }
   }
 

@@ -54,7 +54,7 @@ namespace MeldaVex.DBLoader
 		/// </summary>
 		private void DbConn_OnChangeDbFileRequest(object sender, ChangeDbFileRequestEventArgs e)
 		{
-			ControllerBase.NotifyChangeEventArgs value = new ControllerBase.NotifyChangeEventArgs(362, e);
+			ControllerBase.NotifyChangeEventArgs value = new ControllerBase.NotifyChangeEventArgs(UnitTypeDefs.SRV_NOTIFYDBCHANGEREQUEST, e);
 			InvokeNotifyChange(value);
 			if (value.Parameter is ChangeDbFileRequestEventArgs changeDbFileRequestEventArgs)
 			{
