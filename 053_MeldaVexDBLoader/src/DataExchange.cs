@@ -153,8 +153,7 @@ public static class DataExchange
   {
     try
     {
-      var json = JsonConvert.SerializeObject(commandQueue);
-      return json;
+      return JsonConvert.SerializeObject(commandQueue);
     }
     catch (Exception)
     {
