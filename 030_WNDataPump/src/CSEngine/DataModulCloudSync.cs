@@ -153,13 +153,13 @@ namespace CSEngine
 
                     // Company creation is due unless row 2 exists with Success "J" and a non-empty
                     // Msg; a missing row also means "create".
-                    ELog_cloud lastLog = RLog.FirstOrDefault(e => e.Id == 2 && e.Success == "J");
+                    ELog_cloud lastLog = RLog.FirstOrDefault(e => e.Id == (int)LogTypes.CreateCompany && e.Success == "J");
                     if (string.IsNullOrEmpty(lastLog?.Msg))
                     {
                         syncTasks.Add(SyncTask.CreateCloudCompany);
                     }
 
-                    lastLog = RLog.FirstOrDefault(e => e.Id == 3);
+                    lastLog = RLog.FirstOrDefault(e => e.Id == (int)LogTypes.DataPump);
                     // Without a successful first upload (no Lastsync or Success not "J"), a full
                     // pump is due instead of incremental sync.
                     if (lastLog?.Lastsync == null || lastLog?.Success != "J")

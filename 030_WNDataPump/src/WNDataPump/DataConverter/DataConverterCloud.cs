@@ -175,7 +175,7 @@ public class DataConverterCloud : DataConverter
             [
                 new ELog_cloud
                 {
-                    Id = 3,
+                    Id = (int)LogTypes.DataPump,
                     Msg = ok ? companyId.ToString() : ErrorMessage,
                     Success = ok ? "J": "N"
                 }
