@@ -37,7 +37,7 @@ namespace CSEngine
         /// </summary>
         public void ExecuteDataPump(string tableName)
         {
-            if (Ctrl.DataProvider.GetDataModul("CSFullCopy") as DataPumpCloud is DataPumpCloud dp)
+            if (Ctrl.DataProvider.GetDataModul("CSFullCopy") is DataPumpCloud dp)
             {
                 _ = dp.ExecuteDataPumpAsync(tableName, false);
             }
@@ -55,7 +55,7 @@ namespace CSEngine
                 // LoadSyncTasks may return early without rebuilding the list, in which case the
                 // tasks from the previous run are executed again, or none if it never succeeded.
                 LoadSyncTasks();
-                if (Ctrl.DataProvider.GetDataModul("CSFullCopy") as DataPumpCloud is DataPumpCloud dp)
+                if (Ctrl.DataProvider.GetDataModul("CSFullCopy") is DataPumpCloud dp)
                 {
                     // All steps share one pump instance, and each step replaces its converter, so
                     // steps must run one after another and never concurrently.
