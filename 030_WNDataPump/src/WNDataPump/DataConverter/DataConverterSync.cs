@@ -97,14 +97,14 @@ namespace WNDataPump.DataConverter
           {
             while (reader.Read())
             {
-              RecordActivity args = Activator.CreateInstance(typeof(RecordActivity)) as RecordActivity;
-              if (args != null)
+              RecordActivity activity = Activator.CreateInstance(typeof(RecordActivity)) as RecordActivity;
+              if (activity != null)
               {
-                args.Table = descActivities;
-                sourceTables.Add(args);
+                activity.Table = descActivities;
+                sourceTables.Add(activity);
                 // Table must be assigned before LoadFromReader so the record knows its column
                 // layout.
-                args.LoadFromReader(reader, null);
+                activity.LoadFromReader(reader, null);
               }
             }
           }
