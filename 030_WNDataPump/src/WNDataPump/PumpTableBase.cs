@@ -213,15 +213,15 @@ public abstract class PumpTableBase
         cmdInsert.CommandText = GetInsertSql(fieldNames);
     }
 
-    protected virtual void AddAdditionalParameters(IDbCommand cmdInsert, SchemeTable schemeTable, List<string> sbf, DataConverter.IDataConverter dataConverter)
+    protected virtual void AddAdditionalParameters(IDbCommand cmdInsert, SchemeTable schemeTable, List<string> fieldNames, DataConverter.IDataConverter dataConverter)
     {
     }
 
     /// <summary>
     /// Plain insert; the column list and the "@" list come from the same names in the same order.
     /// </summary>
-    protected virtual string GetInsertSql(List<string> sbf)
+    protected virtual string GetInsertSql(List<string> fieldNames)
     {
-        return "INSERT INTO " + Table.ToUpper() + " (" + sbf.ListToString() + ") VALUES (" + sbf.ListToString("@") + ")";
+        return "INSERT INTO " + Table.ToUpper() + " (" + fieldNames.ListToString() + ") VALUES (" + fieldNames.ListToString("@") + ")";
     }
 }

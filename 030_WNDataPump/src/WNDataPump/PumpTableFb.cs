@@ -30,10 +30,10 @@ public class PumpTableFb : PumpTableBase
     /// Builds "UPDATE OR INSERT ... MATCHING (keys)", so an existing row with the same key is
     /// overwritten instead of failing.
     /// </summary>
-    protected override string GetInsertSql(List<string> sbf)
+    protected override string GetInsertSql(List<string> fieldNames)
     {
         var result = new StringBuilder("UPDATE OR INSERT INTO " + Table.ToUpper() + " (" +
-                                       sbf.ListToString() + ") VALUES (" + sbf.ListToString("@") + ")");
+                                       fieldNames.ListToString() + ") VALUES (" + fieldNames.ListToString("@") + ")");
         result.AppendLine("\n MATCHING \n(");
         var pKeys = FbHelper.GetPrimaryKeys(Table.ToUpperInvariant());
         bool first = true;

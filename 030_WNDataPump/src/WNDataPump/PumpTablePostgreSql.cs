@@ -29,12 +29,12 @@ public class PumpTablePostgreSql : PumpTableBase
     /// Adds COMPANYID only when the destination table has that column. Its value is left for the
     /// converter to set.
     /// </summary>
-    protected override void AddAdditionalParameters(IDbCommand cmdInsert, SchemeTable schemeTable, List<string> sbf, DataConverter.IDataConverter dataConverter)
+    protected override void AddAdditionalParameters(IDbCommand cmdInsert, SchemeTable schemeTable, List<string> fieldNames, DataConverter.IDataConverter dataConverter)
     {
         var field = schemeTable.Fields.FirstOrDefault(f => f.Name.Equals("COMPANYID", StringComparison.CurrentCultureIgnoreCase));
         void AddFieldParam(TableField tableField)
         {
-            sbf.Add("COMPANYID");
+            fieldNames.Add("COMPANYID");
             var param = GetNewParameter(tableField);
             cmdInsert.Parameters.Add(param);
             dataConverter?.ConvertParameter(param);
@@ -47,14 +47,14 @@ public class PumpTablePostgreSql : PumpTableBase
 
     }
 
-    protected override string GetInsertSql(List<string> sbf)
+    protected override string GetInsertSql(List<string> fieldNames)
     {
         // Every key column in ON CONFLICT must also appear in the insert list, so for keys that
         // include COMPANYID the table needs that column.
-        var result = new StringBuilder(base.GetInsertSql(sbf) + "\n ON CONFLICT \n(" + GetPrimaryKey(Table.ToUpper()) + ")\n");
+        var result = new StringBuilder(base.GetInsertSql(fieldNames) + "\n ON CONFLICT \n(" + GetPrimaryKey(Table.ToUpper()) + ")\n");
         bool firstName = true;
         var pKeys = PostgreHelper.GetPrimaryKeys(Table.ToUpperInvariant());
-        foreach (var fieldName  in sbf)
+        foreach (var fieldName  in fieldNames)
         {
             // Non-key columns are overwritten from EXCLUDED; when every column is part of the key,
             // the insert falls back to DO NOTHING.
