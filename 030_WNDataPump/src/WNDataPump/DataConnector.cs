@@ -132,9 +132,9 @@ namespace WNDataPump
             return new PumpTablePostgreSql(change);
         }
 
-        private DbScheme LoadDbScheme(PgConnection fbConnection)
+        private DbScheme LoadDbScheme(PgConnection pgConnection)
         {
-            return new DbSchemePostgreSql(fbConnection);
+            return new DbSchemePostgreSql(pgConnection);
         }
     }
 
