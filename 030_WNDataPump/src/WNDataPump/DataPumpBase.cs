@@ -314,12 +314,12 @@ namespace WNDataPump
             try
             {
                 var path = MHWinExtensions.GetApplicationPath();
-                var configParams = Path.Combine(path, DBNAME);
+                var templateFile = Path.Combine(path, DBNAME);
 
                 // The template database next to the application is copied to the temp path,
                 // overwriting any earlier copy, so every run starts from a fresh file.
                 pChimFile = Path.Combine(Ctrl.PlattformAdapter.Configuration.TempPath, DBNAME);
-                File.Copy(configParams, pChimFile, true);
+                File.Copy(templateFile, pChimFile, true);
 
                 return File.Exists(pChimFile);
             }
