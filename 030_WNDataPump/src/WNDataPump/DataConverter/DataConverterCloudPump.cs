@@ -25,10 +25,10 @@ public class DataConverterCloudPump : DataConverterCloud
         using (IDbConnection? localConn = localConnector.ConnectToDb(false))
         {
             using var localTrans = localConn!.BeginTransaction();
-            var ldestCommand = localTrans.Connection!.CreateCommand();
-            ldestCommand.Transaction = localTrans;
-            ldestCommand.CommandText = @"UPDATE LOG_ACTIVITIES SET CloudSync='J' WHERE CloudSync IS NULL";
-            ldestCommand.ExecuteScalar();
+            var localCommand = localTrans.Connection!.CreateCommand();
+            localCommand.Transaction = localTrans;
+            localCommand.CommandText = @"UPDATE LOG_ACTIVITIES SET CloudSync='J' WHERE CloudSync IS NULL";
+            localCommand.ExecuteScalar();
             localTrans.Commit();
         }
         base.FinishSync(localConnector, remoteConnector, syncDirection, ok);
