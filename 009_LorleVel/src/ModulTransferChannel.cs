@@ -131,8 +131,8 @@ namespace LorleVel
         protected bool IsBlocked(FileInfo fileInfo)
         {
             // Extensions are matched with a substring test on the lowercased extension, so ".jpg"
-            // is blocked by a list like ".jpg;.png". With the default empty list, every extension
-            // is a substring, so every file counts as blocked.
+            // is blocked by a list like ".jpg;.png". With the default empty list, only a file
+            // without an extension counts as blocked.
             return (fileInfo.Length > this.GetFileSizeLimit()
                     ||
                     this.GetBlockedExtensions().Contains(fileInfo.Extension.ToLower())
