@@ -34,11 +34,11 @@ public class FormPreview : FormBase
   {
     switch (e.ChangeId)
     {
-      // Change id 10 closes the preview and 1001 reloads the current PDF; other ids are ignored.
-      case 10:
+      // MAIL_BEFORE_SEND closes the preview and a changed current PDF reloads it; other ids are ignored.
+      case UnitMailDefs.MAIL_BEFORE_SEND:
         Close();
         break;
-      case 1001:
+      case UnitMailDefs.NOTIFICATION_CURRENT_PDF_CHANGED:
         DisplayPdf();
         break;
     }

@@ -14,13 +14,13 @@ public class ViewGeneratorMail : ViewGeneratorBase
   {
     switch (viewType)
     {
-      // View type 5 opens settings; 9 and 15 both open a preview, fed by the mail handler or by
-      // Dms respectively as the PDF source.
-      case 5:
+      // The config view opens the settings; both previews open a FormPreview, fed by the mail
+      // handler or by Dms respectively as the PDF source.
+      case UnitMailDefs.MAIL_OPEN_CONFIG:
         return new FormMailSettings(contr);
-      case 9:
+      case UnitMailDefs.MAIL_PREVIEW:
         return new FormPreview(contr as ControllerMailSender, ((ControllerMailSender)contr).MailHandler);
-      case 15:
+      case UnitMailDefs.MAIL_DMSPREVIEW:
         return new FormPreview(contr as ControllerMailSender, ((ControllerMailSender)contr).Dms);
       // Unknown view types yield null, so callers must check the result.
       default:
