@@ -97,7 +97,7 @@ namespace MAILEngine
         public void SetSelectedItem(bool gesendet, object item)
         {
             currentItem = item as IFtpItem;
-            controller.InvokeNotifyChange(this, (int)MailEngine.MsgNotifySelectEmail, currentItem);
+            controller.InvokeNotifyChange(this, MailEngine.MsgNotifySelectEmail, currentItem);
         }
 
         public void Delete(IFtpItem selectedItem)
@@ -105,37 +105,37 @@ namespace MAILEngine
             if (selectedItem == null) return;
             selectedItem.FileInfo.Delete();
             LoadFileList();
-            controller.InvokeNotifyChange(this, (int)MailEngine.MessageNotifyContentChange, null);
+            controller.InvokeNotifyChange(this, MailEngine.MessageNotifyContentChange, null);
         }
 
         public bool SendSingle()
         {
             bool previewOpen = controller.PreviewIsOpen;
-            controller.InvokeNotifyChange((int)MailEngine.MsgNotifyClosePreview, null);
+            controller.InvokeNotifyChange(MailEngine.MsgNotifyClosePreview, null);
             if (previewOpen) Thread.Sleep(1000); // Warten, damit Dateien auf jedenfall aufgehoben werden, bevor diese versendet werden
 
             bool result = SendCurrentPdf();
             if (result)
-                controller.InvokeNotifyChange(this, (int) MailEngine.MsgNotifyMailStatusChange,
+                controller.InvokeNotifyChange(this, MailEngine.MsgNotifyMailStatusChange,
                     (int) MailEngine.MailStatus.MailSended);
 
-            controller.InvokeNotifyChange(this, (int) MailEngine.MessageNotifyContentChange, null);
+            controller.InvokeNotifyChange(this, MailEngine.MessageNotifyContentChange, null);
             return result;
         }
 
         public int SendAll()
         {
             bool previewOpen = controller.PreviewIsOpen;
-            controller.InvokeNotifyChange(this, (int)MailEngine.MsgNotifyClosePreview, null);
+            controller.InvokeNotifyChange(this, MailEngine.MsgNotifyClosePreview, null);
             if (previewOpen) Thread.Sleep(1000); // Warten, damit Dateien auf jedenfall aufgehoben werden, bevor diese versendet werden
 
             if (!CreateFtpChannel()) return 0;
 
             int result = SendFiles(null);
-            controller.InvokeNotifyChange(this, (int)MailEngine.MessageNotifyContentChange, null);
+            controller.InvokeNotifyChange(this, MailEngine.MessageNotifyContentChange, null);
 
             if (result == cntAll)
-                controller.InvokeNotifyChange(this, (int) MailEngine.MsgNotifyMailStatusChange,
+                controller.InvokeNotifyChange(this, MailEngine.MsgNotifyMailStatusChange,
                     (int) MailEngine.MailStatus.MailSended);
 
             return result;
@@ -183,7 +183,7 @@ namespace MAILEngine
 
         private void DoOnJalvoroFtpProgress(object sender, FtpTransferEventArgs e)
         {
-            controller.InvokeNotifyChange(this, (int)MailEngine.MessageNotifyMailProgress, e);
+            controller.InvokeNotifyChange(this, MailEngine.MessageNotifyMailProgress, e);
         }
 
         private bool CheckConfig()
@@ -222,30 +222,30 @@ namespace MAILEngine
 
                 foreach (FileInfo fi in files)
                 {
-                    string sdi = fi.Name;
+                    string fileName = fi.Name;
 
                     if (ftp.UploadAndRename(fi))
                     {
-                        if (File.Exists(Path.Combine(PathGesendet, sdi))) File.Delete(Path.Combine(PathGesendet, sdi));
+                        if (File.Exists(Path.Combine(PathGesendet, fileName))) File.Delete(Path.Combine(PathGesendet, fileName));
 
-                        fi.MoveTo(Path.Combine(PathGesendet, sdi));
-                        controller.InvokeNotifyChange(this, (int) MailEngine.MsgNotifyMailStatusChange,
+                        fi.MoveTo(Path.Combine(PathGesendet, fileName));
+                        controller.InvokeNotifyChange(this, MailEngine.MsgNotifyMailStatusChange,
                             (int) MailEngine.MailStatus.MailSendedProgress);
                         cntOk++;
                     }
                     else
                     {
-                        fi.MoveTo(Path.Combine(fi.DirectoryName, sdi));
-                        controller.InvokeNotifyChange(this, (int) MailEngine.MsgNotifyMailStatusChange,
+                        fi.MoveTo(Path.Combine(fi.DirectoryName, fileName));
+                        controller.InvokeNotifyChange(this, MailEngine.MsgNotifyMailStatusChange,
                             (int) MailEngine.MailStatus.MailSendedErrorStatus);
                     }
                 }
 
-                controller.InvokeNotifyChange(this, (int) MailEngine.MsgNotifyMailStatusChange,
+                controller.InvokeNotifyChange(this, MailEngine.MsgNotifyMailStatusChange,
                     (int) MailEngine.MailStatus.MailSendedFinishStatus);
 
                 LoadFileList();
-                controller.InvokeNotifyChange(this, (int)MailEngine.MessageNotifyContentChange, null);
+                controller.InvokeNotifyChange(this, MailEngine.MessageNotifyContentChange, null);
             }
             catch (Exception ex)
             {
