@@ -18,7 +18,7 @@ namespace MAILEngine
         private SmtpClient client;
 
         const int KO_TIMEOUT = 30000;
-        const int KO_DEFAULT_SMPT_PORT = 465;
+        const int KO_DEFAULT_SMTP_PORT = 465;
         const int KO_DEFAULT_TLS_PORT =587;
 
         public MailKitHandler(EmailSettings settings) : base(settings)
@@ -41,7 +41,7 @@ namespace MAILEngine
                 }
 
                 if (settings.Ssl)
-                    await client.ConnectAsync(settings.Server, settings.Port ?? KO_DEFAULT_SMPT_PORT, SecureSocketOptions.SslOnConnect);
+                    await client.ConnectAsync(settings.Server, settings.Port ?? KO_DEFAULT_SMTP_PORT, SecureSocketOptions.SslOnConnect);
                 else
                     await client.ConnectAsync(settings.Server, settings.Port ?? KO_DEFAULT_TLS_PORT, SecureSocketOptions.StartTls);
                 await client.AuthenticateAsync(settings.User, settings.Passwort);
@@ -74,13 +74,13 @@ namespace MAILEngine
                 MimeMessage mail = new MimeMessage();
                 mail.From.Add(new MailboxAddress(settings.Absender, settings.Absender));
 
-                bool o = false;
-                BodyLoader.BodyType bt=BodyLoader.BodyType.NotAvailable;
-                var bb = new BodyBuilder();
+                bool isEmailset = false;
+                BodyLoader.BodyType bodyType=BodyLoader.BodyType.NotAvailable;
+                var bodyBuilder = new BodyBuilder();
 
                 foreach (PdfInfo pi in pdfGroup)
                 {
-                    if (!o)
+                    if (!isEmailset)
                     {
                         try
                         {
@@ -93,20 +93,20 @@ namespace MAILEngine
                         }
 
                         mail.To.Add(new MailboxAddress(pi.Name, Testmode ? settings.Absender : pi.Email));
-                        o = true;
+                        isEmailset = true;
                     }
 
-                    if (bt == BodyLoader.BodyType.NotAvailable)
+                    if (bodyType == BodyLoader.BodyType.NotAvailable)
                     {
                         try
                         {
-                            bt = BodyLoader.GetBodyType(pi.Firma, pi.Ertragsgruppe);
-                            if (bt == BodyLoader.BodyType.Html) 
-                                bb.HtmlBody = BodyLoader.GetBodyText(pi);
-                            else if (bt == BodyLoader.BodyType.Text) 
-                                bb.TextBody = BodyLoader.GetBodyText(pi);
+                            bodyType = BodyLoader.GetBodyType(pi.Firma, pi.Ertragsgruppe);
+                            if (bodyType == BodyLoader.BodyType.Html) 
+                                bodyBuilder.HtmlBody = BodyLoader.GetBodyText(pi);
+                            else if (bodyType == BodyLoader.BodyType.Text) 
+                                bodyBuilder.TextBody = BodyLoader.GetBodyText(pi);
                             else
-                                bb.TextBody = BodyLoader.GetBodyLine(settings.Body, pi);
+                                bodyBuilder.TextBody = BodyLoader.GetBodyLine(settings.Body, pi);
                         }
                         catch (Exception ex)
                         {
@@ -115,17 +115,17 @@ namespace MAILEngine
                         }
                     }
 
-                    bb.Attachments.Add(pi.FileInfo.FullName);
+                    bodyBuilder.Attachments.Add(pi.FileInfo.FullName);
                 }
 
                 foreach (string attPath in settings.AdditionalAttachments)
                 {
                     if (File.Exists(attPath)) { 
-                        bb.Attachments.Add(attPath);
+                        bodyBuilder.Attachments.Add(attPath);
                     }
                 }
 
-                mail.Body = bb.ToMessageBody();
+                mail.Body = bodyBuilder.ToMessageBody();
 
                 if (!Testmode)
                 {
@@ -142,9 +142,7 @@ namespace MAILEngine
                     mail.Headers.Add("Disposition-Notification-To", settings.Absender);
                 }
 
-                var mailItem = new MailKitMailItem(client, mail, Testmode ? null : OutputPfad, pdfGroup);
-
-                return mailItem;
+                return new MailKitMailItem(client, mail, Testmode ? null : OutputPfad, pdfGroup);
             }
             catch (Exception ex)
             {

@@ -25,8 +25,7 @@ namespace MAILEngine
             try
             {
                 mailClient.Send(mailItem);
-                var res = MoveToSended();
-                if (!res)
+                if (!MoveToSended())
                 {
                     SingletonProvider<ErrorList>.Instance.Add(new System.IO.IOException("PDF konnte nach dem Senden nicht in den GESENDET-Ordner verschoben werden."), DalnoNor.MessageStatus.Error);
                     return false;
