@@ -35,7 +35,7 @@ namespace MAILEngine
             // Dateiname ergiebt 
             // - Ertragsgruppe_Firma.Type
             // - Ertragsgruppe.Type
-            // - Firma.Type
+            // - Default_Firma.Type
             // - Default.Type
 
             if (string.IsNullOrEmpty(ertragsGruppe)) ertragsGruppe = "Default";
@@ -166,24 +166,24 @@ namespace MAILEngine
 
         private string GetLineCondition(string line, PdfInfo pdfInfo)
         {
-            bool CheckCondition(string sx1, string sx2, string sign)
+            bool CheckCondition(string value, string compareValue, string sign)
             {
                 switch (sign)
                 {
                     case "=":
-                        return sx1 == sx2;
+                        return value == compareValue;
                     case ">":
-                        return sx1.StartsWith(sx2);
+                        return value.StartsWith(compareValue);
                     case "<":
-                        return sx1.Contains(sx2);
+                        return value.Contains(compareValue);
                     case "&gt;":
-                        return sx1.StartsWith(sx2);
+                        return value.StartsWith(compareValue);
                     case "&lt;":
-                        return sx1.Contains(sx2);
+                        return value.Contains(compareValue);
                     case "!":
-                        return !string.IsNullOrEmpty(sx1);
+                        return !string.IsNullOrEmpty(value);
                     case "=!":
-                        return !string.IsNullOrEmpty(sx1);
+                        return !string.IsNullOrEmpty(value);
                 }
 
                 return false; ;
