@@ -101,8 +101,8 @@ namespace MAILEngine
                     bool extraSend = false;
                     if (pdfGroup.Count() > 1)
                     {
-                        PdfInfo fs = pdfGroup.FirstOrDefault();
-                        if (fs != null && fs.JedeRechnungExtra)
+                        PdfInfo first = pdfGroup.FirstOrDefault();
+                        if (first != null && first.JedeRechnungExtra)
                         {
                             extraSend = true;
                             foreach (PdfInfo pi in pdfGroup)

@@ -140,8 +140,7 @@ namespace MAILEngine
         // In test mode no blind copies are added, so only the sender receives the test mail.
         if (!Testmode)
         {
-          var addresses = settings.GetBccAdressen();
-          foreach (var address in addresses)
+          foreach (var address in settings.GetBccAdressen())
             mailItem.Bcc.Add(new MailAddress(address));
         }
 

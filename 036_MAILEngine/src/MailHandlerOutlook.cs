@@ -85,7 +85,7 @@ public class MailHandlerOutlook : AbstactMailHandler
 			// The attachment position is the body length plus one, placing attachments after any
 			// body text the new item already has; with no body it is 1. It is taken before the
 			// body is set, so it reflects the empty item.
-			int count = mailItem.Body?.Length + 1 ?? 1;
+			int attachmentPosition = mailItem.Body?.Length + 1 ?? 1;
 			bool isEmailset = false;
 			BodyLoader.BodyType bodyType = BodyLoader.BodyType.NotAvailable;
 
@@ -156,7 +156,7 @@ public class MailHandlerOutlook : AbstactMailHandler
 				}
 
 				// 1 = olByValue
-				mailItem.Attachments.Add(entry.FileInfo.FullName, 1, count, name);
+				mailItem.Attachments.Add(entry.FileInfo.FullName, 1, attachmentPosition, name);
 			}
 
 			// Reached only when the group had no entries, so the plain configured body is used.

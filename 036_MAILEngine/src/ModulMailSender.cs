@@ -63,9 +63,9 @@ namespace MAILEngine
         {
             // If the preview was open, it is closed and given one second before any PDF is sent
             // and moved.
-            var previewclosed = controller.PreviewIsOpen;
+            var previewopen = controller.PreviewIsOpen;
             controller.InvokeNotifyChange(ControllerNotificationType.eClosePreview);
-            if (previewclosed)
+            if (previewopen)
                 await Task.Delay(1000);
 
 
@@ -86,11 +86,11 @@ namespace MAILEngine
                     mailHandler.ShowBeforeSend = false;
                     mailHandler.Testmode = false;
 
-                    var props = controller.Configuration.Settings.GetProperty("ProviderLimit");
+                    var limitProp = controller.Configuration.Settings.GetProperty("ProviderLimit");
 
                     // A missing, non-numeric or zero ProviderLimit falls back to 300 groups per
                     // batch. MinutenLimit falls back to 5 minutes the same way.
-                    if (!int.TryParse(props?.ToString(), out int limit))
+                    if (!int.TryParse(limitProp?.ToString(), out int limit))
                     {
                         limit = 300;
                     }
@@ -296,15 +296,12 @@ namespace MAILEngine
         public IEnumerable<IGrouping<string, PdfInfo>> GetErstelltList()
         {
             // Groups unsent PDFs by Objekt, so all invoices of one property go out together.
-            var erstellt = pdfList.Where(p => p.Gesendet == false).GroupBy(p => p.Objekt);
-            return erstellt;
+            return pdfList.Where(p => p.Gesendet == false).GroupBy(p => p.Objekt);
         }
 
         public IOrderedEnumerable<PdfInfo> GetGesendetList()
         {
-            var gesendet = pdfList.Where(p => p.Gesendet == true).OrderBy(p => p.Objekt);
-
-            return gesendet;
+            return pdfList.Where(p => p.Gesendet == true).OrderBy(p => p.Objekt);
         }
 
 

@@ -108,8 +108,6 @@ namespace MAILEngine
                 // Any directory path without ERSTELLT, in any letter case, counts as sent.
                 gesendet = (fileInfo.DirectoryName.ToUpper().Contains("ERSTELLT") == false);
             }
-
-            var parts = fileInfo.Name.Split('_');
         }
 
         public override string ToString()
