@@ -58,9 +58,8 @@ public class FormBase : Form, IViewBase
     protected virtual void ControllerOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
     {
         // Redraws only for change id 10001 whose parameter is this form's own view model instance;
-        // the cast to object makes this a reference check, so a different but equal object is
-        // ignored.
-        if (e.ChangeId == 10001 && (object)e.Parameter == (object)ViewModel)
+        // == on object is a reference check, so a different but equal object is ignored.
+        if (e.ChangeId == 10001 && e.Parameter == ViewModel)
         {
             RefreshView();
         }
