@@ -57,8 +57,8 @@ public class FormTexte : FormBase
     if (lbTexte.SelectedItem == null)
       return;
     // The list holds bare file names, so the full path is rebuilt from the same CONFIG folder.
-    string str = Path.Combine(Path.Combine(ctrl.Configuration.DataPath, "CONFIG"), lbTexte.SelectedItem.ToString());
-    webBrowser1.Navigate(new Uri(str));
+    string path = Path.Combine(Path.Combine(ctrl.Configuration.DataPath, "CONFIG"), lbTexte.SelectedItem.ToString());
+    webBrowser1.Navigate(new Uri(path));
   }
 
   private void BtnEditClick(object sender, EventArgs e)
@@ -102,8 +102,8 @@ public class FormTexte : FormBase
 
   private void BtnHilfeClick(object sender, EventArgs e)
   {
-    string appPath = Path.Combine(Path.Combine(MHWinExtensions.GetApplicationPath(), "HELP"), "EmailSender.chm");
-    Help.ShowHelp(this, appPath, HelpNavigator.KeywordIndex, "Texte");
+    string helpFile = Path.Combine(Path.Combine(MHWinExtensions.GetApplicationPath(), "HELP"), "EmailSender.chm");
+    Help.ShowHelp(this, helpFile, HelpNavigator.KeywordIndex, "Texte");
   }
 
   protected override void Dispose(bool disposing)
