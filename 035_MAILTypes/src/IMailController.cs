@@ -8,9 +8,9 @@ namespace MAILTypes
         LorleVel.IConfiguration Configuration { get; }
 
         /// <summary>
-        /// The second argument carries one of the NOTIFICATION_ codes from UnitMailDefs.
+        /// changeId carries one of the notification ids from UnitMailDefs.
         /// </summary>
-        void InvokeNotifyChange(int notificationPdfinfoChanged, object param);
-        void InvokeNotifyChange(object sender, int notificationPdfinfoChanged, object param);
+        void InvokeNotifyChange(int changeId, object param);
+        void InvokeNotifyChange(object sender, int changeId, object param);
     }
 }
