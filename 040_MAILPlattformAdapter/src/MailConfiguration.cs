@@ -5,7 +5,6 @@ using Microsoft.Win32;
 using MAILTypes;
 using LorleVel;
 using MeldaVex.PlattformExtensions;
-using WNEscalation=LorleVel.MhFunctions;
 
 namespace MAILPlattformAdapter
 {

@@ -1,7 +1,7 @@
 using Win32=Microsoft.Win32;
 using LorleVel;
 
-using WNCommon=MeldaVex.PlattformExtensions;
+using MeldaVex.PlattformExtensions;
 
 namespace MAILPlattformAdapter
 {
@@ -35,7 +35,7 @@ namespace MAILPlattformAdapter
         {
 			// Extensions are registered before base initialization, which may create the
 			// configuration through CreateConfiguration.
-			WNCommon.PlattformExtensionRegistration.Register();
+			PlattformExtensionRegistration.Register();
             base.Initialize();
             // Reading the registry and ini happens here, so any missing-configuration exception
             // comes out of NewInstance.
