@@ -267,8 +267,7 @@ namespace LorleVel
                 startIndexData += readBytes;
             }
 
-            byte[] byteBuffer = ms.ToArray();
-            return byteBuffer;
+            return ms.ToArray();
         }
 
         public static string ReadStringValue(this IDataReader reader, int index, string nullValue = null)
@@ -1117,7 +1116,7 @@ namespace LorleVel
             }
 
             var startIndex = 0;
-            var token = separator.Length;
+            var separatorLength = separator.Length;
             var inLiteral = false;
             var literalStack = new Stack();
             var ret = new List<string>();
@@ -1167,7 +1166,7 @@ namespace LorleVel
 
                 // The bounds check comes first so Substring never reads past the end near the
                 // tail.
-                if (i > str.Length - token || !string.Equals(separator, str.Substring(i, token)))
+                if (i > str.Length - separatorLength || !string.Equals(separator, str.Substring(i, separatorLength)))
                 {
                     continue;
                 }
@@ -1181,7 +1180,7 @@ namespace LorleVel
 
                 // Jumps over the rest of the separator so overlapping matches are not counted
                 // again.
-                i += token - 1;
+                i += separatorLength - 1;
                 startIndex = i + 1;
             }
 
