@@ -87,8 +87,7 @@ public class FrmListMaker
         using (var reader = new StreamReader(fileName))
         {
             var xmlSerializer = new XmlSerializer(typeof(FrmList));
-            var frmList = (FrmList?)xmlSerializer.Deserialize(reader);
-            return frmList;
+            return (FrmList?)xmlSerializer.Deserialize(reader);
         }
     }
 
@@ -129,7 +128,7 @@ public class FrmListMaker
             else
             {
                 // Forms without an /APPVERSION entry get this default.
-                fri.AppVersion = fri.AppVersion = "3.8.1"; // standardmässig diese nehmen
+                fri.AppVersion = UnitTypeDefs.KO_REQUIRED_APPVERSION; // standardmässig diese nehmen
             }
 
             properties = parser.GetProperty(fi, "/FORMERNAME");
