@@ -30,10 +30,8 @@ namespace LorleVel
         /// </summary>
         public static DateTime? LongToDateTime(long val)
         {
-            long timeZone = val;
             long ticksOfUnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks; // unix timestamp is milliseconds past epoch
-            DateTime dtDateTime = new DateTime(ticksOfUnixEpoch + timeZone * TimeSpan.TicksPerMillisecond);
-            return dtDateTime;
+            return new DateTime(ticksOfUnixEpoch + val * TimeSpan.TicksPerMillisecond);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace LorleVel
                         if (type != null)
                         {
                             object newValue = Convert.ChangeType(sValue, type);
-                            this.Add((TKey) sKey, (TValue)(object)newValue);
+                            this.Add((TKey) sKey, (TValue)newValue);
                         }
                     }
                     else

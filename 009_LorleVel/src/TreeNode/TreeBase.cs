@@ -17,7 +17,6 @@ public class TreeBase<T> : List<T> where T : TreeNodeBase
 	{
 		var pos = IndexOf(fromRoot);
 		if (pos < 0) return;
-		_ = this[pos];
 		foreach (var c in GetChildren(fromRoot))
 		{
 			c.Checked = enable;
@@ -38,7 +37,6 @@ public class TreeBase<T> : List<T> where T : TreeNodeBase
 	{
 		var pos = IndexOf(fromRoot);
 		if (pos < 0) return;
-		_ = this[pos];
 		foreach (var c in GetChildren(fromRoot))
 		{
 			c.Visible = enable;
