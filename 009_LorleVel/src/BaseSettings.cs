@@ -24,8 +24,8 @@ public class BaseSettings : ISettings
     public object? GetPropertyIC(string propName)
     {
     	// Same lookup ignoring case, so "datapath" finds DataPath.
-    	var ai = GetType().GetProperty(propName, BindingFlags.Public | BindingFlags.Instance| BindingFlags.IgnoreCase);
-        return ai?.GetValue(this, null);
+    	var property = GetType().GetProperty(propName, BindingFlags.Public | BindingFlags.Instance| BindingFlags.IgnoreCase);
+        return property?.GetValue(this, null);
     }
 
     /// <summary>

@@ -10,10 +10,10 @@ namespace LorleVel
     {
         public FilterConditions(string filter)
         {
-            BuildCondititionList(filter);
+            BuildConditionList(filter);
         }
 
-        private void BuildCondititionList(string filter)
+        private void BuildConditionList(string filter)
         {
             string[] parts = filter.Split(new string[] { "&&" }, StringSplitOptions.RemoveEmptyEntries);
 
