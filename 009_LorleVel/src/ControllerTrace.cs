@@ -40,7 +40,7 @@ namespace LorleVel
 
         /// <summary>
         /// Prueft, ob das Marker-File vorhanden ist, und richtet die Trace-Datei
-        /// ein. Dies geschieht beim Anlegen des Controllers. Echte Trace-Aufrufe
+        /// ein. Der Controller ruft dies vor jedem Trace-Eintrag auf. Echte Trace-Aufrufe
         /// pruefen lediglich dies Flag.
         /// </summary>
         public static void Prepare(string dataPath)

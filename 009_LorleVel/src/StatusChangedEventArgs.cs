@@ -9,8 +9,8 @@ namespace LorleVel
         #region Constructors
 
         /// <summary>
-        /// Only this constructor leaves the type as None, so SetDefaults can choose it; the others
-        /// default to the enum's zero value.
+        /// The type starts as None here and, None being the enum's zero value, in the other
+        /// constructors too, so SetDefaults can choose it.
         /// </summary>
         public StatusChangedEventArgs()
         {
