@@ -21,10 +21,9 @@ namespace WINExtensions
                 fd.Description = "Verzeichnis für Schnittstellendatei";
                 if (fd.ShowDialog() == DialogResult.OK)
                 {
-                    string fName =kehrgebiet;
                     // The name is the district, the date as eight digits (day, month, four-digit
                     // year) and "_mis.dat", e.g. "K12_ddMMyyyy_mis.dat".
-                    var fi = new FileInfo(Path.Combine(fd.SelectedPath, fName + "_" + DateTime.Today.ToString("ddMMyyyy") + "_mis.dat"));
+                    var fi = new FileInfo(Path.Combine(fd.SelectedPath, kehrgebiet + "_" + DateTime.Today.ToString("ddMMyyyy") + "_mis.dat"));
                     if (!fi.Exists)
                     {
                         return fi;
