@@ -9,7 +9,7 @@ public delegate List<object> DocToBmpDelegate(double dpi, FileInfo fi);
 
 public interface IImageHelper
 {
-	MemoryStream BmptoPng(MemoryStream tmp);
+	MemoryStream BmptoPng(MemoryStream imageStream);
 	MemoryStream GetPngStream(FileInfo fileInfo);
 	
 }

@@ -17,15 +17,15 @@ namespace MeldaVex.PlattformExtensions
         /// Re-encodes any image GDI+ can decode as PNG. Null or undecodable input returns null. The
         /// returned stream is left positioned at its end, unlike GetPngStream.
         /// </summary>
-        public MemoryStream BmptoPng(MemoryStream tmp)
+        public MemoryStream BmptoPng(MemoryStream imageStream)
         {
             try
             {
-                if(tmp == null)
+                if(imageStream == null)
                 {
                     return null;
                 }
-                using (System.Drawing.Image bitmap = Bitmap.FromStream(tmp))
+                using (System.Drawing.Image bitmap = Bitmap.FromStream(imageStream))
                 {
                     var ms = new System.IO.MemoryStream();
                     bitmap.Save(ms, ImageFormat.Png);
