@@ -642,9 +642,9 @@ namespace LorleVel
             return null;
         }
 
-        public static string After(this string str, string separator, StringComparison compStr)
+        public static string After(this string str, string separator, StringComparison comparison)
         {
-            var i = str.LastIndexOf(separator, compStr);
+            var i = str.LastIndexOf(separator, comparison);
             if (i > 0)
             {
                 return str.Substring(i + separator.Length);

@@ -72,7 +72,7 @@ public class SqlMethodParser
     /// Reassembles the parts from ParseInsert; returns an empty string when the prefix or either
     /// list is missing.
     /// </summary>
-    public static string CreateStatement(string before, List<string> parameters, string midle, List<string> values, string after)
+    public static string CreateStatement(string before, List<string> parameters, string middle, List<string> values, string after)
     {
         if (string.IsNullOrEmpty(before) || parameters == null || values == null)
             return "";
@@ -80,7 +80,7 @@ public class SqlMethodParser
         string paramList = string.Join(", ", parameters);
         string valueList = string.Join(", ", values);
 
-        return $"{before}({paramList}){midle}({valueList}){after}".Trim();
+        return $"{before}({paramList}){middle}({valueList}){after}".Trim();
     }
 
     private static int FindMatchingClose(string input, int open)
