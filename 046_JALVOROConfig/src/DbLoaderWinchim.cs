@@ -135,9 +135,9 @@ namespace JALVORO.Config
 			// from its Gid and its type is "2"; the device name plays no part.
 			if (!config.IsPcClient)
 			{
-				int? currentId = EAnwender.IdRangeFromId(anw.Gid);
+				int? gidRange = EAnwender.IdRangeFromId(anw.Gid);
 				int? idRange = anw.Idrange;
-				return currentId == idRange && "2".Equals(anw.Typ);
+				return gidRange == idRange && "2".Equals(anw.Typ);
 			}
 
 			bool result = anw.Name.Equals(configuration.DeviceName, StringComparison.InvariantCultureIgnoreCase);
@@ -146,10 +146,10 @@ namespace JALVORO.Config
 			// started, which happens while the match is being checked.
 			if (this.config.IsPc && result)
 			{
-				var currentId = EAnwender.IdRangeFromId(anw.Gid);
+				var gidRange = EAnwender.IdRangeFromId(anw.Gid);
 				var idRange = anw.Idrange;
 
-				if (currentId != idRange)
+				if (gidRange != idRange)
 				{
 					this.StarteSitzung(dataTrans, anw);
 				}
