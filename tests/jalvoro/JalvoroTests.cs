@@ -114,7 +114,7 @@ public abstract class JalvoroTestBase : IDisposable
 	}
 }
 
-/// <summary>The sync service through ControllerServer (issue 14).</summary>
+/// <summary>The sync service through ControllerServer.</summary>
 [Collection("Jalvoro")]
 public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 {
@@ -283,7 +283,7 @@ public class JalvoroServiceTests : JalvoroTestBase, IDisposable
 	}
 }
 
-/// <summary>The sync cycle and its handlers through SyncTaskExecuter (issue 15).</summary>
+/// <summary>The sync cycle and its handlers through SyncTaskExecuter.</summary>
 [Collection("Jalvoro")]
 public class JalvoroEngineTests : JalvoroTestBase
 {
