@@ -9,6 +9,7 @@ using JALVORO.Engine;
 using LorleVel.MVC;
 using BraneRa;
 using System.Threading;
+using static LorleVel.UnitTypeDefs;
 
 namespace JALVORO.Controller
 {
@@ -77,27 +78,27 @@ namespace JALVORO.Controller
                     SyncService.AddSyncTask(new SyncTask(SyncTask.Syncart.PasswordSent, actionParam as string));
                     return true;
                 }
-                else if (312 == actionId || 360 == actionId
-                        || 365 == actionId)
+                else if (SRV_SYNC == actionId || SRV_MESSAGETOSYNC == actionId
+                        || CTRL_MESSAGE_TO_SYNC == actionId)
                 {
                     // actionParam must be a boxed int here; any other type throws on unboxing and
                     // the action is logged and reported as not handled.
                     if (actionParam != null)
                     {
-                        // 315 stops the service and returns without restarting.
-                        if ((int)actionParam == 315)
+                        // SRV_CANCEL stops the service and returns without restarting.
+                        if ((int)actionParam == SRV_CANCEL)
                         {
                             SyncService.Stop();
                             return true;
                         }
-                        else if ((int)actionParam == 318 && !IsInDemo)
+                        else if ((int)actionParam == SRV_REQUESTDB && !IsInDemo)
                         {
                             //Teste auf neue Datenbank und update durchführen
                             SyncService.AddSyncTask(new SyncTask(SyncTask.Syncart.NewDbReload));
                         }
-                        // 318 queues the database reload and then still falls through to
+                        // SRV_REQUESTDB queues the database reload and then still falls through to
                         // Start(false).
-                        if ((int)actionParam == 314)
+                        if ((int)actionParam == SRV_SYNC_MANUELL)
                             SyncService.Start(true);
                         else
                             SyncService.Start(false);
