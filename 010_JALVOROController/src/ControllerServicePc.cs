@@ -51,9 +51,7 @@ namespace JALVORO.Controller
                 {
                     HandleActionResult? mess = actionParam as HandleActionResult;
                     // Empty or missing messages are silently skipped but still count as handled.
-                    bool res=(null != mess) 
-                        && !string.IsNullOrEmpty(mess.Message);
-                    if (res)
+                    if (null != mess && !string.IsNullOrEmpty(mess.Message))
                         ViewGenerator.ShowMessage(mess.Message, "Meldung", mess.MessageTyp);
                     return true;
                 }
@@ -84,7 +82,7 @@ namespace JALVORO.Controller
                 }
                 else if (5000 == actionId)
                 {
-                    ViewGenerator.CreateView(this, 5000)?.ShowDlg();
+                    ViewGenerator.CreateView(this, ViewIdCustDefs.History)?.ShowDlg();
                     return true;
                 }
                 else if (ActionId.DeviceOpen == actionId)
@@ -115,7 +113,7 @@ namespace JALVORO.Controller
                 {
                         try
                         {
-                            string? pdfPath = ((IPdfConfiguration)(object)DevInfo.Config).PdfVorlagenPath;
+                            string? pdfPath = ((IPdfConfiguration)DevInfo.Config).PdfVorlagenPath;
                             string? file = actionParam?.ToString();
                             // Only the file name is kept, so the template always lands directly in
                             // the template folder, overwriting a file of the same name.
