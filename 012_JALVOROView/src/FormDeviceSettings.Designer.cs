@@ -93,7 +93,7 @@ namespace JALVORO.View
             this.tbFotoQualitaet.Size = new System.Drawing.Size(275, 45);
             this.tbFotoQualitaet.TabIndex = 20;
             this.tbFotoQualitaet.Value = 80;
-            this.tbFotoQualitaet.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
+            this.tbFotoQualitaet.ValueChanged += new System.EventHandler(this.tbFotoQualitaet_ValueChanged);
             // 
             // groupBox1
             // 

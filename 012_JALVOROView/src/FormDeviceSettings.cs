@@ -127,7 +127,7 @@ namespace JALVORO.View
             }
         }
 
-        private void trackBar1_ValueChanged(object sender, EventArgs e)
+        private void tbFotoQualitaet_ValueChanged(object sender, EventArgs e)
         {
             lbWert.Text = tbFotoQualitaet.Value.ToString();
         }
