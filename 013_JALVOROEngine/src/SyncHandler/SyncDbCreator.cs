@@ -46,7 +46,7 @@ namespace JALVORO.Engine.SyncHandler
 
             taskExec = taskExecuter;
 
-            if (syncTask.TaskId == 60)
+            if (syncTask.TaskId == (int)SyncTask.TaskOptions.AddDevices)
             {
                 SyncState.WorkDone = DeviceAnlegen(taskExecuter, syncTask.TaskParams as FullSyncParams);
                 return true;
@@ -138,16 +138,16 @@ namespace JALVORO.Engine.SyncHandler
             // is treated as a refusal.
             if (string.IsNullOrEmpty(msg))
             {
-                var ftpLog =
+                var ftpParams =
                     new FtpParams(Path.Combine(DevInfo.Config.IniPath, "ftp.xml"));
 
-                var fullSyncDate = Communicationhandler.PrepareNewDevice(ftpLog);
+                var fullSyncDate = Communicationhandler.PrepareNewDevice(ftpParams);
 
                 if (!string.IsNullOrEmpty(fullSyncParams.DeviceKey))
                 {
                     // The config line holds FTP credentials in plain text and is written to two
                     // files: "3_<key>.inf" and "0_<key>_<client>.inf".
-                    var cont = "DeviceConfig:" + fullSyncParams.DeviceKey + ";" + fullSyncParams.SelectedClients[0] + ";" + ftpLog.Username + ";" + ftpLog.Password + ";" + ftpLog.FtpServer + ";" + fullSyncDate + ";" + DateTime.Today.Year;
+                    var cont = "DeviceConfig:" + fullSyncParams.DeviceKey + ";" + fullSyncParams.SelectedClients[0] + ";" + ftpParams.Username + ";" + ftpParams.Password + ";" + ftpParams.FtpServer + ";" + fullSyncDate + ";" + DateTime.Today.Year;
 
                     MhFunctions.SaveToFile(cont, Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "3_" + fullSyncParams.DeviceKey + ".inf"), null);
                     MhFunctions.SaveToFile(cont, Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "0_" + fullSyncParams.DeviceKey + "_" + fullSyncParams.SelectedClients[0] + ".inf"), null);
