@@ -47,7 +47,7 @@ namespace JALVORO.Engine.SyncWorker
 
         public bool BackupWinchim(BackupType backupType, string backupFileName)
         {
-            string bp = GetBackParams(backupType);
+            string options = GetBackParams(backupType);
             string usr = $" -user {UnitDbConstants.GetDbUser()} -password {UnitDbConstants.GetDbPw()} ";
             string db = $"\"{fbParams.FbConnection}\" ";
             backupFile = backupFileName;
@@ -58,12 +58,12 @@ namespace JALVORO.Engine.SyncWorker
                 Message = "Backup wird erstellt",
                 ZusatzInfo = fbParams.FbConnection
             });
-            return StartProcess(gbakExe, $"{bp}{usr}{db}\"{backupFile}\"");
+            return StartProcess(gbakExe, $"{options}{usr}{db}\"{backupFile}\"");
         }
 
         public bool Backup(string backupFileName)
         {
-            string bp = GetBackParams(BackupType.Alles);
+            string options = GetBackParams(BackupType.Alles);
             string usr = $" -user {UnitDbConstants.GetDbUser()} -password {UnitDbConstants.GetDbPw()} ";
             string db = $"\"{fbParams.FbConnection}\" ";
             mode = DO_BACKUPONLY;
@@ -75,15 +75,13 @@ namespace JALVORO.Engine.SyncWorker
                 Message = "Backup wird erstellt",
                 ZusatzInfo = fbParams.FbConnection
             });
-            return StartProcess(gbakExe, $"{bp}{usr}{db}\"{backupFileName}\"");
+            return StartProcess(gbakExe, $"{options}{usr}{db}\"{backupFileName}\"");
         }
 
         public void CreateTransportableBackup(IList<RecordAnwender> windowsClients, string backupFile)
         {
             backupClients = windowsClients;
-            var ibc = windowsClients.Where(p => p.MitRechnungen);
-            bool hasIbc = ibc.Any();
-            BackupWinchim(hasIbc ? BackupType.MitRechnung : BackupType.OhneRechnung, backupFile);
+            BackupWinchim(windowsClients.Any(p => p.MitRechnungen) ? BackupType.MitRechnung : BackupType.OhneRechnung, backupFile);
         }
 
         public bool CreateZipForClients(FileInfo fi)
@@ -115,7 +113,7 @@ namespace JALVORO.Engine.SyncWorker
                 return string.IsNullOrEmpty(fbParams.Server) ? $"LOCALHOST/{fbParams.ServerPort ?? "3060"}:{restoreDbFileName}" : $"{fbParams.Server}:{restoreDbFileName}";
             }
 
-            string bp = " -r -c ";
+            string options = " -r -c ";
             string usr = $" -user {UnitDbConstants.GetDbUser()} -password {UnitDbConstants.GetDbPw()} ";
             string db = $"\"{MakeDbConnection()}\"";
             backupFileInfo.MoveTo(Path.Combine(backupFileInfo.DirectoryName, backupFileInfo.Name.Replace("0_", "3_")));
@@ -127,7 +125,7 @@ namespace JALVORO.Engine.SyncWorker
                 Message = "Datenbankrestore",
                 ZusatzInfo = db
             });
-            return StartProcess(gbakExe, $"{bp}{usr}\"{backupFile}\" {db}");
+            return StartProcess(gbakExe, $"{options}{usr}\"{backupFile}\" {db}");
         }
 
         private static string GetBackParams(BackupType backupType)
