@@ -35,15 +35,13 @@ namespace JALVORO.Engine.SyncWorker
         public static bool CreateWinDevice(ControllerBase ctrl, FullSyncParams fullSyncParams)
         {
             if(fullSyncParams.SelectedClients.Length == 0) return false;
-            var cwd = new WorkerCreateWinDevice(ctrl, fullSyncParams);
-            return cwd.MakeDevice();
+            return new WorkerCreateWinDevice(ctrl, fullSyncParams).MakeDevice();
         }
 
         public static void CreateAndroidDevice(ControllerBase ctrl, FullSyncParams fullSyncParams)
         {
             if(fullSyncParams.SelectedClients.Length == 0) return;
-            var cwd = new WorkerCreateWinDevice(ctrl, fullSyncParams);
-            cwd.MakeAndroidDevice();
+            new WorkerCreateWinDevice(ctrl, fullSyncParams).MakeAndroidDevice();
         }
 
         private static string QuoteLiteral(string value) => value?.Replace("'", "''");
@@ -188,10 +186,10 @@ namespace JALVORO.Engine.SyncWorker
                 Message = "Konfigurations-Zip wird erstellt",
                 ZusatzInfo = name
             });
-            var ftpParams = Path.Combine(DevInfo.Config.IniPath, $"{name}.xml");
-            var xmlData = new AccountBase(ftpParams, UnitLogin.GetPw("")) { Account = { Username = name.ToUpperInvariant(), Password = name.ToLowerInvariant(), Role = "ROLLE_SYNC" } };
+            var accountFile = Path.Combine(DevInfo.Config.IniPath, $"{name}.xml");
+            var xmlData = new AccountBase(accountFile, UnitLogin.GetPw("")) { Account = { Username = name.ToUpperInvariant(), Password = name.ToLowerInvariant(), Role = "ROLLE_SYNC" } };
             xmlData.SaveToXml();
-            ZipService.ZipToFile(new List<FileInfo> { new FileInfo(ftpParams), new FileInfo(Path.Combine(DevInfo.Config.IniPath, "ftp.xml")) }.ToArray(), Path.Combine(DevInfo.Config.IniPath, $"Config_{name}.zip"), false);
+            ZipService.ZipToFile(new List<FileInfo> { new FileInfo(accountFile), new FileInfo(Path.Combine(DevInfo.Config.IniPath, "ftp.xml")) }.ToArray(), Path.Combine(DevInfo.Config.IniPath, $"Config_{name}.zip"), false);
         }
 
         private bool CreateClientBlobdata(string name)
