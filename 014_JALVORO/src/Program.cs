@@ -40,7 +40,7 @@ internal static class Program
         const string strBaseUri = "https://www.beldadex.com/files/LiveUpdate/UpdateInfo_JALVORO.xml";
         AutoUpdater.Start(strBaseUri);
 
-        //Starte den Rezepturservice nur wenn DB nicht geblockt ist
+        //Starte den Sync-Service nur wenn DB nicht geblockt ist
         if (!insBeldadexPlattformAdapter.DbConn.DataBaseLocked)
         {
             insController.RunApplication();
