@@ -25,7 +25,7 @@ namespace JALVORO.Engine
 			
 			this.dbSchema = dbSchema;
 			this.tableId = GetTableId(record);
-			currentTable = dbSchema.GetCurrentTable((int)tableId);
+			currentTable = dbSchema.GetCurrentTable(tableId);
 			
             SqlCommands.Clear();
         }
@@ -41,9 +41,9 @@ namespace JALVORO.Engine
 
 		public static SQLCommander NewInstance(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema)
 		{
-			SQLCommander tmp = new SQLCommander(record, devInfo, mobileOptions, dbSchema);
-			tmp.Initialize(record);
-			return tmp;
+			SQLCommander commander = new SQLCommander(record, devInfo, mobileOptions, dbSchema);
+			commander.Initialize(record);
+			return commander;
 		}
 
 		protected RecordAnwender GetSender(RecordChange record)
@@ -54,21 +54,21 @@ namespace JALVORO.Engine
 
 		protected void Initialize(RecordChange record)
 		{
-			int ZipState = record.State % 10;
+			int flags = record.State % 10;
 			UpdateStates updState;
-			if (ZipState == 5)
+			if (flags == 5)
 			{
 				updState = UpdateStates.DoNothing;
 			}
-			else if ((ZipState & 4) == 4)
+			else if ((flags & 4) == 4)
 			{
 				updState = SQLDeleteRules.DoDelete(DevInfo.DbLoader, record) ? UpdateStates.Delete : UpdateStates.DoNothing;
 			}
-			else if ((ZipState & 1) == 1)
+			else if ((flags & 1) == 1)
 			{
 				updState = UpdateStates.Insert;
 			}
-			else if ((ZipState & 2) == 2)
+			else if ((flags & 2) == 2)
 			{
 				updState = UpdateStates.Update;
 			}
