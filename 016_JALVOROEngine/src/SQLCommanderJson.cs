@@ -19,9 +19,9 @@ namespace JALVORO.Engine
 
 		public static SQLCommanderJson NewInstance(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema)
 		{
-			SQLCommanderJson tmp = new SQLCommanderJson(record, devInfo, mobileOptions, dbSchema);
-			tmp.Initialize(record);
-			return tmp;
+			SQLCommanderJson commander = new SQLCommanderJson(record, devInfo, mobileOptions, dbSchema);
+			commander.Initialize(record);
+			return commander;
 		}
 
 		protected void Initialize(RecordChange record)

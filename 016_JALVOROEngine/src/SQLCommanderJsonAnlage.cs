@@ -23,9 +23,9 @@ namespace JALVORO.Engine
 
 		public static SQLCommanderJsonAnlage NewInstance<T>(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema) where T : DataAnlage
 		{
-			SQLCommanderJsonAnlage tmp = new SQLCommanderJsonAnlage(record, devInfo, mobileOptions, dbSchema);
-			tmp.Initialize<T>(record);
-			return tmp;
+			SQLCommanderJsonAnlage commander = new SQLCommanderJsonAnlage(record, devInfo, mobileOptions, dbSchema);
+			commander.Initialize<T>(record);
+			return commander;
 		}
 
 		protected void Initialize<T>(RecordChange record) where T : DataAnlage
@@ -37,21 +37,21 @@ namespace JALVORO.Engine
 		{
 			try
 			{
-				T queue = JsonConvert.DeserializeObject<T>(recordData);
-				if (queue == null)
+				T anlage = JsonConvert.DeserializeObject<T>(recordData);
+				if (anlage == null)
 					return false;
 
 				SqlCommand insertAnlage =
-					queue.CreateInsertOrUpdate("RAUCHFANG", "OBJEKT, BEZEICHNUNG")
+					anlage.CreateInsertOrUpdate("RAUCHFANG", "OBJEKT, BEZEICHNUNG")
 						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile);
 
 				insertAnlage.OmitCommandQueue = true;
-				insertAnlage.LoadParams(queue);
+				insertAnlage.LoadParams(anlage);
 				SqlCommands.Add(insertAnlage);
 
-				CreateFeuerstaetteSql(queue);
-				CreateMessungSql(queue);
-				CreateAufgabenSql(queue);
+				CreateFeuerstaetteSql(anlage);
+				CreateMessungSql(anlage);
+				CreateAufgabenSql(anlage);
 			}
 			catch (Exception myException)
 			{
@@ -86,13 +86,13 @@ namespace JALVORO.Engine
 
 			foreach (DiEmission messung in anlage.DataEmission)
 			{
-				SqlCommand insertFs =
+				SqlCommand insertMessung =
 					messung.CreateInsertOrUpdate("EMISSION", "OBJEKT, ID")
 						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile, true);
 
-				insertFs.OmitCommandQueue = true;
-				insertFs.LoadParams(messung);
-				SqlCommands.Add(insertFs);
+				insertMessung.OmitCommandQueue = true;
+				insertMessung.LoadParams(messung);
+				SqlCommands.Add(insertMessung);
 			}
 		}
 
@@ -103,15 +103,15 @@ namespace JALVORO.Engine
 
 			foreach (DiAufgaben aufgabe in anlage.DataAufgaben)
 			{
-				SqlCommand insertDi =
+				SqlCommand insertAufgabe =
 					aufgabe.CreateInsertOrUpdate("AUFGABEN", "OBJEKT, ID")
 						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile, true);
 
-				insertDi.OmitCommandQueue = true;
-				insertDi.LoadParams(aufgabe);
-				if (insertDi.Parameters?.FirstOrDefault(p => "@Datum".Equals(p.Name, StringComparison.CurrentCultureIgnoreCase)) is {} par)
+				insertAufgabe.OmitCommandQueue = true;
+				insertAufgabe.LoadParams(aufgabe);
+				if (insertAufgabe.Parameters?.FirstOrDefault(p => "@Datum".Equals(p.Name, StringComparison.CurrentCultureIgnoreCase)) is {} par)
 					par.Value = null;
-				SqlCommands.Add(insertDi);
+				SqlCommands.Add(insertAufgabe);
 			}
 		}
 	}

@@ -22,9 +22,9 @@ namespace JALVORO.Engine
 
 		public static SQLCommanderJsonBefunde NewInstance<T>(RecordChange record, IDevInfo devInfo, short mobileOptions, DbSchema dbSchema) where T : DiBefund
 		{
-			SQLCommanderJsonBefunde tmp = new SQLCommanderJsonBefunde(record, devInfo, mobileOptions, dbSchema);
-			tmp.Initialize<T>(record);
-			return tmp;
+			SQLCommanderJsonBefunde commander = new SQLCommanderJsonBefunde(record, devInfo, mobileOptions, dbSchema);
+			commander.Initialize<T>(record);
+			return commander;
 		}
 
 		protected void Initialize<T>(RecordChange record) where T : DiBefund
@@ -36,17 +36,17 @@ namespace JALVORO.Engine
 		{
 			try
 			{
-				T queue = JsonConvert.DeserializeObject<T>(recordData);
-				if (queue == null)
+				T befund = JsonConvert.DeserializeObject<T>(recordData);
+				if (befund == null)
 					return false;
 
-				SqlCommand insertAnlage =
-					queue.CreateInsertOrUpdate("BEFUND", "OBJEKT, ID")
+				SqlCommand insertBefund =
+					befund.CreateInsertOrUpdate("BEFUND", "OBJEKT, ID")
 						.ChangeSyntax(DevInfo.DbLoader.DieserAnwender.IsMobile);
 
-				insertAnlage.OmitCommandQueue = true;
-				insertAnlage.LoadParams(queue);
-				SqlCommands.Add(insertAnlage);
+				insertBefund.OmitCommandQueue = true;
+				insertBefund.LoadParams(befund);
+				SqlCommands.Add(insertBefund);
 			}
 			catch (Exception myException)
 			{

@@ -191,10 +191,10 @@ namespace JALVORO.Engine
                     try
                     {
                         int monat = IndexFunctions.MonatFuerDatum(kehrung.Datum.Value, leistung.Kehrtag);
-                        char? nullable = IndexFunctions.KzFuerMonat(leistung.Kehrung, monat);
-                        cmd.Parameters.Add(new SqlParameterData("@Kehrsymbol", nullable));
-                        nullable = IndexFunctions.KzFuerMonat(leistung.Kehrinfo, monat);
-                        cmd.Parameters.Add(new SqlParameterData("@Infosymbol", nullable));
+                        char? symbol = IndexFunctions.KzFuerMonat(leistung.Kehrung, monat);
+                        cmd.Parameters.Add(new SqlParameterData("@Kehrsymbol", symbol));
+                        symbol = IndexFunctions.KzFuerMonat(leistung.Kehrinfo, monat);
+                        cmd.Parameters.Add(new SqlParameterData("@Infosymbol", symbol));
                     }
                     catch
                     {
