@@ -46,24 +46,24 @@ namespace JALVORO.Engine
                 CheckFieldSizes(xmlDataRecord);
                 // INSERT_TELEISTUNG, which takes two extra arguments, is used only from database
                 // version 22107 onwards and only when the record has both TERMINID and MONAT.
-                bool flag = DevInfo.DbLoader.DbVersion.DbVersion >= 22107 && xmlDataRecord.Contains("TERMINID") && xmlDataRecord.Contains("MONAT");
+                bool useTeLeistung = DevInfo.DbLoader.DbVersion.DbVersion >= 22107 && xmlDataRecord.Contains("TERMINID") && xmlDataRecord.Contains("MONAT");
                 if (updState == UpdateStates.DoKeHrung)
                     stringBuilder.AppendLine("EXECUTE PROCEDURE CHANGE_LEISTUNG (");
                 else if (updState == UpdateStates.Insert)
-                    stringBuilder.AppendLine(flag ? "EXECUTE PROCEDURE INSERT_TELEISTUNG (" : "EXECUTE PROCEDURE INSERT_LEISTUNG (");
-                string str = xmlDataRecord.GetCommandParamName("MITARBEITER");
+                    stringBuilder.AppendLine(useTeLeistung ? "EXECUTE PROCEDURE INSERT_TELEISTUNG (" : "EXECUTE PROCEDURE INSERT_LEISTUNG (");
+                string mitarbeiterParam = xmlDataRecord.GetCommandParamName("MITARBEITER");
                 // A three-character parameter name is treated as a quoted single character. For a
                 // month from 1 to 12, it is replaced by a quoted 12-space literal with that
                 // character at the month's position. For other months, or if parsing fails, the
                 // parameter name is kept.
-                if (str?.Length == 3)
+                if (mitarbeiterParam?.Length == 3)
                 {
                     try
                     {
-                        char key1 = str[1];
-                        int result = int.Parse(xmlDataRecord.GetValue("MONAT").ToString());
-                        if (result is >= 1 and <= 12)
-                            str = "'            '".ChangeChar(key1, result);
+                        char mitarbeiter = mitarbeiterParam[1];
+                        int monat = int.Parse(xmlDataRecord.GetValue("MONAT").ToString());
+                        if (monat is >= 1 and <= 12)
+                            mitarbeiterParam = "'            '".ChangeChar(mitarbeiter, monat);
                     }
                     catch
                     {
@@ -88,7 +88,7 @@ namespace JALVORO.Engine
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("PAUSCHALE") + ",");
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("KEHRUNG") + ",");
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("KEHRINFO") + ",");
-                stringBuilder.AppendLine(str + ",");
+                stringBuilder.AppendLine(mitarbeiterParam + ",");
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("PLANTAG") + ",");
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("KEHRTAG") + ",");
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("VERSUCHE") + ",");
@@ -100,7 +100,7 @@ namespace JALVORO.Engine
                 stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("BEZEICHNUNG") + ",");
                 // The procedure's argument list ends with EXTRA, or, for INSERT_TELEISTUNG, with
                 // EXTRA, MONAT and TERMINID.
-                if (flag && updState == UpdateStates.Insert)
+                if (useTeLeistung && updState == UpdateStates.Insert)
                 {
                     stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("EXTRA") + ",");
                     stringBuilder.AppendLine(xmlDataRecord.GetCommandParamName("MONAT") + ",");
