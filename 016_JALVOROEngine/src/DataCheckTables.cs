@@ -16,13 +16,13 @@ namespace JALVORO.Engine
             if (record.Tabid == 30 && (record.State & 1) == 1)
             {
                 var tabDefinition = new TableCollection();
-                var planLeitung = tabDefinition.AddNewItem("PLANLEISTUNG");
-                planLeitung.SqlSelect = @"SELECT Objekt, LfdNr, Bezeichnung, 
+                var planLeistung = tabDefinition.AddNewItem("PLANLEISTUNG");
+                planLeistung.SqlSelect = @"SELECT Objekt, LfdNr, Bezeichnung, 
                                         Text, Rechnungstext, Jahresmodus, JahrNext, Kunde, ParteiID, Rauchfang, Feuerstaette
                                 FROM PLANLEISTUNG WHERE ID=@Planleistung";
                 // The caller must set @Planleistung to the PLANLEISTUNG ID before running the
                 // select.
-                planLeitung.Parameters.Add(new SqlParameterData("@Planleistung", DbType.Int32));
+                planLeistung.Parameters.Add(new SqlParameterData("@Planleistung", DbType.Int32));
                 return tabDefinition;
             }
             return null;
