@@ -73,15 +73,15 @@ public static class SqlSyntaxChanger
                 }
             }
         }
-        var s1 = fields.ToString();
+        var fieldList = fields.ToString();
         // Drops the trailing ", ". If no property qualifies, this cuts the line break from the
         // header instead and the statement has no columns.
-        s1 = s1.Substring(0, s1.Length - 2);
-        var s2 = values.ToString();
-        s2 = s2.Substring(0, s2.Length - 2);
+        fieldList = fieldList.Substring(0, fieldList.Length - 2);
+        var valueList = values.ToString();
+        valueList = valueList.Substring(0, valueList.Length - 2);
         // Example: properties Id and Name, matching "ID" give "UPDATE OR INSERT into T (\nID,
         // NAME)\nVALUES(\n@ID, @NAME)\n MATCHING(ID)".
-        return s1 + ")\n" + s2 + ")\n MATCHING(" + matchigProperies + ")";
+        return fieldList + ")\n" + valueList + ")\n MATCHING(" + matchigProperies + ")";
     }
 
     public static string CreateInsertOrUpdate(this object record, string tableName, string matchigProperies) => CreateInsertOrUpdate(tableName, matchigProperies, record);
@@ -109,11 +109,11 @@ public static class SqlSyntaxChanger
                 }
             }
         }
-        var s1 = fields.ToString();
-        s1 = s1.Substring(0, s1.Length - 2);
-        var s2 = values.ToString();
-        s2 = s2.Substring(0, s2.Length - 2);
-        return s1 + ")\n" + s2 + ")";
+        var fieldList = fields.ToString();
+        fieldList = fieldList.Substring(0, fieldList.Length - 2);
+        var valueList = values.ToString();
+        valueList = valueList.Substring(0, valueList.Length - 2);
+        return fieldList + ")\n" + valueList + ")";
     }
 
 
@@ -138,8 +138,7 @@ public static class SqlSyntaxChanger
                 }
 
                 // Every parameter is typed String whatever the value's real type.
-                SqlParameterData data = new SqlParameterData("@" + info.Name.ToUpper(), System.Data.DbType.String, o);
-                sql.Parameters.Add(data);
+                sql.Parameters.Add(new SqlParameterData("@" + info.Name.ToUpper(), System.Data.DbType.String, o));
             }
         }
     }
