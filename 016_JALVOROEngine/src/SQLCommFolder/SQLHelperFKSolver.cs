@@ -28,14 +28,13 @@ internal static class SQLHelperFKSolver
         }
         // Takes the text inside the first parentheses; for an error part like (FIELD = 5) the
         // column is FIELD, marked [REMOVE].
-        var ar1 = record.ErrorMess.SplitParts('(', ')', "");
-        if (ar1.Length > 1)
+        var parts = record.ErrorMess.SplitParts('(', ')', "");
+        if (parts.Length > 1)
         {
-            var ar2 = ar1[1].Split('=');
-            if (ar2.Length > 1)
+            var assignment = parts[1].Split('=');
+            if (assignment.Length > 1)
             {
-                var param = new SqlParameterData(ar2[0]?.Replace("\"", "")?.Trim(), "[REMOVE]");
-                return [param];
+                return [new SqlParameterData(assignment[0]?.Replace("\"", "")?.Trim(), "[REMOVE]")];
             }
         }
 
@@ -123,8 +122,8 @@ internal static class SQLHelperFKSolver
                 // statement.
                 if (sb.ToString().EndsWith(";"))
                 {
-                    var insert = sb.ToString().LastIndexOf(";");
-                    sb.Remove(insert, 1);
+                    var semicolon = sb.ToString().LastIndexOf(";");
+                    sb.Remove(semicolon, 1);
                 }
                 DefineMatchingColums(sb, tableName);
                 cmd.ChangeSql(sb.ToString());
