@@ -18,7 +18,7 @@ internal class SQLDeleteRules
     public static bool DoDelete(IDbLoaderAnwender dbLoader, RecordChange record)
     {
         var sender = GetSender(dbLoader, record);
-        // server kann alles löschen
+        // ein Client übernimmt jede Löschung
         if (!dbLoader.IsServer)
         {
             return true;
