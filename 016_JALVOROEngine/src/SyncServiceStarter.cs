@@ -31,7 +31,7 @@ namespace JALVORO.Engine
             // read again on every round.
             int i = 0;
             stopped = false;
-            Ctrl.InvokeNotifyChange(361, "Sync gestartet");
+            Ctrl.InvokeNotifyChange(UnitTypeDefs.SRV_NOTIFY, "Sync gestartet");
             // On restart, task 1 runs before the loop.
             if (restart) Sync.Execute(new SyncTask(1));
             do
@@ -39,7 +39,7 @@ namespace JALVORO.Engine
                 if (Stopped || !StartSync()) break;
             }
             while (i++ < (Sync.SyncState.RedoSync? 300 : 10));
-            Ctrl.InvokeNotifyChange(361, "Sync ruhend");
+            Ctrl.InvokeNotifyChange(UnitTypeDefs.SRV_NOTIFY, "Sync ruhend");
         }
 
         public virtual void Stop()
