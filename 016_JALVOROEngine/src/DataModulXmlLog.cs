@@ -50,7 +50,7 @@ namespace JALVORO.Engine
                 SqlCommand cmdLog = new SqlCommand("INSERT INTO XMLLOG (Datum, XML) VALUES (@Datum, @Xml)");
                 cmdLog.Parameters.Add(new SqlParameterData("Datum", DbType.DateTime, DateTime.Now.Date));
                 cmdLog.Parameters.Add(new SqlParameterData("Xml", DbType.String, xml));
-                using (IDataConnection dataConnection = DbConn.OpenDataConnection(((IBeldadexConfiguration)(object)DevInfo.Config).BlobParams))
+                using (IDataConnection dataConnection = DbConn.OpenDataConnection(((IBeldadexConfiguration)DevInfo.Config).BlobParams))
                 {
                     // No blob connection means a failed store; exceptions are logged and also
                     // return false.
@@ -84,7 +84,7 @@ namespace JALVORO.Engine
                 // Stretches the end to 23:50 of bisDatum, so logs written on that day are
                 // included.
                 tabDef.GetParameterByName("@Bisdatum").Value = bisDatum.AddMinutes(23 * 60 + 50);
-                using (IDataConnection dataConnection = DbConn.OpenDataConnection(((IBeldadexConfiguration)(object)DevInfo.Config).BlobParams))
+                using (IDataConnection dataConnection = DbConn.OpenDataConnection(((IBeldadexConfiguration)DevInfo.Config).BlobParams))
                 {
                     using (IDataTransaction trans = dataConnection.GetDataTransaction())
                     {
