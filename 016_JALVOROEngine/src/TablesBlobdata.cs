@@ -20,20 +20,20 @@ internal class TablesBlobdata : TableCollection
 
     public TablesBlobdata()
     {
-        var newEquipmentTable = this.AddNewItem("XMLLOG");
-        newEquipmentTable.SqlSelect = "SELECT ID, Datum, Xml FROM XMLLOG";
+        var xmlLog = this.AddNewItem("XMLLOG");
+        xmlLog.SqlSelect = "SELECT ID, Datum, Xml FROM XMLLOG";
         // Both bounds are inclusive, so records stamped exactly at @Vondatum or @Bisdatum are
         // included.
-        newEquipmentTable.SqlCondition = "WHERE Datum>=@Vondatum AND Datum<=@Bisdatum";
-        newEquipmentTable.SqlInsert = "INSERT INTO XMLLOG (Datum, Xml) VALUES (@Datum, @Xml)";
+        xmlLog.SqlCondition = "WHERE Datum>=@Vondatum AND Datum<=@Bisdatum";
+        xmlLog.SqlInsert = "INSERT INTO XMLLOG (Datum, Xml) VALUES (@Datum, @Xml)";
         // The parameter list is declared once per table and shared by all of its statements. This
         // is why @Id and the date range appear here even though the insert uses only @Datum and
         // @Xml.
-        newEquipmentTable.Parameters.Add(new SqlParameterData("@Id", DbType.Int32));
-        newEquipmentTable.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime));
-        newEquipmentTable.Parameters.Add(new SqlParameterData("@Vondatum", DbType.DateTime));
-        newEquipmentTable.Parameters.Add(new SqlParameterData("@Bisdatum", DbType.DateTime));
-        newEquipmentTable.Parameters.Add(new SqlParameterData("@Xml", DbType.String));
+        xmlLog.Parameters.Add(new SqlParameterData("@Id", DbType.Int32));
+        xmlLog.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime));
+        xmlLog.Parameters.Add(new SqlParameterData("@Vondatum", DbType.DateTime));
+        xmlLog.Parameters.Add(new SqlParameterData("@Bisdatum", DbType.DateTime));
+        xmlLog.Parameters.Add(new SqlParameterData("@Xml", DbType.String));
 
         var rezDaten = this.AddNewItem("DATEN");
         rezDaten.SqlSelect = "SELECT ID, Objekt, Datum, Blobtyp, Name, Extension, Data, Steuer FROM DATEN";
