@@ -26,26 +26,25 @@ internal static class FieldListeCreator
         NamedItemCollection<SqlField> items = new NamedItemCollection<SqlField>();
         foreach (RecordFields rec in fieldList)
         {
-            string n = rec.Fields[1].Value.ToString().Trim();
+            string fieldName = rec.Fields[1].Value.ToString().Trim();
             // do not overwrite .DB - insert by transfer! => LASTCHANGEID is read only!
-            if (n == "LASTCHANGEID") continue;
+            if (fieldName == "LASTCHANGEID") continue;
             // Type text like "VARCHAR(40)" keeps its length; then it matches no switch case and
             // falls back to String, which still holds.
-            string s = rec.Fields[2].Value.ToString().Trim();
-            System.Data.DbType dbt = FieldTypeToDbField(s);
-            int l = 0;
+            string fieldType = rec.Fields[2].Value.ToString().Trim();
+            System.Data.DbType dbt = FieldTypeToDbField(fieldType);
+            int length = 0;
             try
             {
                 // Example: "VARCHAR(40)" gives length 40; a missing or non-numeric length leaves 0
                 // through the empty catch.
                 if (dbt == System.Data.DbType.String) // chars with limited length
-                    l = System.Convert.ToInt32(s.Between("(", ")"));
+                    length = System.Convert.ToInt32(fieldType.Between("(", ")"));
             }
             catch
             {
             }
-            SqlField item = new SqlField(n, dbt, l, true);
-            items.Add(item);
+            items.Add(new SqlField(fieldName, dbt, length, true));
         }
         return items;
     }
@@ -63,21 +62,20 @@ internal static class FieldListeCreator
         NamedItemCollection<SqlField> items = new NamedItemCollection<SqlField>();
         foreach (RecordFields rec in fieldList)
         {
-            string n = rec.Fields[1].Value.ToString().Trim();
+            string fieldName = rec.Fields[1].Value.ToString().Trim();
             // do not overwrite .DB - insert or update by transfer! => attribute LASTCHANGEID should not be syncronized!
-            if (n == "LASTCHANGEID") continue;
+            if (fieldName == "LASTCHANGEID") continue;
             System.Data.DbType dbt = FieldTypeToDbField(rec.Fields[5].Value.ToString().Trim());
             // Blobs have no length; other types take the length column, which must be convertible
             // to int.
-            int l = dbt == System.Data.DbType.Binary ? 0 : System.Convert.ToInt32(rec.Fields[3].Value);
-            SqlField item = new SqlField(n, dbt, l, true);
-            items.Add(item);
+            int length = dbt == System.Data.DbType.Binary ? 0 : System.Convert.ToInt32(rec.Fields[3].Value);
+            items.Add(new SqlField(fieldName, dbt, length, true));
         }
         return items;
     }
 
     /// <summary>
-    /// Converts a tablefield of Fierbird to a table datafield of MySql
+    /// Converts a Firebird or SQLite field type to its DbType
     /// </summary>
     private static System.Data.DbType FieldTypeToDbField(string tableFieldsField)
     {
