@@ -114,8 +114,7 @@ namespace MeldaVex.DBConnection
                         trans.Fill(tableSettings.GetTableDescription(DevInfo.Config.IsPc ? "LOG_TABLES" : "LOG_TABLES_MOBILE"), logtables);
                         foreach (RecordLogtable tabinfo in logtables)
                         {
-                            var x = JALVORO.Engine.Helper.FieldListeCreator.GetFieldList(trans, tabinfo, DevInfo.Config.IsPc);
-                            tables.Add(new DbTableInfo(tabinfo, x));
+                            tables.Add(new DbTableInfo(tabinfo, JALVORO.Engine.Helper.FieldListeCreator.GetFieldList(trans, tabinfo, DevInfo.Config.IsPc)));
                         }
                         isInitialized = true;
                     }
