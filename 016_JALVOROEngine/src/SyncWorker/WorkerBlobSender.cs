@@ -123,13 +123,13 @@ namespace JALVORO.Engine.SyncWorker
 
                     if (datenRecord.Count <= 0) return;
 
-                    var _serializer = new XmlSerializer(datenRecord[0].GetType());
+                    var serializer = new XmlSerializer(datenRecord[0].GetType());
                     // The prefix marks the producer: "0_" when written on the server, "1_"
                     // otherwise, matching the "1_" used on the non-PC path.
                     string xmlfileName = (DevInfo.IsServer ? "0_" : "1_") + deviceName + "_DAT_" + datenRecord[0].Id + ".xml";
                     var xmlfile = Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), xmlfileName);
                     using (var writer = new StreamWriter(xmlfile))
-                        _serializer.Serialize(writer, datenRecord[0]);
+                        serializer.Serialize(writer, datenRecord[0]);
                 }
             }
             catch (Exception ex)
