@@ -56,7 +56,7 @@ public class SyncUpdater : SyncBase
         var desc = tableDefinition.GetTableDescription("SERVER");
         DbConn.QuickFill(desc, rec);
         Controller.ExchangeObject = rec;
-        Controller.HandleAction(161, rec);
+        Controller.HandleAction(JALVORO.Controller.ActionId.CheckServerName, rec);
     }
 
     private void RequestDatabase(RecordAnwender dieserAnwender)
