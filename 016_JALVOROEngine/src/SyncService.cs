@@ -63,7 +63,7 @@ namespace JALVORO.Engine
 
         private void CloudSyncStart(object sender, ElapsedEventArgs e)
         {
-            Ctrl.HandleAction(70002, null);
+            Ctrl.HandleAction(JALVORO.Controller.ActionId.CSDataSync, null);
         }
 
         // Timer
@@ -177,7 +177,7 @@ namespace JALVORO.Engine
 
         private void SyncGoogle()
         {
-            Ctrl.HandleAction(20006, null);
+            Ctrl.HandleAction(JALVORO.Controller.ActionId.GoogleSync, null);
         }
     }
 }
