@@ -99,29 +99,26 @@ public class SyncServiceServer : SyncService, ISyncServicePc
 
     public void RewriteArbeitsStatus()
     {
-        SyncTask task = new SyncTask(SyncTask.TaskOptions.FillAufgabenArbeitStatus);
-        Sync.AddSyncTask(task);
-        SyncTask task2 = new SyncTask(SyncTask.TaskOptions.ReloadObjektErledigung);
-        Sync.AddSyncTask(task2);
+        Sync.AddSyncTask(new SyncTask(SyncTask.TaskOptions.FillAufgabenArbeitStatus));
+        Sync.AddSyncTask(new SyncTask(SyncTask.TaskOptions.ReloadObjektErledigung));
         // Both tasks are only queued; they run on the next sync cycle.
         Sh?.SendServiceMsg(this, new StatusChangedEventArgs() { MessId = 1047, Message = "Erledigungsstatus aktualisieren" });
     }
 
     public bool SendPdfVorlagen(FullSyncParams fullSyncParams)
     {
-        DataModulTransferPdf xTrans = Ctrl.DataProvider.GetDataModul("DataTransferPdf") as DataModulTransferPdf;
+        DataModulTransferPdf transferPdf = Ctrl.DataProvider.GetDataModul("DataTransferPdf") as DataModulTransferPdf;
         // Ok stays false when the PDF transfer module is not registered.
-        fullSyncParams.Ok = xTrans != null;
-        if (xTrans == null)
+        fullSyncParams.Ok = transferPdf != null;
+        if (transferPdf == null)
             return false;
-        fullSyncParams.Ok = xTrans.TransferItems(fullSyncParams);
+        fullSyncParams.Ok = transferPdf.TransferItems(fullSyncParams);
         return fullSyncParams.Ok;
     }
 
     public void RewriteVorjahresTermine()
     {
-        SyncTask task = new SyncTask(SyncTask.TaskOptions.VorjahresTermine);
-        Sync.AddSyncTask(task);
+        Sync.AddSyncTask(new SyncTask(SyncTask.TaskOptions.VorjahresTermine));
         Sh?.SendServiceMsg(this, new StatusChangedEventArgs()
         {
             MessId = 1047,
@@ -157,7 +154,7 @@ public class SyncServiceServer : SyncService, ISyncServicePc
             {
                 // When Synchronize reports more work, the next run starts after 200 ms instead of
                 // the normal interval; stopped services wait three times as long.
-                SyncTimer.Interval = syncAgain ? 200 : SyncIntervall;
+                SyncTimer.Interval = syncAgain ? KO_FASTSYNC : SyncIntervall;
                 if (Stopped) SyncTimer.Interval *= 3;
                 StartStopTimer(true);
                 // The lock is released last, after the timer is restarted, even if Synchronize
