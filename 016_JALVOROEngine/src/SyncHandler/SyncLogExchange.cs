@@ -30,21 +30,21 @@ namespace JALVORO.Engine.SyncHandler
             }
             var di = new DirectoryInfo(Path.Combine(DevInfo.Config.DataPath, "LOG"));
             var prefix = DevInfo.IsServer ? "1_" : "0_";
-            var fiarray = di.GetFiles(prefix + "*.zip");
-            foreach (var f in fiarray)
+            var files = di.GetFiles(prefix + "*.zip");
+            foreach (var f in files)
             {
                 ReadZipFile(f);
             }
-            fiarray = di.GetFiles(prefix + "*.*");
+            files = di.GetFiles(prefix + "*.*");
             var devList = new List<string>();
-            foreach (var f in fiarray)
+            foreach (var f in files)
             {
                 if (DevInfo.IsServer)
                 {
-                    var c = DataExchange.GetClientName(f.Name);
-                    if (devList.IndexOf(c) < 0)
+                    var clientName = DataExchange.GetClientName(f.Name);
+                    if (devList.IndexOf(clientName) < 0)
                     {
-                        devList.Add(c);
+                        devList.Add(clientName);
                     }
                 }
                 if (f.Name.ToLower().Contains("_dat_"))
@@ -93,7 +93,7 @@ namespace JALVORO.Engine.SyncHandler
                     ReadFbkFile(f, taskExecuter);
                 }
             }
-            SyncState.WorkDone = fiarray.Length != 0;
+            SyncState.WorkDone = files.Length != 0;
             return true;
         }
 
@@ -114,17 +114,17 @@ namespace JALVORO.Engine.SyncHandler
                     return;
                 }
             }
-            var bcont = false;
+            var ok = false;
             var clName = DataExchange.GetClientName(fileInfo.Name);
-            EventList<RecordChange> rarr = null;
+            EventList<RecordChange> changes = null;
             try
             {
                 using (var sr = new StreamReader(fileInfo.FullName))
                 {
                     var xmlSerializer = new XmlSerializer(typeof(EventList<RecordChange>));
-                    rarr = (EventList<RecordChange>)xmlSerializer.Deserialize(sr);
+                    changes = (EventList<RecordChange>)xmlSerializer.Deserialize(sr);
                 }
-                bcont = true;
+                ok = true;
 
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(16, "Datei " + fileInfo.Name + " eingelesen", clName));
             }
@@ -140,12 +140,12 @@ namespace JALVORO.Engine.SyncHandler
                     Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-16, "Fehler beim Verschieben der Datei " + fileInfo.Name, clName, ex2));
                 }
             }
-            if (DevInfo.IsServer && rarr != null && rarr.Any())
+            if (DevInfo.IsServer && changes != null && changes.Any())
             {
-                var line = DevInfo.DbLoader.Anwender.FirstOrDefault(p => p.Name.Equals(clName));
-                if (line != null)
+                var client = DevInfo.DbLoader.Anwender.FirstOrDefault(p => p.Name.Equals(clName));
+                if (client != null)
                 {
-                    line.Lastsync = DateTime.Now;
+                    client.Lastsync = DateTime.Now;
                 }
             }
             try
@@ -153,47 +153,47 @@ namespace JALVORO.Engine.SyncHandler
                 var tableDesc = tableDefinition.GetTableDescription("CHANGES");
                 using (var conn = DbConn.OpenDataConnection())
                 {
-                    using (var tm = conn.GetDataTransaction())
+                    using (var trans = conn.GetDataTransaction())
                     {
                         try
                         {
                             Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(1043, "XML-Datei einlesen", clName));
                             var cnt = 0;
-                            if (rarr != null)
+                            if (changes != null)
                             {
-                                foreach (var ch in rarr)
+                                foreach (var ch in changes)
                                 {
                                     ch.UpdateState = UpdateStates.Insert;
                                     ch.State += 10;
-                                    bcont = tm.PostUpdates(tableDesc, ch);
-                                    if (!bcont)
+                                    ok = trans.PostUpdates(tableDesc, ch);
+                                    if (!ok)
                                     {
-                                        if (tm.ErrorHandler.LastException != null)
+                                        if (trans.ErrorHandler.LastException != null)
                                         {
-                                            if (tm.ErrorHandler.LastException.Message.Contains("WCCONSTR_00110"))
+                                            if (trans.ErrorHandler.LastException.Message.Contains("WCCONSTR_00110"))
                                             {
-                                                bcont = true;
+                                                ok = true;
                                             }
-                                            if (tm.ErrorHandler.LastException.Message.Contains("PRIMARY KEY"))
+                                            if (trans.ErrorHandler.LastException.Message.Contains("PRIMARY KEY"))
                                             {
-                                                bcont = true;
+                                                ok = true;
                                             }
                                         }
                                     }
-                                    if (!bcont)
+                                    if (!ok)
                                     {
                                         break;
                                     }
                                     cnt++;
                                     if (cnt % 25 == 0)
                                     {
-                                        Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(2002, cnt + "/" + cnt + "/" + rarr.Count, clName));
+                                        Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(2002, cnt + "/" + cnt + "/" + changes.Count, clName));
                                     }
                                 }
                             }
-                            if (bcont)
+                            if (ok)
                             {
-                                if (tm.Commit())
+                                if (trans.Commit())
                                 {
                                     fileInfo.Delete();
                                 }
@@ -201,7 +201,7 @@ namespace JALVORO.Engine.SyncHandler
                             else
                             {
                                 fileInfo.MoveTo(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "BAK"), fileInfo.Name));
-                                tm.Rollback();
+                                trans.Rollback();
                                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-15, "Logfiles in Tabelle CHANGES importieren - FEHLER", clName));
                             }
                         }
@@ -209,7 +209,7 @@ namespace JALVORO.Engine.SyncHandler
                         {
                             BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                             Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-15, "Logfiles in Tabelle CHANGES importieren - FEHLER", clName));
-                            tm.Rollback();
+                            trans.Rollback();
                         }
                     }
                 }
@@ -231,25 +231,25 @@ namespace JALVORO.Engine.SyncHandler
             var clName = DataExchange.GetClientName(fileInfo.Name);
             try
             {
-                string tmpdir;
+                string targetDir;
                 if (DevInfo.Config.IsPc)
                 {
-                    tmpdir = Path.Combine(DevInfo.Config.DataPath, "CONF");
-                    if (!Directory.Exists(tmpdir))
+                    targetDir = Path.Combine(DevInfo.Config.DataPath, "CONF");
+                    if (!Directory.Exists(targetDir))
                     {
-                        Directory.CreateDirectory(tmpdir);
+                        Directory.CreateDirectory(targetDir);
                     }
-                    tmpdir = Path.Combine(tmpdir, clName);
-                    if (!Directory.Exists(tmpdir))
+                    targetDir = Path.Combine(targetDir, clName);
+                    if (!Directory.Exists(targetDir))
                     {
-                        Directory.CreateDirectory(tmpdir);
+                        Directory.CreateDirectory(targetDir);
                     }
                 }
                 else
                 {
-                    tmpdir = DevInfo.Config.DataPath;
+                    targetDir = DevInfo.Config.DataPath;
                 }
-                if (ZipService.ExtractZipFile(fileInfo, tmpdir, UnitGlobals.GetZipKey()))
+                if (ZipService.ExtractZipFile(fileInfo, targetDir, UnitGlobals.GetZipKey()))
                 {
                     fileInfo.Delete();
                 }
@@ -415,11 +415,11 @@ namespace JALVORO.Engine.SyncHandler
                     {
                         return;
                     }
-                    using var tm = conn.GetDataTransaction();
+                    using var trans = conn.GetDataTransaction();
                     var tab = new TablesBlobdata().GetTableDescription("DATEN");
                     tab.GetParameterByName("@Id").Value = data.Id;
                     var rl = new RecordList<RecordBlobDaten>();
-                    tm.Fill(tab, rl);
+                    trans.Fill(tab, rl);
                     if (rl.Count > 0)
                     {
                         rl[0].CopyFrom(data);
@@ -430,7 +430,7 @@ namespace JALVORO.Engine.SyncHandler
                         data.UpdateState = UpdateStates.Insert;
                         rl.Add(data);
                     }
-                    tm.PostUpdates(tab, data);
+                    trans.PostUpdates(tab, data);
                 }
             }
             catch (Exception ex)
@@ -467,12 +467,12 @@ namespace JALVORO.Engine.SyncHandler
                     {
                         return;
                     }
-                    using var tm = conn.GetDataTransaction();
+                    using var trans = conn.GetDataTransaction();
                     var tablesBlobdata = new TablesBlobdata();
                     var tab = tablesBlobdata.GetTableDescription("EPENPDF");
                     tab.GetParameterByName("@Id").Value = data.Id;
                     var rl = new RecordList<RecordEpenPdf>();
-                    tm.Fill(tab, rl);
+                    trans.Fill(tab, rl);
                     if (rl.Count > 0)
                     {
                         rl[0].CopyFrom(data);
@@ -483,12 +483,12 @@ namespace JALVORO.Engine.SyncHandler
                         data.UpdateState = UpdateStates.Insert;
                         rl.Add(data);
                     }
-                    tm.PostUpdates(tab, data);
+                    trans.PostUpdates(tab, data);
                     foreach (var dat in data.Epen)
                     {
                         dat.UpdateState = UpdateStates.Insert;
                         dat.Table = tablesBlobdata.GetTableDescription("EPEN");
-                        tm.PostUpdates(dat.Table, dat);
+                        trans.PostUpdates(dat.Table, dat);
                     }
                 }
             }
@@ -507,18 +507,17 @@ namespace JALVORO.Engine.SyncHandler
                 {
                     try
                     {
-                        var l = m.Split(';');
-                        var code = l.Length == 0 ? 0 : int.Parse(l[0]);
-                        var date = l.Length > 2 ? DateTime.Parse(l[2]) : DateTime.Now;
-                        var cmt = l.Length > 3 ? l[3] : "";
-                        var tex = l.Length > 1 ? l[1] : "";
-                        Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(code, cmt, DataExchange.GetClientName(fileInfo.Name), tex, date));
+                        var parts = m.Split(';');
+                        var code = parts.Length == 0 ? 0 : int.Parse(parts[0]);
+                        var date = parts.Length > 2 ? DateTime.Parse(parts[2]) : DateTime.Now;
+                        var message = parts.Length > 3 ? parts[3] : "";
+                        var appName = parts.Length > 1 ? parts[1] : "";
+                        Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(code, message, DataExchange.GetClientName(fileInfo.Name), appName, date));
                     }
                     catch (Exception ex)
                     {
-                        var eh = BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance;
                         Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-18, "Statusfile " + fileInfo.FullName.ToUpper() + " konnte nicht verarbeitet werden", DataExchange.GetClientName(fileInfo.Name), ex));
-                        eh.Add(ex);
+                        BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex);
                     }
 
                 }
@@ -569,11 +568,11 @@ namespace JALVORO.Engine.SyncHandler
         {
             try
             {
-                var wms = new WorkerWriteLogFilesMobile(Controller);
-                wms.WriteMobileLogFiles();
+                var logWriter = new WorkerWriteLogFilesMobile(Controller);
+                logWriter.WriteMobileLogFiles();
                 if (!"ANDROIDDEMO".Equals(DevInfo.DbLoader.DieserAnwender.Name) && !Controller.IsInDemo)
                 {
-                    wms.WriteMobileLogFiles(true);
+                    logWriter.WriteMobileLogFiles(true);
                 }
                 var fn = Path.Combine(Path.Combine(DevInfo.Config.DataPath, DevInfo.IsServer ? "BAK" : "SDF"), fileInfo.Name);
                 if (File.Exists(fn))
@@ -597,16 +596,16 @@ namespace JALVORO.Engine.SyncHandler
         {
             try
             {
-                var sa = MhFunctions.ReadToList(fileInfo, null);
-                var bcont = true;
+                var lines = MhFunctions.ReadToList(fileInfo, null);
+                var ok = true;
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(1043, "Änderungen bestätigen", DataExchange.GetClientName(fileInfo.Name)));
                 var cnt = 0;
-                var bsave = false;
+                var saveSettings = false;
                 IDataTransaction trans = null;
                 IDataConnection conn = null;
                 try
                 {
-                    foreach (var s in sa)
+                    foreach (var s in lines)
                     {
                         try
                         {
@@ -614,7 +613,7 @@ namespace JALVORO.Engine.SyncHandler
                             {
                                 var pars = s[7..].Trim().Split(';');
                                 trans = GetOrOpenTransaction(trans, ref conn);
-                                bcont &= ConfirmChanges(trans, int.Parse(pars[0]), int.Parse(pars[1]), pars.Length >= 3 ? int.Parse(pars[2]) : 7);
+                                ok &= ConfirmChanges(trans, int.Parse(pars[0]), int.Parse(pars[1]), pars.Length >= 3 ? int.Parse(pars[2]) : 7);
                             }
                             else if (s.StartsWith("RemovePdf:"))
                             {
@@ -665,12 +664,12 @@ namespace JALVORO.Engine.SyncHandler
                             else if (s.StartsWith("ChangeSetting:"))
                             {
                                 ChangeSetting(s[14..].Trim());
-                                bsave = true;
+                                saveSettings = true;
                             }
                             else if (s.StartsWith("ChangeMaxId:"))
                             {
                                 ChangeMaxId(s[12..].Trim());
-                                bsave = true;
+                                saveSettings = true;
                             }
                             else if (s.StartsWith("ClearDir:"))
                             {
@@ -683,12 +682,12 @@ namespace JALVORO.Engine.SyncHandler
                             cnt++;
                             if (cnt % 25 == 0)
                             {
-                                Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(2002, cnt + "/" + cnt + "/" + sa.Count, DataExchange.GetClientName(fileInfo.Name)));
+                                Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(2002, cnt + "/" + cnt + "/" + lines.Count, DataExchange.GetClientName(fileInfo.Name)));
                             }
                         }
                         catch (Exception ex)
                         {
-                            bcont = false;
+                            ok = false;
                             BraneRa.SingletonProvider<BraneRa.ErrorList>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning);
                         }
                     }
@@ -702,7 +701,7 @@ namespace JALVORO.Engine.SyncHandler
                         conn?.Dispose();
                     }
                 }
-                if (bcont)
+                if (ok)
                 {
                     fileInfo.Delete();
                 }
@@ -710,7 +709,7 @@ namespace JALVORO.Engine.SyncHandler
                 {
                     fileInfo.MoveTo(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "BAK"), fileInfo.Name));
                 }
-                if (bsave)
+                if (saveSettings)
                 {
                     ((DevInfo.Config as IAndroidConfiguration)?.AndroidSettings)?.StoreSettings();
                 }
@@ -738,12 +737,12 @@ namespace JALVORO.Engine.SyncHandler
         {
             if (pdfFilename == "*")
             {
-                var tmpdir = new DirectoryInfo(DevInfo.Config.PdfVorlagenPath);
-                foreach (var ffn in tmpdir.GetFiles())
+                var dir = new DirectoryInfo(DevInfo.Config.PdfVorlagenPath);
+                foreach (var file in dir.GetFiles())
                 {
-                    if (!ffn.Name.Equals("FrmInstalled.xml", StringComparison.InvariantCultureIgnoreCase))
+                    if (!file.Name.Equals("FrmInstalled.xml", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        ffn.Delete();
+                        file.Delete();
                     }
                 }
                 Ctrl.InvokeNotifyChange(3003, null);
@@ -899,13 +898,13 @@ namespace JALVORO.Engine.SyncHandler
                         var tablesBlobdata = new TablesBlobdata();
                         var tab = tablesBlobdata.GetTableDescription(tableName + "_ARCHIVID");
                         tab.GetParameterByName("@Id").Value = pars[1];
-                        var arind = 0;
+                        var archivId = 0;
                         string fn = null;
                         using (var conn = DbConn.OpenDataConnection())
                         {
-                            using var tm = conn.GetDataTransaction();
+                            using var trans = conn.GetDataTransaction();
                             var rl = new RecordList<RecordFields>();
-                            tm.Fill(tab, rl);
+                            trans.Fill(tab, rl);
                             if (rl.Count > 0)
                             {
                                 var o = rl[0].GetValue("ArchivId");
@@ -913,22 +912,22 @@ namespace JALVORO.Engine.SyncHandler
                                 {
                                     try
                                     {
-                                        arind = int.Parse(o.ToString());
+                                        archivId = int.Parse(o.ToString());
                                     }
                                     catch
                                     {
-                                        arind = 0;
+                                        archivId = 0;
                                     }
                                 }
                                 fn = rl[0].GetValue("Dateiname")?.ToString();
                             }
                         }
 
-                        if (DevInfo.DbLoader is not IDbLoaderWinchim cfg)
+                        if (DevInfo.DbLoader is not IDbLoaderWinchim loader)
                         {
                             return;
                         }
-                        using var wconn = DbConn.OpenDataConnection(cfg.GetArchivLogin(arind));
+                        using var wconn = DbConn.OpenDataConnection(loader.GetArchivLogin(archivId));
                         if (wconn == null)
                         {
                             return;
@@ -965,8 +964,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             if (pars[0] == "Befund")
             {
-                var wfr = new WorkerBlobSender(Controller);
-                wfr.PrepareBefund(devName, pars[1], pars[2], pars[3], pars[4]);
+                new WorkerBlobSender(Controller).PrepareBefund(devName, pars[1], pars[2], pars[3], pars[4]);
             }
         }
         void ChangeFtpDir(string newFtpParams, bool onlyDir)
@@ -1011,7 +1009,7 @@ namespace JALVORO.Engine.SyncHandler
                         fo.FtpRootDir = pars[5 - offs];
                         fo.FtpKey = null;
                         fo.Ssh = true;
-                        fo.Port = 10422;
+                        fo.Port = UnitLogin.KO_SFTP_PORT;
                         var dir = pars[6 - offs];
                         using (var sw = new StreamWriter(ff))
                         {
@@ -1045,10 +1043,10 @@ namespace JALVORO.Engine.SyncHandler
             }
             if (DevInfo.IsServer)
             {
-                var l = DevInfo.DbLoader.Anwender.FirstOrDefault(p => p.Idrange == idRange);
-                if (l != null)
+                var client = DevInfo.DbLoader.Anwender.FirstOrDefault(p => p.Idrange == idRange);
+                if (client != null)
                 {
-                    l.Lastsync = DateTime.Now;
+                    client.Lastsync = DateTime.Now;
                 }
             }
             return trans.ExecuteCommand(cm, false);
