@@ -49,44 +49,44 @@ namespace JALVORO.Engine.SyncWorker
         {
             // Command layout is "TYPE;arg1;arg2;...", for example
             // "KEHRUNG;Datum;01.01.2024;31.01.2024". Unknown types do nothing.
-            string[] sx = commandString.Split(';');
-            if (!sx.Any()) return;
+            string[] parts = commandString.Split(';');
+            if (!parts.Any()) return;
 
-            switch (sx[0].ToUpper())
+            switch (parts[0].ToUpper())
             {
                 case "KEHRUNG":
-                    this.LoadKehrung(sx, true);
+                    this.LoadKehrung(parts, true);
                     break;
                 case "TERMINERLEDIGT":
-                    this.LoadKehrung(sx, istKehrung: false);
+                    this.LoadKehrung(parts, istKehrung: false);
                     break;
                 case "ANLAGE":
-                    this.LoadAnlage(sx);
+                    this.LoadAnlage(parts);
                     break;
                 case "BEFUND":
-                    this.LoadBefunde(sx);
+                    this.LoadBefunde(parts);
                     break;
             }
         }
 
-        private void LoadBefunde(string[] sx)
+        private void LoadBefunde(string[] parts)
         {
-            if (sx.Length < 2)
+            if (parts.Length < 2)
                 return;
 
             var table = tables.GetTableDescription("BEFUNDE");
             // With no recognised filter the table's default condition is used unchanged.
-            if (sx.Length > 2 && "OBJEKT".Equals(sx[1], StringComparison.CurrentCultureIgnoreCase))
+            if (parts.Length > 2 && "OBJEKT".Equals(parts[1], StringComparison.CurrentCultureIgnoreCase))
             {
                 table.SqlCondition = "WHERE Objekt=@Objekt";
-                table.GetParameterByName("@Objekt").Value = sx[2];
+                table.GetParameterByName("@Objekt").Value = parts[2];
             }
-            else if (sx.Length > 3 && "DATUM".Equals(sx[1], StringComparison.CurrentCultureIgnoreCase))
+            else if (parts.Length > 3 && "DATUM".Equals(parts[1], StringComparison.CurrentCultureIgnoreCase))
             {
                 table.SqlCondition = "WHERE Datum>=@Vondatum AND Datum<=@Bisdatum";
                 // Convert.ToDateTime uses the current culture, so the date text must match it.
-                table.GetParameterByName("@Vondatum").Value = Convert.ToDateTime(sx[2]);
-                table.GetParameterByName("@Bisdatum").Value = Convert.ToDateTime(sx[3]);
+                table.GetParameterByName("@Vondatum").Value = Convert.ToDateTime(parts[2]);
+                table.GetParameterByName("@Bisdatum").Value = Convert.ToDateTime(parts[3]);
             }
 
             FillBefunde(table);
@@ -129,21 +129,21 @@ namespace JALVORO.Engine.SyncWorker
             }
         }
 
-        private void LoadAnlage(string[] sx)
+        private void LoadAnlage(string[] parts)
         {
-            if (sx.Length < 2)
+            if (parts.Length < 2)
                 return;
 
             var table = tables.GetTableDescription("ANLAGE");
             // A third part that is present but empty falls back to the object-only filter.
-            if (sx.Length == 3 && !string.IsNullOrEmpty(sx[2]))
+            if (parts.Length == 3 && !string.IsNullOrEmpty(parts[2]))
                 table.SqlCondition = "WHERE Objekt=@Objekt AND Bezeichnung=@Bezeichnung";
-            else if (sx.Length >= 2)
+            else if (parts.Length >= 2)
                 table.SqlCondition = "WHERE Objekt=@Objekt";
 
-            table.GetParameterByName("@Objekt").Value = sx[1];
-            if (sx.Length == 3 && !string.IsNullOrEmpty(sx[2]))
-                table.GetParameterByName("@Bezeichnung").Value = sx[2];
+            table.GetParameterByName("@Objekt").Value = parts[1];
+            if (parts.Length == 3 && !string.IsNullOrEmpty(parts[2]))
+                table.GetParameterByName("@Bezeichnung").Value = parts[2];
 
             FillAnlage(table);
         }
@@ -162,28 +162,28 @@ namespace JALVORO.Engine.SyncWorker
         }
 
 
-        private void LoadKehrung(string[] sx, bool istKehrung)
+        private void LoadKehrung(string[] parts, bool istKehrung)
         {
-            // The date filter reads sx[3], so a date command with only three parts does
+            // The date filter reads parts[3], so a date command with only three parts does
             // nothing.
-            if (sx.Length < 3 || (sx.Length < 4 && sx[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase)))
+            if (parts.Length < 3 || (parts.Length < 4 && parts[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase)))
                 return;
 
             string termintyp = istKehrung ? "Termintyp=1" : "Termintyp>1";
 
             TableDescription table = this.tables.GetTableDescription("TERMINERLEDIGT");
-            if (sx[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase))
+            if (parts[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase))
             {
                 table.SqlCondition = "WHERE Datum>=@Vondatum AND Datum<=@Bisdatum AND " + termintyp + " AND ID>=@Vonid AND ID<@Bisid";
-                table.GetParameterByName("@Vondatum").Value = DateTime.Parse(sx[2]);
+                table.GetParameterByName("@Vondatum").Value = DateTime.Parse(parts[2]);
                 // Adding 23 hours makes the end date cover almost the whole final day: "31.01"
                 // becomes 31.01 23:00.
-                table.GetParameterByName("@Bisdatum").Value = DateTime.Parse(sx[3]).AddHours(23);
+                table.GetParameterByName("@Bisdatum").Value = DateTime.Parse(parts[3]).AddHours(23);
             }
-            else if (sx[1].Equals("Objekt", StringComparison.CurrentCultureIgnoreCase))
+            else if (parts[1].Equals("Objekt", StringComparison.CurrentCultureIgnoreCase))
             {
                 table.SqlCondition = "WHERE Objekt=@Objekt AND " + termintyp + " AND ID>=@Vonid AND ID<@Bisid";
-                table.GetParameterByName("@Objekt").Value = sx[2];
+                table.GetParameterByName("@Objekt").Value = parts[2];
             }
 
             // Limits the resend to this user's id block: Idrange 3 gives ids 300000000 up to but
@@ -288,10 +288,10 @@ namespace JALVORO.Engine.SyncWorker
                 befund.Archivid = null;
                 this.AddChangeRecord(trans, befund.Ditem, table, changes);
 
-                WorkerBlobSender BlobSender = new WorkerBlobSender(this.Controller);
+                WorkerBlobSender blobSender = new WorkerBlobSender(this.Controller);
                 // Alongside the change record, the report's file is exported as XML; befund.File
                 // is dereferenced, so it must not be null.
-                BlobSender.PrepareBefund(devName, befund.Objekt, befund.Id?.ToString(), befund.File.FullName, befund.Name);
+                blobSender.PrepareBefund(devName, befund.Objekt, befund.Id?.ToString(), befund.File.FullName, befund.Name);
             }
             changes.Post(trans);
         }
