@@ -52,12 +52,12 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
     {
         try
         {
-            var p = new ModuleFtpChannelSrv(cont, sftp);
-            p.Initialize(cont);
+            var channel = new ModuleFtpChannelSrv(cont, sftp);
+            channel.Initialize(cont);
             // Enabled is set only after Initialize succeeds, so a returned instance is always
             // enabled.
-            p.Enabled = true;
-            return p;
+            channel.Enabled = true;
+            return channel;
         }
         catch (Exception ex)
         {
@@ -177,10 +177,10 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
             // Two passes: pass 0 sends the 3_ identity files, pass 1 the files addressed to the
             // opposite side (0_ from a server, 1_ from a device).
             const int size = 2;
-            for (var x = 0; x < size; x++)
+            for (var pass = 0; pass < size; pass++)
             {
                 var mask = "";
-                if (x == 1)
+                if (pass == 1)
                     mask = DevInfo.IsServer
                         ? "0_*.inf"
                         : "1_*.inf";
@@ -278,7 +278,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
 
         if (FtpService!.Connect("UPDATES"))
         {
-            var worker = new SyncWorker.WorkerFormularUpdater(ctrl,
+            new SyncWorker.WorkerFormularUpdater(ctrl,
                 FtpService,
                 DevInfo.Config.PdfVorlagenPath);
 
@@ -311,7 +311,7 @@ public class ModuleFtpChannelSrv : ModuleFtpChannel
 
         // Without SFTP the port is left at the FtpParams default.
         if (_sftp)
-            parms.Port = 10422;
+            parms.Port = UnitLogin.KO_SFTP_PORT;
 
         return parms;
     }
