@@ -175,17 +175,17 @@ namespace JALVORO.Engine.SyncWorker
                       SetToDemoModus(rootDir.StartsWith("Demo"));
                   }
 
-                  var send = true;
+                  var received = true;
                   if (sendImidiatly || channel.IsReady(TransferModes.Send)) channel.SendFiles();
 
                   // Receiving repeats until a pass returns no files. This lets files that turn up
                   // during a download be picked up in the same sync.
                   if (sendImidiatly || channel.IsReady(TransferModes.Receive))
-                    while (send)
+                    while (received)
                     {
                       var resultReceive = channel.ReceiveFiles();
-                      send = resultReceive != null && resultReceive.Any();
-                      if (send)
+                      received = resultReceive != null && resultReceive.Any();
+                      if (received)
                         download = true;
                     }
                 }
