@@ -109,7 +109,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
             ftpService.TransferCompleted += DoOnTransferCompleted;
             isSftp = ftpService.IsSftp;
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
             Sh?.InvokeStatusChanged(
                 this,
@@ -117,7 +117,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                     -3,
                     "Interner Fehler: FTP-Service kann nicht erzeugt werden!")
             );
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
         }
     }
 
@@ -143,7 +143,7 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
     {
         // A fast Wi-Fi connection allows 500,000,000 bytes per file; otherwise the limit is
         // 50,000,000 bytes.
-        return (IsFastWifi() ? 500000000 : 50000000);
+        return (IsFastWifi() ? KO_FILESIZELIMIT_LARGE : KO_FILESIZELIMIT_SMALL);
     }
 
     /// <summary>
@@ -231,9 +231,9 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
             return false;
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
             return false;
         }
     }
@@ -277,23 +277,23 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                     // run. A failed listing or delete is therefore not retried until the next
                     // calendar day.
                     lastErrLogCleanup = DateTime.Today;
-                    FileInformation[] ar = ftpService.GetFileList("ERR", "*");
-                    if (ar != null)
+                    FileInformation[] files = ftpService.GetFileList("ERR", "*");
+                    if (files != null)
                     {
                         DateTime limit = DateTime.Now.AddDays(-KO_ERRLOG_KEEP_DAYS);
                         // Entries whose year is 1900 or earlier are skipped, so a file whose date
                         // could not be read is never deleted. With a keep period of 14 days, a log
                         // dated 15 days ago is removed and one dated 13 days ago stays.
-                        foreach (FileInformation fi in ar.Where(f => f.Date.Year > 1900 && f.Date < limit))
+                        foreach (FileInformation fi in files.Where(f => f.Date.Year > 1900 && f.Date < limit))
                         {
                             ftpService.Delete("ERR/" + fi.Filename);
                         }
                     }
                 }
             }
-            catch (Exception retI)
+            catch (Exception ex)
             {
-                ErrorList.Instance.Add(retI);
+                ErrorList.Instance.Add(ex);
             }
         }
     }
@@ -317,11 +317,11 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
             bool tryFolderCreate = false;
             foreach (string errorLogFile in list)
             {
-                bool flag = ftpService.UploadSingleFile(errorLogFile, "ERR");
+                bool uploaded = ftpService.UploadSingleFile(errorLogFile, "ERR");
                 // Only the first failed upload triggers one attempt to create the ERR folder and
                 // retry. Later failures in the same batch are not retried and leave their local
                 // files in place.
-                if (!flag && !tryFolderCreate)
+                if (!uploaded && !tryFolderCreate)
                 {
                     tryFolderCreate = true;
                     try
@@ -332,10 +332,10 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                     {
                     }
 
-                    flag = ftpService.UploadSingleFile(errorLogFile, "ERR");
+                    uploaded = ftpService.UploadSingleFile(errorLogFile, "ERR");
                 }
 
-                if (flag)
+                if (uploaded)
                 {
                     // The local file is deleted only after a confirmed upload, so a failed upload
                     // keeps the rotated log for the next run.
@@ -346,9 +346,9 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
             return result;
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
             return 0;
         }
     }
@@ -373,29 +373,27 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
         try
         {
-            bool flag = ftpService.DirectoryExists(rootDir);
-
-            if (flag)
+            if (ftpService.DirectoryExists(rootDir))
             {
                 return true;
             }
 
-            string rootdir;
+            string dirToCreate;
             if (rootDir.StartsWith("Demo/"))
             {
                 ftpService.Connect("Demo");
                 // The "Demo/" prefix is stripped, so the folder is created relative to the Demo
                 // directory. For example, "Demo/ABC" becomes "ABC".
-                rootdir = rootDir.Substring(5, rootDir.Length - 5);
+                dirToCreate = rootDir.Substring(5, rootDir.Length - 5);
             }
             else
             {
-                rootdir = rootDir;
+                dirToCreate = rootDir;
             }
 
             try
             {
-                if (ftpService.MakeDir(rootdir))
+                if (ftpService.MakeDir(dirToCreate))
                 {
                     // The connect uses the full path including "Demo/" before the LOG, TMP and ERR
                     // subfolders are created. Failures of these MakeDir calls do not change the
@@ -414,9 +412,9 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                 return false;
             }
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
-            ErrorList.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
+            ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
         }
 
         return false;
@@ -466,9 +464,9 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                         fileInfo.MoveTo(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "BAK"), fileInfo.Name));
                     }
                 }
-                catch (Exception retI)
+                catch (Exception ex)
                 {
-                    ErrorList.Instance.Add(retI, DalnoNor.MessageStatus.Warning);
+                    ErrorList.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
                 }
 
                 var allFiles = files.Where(record => !IsBlocked(record));
@@ -541,27 +539,27 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                 return allFilesArray.Count();
             }
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
             Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-7, "FTP: Fehler beim Sendern der Dateien"));
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
             return 0;
         }
 
         return 0;
     }
 
-    private void MoveFilesToStorage(FileInfo[] fi)
+    private void MoveFilesToStorage(FileInfo[] files)
     {
         Sh?.InvokeStatusChanged(this,
             new StatusChangedEventArgs(
                 1043,
                 "FEHLER: Zu viele LOG-Dateien / " +
-                fi.Length +
+                files.Length +
                 " Dateien in Ordner BAK verschieben"
             )
         );
-        foreach (FileInfo fileInfo in fi)
+        foreach (FileInfo fileInfo in files)
         {
             try
             {
@@ -604,14 +602,14 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
             List<FileInformation> result = new List<FileInformation>();
 
-            FileInformation[] ar = ftpService.GetFileList("LOG", searchPattern);
+            FileInformation[] logFiles = ftpService.GetFileList("LOG", searchPattern);
 
             bool isdb = false;
 
-            if (ar != null && ar.Any())
+            if (logFiles != null && logFiles.Any())
             {
-                // The iteration runs over ftpService.FileList, not ar. A listed file is kept only
-                // if a same-named entry in ar has an equal size, which skips files whose size
+                // The iteration runs over ftpService.FileList, not logFiles. A listed file is kept only
+                // if a same-named entry in logFiles has an equal size, which skips files whose size
                 // differs between the two listings.
                 foreach (var fileInformation in ftpService.FileList)
                 {
@@ -622,17 +620,15 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                         isdb = true;
                     }
 
-                    var information = fileInformation;
-
-                    // This lookup is linear in ar for every listed file, so the cost is quadratic
+                    // This lookup is linear in logFiles for every listed file, so the cost is quadratic
                     // in the number of server files.
-                    var file = ar?.FirstOrDefault(p => information.Filename.Equals(p.Filename));
+                    var file = logFiles?.FirstOrDefault(p => fileInformation.Filename.Equals(p.Filename));
 
                     if (file is
                         {
                            Size: var value
                         }
-                        && value == information.Size)
+                        && value == fileInformation.Size)
                     {
                         result.Add(file);
                     }
@@ -655,8 +651,8 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                 Sh?.SendProgressMsg(this,
                     new StatusChangedEventArgs(1043, result.Count + " Dateien von FTP downloaden"));
 
-                List<FileInformation> list2 = ftpService.Download(result.ToArray());
-                ChannelStatus.CountDownloaded = list2.Count;
+                List<FileInformation> downloaded = ftpService.Download(result.ToArray());
+                ChannelStatus.CountDownloaded = downloaded.Count;
 
                 // Unlike the start message, the completion message is sent on servers as well as
                 // devices.
@@ -670,13 +666,13 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
                         });
                 }
 
-                return list2;
+                return downloaded;
             }
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
             Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien", null));
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
         }
 
         return null;
@@ -694,24 +690,24 @@ public class ModuleFtpChannel : ModulTransferChannel, ITransferChannel, IPublish
 
         try
         {
-            FileInformation[] ar = ftpService.GetFileList(dir, mask);
+            FileInformation[] files = ftpService.GetFileList(dir, mask);
 
-            if (ar.Length != 0)
+            if (files.Length != 0)
             {
                 Sh?.InvokeStatusChanged(this,
-                    new StatusChangedEventArgs(1043, ar.Length + " Dateien von FTP downloaden")
+                    new StatusChangedEventArgs(1043, files.Length + " Dateien von FTP downloaden")
                 );
 
                 // A null result from GetFileList is not checked here; the exception it causes is
                 // caught and reported as a receive error.
-                return ftpService.Download(ar, mask);
+                return ftpService.Download(files, mask);
             }
         }
-        catch (Exception retI)
+        catch (Exception ex)
         {
             Sh?.InvokeStatusChanged(this,
                 new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien"));
-            ErrorList.Instance.Add(retI);
+            ErrorList.Instance.Add(ex);
         }
 
         return null;
