@@ -384,11 +384,9 @@ namespace MeldaVex.FtpService
                     {
                         foreach (var fileName in sublist)
                         {
-                            var x = Path.Combine(locPath, "LOG", fileName);
-
                             // The result is ignored; CheckUploadedFiles decides by size whether
                             // the file arrived.
-                            UploadSingleFile(x, "TMP");
+                            UploadSingleFile(Path.Combine(locPath, "LOG", fileName), "TMP");
                         }
                     }
                     catch (Exception exception)
@@ -430,8 +428,7 @@ namespace MeldaVex.FtpService
                     {
                         foreach (var fileName in sublist)
                         {
-                            var x = Path.Combine(locPath, fileName);
-                            UploadSingleFile(x, remotePath);
+                            UploadSingleFile(Path.Combine(locPath, fileName), remotePath);
                         }
                     }
                     catch (Exception exception)
@@ -596,9 +593,9 @@ namespace MeldaVex.FtpService
                                 file.MoveTo(MhFunctions.PathCombine(locPath, destDir, file.Name));
                                 if (FileList != null)
                                 {
-                                    var tmp = FileList.Find(p => p.Filename == fi.Filename);
-                                    if (tmp != null)
-                                        FileList.Remove(tmp);
+                                    var entry = FileList.Find(p => p.Filename == fi.Filename);
+                                    if (entry != null)
+                                        FileList.Remove(entry);
                                 }
                             }
                             catch
@@ -610,9 +607,9 @@ namespace MeldaVex.FtpService
                                 file.MoveTo(MhFunctions.PathCombine(locPath, destDir, file.Name));
                                 if (FileList != null)
                                 {
-                                    var tmp = FileList.Find(p => p.Filename == fi.Filename);
-                                    if (tmp != null)
-                                        FileList.Remove(tmp);
+                                    var entry = FileList.Find(p => p.Filename == fi.Filename);
+                                    if (entry != null)
+                                        FileList.Remove(entry);
                                 }
                             }
                         }
@@ -642,8 +639,8 @@ namespace MeldaVex.FtpService
                 canceled = false;
                 // Example: remoteDir "LOG" and "a.txt" give "LOG/a.txt". An empty remoteDir uses
                 // the name alone.
-                var remDir = string.IsNullOrEmpty(remoteDir) ? fileName : remoteDir + "/" + fileName;
-                return DownloadFile(remDir, destDir);
+                var remoteFile = string.IsNullOrEmpty(remoteDir) ? fileName : remoteDir + "/" + fileName;
+                return DownloadFile(remoteFile, destDir);
             }
             catch (Exception exception)
             {
@@ -757,10 +754,8 @@ namespace MeldaVex.FtpService
             {
                 canceled = false;
 
-                var filename = string.IsNullOrEmpty(ftpDir) ? fileName : ftpDir + "/" + fileName;
-                var info = FtpClient.GetFileInfo(filename);
-
-                return info.Size;
+                var remoteFile = string.IsNullOrEmpty(ftpDir) ? fileName : ftpDir + "/" + fileName;
+                return FtpClient.GetFileInfo(remoteFile).Size;
             }
             catch (Exception exception)
             {
