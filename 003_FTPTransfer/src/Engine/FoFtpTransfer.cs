@@ -49,12 +49,12 @@ public class FoFtpTransfer : FormBase
         }
     }
 
-    private void FoFtpTransfer_Load(object sender, System.EventArgs e)
+    private void FoFtpTransfer_Shown(object sender, System.EventArgs e)
     {
         // Starts the transfer once the form is shown (Shown, not Load), so status events can reach
         // and repaint its labels, and the Close at status 10 acts on a fully created form (Mono
         // cannot close a form from inside its Load event).
-        this.ctrl.HandleAction(312, null);
+        this.ctrl.HandleAction(FTPTransfer.Controller.ControllerFtpTransfer.ACTION_EXPORT, null);
     }
 
     /// <summary>
@@ -118,7 +118,7 @@ public class FoFtpTransfer : FormBase
         this.Name = "FoFtpTransfer";
         this.Text = "Kehrtermine exportieren auf FTP";
         this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
-        this.Shown += this.FoFtpTransfer_Load;
+        this.Shown += this.FoFtpTransfer_Shown;
         this.ResumeLayout(false);
         this.PerformLayout();
     }
