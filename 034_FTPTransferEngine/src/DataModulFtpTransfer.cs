@@ -101,7 +101,7 @@ namespace FTPTransfer.Engine
 
         private void Step(string message)
         {
-            InvokeDataChange(312, new StatusChangedEventArgs(++step, message));
+            InvokeDataChange(FTPTransfer.Controller.ControllerFtpTransfer.ACTION_EXPORT, new StatusChangedEventArgs(++step, message));
         }
     }
 
