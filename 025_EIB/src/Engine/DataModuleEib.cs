@@ -239,8 +239,7 @@ namespace EIB.Engine
         }
         public void NotifyStateChange(IPublisher sender)
         {
-            object cols = sender.GetState();
-            this.InvokeDataChange((int)EDataProviderEvents.CHANGED_SELECTION, cols);
+            this.InvokeDataChange((int)EDataProviderEvents.CHANGED_SELECTION, sender.GetState());
         }
         /// <summary>
         /// Processes a single invoice; the zip directory is opened only when zipping is enabled.
@@ -487,14 +486,14 @@ namespace EIB.Engine
                 using (IDataTransaction trans = conn.GetDataTransaction(false))
                 {
 
-                    bool hasError = trans.PostUpdates(rec);
-                    if (hasError && rec.Eibstatus == 4)
+                    bool ok = trans.PostUpdates(rec);
+                    if (ok && rec.Eibstatus == 4)
                     {
                         // The id is pasted into the command text, not passed as a bound parameter.
                         SqlCommand cmd = new SqlCommand("EXECUTE PROCEDURE RECHNUNG_UEBERNEHMEN (@Id)".Replace("@Id", rec.Id.ToString()));
-                        hasError = trans.ExecuteCommand(cmd, false);
+                        ok = trans.ExecuteCommand(cmd, false);
                     }
-                    if (!hasError)
+                    if (!ok)
                         trans.Rollback();
                 }
             }
