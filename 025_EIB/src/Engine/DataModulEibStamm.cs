@@ -20,7 +20,7 @@ public class DataModulEibStamm : DataModulBase, IEibStamm
 {
     private readonly Dictionary<short, Zugangsdaten> listezugangsdaten = [];
 
-    private RecordList<RecordFirma> firma;
+    private RecordList<RecordFirma> firmen;
     private string pdfPath;
 
     private bool isDebugging;
@@ -45,12 +45,12 @@ public class DataModulEibStamm : DataModulBase, IEibStamm
     {
         var desc = TablesEnhanced.TableFactoryWinchim.GetTableFirma();
         desc.SqlOrder = "ORDER BY Bezeichnung";
-        firma = new RecordList<RecordFirma>(DbConn, desc);
-        firma.Load();
+        firmen = new RecordList<RecordFirma>(DbConn, desc);
+        firmen.Load();
         // Add throws on a duplicate key, so two company rows with the same Bezeichnung make the
         // load fail.
         listezugangsdaten.Clear();
-        foreach (RecordFirma row in firma)
+        foreach (RecordFirma row in firmen)
         {
             listezugangsdaten.Add(row.Bezeichnung, new Zugangsdaten(DevInfo.DbLoader.DbVersion.Land, 
                 row.Eibuser, row.Eibpasswort, row.Betriebnr, 
@@ -81,7 +81,7 @@ public class DataModulEibStamm : DataModulBase, IEibStamm
     public RecordFirma GetFirma(short firmaNr)
     {
         // Returns null for an unknown company, or if the company list was never loaded.
-        return firma.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung));
+        return firmen.FirstOrDefault(p => firmaNr.Equals(p.Bezeichnung));
     }
 
     public bool StoreFirmaSettings(RecordFirma firma)
