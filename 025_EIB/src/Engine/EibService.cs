@@ -18,7 +18,7 @@ namespace EIB.Engine;
 /// </summary>
 public class EibService(IEibStamm eibStamm) : IPublisher
 {
-    readonly EibSyncState solritoSycState = new();
+    readonly EibSyncState syncState = new();
     private RalbeDor.Zugangsdaten zugangsdaten;
     /// <summary>
     /// Taken from the data module when the service is constructed, so a later SetDebug call there
@@ -59,17 +59,12 @@ public class EibService(IEibStamm eibStamm) : IPublisher
 
     private EibResponse InternalSendRechnung(string xmlFileName, DeliverySettingsType settings, List<FileInfo> additionalAttachments)
     {
-        var anwXmlEncoding = new System.Xml.XmlWriterSettings
-        {
-            Encoding = EibConstants.DEFAULT_INVOICE_ENCODING
-        };
-
         var delivery = new DeliveryType()
         {
             Invoice = new DeliveryInvoiceType()
             {
                 Value = xmlFileName.SaveToByteArray(),
-                encoding = anwXmlEncoding.Encoding.BodyName,
+                encoding = EibConstants.DEFAULT_INVOICE_ENCODING.BodyName,
             },
             Settings = settings
         };
@@ -113,7 +108,7 @@ public class EibService(IEibStamm eibStamm) : IPublisher
         delivery.EmbeddedAttachment = atts.ToArray();
     }
 
-    private void StoreXmlDebugData(object req, string name)
+    private void StoreXmlDebugData(object data, string name)
     {
         if (string.IsNullOrEmpty(debugPath))
         {
@@ -123,10 +118,10 @@ public class EibService(IEibStamm eibStamm) : IPublisher
         {
             Directory.CreateDirectory(debugPath);
         }
-        var serializer = new XmlSerializer(req.GetType());
+        var serializer = new XmlSerializer(data.GetType());
         // Example: the third dump of a response is written as "EIB_3_Delivery_Response.xml".
         using var textWriter = new StreamWriter(Path.Combine(debugPath, "EIB_" + ++cnt + "_" + name) + ".xml");
-        serializer.Serialize(textWriter, req);
+        serializer.Serialize(textWriter, data);
     }
 
     public void RegisterObserver(IObserver obsrv)
@@ -145,7 +140,7 @@ public class EibService(IEibStamm eibStamm) : IPublisher
 
     public object GetState()
     {
-        return solritoSycState;
+        return syncState;
     }
 }
 
