@@ -113,30 +113,29 @@ namespace EIB.View
 			// 10001 refreshes only for this form's own view model. 40002 and -40002 both log a
 			// status line. 40003 and 40004 mark the start and end of a run, 40005 selects the
 			// current record, and 40006 logs red text.
-			if (e.ChangeId == 10001 && e.Parameter == ViewModel)
+			if (e.ChangeId == (int)EDataProviderEvents.REFRESH_ALL && e.Parameter == ViewModel)
 			{
 				RefreshView();
 			}
-			else if (Math.Abs(e.ChangeId) == 40002)
+			else if (Math.Abs(e.ChangeId) == (int)EDataProviderEvents.CHANGED_FILE)
 			{
 				DisplayStatusMessage(e.Parameter);
 			}
-			else if (e.ChangeId == 40003)
+			else if (e.ChangeId == (int)EDataProviderEvents.SYNCHRONIZE_START)
 			{
 				SwitchRunningState(true);
 			}
-			else if (e.ChangeId == 40004)
+			else if (e.ChangeId == (int)EDataProviderEvents.SYNCHRONIZE_END)
 			{
 				SwitchRunningState(false);
 			}
-			else if (e.ChangeId == 40005)
+			else if (e.ChangeId == (int)EDataProviderEvents.CHANGED_CURRENTNUM)
 			{
 				ShowCurrentRecord(e.Parameter as IRechnung);
 			}
 			else if (e.ChangeId == 40006)
 			{
-				var filterItem = new MyListBoxItem(Color.Red, e.Parameter.ToString());
-				lbMessages.Items.Add(filterItem);
+				lbMessages.Items.Add(new MyListBoxItem(Color.Red, e.Parameter.ToString()));
 			}
 		}
 
@@ -175,8 +174,7 @@ namespace EIB.View
 			EibSyncState state = param as EibSyncState;
 			if (state == null)
 			{
-				var filterItem = new MyListBoxItem(Color.Black, param.ToString());
-				lbMessages.Items.Add(filterItem);
+				lbMessages.Items.Add(new MyListBoxItem(Color.Black, param.ToString()));
 				return;
 			}
 			string prefix = "";
@@ -438,7 +436,7 @@ namespace EIB.View
 
 		private void einstellungenToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Ctrl.HandleAction(1, null);
+			Ctrl.HandleAction(EIB.Controller.ControllerEib.SETTINGS, null);
 		}
 
 		private void menAddAttachment_Click(object sender, EventArgs e)
