@@ -12,6 +12,6 @@ public class ViewGeneratorEib : ViewGeneratorBase
 	/// <summary>View 1 (ControllerEib.SETTINGS) is the settings dialog; there is no other view.</summary>
 	protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
 	{
-		return viewType == 1 ? new FormEibSettings(contr) : null;
+		return viewType == EIB.Controller.ControllerEib.SETTINGS ? new FormEibSettings(contr) : null;
 	}
 }
