@@ -63,13 +63,13 @@ namespace GOOGLESync.Engine
       SyncPairs.Clear();
       foreach (var syncRecord in GoogleCalendars)
       {
-        var sync1 = mitarbeiter.FirstOrDefault(p => p.Id.Equals(syncRecord.Mitarbeiter));
-        var sync2 = calendar.FirstOrDefault(p => p.Id.Equals(syncRecord.Googlename));
+        var staffMember = mitarbeiter.FirstOrDefault(p => p.Id.Equals(syncRecord.Mitarbeiter));
+        var googleCalendar = calendar.FirstOrDefault(p => p.Id.Equals(syncRecord.Googlename));
         // Rows whose staff member or calendar is not in the current category lists are skipped,
         // not reported.
-        if (sync2 != null && sync1 != null)
+        if (googleCalendar != null && staffMember != null)
         {
-          this.SyncPairs.Add(new SyncCombination(syncRecord.Id!.Value, sync1, sync2, syncRecord.Lastsync));
+          this.SyncPairs.Add(new SyncCombination(syncRecord.Id!.Value, staffMember, googleCalendar, syncRecord.Lastsync));
         }
       }
     }
