@@ -20,7 +20,7 @@ using static Tests.Pdf.PdfFixture;
 namespace Tests.FillPdf;
 
 /// <summary>
-/// The jobs of FillPdf (issue 13), through ControllerPdfManager, FillPdf's windows, view models and data modules, on the
+/// The jobs of FillPdf, through ControllerPdfManager, FillPdf's windows, view models and data modules, on the
 /// objects of FillPdfData.sql.
 /// </summary>
 [Collection("fillpdf")]

@@ -13,7 +13,7 @@ using static Tests.Pdf.PdfFixture;
 namespace Tests.FillPdf;
 
 /// <summary>
-/// FillPdf's job 8 (issue 13): the logo button, and the commands other programs send through the pipe the controller
+/// FillPdf's logo button, and the commands other programs send through the pipe the controller
 /// listens on while the program runs ("1;Anlage;FP01", then "/OPENPDF" Befund.pdf for the same object).
 /// </summary>
 [Collection("fillpdf")]
