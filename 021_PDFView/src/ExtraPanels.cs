@@ -576,8 +576,8 @@ namespace PDF.View
         {
             try
             {
-                // 46 is the value of Keys.Delete. Deleting with nothing selected is ignored.
-                if (e.KeyValue == 46)
+                // Deleting with nothing selected is ignored.
+                if (e.KeyValue == (int)Keys.Delete)
                 {
                     if (lbRbValues.SelectedIndex >= 0)
                     {
@@ -724,7 +724,7 @@ namespace PDF.View
         {
             try
             {
-                if (e.KeyValue == 46)
+                if (e.KeyValue == (int)Keys.Delete)
                 {
                     if (lbListboxItems.SelectedIndex >= 0)
                     {
