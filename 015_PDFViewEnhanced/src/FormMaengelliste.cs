@@ -206,7 +206,7 @@ namespace PDF.View.Enhanced
             // after this form is gone.
             Close();
             BraneRa.SingletonProvider<GlobalContentHolder>.Instance.ResultListener?.DoOnResult(null);
-            Ctrl.HandleAction(713, true);
+            Ctrl.HandleAction(UnitTypeDefs.AID_REFRESHLISTS, true);
         }
 
         /// <summary>

@@ -57,8 +57,8 @@ namespace PDF.View
         {
             // Both notification ids carry a field name to select. lbUsedField_DoubleClick raises
             // 714 itself with the field name taken from the list item text.
-            if (e.ChangeId == 711 ||
-                e.ChangeId == 714)
+            if (e.ChangeId == UnitTypeDefs.AID_SELECTFIELD_FRM_CONFIG ||
+                e.ChangeId == UnitTypeDefs.AID_SELECTFIELD_CONFIG_FRM)
             {
                 // Notifications can arrive off the UI thread, so the selection is marshalled with
                 // Invoke.
@@ -1245,7 +1245,7 @@ namespace PDF.View
         private void lbUsedField_DoubleClick(object sender, EventArgs e)
         {
             var field = GetTempfieldName(lbUsedField.SelectedItem.ToString());
-            Ctrl.HandleAction(714, field);
+            Ctrl.HandleAction(UnitTypeDefs.AID_SELECTFIELD_CONFIG_FRM, field);
         }
 
         private void BtnChangePdfFieldNameClick(object sender, EventArgs e)

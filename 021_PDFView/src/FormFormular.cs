@@ -187,12 +187,12 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
             return;
         // ChangeId 713 and 718 are passed to this window's own handlers through Invoke, so they
         // run on the UI thread. Every other id goes on to the base handler.
-        if (e.ChangeId == 713) {
+        if (e.ChangeId == AID_REFRESHLISTS) {
             var h = new HandleRefresh(RefreshLists);
             Invoke(h, new object[] {sender, e.Parameter});
             return;
         }
-        if (e.ChangeId == 718) {
+        if (e.ChangeId == AID_GOTOTAB) {
             HandleRefresh h = GotoTab;
             Invoke(h, new object[] {sender, e.Parameter});  
             return;

@@ -118,7 +118,7 @@ namespace PDF.View
                 return;
             }
 
-            if (e.ChangeId == 714)
+            if (e.ChangeId == AID_SELECTFIELD_CONFIG_FRM)
             {
                 HandleSelectField message = GoToPageField;
 
@@ -128,7 +128,7 @@ namespace PDF.View
                 return;
             }
             // -1 signals that saving failed.
-            if (e.ChangeId == -1)
+            if (e.ChangeId == MiscViewId.SaveFailed)
             {
                 MHWinExtensions.ShowMessage("Speichern nicht möglich!", "Fehler", MessageTyp.Error);
                 return;
@@ -265,7 +265,7 @@ namespace PDF.View
 
                 // The structure is written from the tree before the form configuration is saved,
                 // so that the saved configuration reflects the current tree.
-                Ctrl.HandleAction(713, true);
+                Ctrl.HandleAction(AID_REFRESHLISTS, true);
             }
             catch (Exception ex)
             {
@@ -345,7 +345,7 @@ namespace PDF.View
             var selected = tvFrmFields.SelectedNode as FrmFieldNode;
             if (selected != null)
             {
-                Ctrl.HandleAction(711, selected.FormField.FieldName);
+                Ctrl.HandleAction(AID_SELECTFIELD_FRM_CONFIG, selected.FormField.FieldName);
             }
         }
         #endregion

@@ -60,7 +60,7 @@ namespace PDF.View
         {
             InitializeComponent();
 
-            this.fileparameter = ((PdfFrmModel)controller.GetViewModel(10011)).SelectedFile.FullName;
+            this.fileparameter = ((PdfFrmModel)controller.GetViewModel(ViewModelTypEnum.PdfFrmModel)).SelectedFile.FullName;
 
             // Panel size at construction is the baseline for the zoom formula. At this size the
             // preview zoom is min(70, 60).

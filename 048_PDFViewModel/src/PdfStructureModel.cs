@@ -71,7 +71,7 @@ namespace PDF.ViewModel
         {
             // Change 10005 marks the whole area invalid and is passed on as 10001, the same id
             // ReopenConfigs sends.
-            if (e.ChangeId == 10005) //gesamter bereich ungültig
+            if (e.ChangeId == (int)MsgId.DataSourceChanged) //gesamter bereich ungültig
                 Ctrl.InvokeNotifyChange(10001, this);
         }
 

@@ -146,7 +146,7 @@ namespace PDF.ViewModel.ViewModels
             AddNewItemToItemContainer();
           }
           // Action 713 is raised only after a successful save.
-          Ctrl.HandleAction(713, true);
+          Ctrl.HandleAction(UnitTypeDefs.AID_REFRESHLISTS, true);
         }
         else {
           // return to previous version
