@@ -289,11 +289,11 @@ namespace PDF.View
                 // Runs before the selection check, so the layout is marked edited even when
                 // nothing is selected and the method returns early.
                 mainForm.GetsEdited(sender, e);
-                var x = lbCbValues.SelectedItem as PropertyItem;
-                if (x == null)
+                var item = lbCbValues.SelectedItem as PropertyItem;
+                if (item == null)
                     return;
-                x.Key = tbCbKey.Text;
-                x.Value = tbCbLabel.Text;
+                item.Key = tbCbKey.Text;
+                item.Value = tbCbLabel.Text;
                 lbCbValues.SelectedItem = null;
                 tbCbKey.Text = "";
                 tbCbLabel.Text = "";
@@ -530,7 +530,7 @@ namespace PDF.View
         /// A cancelled dialog changes nothing and does not mark the layout edited. The button shows
         /// only the file name, and its Tag keeps the full path for later use.
         /// </summary>
-        private void ImageSearch(Button lbl, object sender, EventArgs e)
+        private void ImageSearch(Button btn, object sender, EventArgs e)
         {
             try
             {
@@ -541,8 +541,8 @@ namespace PDF.View
                     {
                         string path = dlg.FileName;
                         string filename = System.IO.Path.GetFileName(path);
-                        lbl.Text = filename;
-                        lbl.Tag = path;
+                        btn.Text = filename;
+                        btn.Tag = path;
                         mainForm.GetsEdited(sender, e);
                     }
                 }
@@ -597,11 +597,11 @@ namespace PDF.View
             try
             {
                 mainForm.GetsEdited(sender, e);
-                var x = lbRbValues.SelectedItem as PropertyItem;
-                if (x == null)
+                var item = lbRbValues.SelectedItem as PropertyItem;
+                if (item == null)
                     return;
-                x.Key = tbRbKey.Text;
-                x.Value = tbRbLabel.Text;
+                item.Key = tbRbKey.Text;
+                item.Value = tbRbLabel.Text;
                 // Clearing the selection first means the next key typed enables Add instead of
                 // Change in tbRbKey_TextChanged.
                 lbRbValues.SelectedItem = null;
@@ -699,12 +699,12 @@ namespace PDF.View
                 // Looks up the entry by its trimmed, case-sensitive field name, not by the list
                 // selection. So a change can only alter whitespace in PropName, besides Title and
                 // PropType.
-                var x = lbListboxItems.Items.Cast<ListItemProperty>().FirstOrDefault(x => x.PropName.Trim().Equals(tbListFieldName.Text.Trim()));
-                if (x == null)
+                var item = lbListboxItems.Items.Cast<ListItemProperty>().FirstOrDefault(x => x.PropName.Trim().Equals(tbListFieldName.Text.Trim()));
+                if (item == null)
                     return;
-                x.PropName = tbListFieldName.Text;
-                x.Title = tbListTitle.Text;
-                x.PropType = (ListItemPropertyType) cbListtype.SelectedItem;
+                item.PropName = tbListFieldName.Text;
+                item.Title = tbListTitle.Text;
+                item.PropType = (ListItemPropertyType) cbListtype.SelectedItem;
                 lbListboxItems.SelectedItem = null;
                 tbListFieldName.Text = "";
                 tbListTitle.Text = "";

@@ -1113,12 +1113,12 @@ namespace PDF.View
             if (list == null)
                 return;
 
-            foreach (var twt in list)
+            foreach (var usage in list)
             {
                 // The field type is appended after a space, and GetTempfieldName strips that last
                 // token to recover the dictionary key. Indexing Fields[0] requires every usage
                 // entry to hold at least one field.
-                lbUsedField.Items.Add(twt.Key + " " + twt.Value.Fields[0].Field.Fieldtype);
+                lbUsedField.Items.Add(usage.Key + " " + usage.Value.Fields[0].Field.Fieldtype);
             }
 
             if (lbUsedField.Items.Count > 0)
@@ -1146,11 +1146,11 @@ namespace PDF.View
             var field = GetTempfieldName(lbUsedField.SelectedItem.ToString());
             // The key comes from the list text, so this lookup relies on the item text being
             // formatted exactly as in SetUsageList.
-            var list = usageList[field];
+            var usage = usageList[field];
             lbUsageXml.Items.Clear();
-            if (list?.Fields != null)
+            if (usage?.Fields != null)
             {
-                foreach (var configField in list.Fields)
+                foreach (var configField in usage.Fields)
                 {
                     lbUsageXml.Items.Add(configField);
                 }
@@ -1161,11 +1161,11 @@ namespace PDF.View
             }
 
             lbUsageFrm.Items.Clear();
-            if (list?.FrmFiles != null)
+            if (usage?.FrmFiles != null)
             {
-                foreach (var twt in list.FrmFiles)
+                foreach (var frmFile in usage.FrmFiles)
                 {
-                    lbUsageFrm.Items.Add(twt);
+                    lbUsageFrm.Items.Add(frmFile);
                 }
             }
         }
@@ -1173,11 +1173,11 @@ namespace PDF.View
         private void UsageXmlSelectedIndexChanged(object sender, EventArgs e)
         {
             var field = GetTempfieldName(lbUsedField.SelectedItem.ToString());
-            var list = usageList[field];
+            var usage = usageList[field];
             var xmlFile = lbUsageXml.SelectedItem?.ToString();
             // The first field whose XML file matches the selected entry is edited. Its field also
             // becomes currentFieldItem for saving from the usage tab.
-            var config = list.Fields.FirstOrDefault(f => f.XmlFile == xmlFile);
+            var config = usage.Fields.FirstOrDefault(f => f.XmlFile == xmlFile);
             feUsage.SetField(config?.Field);
             tbUsageFieldName.Text = config?.Field?.TemplateName;
             currentFieldItem = config?.Field;
@@ -1192,17 +1192,17 @@ namespace PDF.View
         private void RemoveClick(object sender, EventArgs e)
         {
             var field = GetTempfieldName(lbUsedField.SelectedItem.ToString());
-            var list = usageList[field];
+            var usage = usageList[field];
             var xmlFile = lbUsageXml.SelectedItem?.ToString();
-            var config = list.Fields.FirstOrDefault(f => f.XmlFile == xmlFile);
+            var config = usage.Fields.FirstOrDefault(f => f.XmlFile == xmlFile);
             if (config != null)
             {
                 if (vmConfig.DeleteFieldFromConfig(config.XmlFile, config.Field))
                 {
-                    list.Fields.Remove(config);
+                    usage.Fields.Remove(config);
                     // A field left with no remaining XML definitions is removed altogether, so it
                     // disappears from the used-field list when that list is rebuilt.
-                    if (list.Fields.Count==0)
+                    if (usage.Fields.Count==0)
                         usageList.Remove(field);
                     SetUsageList(usageList);
                 }

@@ -76,8 +76,8 @@ namespace PDF.View {
           for (var i=0;i<masterParameterList.Count;i++)
             masterParameterList[i] = masterParameterList[i].ToUpper().Trim();
         }
-      } catch (Exception queryLegalAccessException) {
-        SingletonProvider<ErrorList>.Instance.Add(queryLegalAccessException, DalnoNor.MessageStatus.Error, null);
+      } catch (Exception ex) {
+        SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
       }
 
       Init();

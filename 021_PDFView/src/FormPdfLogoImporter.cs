@@ -98,13 +98,13 @@ namespace PDF.View
             this.cbFields.DataSource = bindingSource;
 
             //Add for creating rectangle
-            this.pbLogo.MouseUp += pictureBox1_MouseUp;
+            this.pbLogo.MouseUp += pbLogo_MouseUp;
             // Also hooked on the panel so that releasing the button outside the picture box still
             // reaches the drag handler.
-            this.scLogoPdf.Panel1.MouseUp += pictureBox1_MouseUp;
-            this.pbLogo.MouseDown += pictureBox1_MouseDown;
-            this.pbLogo.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
-            this.pbLogo.Paint += pictureBox1_Paint;
+            this.scLogoPdf.Panel1.MouseUp += pbLogo_MouseUp;
+            this.pbLogo.MouseDown += pbLogo_MouseDown;
+            this.pbLogo.MouseMove += new MouseEventHandler(pbLogo_MouseMove);
+            this.pbLogo.Paint += pbLogo_Paint;
         }
 
         #region Event-Handling
@@ -242,7 +242,7 @@ namespace PDF.View
             return orgImage.Clone(cropArea, orgImage.PixelFormat);
         }
 
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        private void pbLogo_MouseDown(object sender, MouseEventArgs e)
         {
             if (!this.init)
                 return;
@@ -252,7 +252,7 @@ namespace PDF.View
             Invalidate();
         }
 
-        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        private void pbLogo_MouseMove(object sender, MouseEventArgs e)
         {
             if (!this.init)
                 return;
@@ -272,14 +272,14 @@ namespace PDF.View
             this.pbLogo.Invalidate();
         }
 
-        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        private void pbLogo_Paint(object sender, PaintEventArgs e)
         {
             if (this.pbLogo.Image != null && Rect.Width > 0 && Rect.Height > 0) {
                 e.Graphics.FillRectangle(selectionBrush, Rect);
             }
         }
 
-        private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+        private void pbLogo_MouseUp(object sender, MouseEventArgs e)
         {
             if (!this.init)
                 return;
@@ -476,18 +476,18 @@ namespace PDF.View
             {
                 // Zoom is saved before Load and restored after it, so the user's zoom level is
                 // kept across documents.
-                var tempInt = this.documentView.Zoom;
+                var oldZoom = this.documentView.Zoom;
                 viewInfo = this.pdfStructModel.GetViewInfos(((ComboBoxText)this.cbFields.SelectedItem).Name, this.fileparameter);
 
                 this.documentView.Document.Load(viewInfo.MemStream, null);
-                this.documentView.Zoom = tempInt;
+                this.documentView.Zoom = oldZoom;
                 this.documentView.PageNumber = viewInfo.Page;
 
                 // Assumes all pages have equal height when turning a page number into a scroll
                 // offset.
                 var pageHeight = this.documentView.ContentSize.Height / this.documentView.Document.Pages.Count;
                 this.documentView.ContentPosition = new Point(0, 0);
-                int scroll = (int)(-20 * tempInt / 100);
+                int scroll = (int)(-20 * oldZoom / 100);
                 if (scroll < 0)
                     scroll = 0;
                 if ((scroll + (viewInfo.Page * pageHeight)) > this.documentView.ContentSize.Height)
@@ -567,7 +567,7 @@ namespace PDF.View
         /// pads top and bottom. It only ever adds white and stops after 10000 passes. Each pass
         /// rebuilds the bitmap through FillWithWhiteSpace.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnAutoSize_Click(object sender, EventArgs e)
         {
             if (this.pbLogo.Image == null)
                 return;
@@ -703,7 +703,7 @@ namespace PDF.View
             this.btnAutoSize.TabIndex = 27;
             this.btnAutoSize.Text = "Größe automatisch anpassen";
             this.btnAutoSize.UseVisualStyleBackColor = true;
-            this.btnAutoSize.Click += new System.EventHandler(this.button1_Click);
+            this.btnAutoSize.Click += new System.EventHandler(this.btnAutoSize_Click);
             // lblPreview
             this.lblPreview.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.lblPreview.AutoSize = true;
