@@ -213,17 +213,17 @@ namespace PDF.View.Enhanced;
             cbFangNr.Items.Add(frmModel.GetNewFang());
             cbFeuerNr.Items.Clear();
             cbFeuerNr.Items.Add(frmModel.GetEmptyFeuer());
-            foreach (var fang in frmModel.AnlagenExplorer.Feuerstaetten)
+            foreach (var feuer in frmModel.AnlagenExplorer.Feuerstaetten)
             {
-                cbFeuerNr.Items.Add(fang);
+                cbFeuerNr.Items.Add(feuer);
             }
 
             cbFeuerNr.Items.Add(frmModel.GetNewFeuer());
 
             cbAuswahlPartei.Items.Clear();
-            foreach (var fang in frmModel.AnlagenExplorer.Parteien)
+            foreach (var partei in frmModel.AnlagenExplorer.Parteien)
             {
-                cbAuswahlPartei.Items.Add(fang);
+                cbAuswahlPartei.Items.Add(partei);
             }
 
             cbAuswahlPartei.Items.Add(frmModel.GetNewPartei());

@@ -47,9 +47,9 @@ public partial class UcAdressbuch : UserControl
 
 	private void LoadFormFields()
 	{
-		foreach (EEingabe person in frmModel!.Adressbuchkategorien)
+		foreach (EEingabe kategorie in frmModel!.Adressbuchkategorien)
 		{
-			tbKategorie.Items.Add(person.Wert);
+			tbKategorie.Items.Add(kategorie.Wert);
 		}
 
 		if (frmModel!.Person is not EAdressbuch fAdressbuch)

@@ -26,13 +26,13 @@ namespace PDF.ViewModel
 
         protected override RecordList<EEingabe> LoadEingabe()
         {
-            var re = new RecordList<EEingabe>(DbConn, TableFactory.GetTableEingabe(Controller.DevInfo.DbLoader.DbVersion))
+            var eingabe = new RecordList<EEingabe>(DbConn, TableFactory.GetTableEingabe(Controller.DevInfo.DbLoader.DbVersion))
                 {
                     Table = { SqlOrder =  "ORDER BY WERT" , SqlCondition = "WHERE Typ=1 OR Typ=17 OR Typ=45"}
                 };
-            re.Load();
+            eingabe.Load();
 
-            return re;
+            return eingabe;
         }
 
         protected override bool InternalPostData(IDataTransaction trans)
@@ -58,12 +58,12 @@ namespace PDF.ViewModel
 
             // On failure the message of the transaction's last exception is shown, which may be
             // null.
-            bool    re= trans.PostUpdates(Person);
-            if (!re)
+            bool    ret= trans.PostUpdates(Person);
+            if (!ret)
             {
                 SetErrorMessage(trans.LastException?.Message);
             }
-            return re;
+            return ret;
 
         }
 

@@ -246,8 +246,8 @@ namespace PDF.ViewModel
                // transaction.
                if (fg.Id == null)
                {
-                  var tmp = FindFang(fg.Bezeichnung);
-                  fg.Id = tmp == null ? Controller.DevInfo.DbLoader.GetNextId(trans) : tmp.Id;
+                  var existing = FindFang(fg.Bezeichnung);
+                  fg.Id = existing == null ? Controller.DevInfo.DbLoader.GetNextId(trans) : existing.Id;
                   persistId = fg.Id;
                }
             }
@@ -255,8 +255,8 @@ namespace PDF.ViewModel
             {
                if (fe.Id == null)
                {
-                  var tmp = FindFeuer(fe.Bezeichnung);
-                  fe.Id = tmp == null ? Controller.DevInfo.DbLoader.GetNextId(trans) : tmp.Id;
+                  var existing = FindFeuer(fe.Bezeichnung);
+                  fe.Id = existing == null ? Controller.DevInfo.DbLoader.GetNextId(trans) : existing.Id;
                   persistId = fe.Id;
                }
             }
@@ -350,13 +350,13 @@ namespace PDF.ViewModel
       /// Every change is logged against the object last passed to Prepare. The change record's Id
       /// comes from the same transaction as the change itself.
       /// </summary>
-      private void WriteMobileChanges(IDataTransaction trans, string message, int? referenzId, UpdateStates updateSate)
+      private void WriteMobileChanges(IDataTransaction trans, string message, int? referenzId, UpdateStates updateState)
       {
          var mobilechanges = new EMobilechanges {Table = TableFactory.GetTableMobilechanges(Controller?.DevInfo.DbLoader.DbVersion)};
          mobilechanges.Id = Controller?.DevInfo.DbLoader.GetNextId(trans);
          mobilechanges.Datum = DateTime.Now;
          mobilechanges.Idrange = Controller?.DevInfo.DbLoader.DieserAnwender.Idrange;
-         mobilechanges.State = (short)updateSate;
+         mobilechanges.State = (short)updateState;
          mobilechanges.Tabid = (short)Tables.Feuerungsanlage;
          mobilechanges.Objekt = objektNr;
          mobilechanges.Referenzid = referenzId;

@@ -191,12 +191,12 @@ namespace PDF.ViewModel.ViewModels
 
     private IRecPersonHolder LoadPersonFromId(object id)
     {
-      RecordList<PDF.Records.EntityEnhanced.PPerson> earw = new(DbConn, TableFactoryPdf.GetTablePerson(Controller.DevInfo.DbLoader.DbVersion));
-      earw.Table.GetParameterByName("@Id").Value = id;
-      earw.Load();
+      RecordList<PDF.Records.EntityEnhanced.PPerson> personen = new(DbConn, TableFactoryPdf.GetTablePerson(Controller.DevInfo.DbLoader.DbVersion));
+      personen.Table.GetParameterByName("@Id").Value = id;
+      personen.Load();
       // Returns the first match, or null if the Id matches nothing.
-      if (earw.Any()) {
-        return earw[0];
+      if (personen.Any()) {
+        return personen[0];
       }
       return null;
     }
