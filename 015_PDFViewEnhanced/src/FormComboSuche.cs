@@ -52,8 +52,7 @@ namespace PDF.View.Enhanced
 
         private void SelectItemContainer()
         {
-            var selectedItem = lbSuche.SelectedItem;
-            frmModel.SelectItemInContainer(selectedItem);
+            frmModel.SelectItemInContainer(lbSuche.SelectedItem);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

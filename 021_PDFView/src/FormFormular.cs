@@ -375,8 +375,7 @@ public class FormFormular : FormBase, IWinFormView, IFormView, IDocView, IParser
         var tab = father as UniTab;
         var cont = father as UniContainerControl;
         if (tab != null || cont != null) {
-            var fld = field;
-            Control ctrl = GetFieldControl(fld, (father as IFlowContainer) ?? father as IFlowContainer, Ctrl);
+            Control ctrl = GetFieldControl(field, father as IFlowContainer, Ctrl);
             if (tab != null)
                 tab.AddControl(ctrl);
             else

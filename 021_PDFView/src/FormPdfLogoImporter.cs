@@ -394,7 +394,7 @@ namespace PDF.View
             g.DrawImage(org, this.crop[0], this.crop[1], org.Width, org.Height);
             org.Dispose();
 
-            pbLogo.Image = (Image)tempImage;
+            pbLogo.Image = tempImage;
             // Both boxes share one image instance here, so the preview and the save use the padded
             // result.
             this.pbLogoInside.Image = this.pbLogo.Image;

@@ -69,8 +69,7 @@ namespace PDF.ViewModel
 
         protected override IRecPersonHolder CreateNewPerson()
         {
-            var per = new PAdressbuch {Table = TableFactory.GetTableAdressbuch(Controller.DevInfo.DbLoader.DbVersion)};
-            return per;
+            return new PAdressbuch {Table = TableFactory.GetTableAdressbuch(Controller.DevInfo.DbLoader.DbVersion)};
         }
 
     }

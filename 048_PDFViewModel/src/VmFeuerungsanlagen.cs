@@ -44,31 +44,26 @@ namespace PDF.ViewModel
 
       public ExpPartei GetNewPartei()
       {
-         var par = new ExpPartei { Objekt = objektNr, Name1 = "Neue Partei anlegen", Kennung = "N", IsNew = true };
-         return par;
+         return new ExpPartei { Objekt = objektNr, Name1 = "Neue Partei anlegen", Kennung = "N", IsNew = true };
       }
       public ExpFang GetNewFang()
       {
-         var fang = new ExpFang { Objekt = objektNr, Typbezeichnung = "Neue Abgasanlage anlegen", Bezeichnung = GetNewFangNr(), IsNew = true };
-         return fang;
+         return new ExpFang { Objekt = objektNr, Typbezeichnung = "Neue Abgasanlage anlegen", Bezeichnung = GetNewFangNr(), IsNew = true };
       }
       public ExpFeuer GetNewFeuer()
       {
-         var feuer = new ExpFeuer { Objekt = objektNr, Typbezeichnung = "Neue Feuerstätte anlegen", Bezeichnung = GetNewFeuerNr(), IsNew = true };
-         return feuer;
+         return new ExpFeuer { Objekt = objektNr, Typbezeichnung = "Neue Feuerstätte anlegen", Bezeichnung = GetNewFeuerNr(), IsNew = true };
       }
       /// <summary>
       /// The empty placeholders have an empty designation, so Save writes nothing for them.
       /// </summary>
       public ExpFang GetEmptyFang()
       {
-         var fang = new ExpFang { Objekt = objektNr, Typbezeichnung = "KEINE Abgasanlage", Bezeichnung = "", IsNew = false };
-         return fang;
+         return new ExpFang { Objekt = objektNr, Typbezeichnung = "KEINE Abgasanlage", Bezeichnung = "", IsNew = false };
       }
       public ExpFeuer GetEmptyFeuer()
       {
-         var feuer = new ExpFeuer { Objekt = objektNr, Typbezeichnung = "KEINE Feuerstätte", Bezeichnung = "", IsNew = false };
-         return feuer;
+         return new ExpFeuer { Objekt = objektNr, Typbezeichnung = "KEINE Feuerstätte", Bezeichnung = "", IsNew = false };
       }
       public ExpObjekt AnlagenExplorer
       {

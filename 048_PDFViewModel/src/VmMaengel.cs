@@ -237,7 +237,7 @@ namespace PDF.ViewModel
       if (CurrentMangel != null && CurrentMangel.UpdateState == UpdateStates.added && string.IsNullOrEmpty(CurrentMangel.Nummer)) {
         if ((CurrentMangel.Mangelid ?? 0) > 0) {
           // Aus Katalog laden, sonst werden Werte nicht überschrieben.
-          LoadFromKatalog(CurrentMangel as PDF.Records.EntityEnhanced.PMangel);
+          LoadFromKatalog(CurrentMangel);
           return true;
         }
       }

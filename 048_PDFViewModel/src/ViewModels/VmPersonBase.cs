@@ -79,14 +79,12 @@ namespace PDF.ViewModel.ViewModels
     }
     public IList<EEingabe> Anreden {
       get {
-        var a = Eingabe.Where(p => p.Typ == 17).ToList();
-        return a;
+        return Eingabe.Where(p => p.Typ == 17).ToList();
       }
     }
     public IList<EEingabe> Titel {
       get {
-        var a = Eingabe.Where(p => p.Typ == 1).ToList();
-        return a;
+        return Eingabe.Where(p => p.Typ == 1).ToList();
       }
     }
     public RecordList<EOrt> Orte {
