@@ -70,7 +70,7 @@ namespace PDF.View.Enhanced
         {
             Settings.Default.AdrBuchLocation = Location;
 
-            // Save size if window is normal
+            // The normal-window size, also when maximized or minimized
             Settings.Default.AdrBuchSize = WindowState == FormWindowState.Normal ? Size : RestoreBounds.Size;
             Settings.Default.Save();
         }

@@ -95,7 +95,7 @@ namespace PDF.View.Enhanced
         {
             Settings.Default.ComboLocation = Location;
 
-            // Save size if window is normal
+            // The normal-window size, also when maximized or minimized
             Settings.Default.ComboSize = WindowState == FormWindowState.Normal ? Size : RestoreBounds.Size;
 
             Settings.Default.Save();

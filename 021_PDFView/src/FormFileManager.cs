@@ -161,8 +161,8 @@ namespace PDF.View
                 customMessage.FinishBtn.Click += (sender2, e2) =>
                 {
                     customMessage.Close();
-                    // Both branches of the overwrite question open the PDF, not the existing form,
-                    // so confirming rebuilds the form from the PDF.
+                    // Like the path without an existing form, this opens the PDF, not the form, so
+                    // confirming rebuilds the form from the PDF.
                     this.OpenForm(fi, false);
                 };
                 customMessage.CancelBtn.Click += (sender2, e2) =>
