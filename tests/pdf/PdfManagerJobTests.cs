@@ -15,7 +15,7 @@ using static Tests.Pdf.PdfFixture;
 namespace Tests.Pdf;
 
 /// <summary>
-/// The PDFManager's jobs (issue 12), through ControllerPdfManager, its view models and data modules.
+/// The PDFManager's jobs, through ControllerPdfManager, its view models and data modules.
 /// </summary>
 [Collection("pdf")]
 public class PdfManagerJobTests(PdfFixture fx)
