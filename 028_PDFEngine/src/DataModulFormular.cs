@@ -93,12 +93,12 @@ namespace PDF.Engine
 
             var info = Parser.MoveBack((IProgressHandler)progresshandler, globals.RecordsToRefresh);
 
-            // Both move-success codes report the created form through controller actions 4 and
-            // 312.
+            // Both move-success codes report the created form through a status message and a
+            // sync request.
             if (info.Success == ParserSucess.SUCCESS_MOVE || info.Success == ParserSucess.SUCCESS_MOVE_DONT_SET)
             {
-                ((ControllerBase)Controller).HandleAction(4, "Formular erstellt: " + info.FormularName);
-                ((ControllerBase)Controller).HandleAction(312, null);
+                ((ControllerBase)Controller).HandleAction(UnitTypeDefs.AID_STATUSMESSAGE, "Formular erstellt: " + info.FormularName);
+                ((ControllerBase)Controller).HandleAction(UnitTypeDefs.SRV_SYNC, null);
             }
 
             // The callback runs whether or not the move succeeded.

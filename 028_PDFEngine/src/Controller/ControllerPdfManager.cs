@@ -84,12 +84,12 @@ namespace PDF.Controller
                     // Opened by a form script or a search list with the item it works on.
                     ExchangeObject = actionParam;
                     return ShowView(actionId);
-                case 711 or 714 or EControllerActions.WinzwangOnlineOpenPDF:
+                case AID_SELECTFIELD_FRM_CONFIG or AID_SELECTFIELD_CONFIG_FRM or EControllerActions.WinzwangOnlineOpenPDF:
                     // A field to select in the open structure windows, or a command for the fill window.
                     InvokeNotifyChange(actionId, actionParam);
                     return true;
-                case 713 or SRV_SYNC:
-                    // Templates or records were saved (713 with false: saving failed): the lists are
+                case AID_REFRESHLISTS or SRV_SYNC:
+                    // Templates or records were saved (with false: saving failed): the lists are
                     // read again.
                     if (actionParam is false)
                         InvokeNotifyChange(MiscViewId.SaveFailed, null);

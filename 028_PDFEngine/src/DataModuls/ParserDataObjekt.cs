@@ -26,12 +26,12 @@ namespace PDF.Engine.DataModuls
         }
 
         /// <summary>
-        /// Action 916 is handled here so the combined flue records are filled before use; every
+        /// FRM_APPLY_ANLAGE is handled here so the combined flue records are filled before use; every
         /// other action id goes to the controller unchanged.
         /// </summary>
         public override object HandleAction(int actionid, object parameter)
         {
-            if (actionid == 916)
+            if (actionid == UnitTypeDefs.FRM_APPLY_ANLAGE)
             {
                 ApplyAnlage();
                 return null;
@@ -67,7 +67,7 @@ namespace PDF.Engine.DataModuls
         }
 
         /// <summary>
-        /// Each read reloads the price module, runs controller action 75 and republishes
+        /// Each read reloads the price module, runs controller action VIEW_PREISE and republishes
         /// TOTALBRUTTO, so reading it twice repeats that work.
         /// </summary>
         public IPreise Preise => LoadPreise();
@@ -77,7 +77,7 @@ namespace PDF.Engine.DataModuls
             preise = Controller.DataProvider.GetDataModul("DataPreisberechnung") as IPreise;
             if (preise == null)
                 return null;
-            Controller.HandleAction(75, 0);
+            Controller.HandleAction(UnitTypeDefs.VIEW_PREISE, 0);
             AddGlobal("TOTALBRUTTO", preise.Brutto);
             return preise;
         }

@@ -128,8 +128,8 @@ namespace PDF.Engine.FunctionHandler
                     result = Data.HandleAction(int.Parse(parameter[0].ToString()), parameter.Length > 1 ? parameter[1] : Data.ExchangeObject);
                     return true;
                 case "APPLYANLAGEN":
-                    // Action 916 is run with no argument; result stays null.
-                    Data.HandleAction(916, null);
+                    // FRM_APPLY_ANLAGE is run with no argument; result stays null.
+                    Data.HandleAction(UnitTypeDefs.FRM_APPLY_ANLAGE, null);
                     return true;
             }
             return base.Execute(executionObject, function, caller, parameter, out result);
