@@ -194,15 +194,15 @@ namespace PDF.Parser.Configs
         {
             if (propertyList.Items.FirstOrDefault(p => p.Key == "/CONFIGFILES") == null)
             {
-                propertyList.Add("/CONFIGFILES", "Notiz.xml;Adresse.xml;Firma.xml");
+                propertyList.Add("/CONFIGFILES", DefaultCategory.KO_DEFAULT_CONFIGFILES);
             }
             if (propertyList.Items.FirstOrDefault(p => p.Key == "/DATAMODUL") == null)
             {
-                propertyList.Add("/DATAMODUL", "ParserDataObjekt");
+                propertyList.Add("/DATAMODUL", DefaultCategory.KO_DEFAULT_DATAMODUL);
             }
             if (propertyList.Items.FirstOrDefault(p => p.Key == "/PARAMS") == null)
             {
-                propertyList.Add("/PARAMS", "Objekt");
+                propertyList.Add("/PARAMS", DefaultCategory.KO_DEFAULT_PARAMS);
             }
         }
 
