@@ -535,7 +535,7 @@ namespace PDF.Engine
                             {
                                 // The entry starts with no definition; definitions are attached
                                 // from the configurations afterwards.
-                                var us = new TemplateFieldUsage((TemplateField)null, null);
+                                var us = new TemplateFieldUsage(null, null);
                                 us.FrmFiles.Add(Path.GetFileName(file));
                                 output.Add(field.FieldName, us);
                             }

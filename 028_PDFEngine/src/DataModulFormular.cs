@@ -97,8 +97,8 @@ namespace PDF.Engine
             // sync request.
             if (info.Success == ParserSucess.SUCCESS_MOVE || info.Success == ParserSucess.SUCCESS_MOVE_DONT_SET)
             {
-                ((ControllerBase)Controller).HandleAction(UnitTypeDefs.AID_STATUSMESSAGE, "Formular erstellt: " + info.FormularName);
-                ((ControllerBase)Controller).HandleAction(UnitTypeDefs.SRV_SYNC, null);
+                Controller.HandleAction(UnitTypeDefs.AID_STATUSMESSAGE, "Formular erstellt: " + info.FormularName);
+                Controller.HandleAction(UnitTypeDefs.SRV_SYNC, null);
             }
 
             // The callback runs whether or not the move succeeded.
@@ -148,7 +148,7 @@ namespace PDF.Engine
         {
             titles = null;
 
-            var parser = new FormParser(((ControllerBase)Controller).DataProvider, VorlagenDir);
+            var parser = new FormParser(Controller.DataProvider, VorlagenDir);
             // Detaching before attaching keeps the handler from being registered twice.
             parser.OnSavePdf -= DoOnSavePdf;
             parser.OnSavePdf += DoOnSavePdf;

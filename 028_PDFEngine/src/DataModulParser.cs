@@ -158,7 +158,7 @@ namespace PDF.Engine
                         Id = GetIdFromFilename(parserFile.Destination.DestinationFile),
                         Objekt = masterRec.Objekt,
                         Datum = DateTime.Now,
-                        Table = QuaneNo.Base.TableFactory.GetTableBefund(((IDbLoader)Controller.DevInfo.DbLoader).DbVersion),
+                        Table = QuaneNo.Base.TableFactory.GetTableBefund(Controller.DevInfo.DbLoader.DbVersion),
                         Art = art.ToString(),
                         Jahr = (short)DateTime.Today.Year,
                         Name = bezeichnung.ToString(),

@@ -204,8 +204,7 @@ namespace PDF.View.ParserControls
 
 		/// <summary>
 		/// The script runs on every drop-down opening, not at once. This control is registered as
-		/// the shared result listener first, so results the script delivers reach this box; the
-		/// cast throws, and is logged, if it does not implement IResultListener.
+		/// the shared result listener first, so results the script delivers reach this box.
 		/// </summary>
 		void DoOnAction(ScriptEngine.ScriptExecuter se, ScriptEngine.IScriptData data, string function)
 		{
@@ -214,7 +213,7 @@ namespace PDF.View.ParserControls
 			{
 				try
 				{
-					BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener = (LorleVel.IResultListener)this;
+					BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener = this;
 					ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONACTION);
 				}
 				catch (Exception ex)

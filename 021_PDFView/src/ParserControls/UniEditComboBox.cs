@@ -194,7 +194,7 @@ namespace PDF.View.ParserControls
 
 		void InvokeDataChange(DataChangeEventArgs e)
 		{
-			OnDataChange?.Invoke((object)this, e);
+			OnDataChange?.Invoke(this, e);
 		}
 
 		void ComboBox_KeyDown(object sender, KeyEventArgs e)

@@ -65,7 +65,7 @@ namespace PDF.Engine.DataModuls
 
 		public virtual object HandleAction(int actionid, object parameter)
 		{
-			return ((ControllerBase)Controller).HandleAction(actionid, parameter);
+			return Controller.HandleAction(actionid, parameter);
 		}
 
 		/// <summary>
@@ -312,7 +312,7 @@ namespace PDF.Engine.DataModuls
 			// The preserver is looked up once on first use and cached; if no such data module
 			// exists, both methods do nothing.
 			if (dataPreserver == null)
-				dataPreserver = ((ControllerBase)Controller).DataProvider.GetDataModul("FormDataPreserver") as FormDataPreserver;
+				dataPreserver = Controller.DataProvider.GetDataModul("FormDataPreserver") as FormDataPreserver;
 
 			dataPreserver?.PreserveData(parser.GetPreservedmasterRec(), parser.Doc.DocView.Tabs, parser.DestinationInfo.FormularName);
 		}
@@ -323,7 +323,7 @@ namespace PDF.Engine.DataModuls
 		public void LoadPreservedValue(IParserControl currentControl)
 		{
 			if (dataPreserver == null)
-				dataPreserver = ((ControllerBase)Controller).DataProvider.GetDataModul("FormDataPreserver") as FormDataPreserver;
+				dataPreserver = Controller.DataProvider.GetDataModul("FormDataPreserver") as FormDataPreserver;
 
 			dataPreserver?.LoadPreservedValue(MasterRec, currentControl, parser.DestinationInfo.FormularName);
 		}
@@ -391,7 +391,7 @@ namespace PDF.Engine.DataModuls
 				if (pd != null)
 				{
 					pd.Value = masterTable.GetValueIC("OBJEKT");
-					((ControllerBase)Controller).HandleAction(1107, pd.Value);
+					Controller.HandleAction(1107, pd.Value);
 				}
 				pd = recList.Table?.GetParameterByName("@Jahr");
 				if (pd != null)

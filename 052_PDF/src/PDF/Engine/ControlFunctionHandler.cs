@@ -116,7 +116,7 @@ namespace PDF.Engine
 				try
 				{
 					// The parser control is passed as the script's argument in place of a sender.
-					se.Execute(function, (object)this.parserControl);
+					se.Execute(function, this.parserControl);
 				}
 				catch (Exception e)
 				{

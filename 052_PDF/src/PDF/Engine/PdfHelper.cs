@@ -14,12 +14,12 @@ namespace PDF.Engine
 			PdfFixedDocument pdfFixedDocument = null;
 			using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
 			{
-				pdfFixedDocument = new PdfFixedDocument((Stream)fileStream);
+				pdfFixedDocument = new PdfFixedDocument(fileStream);
 				fileStream.Close();
 			}
 			// Matches the first field whose name equals oldName ignoring case under the current
 			// culture; later duplicates keep their names.
-			PdfField pdfField = pdfFixedDocument.Form.Fields.FirstOrDefault<PdfField>((Func<PdfField, bool>)((PdfField p) => p.Name.Equals(oldName, StringComparison.CurrentCultureIgnoreCase)));
+			PdfField pdfField = pdfFixedDocument.Form.Fields.FirstOrDefault(p => p.Name.Equals(oldName, StringComparison.CurrentCultureIgnoreCase));
 			// When no field matches, the file is left unwritten.
 			if (pdfField != null)
 			{

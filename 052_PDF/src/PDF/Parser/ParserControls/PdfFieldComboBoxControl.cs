@@ -75,7 +75,7 @@ namespace PDF.Parser.ParserControls
                 // A non-editable box reports the value of the selected item; an editable box
                 // reports its free text.
                 if (!this.Editable)
-                    return ((PdfComboBoxField)pdfComboBox).SelectedItem?.Value;
+                    return pdfComboBox.SelectedItem?.Value;
                 else
                     return pdfComboBox.Value;
 

@@ -562,7 +562,7 @@ public class PdfTableControl : PdfFieldControl, IParserTableControl
         var pdfField1 = pdfField as PdfTextBoxField;
         var nLinesPerRegel = (pdfField1 != null && pdfField1.Multiline) ? 4 : 2;
 
-        var lineHeight = (double)pdfField.Widgets[0].Font.Size * (double)nLinesPerRegel;
+        var lineHeight = pdfField.Widgets[0].Font.Size * nLinesPerRegel;
         var i = 0;
         if (table != null)
         {
