@@ -470,8 +470,7 @@ namespace PDF.Engine
                         {
                             if (!output.ContainsKey(field.Name))
                             {
-                                var field2 = new TemplateFieldUsage(field, xml);
-                                output.Add(field.Name, field2);
+                                output.Add(field.Name, new TemplateFieldUsage(field, xml));
                             }
                             else if(!xmlSeen)
                             {

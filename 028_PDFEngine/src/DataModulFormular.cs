@@ -89,9 +89,7 @@ namespace PDF.Engine
 
         public override ParserFileInfo WriteBackPdf(object progresshandler)
         {
-            MeldaVex.DBConnection.GlobalContentHolder globals = BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance;
-
-            var info = Parser.MoveBack((IProgressHandler)progresshandler, globals.RecordsToRefresh);
+            var info = Parser.MoveBack((IProgressHandler)progresshandler, BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.RecordsToRefresh);
 
             // Both move-success codes report the created form through a status message and a
             // sync request.

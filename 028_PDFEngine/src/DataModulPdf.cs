@@ -53,11 +53,9 @@ namespace PDF.Engine
 
         public override ParserFileInfo WriteBackPdf(object progresshandler)
         {
-            var cg = SingletonProvider<GlobalContentHolder>.Instance;
-
             // Passes the globally collected records to refresh so they are updated together with
             // the write back.
-            var form = Parser.MoveBack((IProgressHandler)progresshandler, cg.RecordsToRefresh);
+            var form = Parser.MoveBack((IProgressHandler)progresshandler, SingletonProvider<GlobalContentHolder>.Instance.RecordsToRefresh);
 
             if (form.Success == ParserSucess.FileWritten)
             {

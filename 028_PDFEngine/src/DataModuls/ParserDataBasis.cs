@@ -75,8 +75,7 @@ namespace PDF.Engine.DataModuls
 		/// <param name="caption"></param>
 		public void ShowMessage(string message, string caption)
 		{
-			var cont = (ControllerBase)Controller;
-			cont.DisplayMessage(message, caption, MessageTyp.MtInformation);
+			Controller.DisplayMessage(message, caption, MessageTyp.MtInformation);
 		}
 
 		/// <summary>

@@ -315,9 +315,8 @@ namespace PDF.Engine.RecordSets
     {
       try
       {
-        if (parsedRec is not T t)
+        if (parsedRec is not T parsedTempl)
           return null;
-        var parsedTempl = t;
         var dbRec = FindDbRecord(parsedTempl);
         // For a deleted record only the ONREMOVE defaults are applied. Parsed values are not
         // copied.

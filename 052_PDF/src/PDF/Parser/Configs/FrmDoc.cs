@@ -66,8 +66,7 @@ namespace PDF.Parser.Configs
 			{
 				var fc = Document;
 				if (fc == null) return null;
-				var fts = fc.Tabs;
-				return fts?.Cast<IParserPage>().ToList();
+				return fc.Tabs?.Cast<IParserPage>().ToList();
 			}
 		}
 

@@ -153,8 +153,7 @@ namespace PDF.Parser.FunctionHandler
                             return true;
 
                         case "GETBARCODE":
-                            GlobalContentHolder x = SingletonProvider<GlobalContentHolder>.Instance;
-                            result = x.BarcodeText;
+                            result = SingletonProvider<GlobalContentHolder>.Instance.BarcodeText;
                             return true;
 
                         case "SETDATAITEMPROP":
@@ -715,11 +714,10 @@ namespace PDF.Parser.FunctionHandler
             // keep running.
             if (field.ValidateAction == null)
             {
-                var x = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                field.ValidateAction = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                 {
                     Script = js
                 };
-                field.ValidateAction = x;
             }
             else
             {
@@ -748,11 +746,10 @@ namespace PDF.Parser.FunctionHandler
                 string js = $"this.form.reset();";
                 if (field.KeyPressAction == null)
                 {
-                    var x = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                    field.KeyPressAction = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                     {
                         Script = js
                     };
-                    field.KeyPressAction = x;
                 }
                 else
                 {
@@ -772,12 +769,10 @@ namespace PDF.Parser.FunctionHandler
                 {
                     return base.Execute(executionObject, function, caller, parameter, out result);
                 }
-                var z = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                field.Widgets[0].MouseUp = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                 {
                     Script = js
                 };
-                var wi = field.Widgets[0];
-                wi.MouseUp = z;
             }
             else if (function.ToUpper().Equals("PAGENR"))
             {
@@ -785,11 +780,10 @@ namespace PDF.Parser.FunctionHandler
                 string js = $"var f = this.getField(\"{field.Name}\"); f.value = f.page+1;";
                 if (doc.OpenAction == null)
                 {
-                    var x = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                    doc.OpenAction = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                     {
                         Script = js
                     };
-                    doc.OpenAction = x;
                 }
                 else
                 {
@@ -803,11 +797,10 @@ namespace PDF.Parser.FunctionHandler
                 string js = $"var f = this.getField(\"{field.Name}\"); f.value = {doc.Pages.Count.ToString()} ;";
                 if (doc.OpenAction == null)
                 {
-                    var x = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                    doc.OpenAction = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                     {
                         Script = js
                     };
-                    doc.OpenAction = x;
                 }
                 else
                 {
@@ -818,13 +811,12 @@ namespace PDF.Parser.FunctionHandler
             {
                 if (parameter?.Length > 0)
                 {
-                    var x = new Xfinium.Pdf.Actions.PdfJavaScriptAction
+                    // Replaces any existing open action, including scripts already appended by
+                    // PAGENR or PAGECOUNT.
+                    doc.OpenAction = new Xfinium.Pdf.Actions.PdfJavaScriptAction
                     {
                         Script = parameter[0]?.ToString()
                     };
-                    // Replaces any existing open action, including scripts already appended by
-                    // PAGENR or PAGECOUNT.
-                    doc.OpenAction = x;
                     return true;
                 }
                 return true;

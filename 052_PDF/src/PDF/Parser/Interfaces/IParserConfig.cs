@@ -228,8 +228,7 @@ namespace PDF.Parser.Interfaces
             {
                 if ((from p in Parameters where p.Name.Equals(qoti, System.StringComparison.InvariantCultureIgnoreCase) select p).FirstOrDefault() == null)
                 {
-                    var qp = new ParserParameter(qoti);
-                    Parameters.Add(qp);
+                    Parameters.Add(new ParserParameter(qoti));
                 }
             }
             // Iterates over a snapshot because entries are removed from Parameters inside the

@@ -58,8 +58,7 @@ namespace PDF.Parser.Parser
                             {
                                 PdfCheckBoxWidget checkBoxW = (PdfCheckBoxWidget)w;
 
-                                string text = checkBoxW.ExportValue;
-                                pl.Add(checkBoxW.ExportValue, text);
+                                pl.Add(checkBoxW.ExportValue, checkBoxW.ExportValue);
                             }
                             return pl;
                         }

@@ -30,8 +30,7 @@ namespace PDF.Parser.ParserControls
             int n = 1;
             foreach (var page in this.Pages)
             {
-                PdfTab tab;
-                this.PdfPages.Add(tab = new PdfTab(page) { Name = (n++).ToString() });
+                this.PdfPages.Add(new PdfTab(page) { Name = (n++).ToString() });
             }
         }
 

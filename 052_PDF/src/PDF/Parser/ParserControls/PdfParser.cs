@@ -640,8 +640,7 @@ public class PdfImageControl : PdfFieldControl
             var stream = imageStream ?? pdfField.Value;
             if (stream is MemoryStream memoryStream)
             {
-                var byteArray = memoryStream.ToArray();
-                return byteArray;
+                return memoryStream.ToArray();
             }
 
             return stream;
