@@ -52,10 +52,10 @@ namespace PDF.View.ParserControls
         /// </summary>
         private Bitmap LoadImage(string path)
         {
-            using (var img = File.OpenRead(path))
-            using (var tmp = Image.FromStream(img))
+            using (var stream = File.OpenRead(path))
+            using (var image = Image.FromStream(stream))
             {
-                return new Bitmap(tmp);
+                return new Bitmap(image);
             }
         }
 

@@ -45,16 +45,16 @@ namespace PDF.View.ParserControls
         {
             // At least 80 wide, or the measured text plus 20 for the box, e.g. text measuring 100
             // gives 120.
-            int w1 = 80;
-            if (w1 < TextRenderer.MeasureText(field.Label, new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Regular)).Width + 20)
-                w1 = TextRenderer.MeasureText(field.Label, new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Regular)).Width + 20;
+            int width = 80;
+            if (width < TextRenderer.MeasureText(field.Label, new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Regular)).Width + 20)
+                width = TextRenderer.MeasureText(field.Label, new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Regular)).Width + 20;
             checkBox = new CheckBox
             {
                 AutoSize = false,
                 Padding = new Padding(0),
                 Margin = new Padding(0, 3, 0, 0),
                 Text = field.Label,
-                Width = w1,
+                Width = width,
                 Height = 18
             };
 

@@ -596,12 +596,12 @@ namespace PDF.View.ParserControls
 
         public override void HandleAction(IList<object> parameter)
         {
-            var sp = new List<string>();
+            var arguments = new List<string>();
             // Collects the arguments after the command word as strings, keeping null entries as
             // null. ADD, DELETE and EDIT receive this list.
             foreach (var p in parameter.Skip(1))
             {
-                sp.Add(p == null ? null : p.ToString());
+                arguments.Add(p == null ? null : p.ToString());
             }
 
             if (parameter.Count >= 2)
@@ -619,7 +619,7 @@ namespace PDF.View.ParserControls
             {
                 if ("ADD".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ExecuteAdd(CurrentScriptExecuter, CurrentScriptData, sp);
+                    ExecuteAdd(CurrentScriptExecuter, CurrentScriptData, arguments);
                     return;
                 }
             }
@@ -628,7 +628,7 @@ namespace PDF.View.ParserControls
             {
                 if ("DELETE".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ExecuteDelete(CurrentScriptExecuter, CurrentScriptData, sp);
+                    ExecuteDelete(CurrentScriptExecuter, CurrentScriptData, arguments);
                     return;
                 }
             }
@@ -637,7 +637,7 @@ namespace PDF.View.ParserControls
             {
                 if ("EDIT".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    ExecuteEdit(CurrentScriptExecuter, CurrentScriptData, sp);
+                    ExecuteEdit(CurrentScriptExecuter, CurrentScriptData, arguments);
                     return;
                 }
             }
@@ -935,8 +935,8 @@ namespace PDF.View.ParserControls
 
             // The image is copied into a new Bitmap while the file stream is still open, so the
             // copy no longer depends on it.
-            using (Stream tis = File.OpenRead(path))
-            using (Image img = Image.FromStream(tis))
+            using (Stream stream = File.OpenRead(path))
+            using (Image img = Image.FromStream(stream))
             {
                 btn.Image = new Bitmap(img);
             }
@@ -1019,12 +1019,12 @@ namespace PDF.View.ParserControls
                 }
                 isInDelete = true;
 
-                IRecBase? tag = null;
+                IRecBase? rec = null;
                 // Without parameters, the current grid row is deleted. This is the button path.
                 if (param == null || param.Count == 0)
                 {
-                    tag = Dg.CurrentRow?.DataBoundItem as IRecBase;
-                    items.Delete(tag);
+                    rec = Dg.CurrentRow?.DataBoundItem as IRecBase;
+                    items.Delete(rec);
                 }
                 else
                 {
@@ -1034,13 +1034,13 @@ namespace PDF.View.ParserControls
                     var strs = param[0].Split('=');
                     if (strs.Length > 1)
                     {
-                        tag = items.Source.LocateStr(strs[0], strs[1]);
-                        items.Delete(tag);
+                        rec = items.Source.LocateStr(strs[0], strs[1]);
+                        items.Delete(rec);
                     }
                 }
 
                 data.ExchangeObject = this.items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, tag, INJECTIONTYPE.ONDELETE);
+                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, rec, INJECTIONTYPE.ONDELETE);
             }
             finally
             {
@@ -1142,18 +1142,18 @@ namespace PDF.View.ParserControls
                     // decides whether the first or the second pair of check functions applies.
                     var secondCb = prop?.PropType == ListItemPropertyType.CHECKBOX2;
 
-                    var tag = Dg.CurrentRow?.DataBoundItem as IRecBase;
-                    data.ExchangeObject = tag;
+                    var rec = Dg.CurrentRow?.DataBoundItem as IRecBase;
+                    data.ExchangeObject = rec;
                     // Matches either the column's configured TrueValue/FalseValue (compared by
                     // reference) or a plain bool. Any other value, such as an indeterminate state,
                     // runs no script.
                     if (cbc.Value == cbc.TrueValue || (cbc.Value is bool val && val))
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? check2Function : checkFunction, tag, secondCb ? INJECTIONTYPE.ONCHECK : INJECTIONTYPE.ONCHECK2);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? check2Function : checkFunction, rec, secondCb ? INJECTIONTYPE.ONCHECK : INJECTIONTYPE.ONCHECK2);
                     }
                     else if (cbc.Value == cbc.FalseValue || (cbc.Value is bool val2 && !val2))
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? uncheck2Function : uncheckFunction, tag, secondCb ? INJECTIONTYPE.ONUNCHECK : INJECTIONTYPE.ONUNCHECK2);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, secondCb ? uncheck2Function : uncheckFunction, rec, secondCb ? INJECTIONTYPE.ONUNCHECK : INJECTIONTYPE.ONUNCHECK2);
                     }
                 }
             }

@@ -24,7 +24,7 @@ public class UniMultiSelectionText : UniMultiSelection
 
     public UniMultiSelectionText(RadioFormField field, IFlowContainer container) : base(field, container)
     {
-        bool orientation = field.Orientation == Orientation.ORINTATION_VERTICAL;
+        bool vertical = field.Orientation == Orientation.ORINTATION_VERTICAL;
         // An empty title falls back to "Sonstiges"; the checkbox Tag holds the other-entry tag
         // value used when matching stored values.
         soTitle = string.IsNullOrEmpty(field.Sonstige.Title) ? "Sonstiges" : field.Sonstige.Title;
@@ -44,7 +44,7 @@ public class UniMultiSelectionText : UniMultiSelection
         cbSonstige.CheckedChanged += CbCheckedChanged;
         cbSonstige.CheckedChanged += SetMandatory;
 
-        AdjustSubControl(cbSonstige, orientation);
+        AdjustSubControl(cbSonstige, vertical);
         textBox = new TextBox
         {
             AutoSize = false,
@@ -101,11 +101,11 @@ public class UniMultiSelectionText : UniMultiSelection
         bool sonstigeChecked = false;
         foreach (CheckBox cb in Controls.OfType<CheckBox>())
         {
-            string value1 = values.FirstOrDefault(x => x.Equals(cb.Tag));
-            if (value1 != null)
+            string match = values.FirstOrDefault(x => x.Equals(cb.Tag));
+            if (match != null)
             {
                 cb.Checked = true;
-                values.Remove(value1);
+                values.Remove(match);
                 if (cb == cbSonstige)
                     sonstigeChecked = true;
             }

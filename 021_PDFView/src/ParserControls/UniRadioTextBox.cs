@@ -20,7 +20,7 @@ public class UniRadioTextBox : UniRadioBox
 
     public UniRadioTextBox(RadioFormField field, IFlowContainer container) : base(field, container)
     {
-        bool orientation = field.Orientation == Orientation.ORINTATION_VERTICAL;
+        bool vertical = field.Orientation == Orientation.ORINTATION_VERTICAL;
         string caption = string.IsNullOrEmpty(field.Sonstige.Title) ? "Sonstige:" : field.Sonstige.Title;
 
         rbSonstige = new RadioButton
@@ -37,7 +37,7 @@ public class UniRadioTextBox : UniRadioBox
         rbSonstige.CheckedChanged += RbCheckedChanged;
         rbSonstige.CheckedChanged += SetMandatory;
 
-        AdjustSubControl(rbSonstige, orientation);
+        AdjustSubControl(rbSonstige, vertical);
         textBox = new TextBox
         {
             AutoSize = false,
