@@ -252,16 +252,16 @@ namespace PDF.Engine
                             continue;
                         }
 
-                        var field2 = new TemplateFieldUsage(field, xml);
+                        var usage = new TemplateFieldUsage(field, xml);
 
                         if (doc.GetTemplateField(fieldname) != null)
                         {
-                            field2.FrmFiles.Add(Path.GetFileName(file));
+                            usage.FrmFiles.Add(Path.GetFileName(file));
                         }
 
                         if (!output.ContainsKey(fieldname))
                         {
-                            output.Add(fieldname, field2);
+                            output.Add(fieldname, usage);
                         }
                         else
                         {
@@ -534,9 +534,9 @@ namespace PDF.Engine
                             {
                                 // The entry starts with no definition; definitions are attached
                                 // from the configurations afterwards.
-                                var us = new TemplateFieldUsage(null, null);
-                                us.FrmFiles.Add(Path.GetFileName(file));
-                                output.Add(field.FieldName, us);
+                                var usage = new TemplateFieldUsage(null, null);
+                                usage.FrmFiles.Add(Path.GetFileName(file));
+                                output.Add(field.FieldName, usage);
                             }
                         }
                     }
@@ -567,11 +567,11 @@ namespace PDF.Engine
                         // distinct field names.
                         var fields = CheckTokenInXml(filename, field.Key);
 
-                        foreach (var field2 in fields)
+                        foreach (var match in fields)
                         {
                             // This stores the full path, whereas FindUsage stores the bare
                             // configuration name.
-                            output[field.Key].Fields.Add(new XmlTemplateField(field2, filename));
+                            output[field.Key].Fields.Add(new XmlTemplateField(match, filename));
                         }
                     }
                 }
@@ -583,13 +583,13 @@ namespace PDF.Engine
 
             // The result is copied into a new dictionary in key order so that enumeration comes
             // out sorted.
-            var output2 = new Dictionary<string, TemplateFieldUsage>();
+            var sorted = new Dictionary<string, TemplateFieldUsage>();
             foreach (var pair in output.OrderBy(p => p.Key))
             {
-                output2.Add(pair.Key, pair.Value);
+                sorted.Add(pair.Key, pair.Value);
             }
 
-            return output2;
+            return sorted;
         }
 
         /// <summary>
@@ -721,10 +721,10 @@ namespace PDF.Engine
                     {
                         return false;
                     }
-                    var field2 = config.GetTemplateFeld(field.Name);
-                    if (field2 != null)
+                    var existing = config.GetTemplateFeld(field.Name);
+                    if (existing != null)
                     {
-                        field2.CopyFrom(field);
+                        existing.CopyFrom(field);
                     }
                 }
 

@@ -102,11 +102,11 @@ namespace PDF.Engine
                     }
                 }
             }
-            catch (System.Exception dk)
+            catch (System.Exception ex)
             {
                 // A file that cannot be read is only logged, so the caller gets the names found so
                 // far.
-                SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
             }
 
             return names;
@@ -118,7 +118,7 @@ namespace PDF.Engine
         }
 
 
-        public override bool SaveBefundBlob(FileInfo fi, object ph)
+        public override bool SaveBefundBlob(FileInfo fi, object progressHandler)
         {
             // Moves the file into destPath; returns true when the move succeeds, when a same-named
             // file is already there (that file is then replaced), or when the missing folder could
@@ -130,7 +130,7 @@ namespace PDF.Engine
                     fi.MoveTo(Path.Combine(destPath, fi.Name));
                     return true;
                 }
-                catch (System.Exception dk)
+                catch (System.Exception ex)
                 {
                     if (File.Exists(Path.Combine(destPath, fi.Name)))
                     {
@@ -144,7 +144,7 @@ namespace PDF.Engine
                         fi.MoveTo(Path.Combine(destPath, fi.Name));
                         return true;
                     }
-                    SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                    SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
                 }
                 return false;
             }
@@ -156,7 +156,7 @@ namespace PDF.Engine
                 if (!MoveThisFile(Path.Combine(fi.DirectoryName, "TMP")))
                     return false;
 
-                if (!WriteBackPdf(fi, ph))
+                if (!WriteBackPdf(fi, progressHandler))
                 {
                     // A failed write back leaves the file in the error folder.
                     MoveThisFile(ErrDir);
@@ -165,19 +165,19 @@ namespace PDF.Engine
 
                 string objekt = null;
                 {
-                    var objPop = Parser.Doc?.GetSplittedStringProperty("/OBJEKT");
+                    var objektProperty = Parser.Doc?.GetSplittedStringProperty("/OBJEKT");
                     try
                     {
                         // An empty /OBJEKT list leaves objekt null instead of failing the save.
-                        if (objPop != null)
-                            objekt = objPop[0];
+                        if (objektProperty != null)
+                            objekt = objektProperty[0];
                     }
                     catch { }
                 }
 
-                var field = Parser.Doc?.GetSplittedStringProperty("/VORLAGE");
+                var vorlageProperty = Parser.Doc?.GetSplittedStringProperty("/VORLAGE");
                 string formular = null;
-                try { if (field != null) formular = field[0]; } catch { }
+                try { if (vorlageProperty != null) formular = vorlageProperty[0]; } catch { }
                 // The file contents are read before the insert; the file itself is only deleted
                 // after the record was posted.
                 var data = fi.FullName.SaveToByteArray();
@@ -211,9 +211,9 @@ namespace PDF.Engine
                     // Touches the matching finding so its last change time follows the new blob.
                     UpdateBefundRec(id);
                 }
-                catch (System.Exception dk)
+                catch (System.Exception ex)
                 {
-                    SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                    SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
                     ok = false;
                 }
                 if (ok)
@@ -244,9 +244,9 @@ namespace PDF.Engine
                     }
                 }
             }
-            catch (System.Exception dk)
+            catch (System.Exception ex)
             {
-                SingletonProvider<ErrorList>.Instance.Add(dk, DalnoNor.MessageStatus.Warning);
+                SingletonProvider<ErrorList>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
             }
         }
 

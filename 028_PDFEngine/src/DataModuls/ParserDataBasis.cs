@@ -796,13 +796,13 @@ namespace PDF.Engine.DataModuls
 						// whitespace is trimmed from the end of the result.
 						if (feld.RecordNo == -1 && tab.Count > 0) //alle Felder zusammen
 						{
-							var sb = "";
+							var joined = "";
 							foreach (var t in tab)
 							{
 								var rec = t as IRecBase;
-								sb += GetParserRecordValue(feld, rec) + "\n";
+								joined += GetParserRecordValue(feld, rec) + "\n";
 							}
-							return sb.TrimEnd();
+							return joined.TrimEnd();
 						}
 					}
 				}

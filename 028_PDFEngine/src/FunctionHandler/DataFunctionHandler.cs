@@ -31,51 +31,51 @@ namespace PDF.Engine.FunctionHandler
             {
                 // Strips the surrounding brackets, e.g. "[This.Wert]" becomes "This.Wert". The
                 // untrimmed name is used, so leading or trailing spaces shift the cut.
-                string fp = function.Substring(1, function.Length - 2);
-                if (fp.StartsWith("Current", StringComparison.CurrentCultureIgnoreCase))
+                string path = function.Substring(1, function.Length - 2);
+                if (path.StartsWith("Current", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    IRec caller2 = caller as IRec;
+                    IRec callerRec = caller as IRec;
                     // "Current" alone returns the calling record; "Current.X" reads X from it. A
                     // caller that is not an IRec gives null.
-                    result = fp.StartsWith("Current.", StringComparison.CurrentCultureIgnoreCase) ? caller2?.GetValueIC(fp.Substring(8)) : caller2;
+                    result = path.StartsWith("Current.", StringComparison.CurrentCultureIgnoreCase) ? callerRec?.GetValueIC(path.Substring(8)) : callerRec;
                     return true;
                 }
-                if (fp.StartsWith("MasterRecord.", StringComparison.CurrentCultureIgnoreCase))
+                if (path.StartsWith("MasterRecord.", StringComparison.CurrentCultureIgnoreCase))
                 {
                     object data = ((IParserData)Data).MasterRec;
                     // Substring(13) drops "MasterRecord."; the property is found
                     // case-insensitively and a missing one gives null.
-                    PropertyInfo prop = data.GetType().GetProperty(fp.Substring(13), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    PropertyInfo prop = data.GetType().GetProperty(path.Substring(13), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                     result = prop?.GetValue(data, null);
                     return true;
                 }
-                if (fp.Equals("This", StringComparison.CurrentCultureIgnoreCase))
+                if (path.Equals("This", StringComparison.CurrentCultureIgnoreCase))
                 {
                     result = caller;
                     return true;
                 }
                 // For template fields, "This.X" reads the calculated value stored under upper-case
                 // X; a missing key gives null and still succeeds.
-                if (fp.StartsWith("This", StringComparison.CurrentCultureIgnoreCase))
+                if (path.StartsWith("This", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    if (caller is TemplateField tfLvalue)
+                    if (caller is TemplateField templateField)
                     {
-                        tfLvalue.CalculatedValues.TryGetValue(fp.Substring(5).ToUpper(), out result);
+                        templateField.CalculatedValues.TryGetValue(path.Substring(5).ToUpper(), out result);
                         return true;
                     }
                 }
                 // Any other caller is read by reflection; an unknown property returns false so
                 // other handlers can try.
-                if (fp.StartsWith("This", StringComparison.CurrentCultureIgnoreCase))
+                if (path.StartsWith("This", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    PropertyInfo Thisprop = caller.GetType().GetProperty(fp.Substring(5), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                    if (Thisprop == null) { return false; }
-                    result = Thisprop.GetValue(caller);
+                    PropertyInfo property = caller.GetType().GetProperty(path.Substring(5), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    if (property == null) { return false; }
+                    result = property.GetValue(caller);
                 }
                 else
                 {
                     // Names without a known prefix are resolved as field names by the script data.
-                    result = Data.GetFieldValue(fp);
+                    result = Data.GetFieldValue(path);
                 }
 
                 return true;

@@ -119,10 +119,10 @@ namespace PDF.Engine.RecordSets
 
     public bool DeleteNewRecords()
     {
-      var l2Delete = DbList.Where(r => r.UpdateState == UpdateStates.Insert).ToList();
+      var toDelete = DbList.Where(r => r.UpdateState == UpdateStates.Insert).ToList();
       // Removes from the end so that the indices still to be visited do not shift.
       for (var i = DbList.Count - 1; i >= 0; i--)
-        if (l2Delete.Contains(DbList[i]))
+        if (toDelete.Contains(DbList[i]))
         {
           DbList.RemoveAt(i);
           isChanged = true;
