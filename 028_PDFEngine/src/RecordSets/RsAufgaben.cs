@@ -19,11 +19,11 @@ namespace PDF.Engine.RecordSets
 
     protected override RecordList<PAufgaben> LoadDbList(string? listName)
     {
-      var dateList = new RecordList<PAufgaben>(listName, DbConn,
+      var dbList = new RecordList<PAufgaben>(listName, DbConn,
         TableFactoryPdf.GetTableObjAufgaben(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
-      return dateList;
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
+      return dbList;
     }
 
     /// <summary>

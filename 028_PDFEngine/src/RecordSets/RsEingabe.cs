@@ -21,11 +21,11 @@ namespace PDF.Engine.RecordSets
     {
       // Posting through this list raises DoOnPostChanges. Loading goes through the shared path so
       // change tracking and add handling are attached.
-      var dateList = new RecordList<PEingabe>(listName, DbConn,
+      var dbList = new RecordList<PEingabe>(listName, DbConn,
         TableFactoryPdf.GetTableEingabe(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
-      return dateList;
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
+      return dbList;
     }
 
     #endregion

@@ -21,11 +21,11 @@ namespace PDF.Engine.RecordSets
     {
       // Same loading path as the other sets. Posting raises DoOnPostChanges, and InternalLoadList
       // attaches the tracking hooks.
-      var dateList = new RecordList<PFirma>(listName, DbConn,
+      var dbList = new RecordList<PFirma>(listName, DbConn,
         TableFactoryPdf.GetTableFirma(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
-      return dateList;
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
+      return dbList;
     }
   }
 }

@@ -19,11 +19,11 @@ namespace PDF.Engine.RecordSets
     {
       // Same loading path as the other sets. Posting raises DoOnPostChanges, and InternalLoadList
       // attaches the tracking hooks.
-      var dateList = new RecordList<PMessgeraet>(listName, DbConn,
+      var dbList = new RecordList<PMessgeraet>(listName, DbConn,
         TableFactoryPdf.GetTableObjMessgeraet(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
-      return dateList;
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
+      return dbList;
     }
   }
 }

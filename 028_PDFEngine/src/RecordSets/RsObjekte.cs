@@ -18,16 +18,16 @@ namespace PDF.Engine.RecordSets
 
     protected override RecordList<PObjekt> LoadDbList(string? listName)
     {
-      var dateList = new RecordList<PObjekt>(listName, DbConn,
+      var dbList = new RecordList<PObjekt>(listName, DbConn,
         TableFactoryPdf.GetTableObj(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
       // Publishes the first loaded record's Nummer to scripts as OBJEKT. With an empty list the
       // property is not set at all.
-      if (dateList.Count > 0)
-        ScriptData.AddProperty("OBJEKT", dateList[0].Nummer);
+      if (dbList.Count > 0)
+        ScriptData.AddProperty("OBJEKT", dbList[0].Nummer);
 
-      return dateList;
+      return dbList;
     }
   }
 }

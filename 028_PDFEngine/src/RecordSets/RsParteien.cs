@@ -21,12 +21,12 @@ namespace PDF.Engine.RecordSets
     {
       // Same loading path as the other sets. Posting raises DoOnPostChanges, and InternalLoadList
       // attaches the tracking hooks.
-      var dateList = new RecordList<PPartei>(listName, DbConn,
+      var dbList = new RecordList<PPartei>(listName, DbConn,
         TableFactoryPdf.GetTableObjPartei(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
 
-      return dateList;
+      return dbList;
     }
   }
 }

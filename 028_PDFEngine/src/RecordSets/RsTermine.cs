@@ -19,11 +19,11 @@ namespace PDF.Engine.RecordSets
 
     protected override RecordList<PTermin> LoadDbList(string? listName)
     {
-      var dateList = new RecordList<PTermin>(listName, DbConn,
+      var dbList = new RecordList<PTermin>(listName, DbConn,
         TableFactoryPdf.GetTableObjTermin(Controller.DevInfo.DbLoader.DbVersion));
-      dateList.PostChanges += DoOnPostChanges;
-      InternalLoadList(dateList);
-      return dateList;
+      dbList.PostChanges += DoOnPostChanges;
+      InternalLoadList(dbList);
+      return dbList;
     }
 
     /// <summary>
