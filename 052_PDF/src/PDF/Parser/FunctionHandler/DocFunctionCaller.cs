@@ -91,15 +91,15 @@ namespace PDF.Parser.FunctionHandler
                     // An event block starts with its name followed by "$" or "+", found ignoring
                     // case; the script is the text between the next two "$" signs. For
                     // "ONADD$x=1$rest" the stored script is "x=1".
-                    var cs = docScript.IndexOf(it + "$", StringComparison.CurrentCultureIgnoreCase);
-                    if (cs < 0) { cs = docScript.IndexOf(it + "+",StringComparison.CurrentCultureIgnoreCase); }
-                    if (cs >= 0)
+                    var start = docScript.IndexOf(it + "$", StringComparison.CurrentCultureIgnoreCase);
+                    if (start < 0) { start = docScript.IndexOf(it + "+",StringComparison.CurrentCultureIgnoreCase); }
+                    if (start >= 0)
                     {
-                        var cs1 = docScript.IndexOf('$', cs) + 1;
-                        var cs2 = docScript.IndexOf('$', cs1);
-                        if (cs2 > cs1)
+                        var scriptStart = docScript.IndexOf('$', start) + 1;
+                        var scriptEnd = docScript.IndexOf('$', scriptStart);
+                        if (scriptEnd > scriptStart)
                         {
-                            var scriptpart = docScript.Substring(cs1, (cs2 - cs1));
+                            var scriptpart = docScript.Substring(scriptStart, (scriptEnd - scriptStart));
                             // Only the first script for an event type is kept; later blocks or
                             // repeated calls do not overwrite it.
                             if (!field.DocFunctions.ContainsKey((INJECTIONTYPE)it))
@@ -117,10 +117,10 @@ namespace PDF.Parser.FunctionHandler
             // Everything after the last "$" is the remaining script. With no "$" the whole text is
             // returned trimmed. A null docScript makes every search throw; those inside the loop
             // are only logged.
-            var cs0 = docScript.LastIndexOf('$');
-            if (cs0 >= 0)
+            var lastDollar = docScript.LastIndexOf('$');
+            if (lastDollar >= 0)
             {
-                return docScript.Substring(cs0 + 1).Trim();
+                return docScript.Substring(lastDollar + 1).Trim();
             }
             return docScript.Trim();
         }

@@ -386,13 +386,13 @@ namespace PDF.Parser.FunctionHandler
                     continue;
                 }
 
-                var co = rec.GetValueIC(memberName);
-                if (co == null)
+                var display = rec.GetValueIC(memberName);
+                if (display == null)
                 {
                     continue;
                 }
 
-                DataItem item = new DataItem(co.ToString(), rec.GetValueIC(valueMemberName), rec);
+                DataItem item = new DataItem(display.ToString(), rec.GetValueIC(valueMemberName), rec);
                 dataList.Add(item);
             }
 
@@ -401,9 +401,9 @@ namespace PDF.Parser.FunctionHandler
             pcontrol.Items = dataList;
         }
 
-        private bool SetReadOnlyRb(string parameter0, string parameter1, bool parameter2)
+        private bool SetReadOnlyRb(string controlName, string option, bool disable)
         {
-            IParserRadioButtonControl pcontrol = (GetParserControl(parameter0) as IParserRadioButtonControl);
+            IParserRadioButtonControl pcontrol = (GetParserControl(controlName) as IParserRadioButtonControl);
 
             if (pcontrol == null)
             {
@@ -411,13 +411,13 @@ namespace PDF.Parser.FunctionHandler
             }
 
             // True adds the named radio option to the disabled set, and false removes it again.
-            if (parameter2)
+            if (disable)
             {
-                pcontrol.DisabledRbs.Add(parameter1);
+                pcontrol.DisabledRbs.Add(option);
             }
             else
             {
-                pcontrol.DisabledRbs.Remove(parameter1);
+                pcontrol.DisabledRbs.Remove(option);
             }
             return true;
         }
@@ -432,7 +432,7 @@ namespace PDF.Parser.FunctionHandler
         /// </summary>
         private List<IParserControl> GetFields(string fieldNameMask)
         {
-            var rv = new List<IParserControl>();
+            var fields = new List<IParserControl>();
 
             try
             {
@@ -441,13 +441,13 @@ namespace PDF.Parser.FunctionHandler
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(tab.Name, regExpression))
                     {
-                        rv.Add(tab);
+                        fields.Add(tab);
                     }
                     foreach (var c in tab.GetAllControls())
                     {
                         if (System.Text.RegularExpressions.Regex.IsMatch(c.Name, regExpression, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                         {
-                            rv.Add(c);
+                            fields.Add(c);
                         }
                     }
                 }
@@ -456,7 +456,7 @@ namespace PDF.Parser.FunctionHandler
             {
                 SingletonProvider<ErrorList>.Instance.Add(ex);
             }
-            return rv;
+            return fields;
         }
 
         /// <summary>
@@ -498,9 +498,9 @@ namespace PDF.Parser.FunctionHandler
             return control.ActionResult;
         }
 
-        private object GetFieldProp(string parameter0, string parameter1)
+        private object GetFieldProp(string controlName, string propertyName)
         {
-            var control = GetParserControl(parameter0);
+            var control = GetParserControl(controlName);
             if (control == null)
             {
                 return null;
@@ -508,7 +508,7 @@ namespace PDF.Parser.FunctionHandler
 
             // The property is found by reflection using any public instance property name,
             // ignoring case. A missing property yields null rather than an error.
-            PropertyInfo pInfo = control.GetType().GetProperty(parameter1, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public);
+            PropertyInfo pInfo = control.GetType().GetProperty(propertyName, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public);
             if (pInfo != null)
             {
                 return pInfo.GetValue(control);
@@ -516,14 +516,14 @@ namespace PDF.Parser.FunctionHandler
             return null;
         }
 
-        private bool SetFieldProp(string parameter0, string parameter1, object parameter2)
+        private bool SetFieldProp(string controlName, string propertyName, object propertyValue)
         {
-            var control = GetParserControl(parameter0);
+            var control = GetParserControl(controlName);
             if (control == null)  
             {
                 return false;
             }
-            PropertyInfo pInfo = control.GetType().GetProperty(parameter1, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public);
+            PropertyInfo pInfo = control.GetType().GetProperty(propertyName, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public);
             if (pInfo == null || !pInfo.CanWrite)
             {
                 return false;
@@ -532,14 +532,14 @@ namespace PDF.Parser.FunctionHandler
             // Convertible values are coerced to the property type, so a script string "3" can set
             // an int property. Convert.ChangeType throws if the text does not parse, and Execute
             // swallows that.
-            if (parameter2 is IConvertible)
+            if (propertyValue is IConvertible)
             {
-                var value = Convert.ChangeType(parameter2, pInfo.PropertyType);
+                var value = Convert.ChangeType(propertyValue, pInfo.PropertyType);
                 pInfo.SetValue(control, value, null);
             }
             else
             {
-                pInfo.SetValue(control, parameter2, null);
+                pInfo.SetValue(control, propertyValue, null);
             }
             return true;
         }
@@ -557,28 +557,28 @@ namespace PDF.Parser.FunctionHandler
             return false;
         }
 
-        private object GetFieldValue(string parameter0)
+        private object GetFieldValue(string controlName)
         {
-            return GetParserControl(parameter0)?.Value;
+            return GetParserControl(controlName)?.Value;
         }
 
-        private bool SetFieldValue(string parameter0, object parameter1)
+        private bool SetFieldValue(string controlName, object value)
         {
-            var control = GetParserControl(parameter0);
+            var control = GetParserControl(controlName);
             if (control == null)
             {
                 return false;
             }
-            control.Value = parameter1;
+            control.Value = value;
             return true;
         }
 
         /// <summary>
-        /// For every item of the calling container, parameter1 is evaluated as a boolean expression
-        /// against that item. Where it is true, the item field named by parameter3 is set to
-        /// parameter2. One item failing is logged and does not stop the others.
+        /// For every item of the calling container, condition is evaluated as a boolean expression
+        /// against that item. Where it is true, the item field named by fieldName is set to
+        /// value. One item failing is logged and does not stop the others.
         /// </summary>
-        private void SetDataItemProp(IScriptExecutionObject executionObject, IParserControl caller, string parameter1, string parameter2, object parameter3)
+        private void SetDataItemProp(IScriptExecutionObject executionObject, IParserControl caller, string condition, string fieldName, object value)
         {
             var document = (IDocView)Document;
             try
@@ -595,7 +595,7 @@ namespace PDF.Parser.FunctionHandler
                             {
                                 // The expression is wrapped as an assignment so its outcome can be
                                 // read back from ResultList under ACCESSED.
-                                executionObject.Execute("ACCESSED = " + parameter1, (IRec)item, null);
+                                executionObject.Execute("ACCESSED = " + condition, (IRec)item, null);
                                 object boolobj = null;
                                 executionObject.ResultList.TryGetValue("ACCESSED", out boolobj);
                                 // A null result or false skips the item. A result that is not a
@@ -604,7 +604,7 @@ namespace PDF.Parser.FunctionHandler
                                 {
                                     continue;
                                 }
-                                ((IRec)item).SetValueIC(parameter3, parameter2);
+                                ((IRec)item).SetValueIC(value, fieldName);
                             }
                             catch (Exception itemEx)
                             {
