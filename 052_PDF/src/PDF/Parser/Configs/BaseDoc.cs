@@ -135,9 +135,9 @@ namespace PDF.Parser.Configs
 			{
 				// Existing template fields are merged before the tab fields, so on a name clash
 				// the stored field and its settings win over a fresh one.
-				foreach (var tpc in MainConfig.TemplatePages)
+				foreach (var page in MainConfig.TemplatePages)
 				{
-					foreach (var tf in tpc.TemplateFields.Where(x => !x.TemplateName.ToUpper().Trim().StartsWith("RBT_")))
+					foreach (var tf in page.TemplateFields.Where(x => !x.TemplateName.ToUpper().Trim().StartsWith("RBT_")))
 					{
 						if (tp.TemplateFields.FirstOrDefault(x => x.TemplateName.ToUpper().Trim().Equals(tf.TemplateName.ToUpper().Trim())) == null)
 						{
@@ -146,9 +146,9 @@ namespace PDF.Parser.Configs
 					}
 				}
 
-				foreach (var tpr in Tabs)
+				foreach (var tab in Tabs)
 				{
-					foreach (var field in tpr.GetAllFields().Where(x => x is not IParserPage && !x.FieldName.ToUpper().Trim().StartsWith("RBT_")))
+					foreach (var field in tab.GetAllFields().Where(x => x is not IParserPage && !x.FieldName.ToUpper().Trim().StartsWith("RBT_")))
 					{
 						var tf = new TemplateField(field.FieldName, field.FieldType);
 						if (tp.TemplateFields.FirstOrDefault(x => x.TemplateName.ToUpper().Trim().Equals(tf.TemplateName.ToUpper().Trim())) == null)

@@ -29,8 +29,8 @@ namespace PDF.Parser.Configs
 			{
 				return ParserTables.FirstOrDefault(p => p.MasterTableSpecified && p.TableName.IndexOfAny(new []{'1','2','3','4','5','6','7','8','9'}) < 0);
 			}
-			var mstg = masterIndex.ToString();
-			return ParserTables.FirstOrDefault(p => p.MasterTableSpecified && p.TableName.Contains(mstg));
+			var indexText = masterIndex.ToString();
+			return ParserTables.FirstOrDefault(p => p.MasterTableSpecified && p.TableName.Contains(indexText));
 		}
 
 		/// <summary>

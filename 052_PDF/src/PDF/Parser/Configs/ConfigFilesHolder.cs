@@ -58,7 +58,7 @@ namespace PDF.Parser.Configs
 
 		private LorleVel.PropertyList LoadUserProperties()
 		{
-			var vali = GetProperties();
+			var result = GetProperties();
 			if (UserConfig != null)
 			{
 				// Overrides are chosen by form file name, ignoring case. Their items are added
@@ -68,10 +68,10 @@ namespace PDF.Parser.Configs
 				if (up != null)
 					foreach (var prop in up.Properties.Items)
 					{
-						vali.Add(prop.Key, prop.Value);
+						result.Add(prop.Key, prop.Value);
 					}
 			}
-			return vali;
+			return result;
 		}
 
 		public LorleVel.PropertyItem GetProperty(string key)

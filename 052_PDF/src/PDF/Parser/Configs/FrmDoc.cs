@@ -31,10 +31,10 @@ namespace PDF.Parser.Configs
 					tempSerializer.Serialize(tw, Document);
 				}
 				Document.Name = fileinfo.Name;
-				var nam = Path.ChangeExtension(fileinfo.Name, ".xml");
+				var configFile = Path.ChangeExtension(fileinfo.Name, ".xml");
 				// The trailing semicolon matches the list format read by
 				// GetSplittedStringProperty.
-				Properties.Add("/CONFIGFILES", nam + ";");
+				Properties.Add("/CONFIGFILES", configFile + ";");
 				DefineConfigFiles();
 				SaveTemplate(null);
 			}
@@ -64,9 +64,9 @@ namespace PDF.Parser.Configs
 		{
 			get
 			{
-				var fc = Document;
-				if (fc == null) return null;
-				return fc.Tabs?.Cast<IParserPage>().ToList();
+				var config = Document;
+				if (config == null) return null;
+				return config.Tabs?.Cast<IParserPage>().ToList();
 			}
 		}
 
@@ -76,31 +76,31 @@ namespace PDF.Parser.Configs
 		/// </summary>
 		public IEnumerable<string> GetRequiredFiles()
 		{
-			var rf = new List<string>();
+			var files = new List<string>();
 			if (Document?.Tabs != null)
 			{
-				foreach (var fft in Document?.Tabs)
+				foreach (var tab in Document?.Tabs)
 				{
-					if (fft.IconFile != null && !rf.Contains(fft.IconFile)) rf.Add(fft.IconFile);
-					foreach (var ffb in fft.Fields)
+					if (tab.IconFile != null && !files.Contains(tab.IconFile)) files.Add(tab.IconFile);
+					foreach (var field in tab.Fields)
 					{
-						switch (ffb)
+						switch (field)
 						{
-							case ButtonFormField x:
-								if (x.IconFile != null && !rf.Contains(x.IconFile)) rf.Add(x.IconFile);
+							case ButtonFormField button:
+								if (button.IconFile != null && !files.Contains(button.IconFile)) files.Add(button.IconFile);
 								break;
-							case ListBoxFormField ffl:
+							case ListBoxFormField listBox:
 							{
-								if (ffl.IconAdd != null && !rf.Contains(ffl.IconAdd)) rf.Add(ffl.IconAdd);
-								if (ffl.IconDelete != null && !rf.Contains(ffl.IconDelete)) rf.Add(ffl.IconDelete);
-								if (ffl.IconEdit != null && !rf.Contains(ffl.IconEdit)) rf.Add(ffl.IconEdit);
+								if (listBox.IconAdd != null && !files.Contains(listBox.IconAdd)) files.Add(listBox.IconAdd);
+								if (listBox.IconDelete != null && !files.Contains(listBox.IconDelete)) files.Add(listBox.IconDelete);
+								if (listBox.IconEdit != null && !files.Contains(listBox.IconEdit)) files.Add(listBox.IconEdit);
 								break;
 							}
 						}
 					}
 				}
 			}
-			return rf;
+			return files;
 		}
 
 

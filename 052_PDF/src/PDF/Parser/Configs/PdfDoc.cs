@@ -176,11 +176,11 @@ namespace PDF.Parser.Configs
             // Only keys with no lowercase letters count as custom properties, such as
             // /CONFIGFILES; standard keys like /Title are skipped.
             var keys = Document.DocumentInformation.CosDictionary.Keys.Where(IsAllUpper);
-            foreach (string obj in keys)
+            foreach (string key in keys)
             {
-                PdfCosName name = new(obj);
+                PdfCosName name = new(key);
                 string value = Document.DocumentInformation.CosDictionary.GetKeyValueAsString(name, "");
-                props.Add(obj, value);
+                props.Add(key, value);
             }
             CheckDefaultProperties(props);
             return props;

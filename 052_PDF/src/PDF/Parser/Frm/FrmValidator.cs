@@ -28,21 +28,21 @@ namespace PDF.Parser.Frm
                 {
                     // A comma is accepted as the decimal separator before the invariant parse, so
                     // "3,5" reads as 3.5.
-                    var isDouble = double.Parse(((string)dtp.Value).Replace(',', '.'), CultureInfo.InvariantCulture);
+                    var number = double.Parse(((string)dtp.Value).Replace(',', '.'), CultureInfo.InvariantCulture);
                     // Builds a format of "0." plus Digits zeros, e.g. Digits 2 gives "0.00".
-                    var dVal = "0.";
+                    var format = "0.";
                     for (int i = 0; i < validation.Digits; i++)
                     {
-                        dVal = dVal + "0";
+                        format = format + "0";
                     }
 
-                    val = isDouble.ToString(dVal);
+                    val = number.ToString(format);
                     // The bounds are unboxed as decimal, so they must be stored as decimal. Any
                     // other boxed type throws InvalidCastException, which is reported as a
                     // validation error. The bounds are inclusive.
-                    if (minMaxCheck && (isDouble < Convert.ToDouble((decimal)validation.MinValue) || isDouble > Convert.ToDouble((decimal)validation.MaxValue)))
+                    if (minMaxCheck && (number < Convert.ToDouble((decimal)validation.MinValue) || number > Convert.ToDouble((decimal)validation.MaxValue)))
                     {
-                        throw new Exception("Wert liegt nicht in vorgesehenem Bereich(" + Convert.ToDouble((decimal)validation.MinValue).ToString(dVal) + " - " + Convert.ToDouble((decimal)validation.MaxValue).ToString(dVal) + ")!");
+                        throw new Exception("Wert liegt nicht in vorgesehenem Bereich(" + Convert.ToDouble((decimal)validation.MinValue).ToString(format) + " - " + Convert.ToDouble((decimal)validation.MaxValue).ToString(format) + ")!");
                     }
                     else
                     {

@@ -224,11 +224,11 @@ namespace PDF.Parser.Interfaces
             // Any placeholder found in the query text but not yet in Parameters is added with a
             // fresh ParserParameter; existing entries keep their values because the name match
             // ignores case.
-            foreach (var qoti in queryparams)
+            foreach (var placeholder in queryparams)
             {
-                if ((from p in Parameters where p.Name.Equals(qoti, System.StringComparison.InvariantCultureIgnoreCase) select p).FirstOrDefault() == null)
+                if ((from p in Parameters where p.Name.Equals(placeholder, System.StringComparison.InvariantCultureIgnoreCase) select p).FirstOrDefault() == null)
                 {
-                    Parameters.Add(new ParserParameter(qoti));
+                    Parameters.Add(new ParserParameter(placeholder));
                 }
             }
             // Iterates over a snapshot because entries are removed from Parameters inside the
@@ -427,16 +427,16 @@ namespace PDF.Parser.Interfaces
         /// <returns>true, when something has been overwritten</returns>
         public bool WriteValue(string key, object val)
         {
-            var cvo = false;
+            var replaced = false;
             // An existing key is removed first because Dictionary.Add throws on a duplicate key;
             // the return value tells the caller an earlier value was replaced.
             if (CalculatedValues.ContainsKey(key))
             {
                 CalculatedValues.Remove(key);
-                cvo = true;
+                replaced = true;
             }
             CalculatedValues.Add(key,val);
-            return cvo;
+            return replaced;
         }
         /// <summary>
         /// returns the name w/o a possible suffix after #

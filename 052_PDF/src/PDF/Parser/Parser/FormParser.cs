@@ -84,9 +84,9 @@ namespace PDF.Parser.Parser
                 // Reset for each tab. Once a disabled field is met, no later field in the same tab
                 // is preloaded.
                 noPreload = false;
-                foreach (var file in tab.Fields)
+                foreach (var field in tab.Fields)
                 {
-                    InternalAddControl(father, file);
+                    InternalAddControl(father, field);
                 }
             }
 

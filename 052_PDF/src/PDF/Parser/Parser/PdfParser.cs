@@ -221,16 +221,16 @@ namespace PDF.Parser.Parser
             try
             {
                 System.IO.FileStream fstream = new System.IO.FileStream(file.FullName, FileMode.Open);
-                PdfFixedDocument cdoc        = new PdfFixedDocument(fstream);
+                PdfFixedDocument pdfDoc      = new PdfFixedDocument(fstream);
                 int pg                       = 0;
 
-                foreach (var page in cdoc.Pages)
+                foreach (var page in pdfDoc.Pages)
                 {
                     if (iph != null)
                     {
                         // The counter only advances when a progress handler is given, because it
                         // is only used in the message.
-                        if (iph.CheckProgress("Lade Vorschau (" + (++pg) + " / " + cdoc.Pages.Count + ")") == -1)
+                        if (iph.CheckProgress("Lade Vorschau (" + (++pg) + " / " + pdfDoc.Pages.Count + ")") == -1)
                         {
                             fstream.Close();
                             return null;
@@ -604,9 +604,9 @@ namespace PDF.Parser.Parser
         /// </summary>
         private void WriteProperties()
         {
-            var featureTemplateField = GetTemplateField("ID");
+            var idField = GetTemplateField("ID");
 
-            if (featureTemplateField != null && featureTemplateField.CalculatedValues.TryGetValue("VALUE", out object val))
+            if (idField != null && idField.CalculatedValues.TryGetValue("VALUE", out object val))
             {
                 Pdf.Document.DocumentInformation
                      .CosDictionary["/ID"] = new PdfCosString((val?.ToString()) + ";");

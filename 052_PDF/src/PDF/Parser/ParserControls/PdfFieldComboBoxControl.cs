@@ -109,11 +109,11 @@ namespace PDF.Parser.ParserControls
             }
         }
 
-        public void AddItem(DataItem looupItem)
+        public void AddItem(DataItem lookupItem)
         {
             // Throws when the data item or its Data is null; the item setter passes null for
             // entries that are not DataItems.
-            PdfListItem item = new PdfListItem(looupItem.Text, looupItem.Data.ToString());
+            PdfListItem item = new PdfListItem(lookupItem.Text, lookupItem.Data.ToString());
             this.pdfComboBox.Items.Add(item);
         }
 

@@ -307,21 +307,21 @@ public static class ParserControlHandler
         if (tf == null || (tf.CalculatedValues.TryGetValue("FILL", out var info) 
             && !Convert.ToBoolean(info.ToString()))) return;
 
-        if (tf.CalculatedValues.TryGetValue("VALUE", out object value1))
+        if (tf.CalculatedValues.TryGetValue("VALUE", out object rawValue))
         {
             // A value that converts straight to a boolean decides the state. Otherwise the text is
             // matched below.
-            bool? boolValue = value1.ToXBoolean();
+            bool? boolValue = rawValue.ToXBoolean();
             if (boolValue != null)
             {
                 control.Checked = (bool)boolValue;
                 return;
             }
-            string value = value1?.ToString();
+            string value = rawValue?.ToString();
             if (string.IsNullOrWhiteSpace(value))
             {
-                if (tf.CalculatedValues.TryGetValue("DEFAULT", out value1))
-                    value = value1?.ToString();
+                if (tf.CalculatedValues.TryGetValue("DEFAULT", out rawValue))
+                    value = rawValue?.ToString();
             }
             // The value is checked when it reads "true", "J" or "JA", or equals the widget's
             // export value, ignoring case. Blank text with no DEFAULT leaves the box unchecked.
@@ -559,8 +559,8 @@ public class PdfTableControl : PdfFieldControl, IParserTableControl
 	        Font = pdfField.Widgets[0].Font
         };
 
-        var pdfField1 = pdfField as PdfTextBoxField;
-        var nLinesPerRegel = (pdfField1 != null && pdfField1.Multiline) ? 4 : 2;
+        var textBox = pdfField as PdfTextBoxField;
+        var nLinesPerRegel = (textBox != null && textBox.Multiline) ? 4 : 2;
 
         var lineHeight = pdfField.Widgets[0].Font.Size * nLinesPerRegel;
         var i = 0;

@@ -147,14 +147,14 @@ namespace PDF.Parser.ParserControls
         /// </summary>
         public List<IParserControl> GetAllControls()
         {
-            List<IParserControl> pct = new List<IParserControl>();
+            List<IParserControl> controls = new List<IParserControl>();
             foreach (var control in this.Fields)
             {
-                pct.Add(control);
+                controls.Add(control);
                 if (control is IParserContainerControl cont)
-                    pct.AddRange(cont.GetAllControls());
+                    controls.AddRange(cont.GetAllControls());
             }
-            return pct;
+            return controls;
 
         }
 
