@@ -218,8 +218,7 @@ namespace PDF.Parser.Interfaces
             // SqlSelect, never from both. The text is upper-cased first, so the names returned are
             // upper-case.
             var queryparams = StringHelper.ExtractParameters((ConditionSpecified ? Condition : SqlSelect).ToUpperInvariant());
-            //2b. kill all stale parameters, do not mind the numbers please
-            //evil: just to improve backward compatibility!
+            // Configs written without a parameter list get an empty one.
             if (Parameters == null) { Parameters = new List<ParserParameter>(); }
             // Any placeholder found in the query text but not yet in Parameters is added with a
             // fresh ParserParameter; existing entries keep their values because the name match
