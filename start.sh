@@ -20,7 +20,7 @@ fb_install() {
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q firebird3.0-server firebird3.0-utils
 }
 
-# A filled PDF is opened through xdg-open (033 MHWinExtensions.OpenExternalProgram), which needs a PDF viewer.
+# A filled PDF is opened through xdg-open (MHWinExtensions.OpenExternalProgram), which needs a PDF viewer.
 viewer_install() {
   command -v xdg-open >/dev/null && [ -n "$(xdg-mime query default application/pdf 2>/dev/null)" ] && return
   apt-get update -q
@@ -36,7 +36,7 @@ fb_start() {
     for _ in $(seq 50); do fb_up && break; sleep 0.2; done
     fb_up || { echo "Firebird did not start on $FB_HOST:$FB_PORT" >&2; exit 1; }
   fi
-  # The tools log in as SYSDBA/masterkey (053 WNGlobals.UnitDbConstants): give SYSDBA that password once.
+  # The tools log in as SYSDBA/masterkey (WNGlobals.UnitDbConstants): give SYSDBA that password once.
   if ! fbsvcmgr "$FB_HOST/$FB_PORT:service_mgr" user $FB_USER password $FB_PASS info_server_version >/dev/null 2>&1; then
     local pw; pw=$(. /etc/firebird/3.0/SYSDBA.password; echo "$ISC_PASSWORD")
     gsec -user $FB_USER -password "$pw" -modify $FB_USER -pw $FB_PASS
@@ -116,7 +116,7 @@ services() { fb_install; fb_start; db_create; config; }
 run() {
   local name=$1; shift
   local proj
-  proj=$(grep -l "<AssemblyName>$name</AssemblyName>" "$ROOT"/[0-9]*/*.csproj 2>/dev/null | head -1 || true)
+  proj=$(grep -l "<AssemblyName>$name</AssemblyName>" "$ROOT"/*/*.csproj 2>/dev/null | head -1 || true)
   [ -n "$proj" ] || { echo "no project builds $name.exe" >&2; exit 1; }
   local exe="$ROOT/bin/Debug/$name.exe"  # the programs build into one folder (Directory.Build.props)
   [ -f "$exe" ] && [ -z "${BUILD:-}" ] || dotnet build "$proj" -v q -nologo

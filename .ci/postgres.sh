@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Cloud database of the data pump (030): Debian's PostgreSQL on 127.0.0.1:5432, role and database "winchimcloud"
+# Cloud database of the data pump (WNDataPump): Debian's PostgreSQL on 127.0.0.1:5432, role and database "winchimcloud"
 # (password "winchimcloud") made from db/cloud.sql once, and IniPath/CloudSettings.xml pointing at it, written through
 # the project's own CloudSettings (user and password encrypted as the program reads them). Needs Core.dll (start.sh --services).
 set -euo pipefail

@@ -1,5 +1,5 @@
--- Cloud database of the data pump (030, CloudSettings.xml): PostgreSQL, one row per firm in COMPANY (found by its
--- serial key, OPTIONS.SERIALKEY of the local database); every data table carries COMPANYID and is keyed as 030's
+-- Cloud database of the data pump (WNDataPump, CloudSettings.xml): PostgreSQL, one row per firm in COMPANY (found by its
+-- serial key, OPTIONS.SERIALKEY of the local database); every data table carries COMPANYID and is keyed as the data pump's
 -- PostgreHelper says. Changes made in the cloud are recorded in LOG_ACTIVITIES (pulled back by the sync) unless the
 -- transaction has set winchim.log_activities to 'off' (the pump's own writes).
 CREATE TABLE company (id serial PRIMARY KEY, name varchar(80), serialkey varchar(40) NOT NULL UNIQUE);

@@ -276,7 +276,7 @@ BEGIN
 END^
 
 /* A new Windows client (Typ 4) with its exchange folder; returns its id range, none (NULL) when the name is in use:
-   the caller (013 WorkerCreateWinDevice) then refuses the device with "Fehler beim Anlegen des Clients". */
+   the caller (WorkerCreateWinDevice) then refuses the device with "Fehler beim Anlegen des Clients". */
 CREATE PROCEDURE MAKENEWCLIENT (NAME W$NAME, PFAD W$TEXTLARGE) RETURNS (IDRANGE SMALLINT) AS
 BEGIN
   IF (NOT EXISTS (SELECT 1 FROM ANWENDER WHERE UPPER(NAME) = UPPER(:NAME))) THEN
@@ -537,7 +537,7 @@ BEGIN
         :BEZEICHNUNG, :TEXT, 0, :ZEIT, :VONZEIT, :BISZEIT, :ERLEDIGTID, COALESCE(:JAHR, EXTRACT(YEAR FROM :DATUM)), :DRINGLICHKEIT);
 END^
 
-/* Data pump and cloud sync (030) ----------------------------------------------------------------------------------------- */
+/* Data pump and cloud sync (WNDataPump) ------------------------------------------------------------------------------------- */
 
 /* The logged tables the cloud copy holds (LOG_TABLES.DOSYNC 1), the changes already sent there (LOG_ACTIVITIES.CLOUDSYNC 'J'),
    and DUMPSQL: the select that reads a logged table's rows for the full upload (IGNOREERR 'J': a failing row is skipped). */

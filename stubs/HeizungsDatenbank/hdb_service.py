@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stands in for the regional heating databases (Heizungsdatenbank / Anlagendatenbank of Niederoesterreich,
-Oberoesterreich, Salzburg, Steiermark): their SOAP 1.1 API "rfk" as the SOLRITO clients (006 Hcl*) call it, on 127.0.0.1.
+Oberoesterreich, Salzburg, Steiermark): their SOAP 1.1 API "rfk" as the SOLRITO clients (Hcl*) call it, on 127.0.0.1.
 
 The real address https://HOST/api/rfk/VER/ is served as http://127.0.0.1:PORT/HOST/api/rfk/VER/ (the clients' setting
 SOLRITO_SERVICE_URL=http://127.0.0.1:PORT/), so one process answers every region and its test server ("spielwiese-");

@@ -1,5 +1,5 @@
 // Stands in for the Unclassified.Net async TCP classes (AsyncTcpListener, AsyncTcpClient, AsyncTcpEventArgs and the
-// client's ByteBuffer), which no registry serves. Written from 029's WcTcpServer, their only caller: a listener that
+// client's ByteBuffer), which no registry serves. Written from WcTcpServer (Unclassified.Net), their only caller: a listener that
 // accepts clients on a port and keeps them in Clients while they run, and a client that reads into a byte buffer,
 // reports each read to ReceivedCallback and sends byte segments.
 using System.Collections.Concurrent;

@@ -9,8 +9,8 @@ using Xunit;
 namespace Tests;
 
 /// <summary>
-/// The cloud sync as JALVORO's server starts it: its cloud timer sends HandleAction(70002). Needs JALVORO's parts
-/// (010, 012, 016) in Core.
+/// The cloud sync as JALVORO's server starts it: its cloud timer sends HandleAction(70002). Needs JALVORO's controller,
+/// view and engine in Core.
 /// </summary>
 [Collection("DataPump")]
 public class DataPumpJalvoroTests

@@ -94,7 +94,7 @@ public class DataPumpTests
 	[Fact]
 	public void PumpCopiesTheServersTablesIntoTheDevicesDatabase()
 	{
-		File.Copy(Path.Combine(Checkout.Root, "030_WNDataPump/PChim.db"), Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db"), true);
+		File.Copy(Path.Combine(Checkout.Root, "Core/WNDataPump/PChim.db"), Path.Combine(MHWinExtensions.GetApplicationPath(), "PChim.db"), true);
 		var jahr = DateTime.Today.Month < 4 ? DateTime.Today.Year - 1 : DateTime.Today.Year;
 		var before = ctrl.Scalar("SELECT LIST(ID) FROM OBJEKT_JAHR")?.ToString() ?? "0";
 		var pump = new DataPumpPChim(ctrl);
@@ -125,7 +125,7 @@ public class DataPumpTests
 		{
 			Assert.False(new DataPumpPChim(ctrl).ExecuteDataPump());
 		}
-		finally { File.Copy(Path.Combine(Checkout.Root, "030_WNDataPump/PChim.db"), template, true); }
+		finally { File.Copy(Path.Combine(Checkout.Root, "Core/WNDataPump/PChim.db"), template, true); }
 	}
 
 	[Fact]

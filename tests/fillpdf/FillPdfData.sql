@@ -1,4 +1,4 @@
-/* FillPdf (041) runs and tests: objects FP01 (two parties, two flues, three fireplaces: one per party and one of the house)
+/* FillPdf runs and tests: objects FP01 (two parties, two flues, three fireplaces: one per party and one of the house)
    and FP02 of the current year, an address book entry, a defect (its deadline a week ago) and a defects catalogue; ids 9410000..9419999. Load with ./start.sh --load FILE
    after FillPdfClean.sql (which removes them again). Booleans are 'J'/'N'. */
 INSERT INTO ORT (ID, PLZ, STAAT, ORT) VALUES (9410001, '4020', 'A', 'Linz');

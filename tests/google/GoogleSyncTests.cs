@@ -26,8 +26,8 @@ using Xunit;
 namespace Tests;
 
 /// <summary>
-/// GOOGLESync on the database of `./start.sh --services` (with 055_GOOGLESync/db/googlesync.sql) and the calendar
-/// stand-in (stubs/GoogleCalendar/calendar_server.py, started here when it is not running). Without a licence file the
+/// GOOGLESync on the database of `./start.sh --services` (its tables GOOGLESYNC and GOOGLECALENDAR in db/schema.sql)
+/// and the calendar stand-in (stubs/GoogleCalendar/calendar_server.py, started here when it is not running). Without a licence file the
 /// module stops at its licence check; the job tests begin behind it: they give the data module the sources and pairs
 /// that its constructor builds after the check, and then work through the controller's view model.
 /// </summary>

@@ -24,8 +24,8 @@ public class JalvoroProgramsTests
 	[Fact]
 	public void FillPdfAndPdfManagerAreBuiltBesideJalvoro()
 	{
-		var dir = Path.GetDirectoryName(TargetPath("014_JALVORO/JALVORO.csproj"));
-		Assert.Equal(Path.Combine(dir, "FillPdf.exe"), TargetPath("041_FillPdf/FillPdf.csproj"));
-		Assert.Equal(Path.Combine(dir, "PDFManager.exe"), TargetPath("004_PDFManager/PDFManager.csproj"));
+		var dir = Path.GetDirectoryName(TargetPath("JALVORO/JALVORO.csproj"));
+		Assert.Equal(Path.Combine(dir, "FillPdf.exe"), TargetPath("FillPdf/FillPdf.csproj"));
+		Assert.Equal(Path.Combine(dir, "PDFManager.exe"), TargetPath("PDFManager/PDFManager.csproj"));
 	}
 }

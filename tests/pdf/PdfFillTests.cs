@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Pdf;
 
 /// <summary>
-/// A form PDF made here (text box, check box, combo box) filled by the PDF parser (052) the way FillPdf fills it,
+/// A form PDF made here (text box, check box, combo box) filled by the PDF parser the way FillPdf fills it,
 /// for object 1001 of tests/data/testdata.sql; the saved file is read again and flattened.
 /// </summary>
 [Collection("pdf")]
