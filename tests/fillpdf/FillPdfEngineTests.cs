@@ -20,8 +20,6 @@ namespace Tests.FillPdf;
 [Collection("fillpdf")]
 public class FillPdfEngineTests(FillPdfFixture fx)
 {
-  static IRecObjekt Objekt(PdfFrmModel model, string nummer) => ((IEnumerable)model.Objekt(nummer, "", "")).Cast<IRecObjekt>().Single();
-
   /// <summary>Anlage.frm changed by edit; with a number field MESSWERT (two digits, no range) on its first tab, filled with 1.15.</summary>
   void EditAnlage(Action<FormConfig> edit)
   {
@@ -41,20 +39,6 @@ public class FillPdfEngineTests(FillPdfFixture fx)
     var xml = XElement.Load(xmlPath);
     xml.Descendants("TemplateFields").First().Add(new XElement("TemplateField", new XElement("TemplateName", "MESSWERT"), new XElement("Script", "Value = 1.15;")));
     xml.Save(xmlPath);
-  }
-
-  /// <summary>The FRM form filled for FP01 as "FRM befüllen" does it, shown.</summary>
-  FormFormular FillFrm(ControllerBase ctrl)
-  {
-    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
-    var frm = new FileInfo(Path.Combine(fx.Vorlagen, "Anlage.frm"));
-    model.GetMasterParams(frm);
-    var form = new FormFormular(ctrl, fx.Daten);
-    model.SetFrmView(form);
-    Assert.Equal(ParserSucess.IsFormular, model.FillPdf(frm, form, Objekt(model, "FP01"), null).Success);
-    form.Show();
-    Application.DoEvents();
-    return form;
   }
 
   [Fact]
@@ -79,7 +63,7 @@ public class FillPdfEngineTests(FillPdfFixture fx)
   {
     var ctrl = fx.NewController(out _);
     EditAnlage(frm => frm.Tabs.Single(t => t.Name == "Maengel").Fields.Single().Mandatory = true);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     Controls(form)["PRUEFER"].Value = "Ing. Berger";
 
     Assert.False(form.RequiresValue);
@@ -91,7 +75,7 @@ public class FillPdfEngineTests(FillPdfFixture fx)
   {
     var ctrl = fx.NewController(out _);
     EditAnlage(_ => { });
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
 
     Assert.Equal(1.15.ToString(), Controls(form)["MESSWERT"].Value);
     form.Close();
@@ -102,7 +86,7 @@ public class FillPdfEngineTests(FillPdfFixture fx)
   {
     var ctrl = fx.NewController(out _);
     EditAnlage(_ => { });
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     ((Control)Controls(form)["MESSWERT"].Control).Text = "12";
     // A rejected number shows its error box, closed here.
     Dialogs.WhenShown(f => f.Text == "Eingabefehler", f => f.Close());

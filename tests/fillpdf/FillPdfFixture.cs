@@ -1,10 +1,13 @@
+using System.Collections;
 using System.Reflection;
 using JALVORO.Config;
 using LorleVel;
+using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using PDF.Controller;
 using PDF.Parser.Interfaces;
 using PDF.View;
+using PDF.ViewModel;
 using Tests.Pdf;
 using Xunit;
 
@@ -38,6 +41,23 @@ public class FillPdfFixture : IDisposable
       logo.Save(Path.Combine(Vorlagen, "BILD_Logo.png"), System.Drawing.Imaging.ImageFormat.Png);
     views = new FillViews();
     return new ControllerPdfManager(adapter, views);
+  }
+
+  /// <summary>Object nummer as the search grid lists it.</summary>
+  public static IRecObjekt Objekt(PdfFrmModel model, string nummer) => ((IEnumerable)model.Objekt(nummer, "", "")).Cast<IRecObjekt>().Single();
+
+  /// <summary>The FRM form filled for FP01 as "FRM befüllen" does it, shown.</summary>
+  public FormFormular FillFrm(ControllerBase ctrl)
+  {
+    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
+    var frm = new FileInfo(Path.Combine(Vorlagen, "Anlage.frm"));
+    model.GetMasterParams(frm);
+    var form = new FormFormular(ctrl, Daten);
+    model.SetFrmView(form);
+    Assert.Equal(ParserSucess.IsFormular, model.FillPdf(frm, form, Objekt(model, "FP01"), null).Success);
+    form.Show();
+    Application.DoEvents();
+    return form;
   }
 
   /// <summary>The first value an SQL select gives.</summary>

@@ -26,23 +26,7 @@ namespace Tests.FillPdf;
 [Collection("fillpdf")]
 public class FillPdfJobTests(FillPdfFixture fx)
 {
-  static IRecObjekt Objekt(PdfFrmModel model, string nummer) => ((IEnumerable)model.Objekt(nummer, "", "")).Cast<IRecObjekt>().Single();
-
   static string[] Names(ListBox lb) => lb.Items.Cast<FileInfo>().Select(f => f.Name).OrderBy(n => n).ToArray();
-
-  /// <summary>The FRM form filled for FP01 as "FRM befüllen" does it, shown.</summary>
-  FormFormular FillFrm(ControllerBase ctrl)
-  {
-    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
-    var frm = new FileInfo(Path.Combine(fx.Vorlagen, "Anlage.frm"));
-    model.GetMasterParams(frm);
-    var form = new FormFormular(ctrl, fx.Daten);
-    model.SetFrmView(form);
-    Assert.Equal(ParserSucess.IsFormular, model.FillPdf(frm, form, Objekt(model, "FP01"), null).Success);
-    form.Show();
-    Application.DoEvents();
-    return form;
-  }
 
   [Fact]
   public void TemplateFilterIsKeptInTheRegistryAndRestored()
@@ -108,7 +92,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   public void FrmFormStopsOnAnEmptyMandatoryFieldThenStoresAndWritesItsPdf()
   {
     var ctrl = fx.NewController(out _);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     var c = Controls(form);
     Assert.Equal(new[] { "Allgemein", "Adressen", "Maengel" }, form.Tabs.Select(t => ((Control)t).Name));
     Assert.Equal("Maier", c["NAME"].Value);
@@ -165,7 +149,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   public void SearchFindsTheAddressBookEntryAndTheAddressDialogsStore()
   {
     var ctrl = fx.NewController(out var views);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     var installateur = (IParserItemContainer)Controls(form)["INSTALLATEUR"];
     ctrl.HandleAction(10019, installateur);
     var suche = views.Get<FormComboSuche>();
@@ -197,7 +181,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   public void DefectsListAndInstallationsExplorerOpenFromTheFormAndTheFireInspection()
   {
     var ctrl = fx.NewController(out var views);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     var c = Controls(form);
     ((UniListBox)c["MAENGEL"]).HandleAction(new List<object> { "ADD" });
     var maengel = views.Get<FormMaengelliste>();
@@ -224,7 +208,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   public void ADefectWhoseDeadlineHasPassedKeepsItWhenEdited()
   {
     var ctrl = fx.NewController(out var views);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     var c = Controls(form);
     var list = (UniListBox)c["MAENGEL"];
     var grid = Field<DataGridView>(list, "Dg");
@@ -247,7 +231,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   public void InstallationsExplorerStoresAPartyEditedThere()
   {
     var ctrl = fx.NewController(out var views);
-    var form = FillFrm(ctrl);
+    var form = fx.FillFrm(ctrl);
     Field<TabControl>(form, "tabControl").SelectedIndex = 1;
     Application.DoEvents();
     ((Button)Controls(form)["BTN_ANLAGEN"].Control).PerformClick();
