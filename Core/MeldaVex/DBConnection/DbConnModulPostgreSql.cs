@@ -74,7 +74,7 @@ namespace MeldaVex.DBConnection
             if (string.IsNullOrEmpty(record?.Table?.Tablename))
                 return null;
 
-            return "SELECT ID FROM " + record.Table.Tablename + " WHERE ID=" + record.Id.ToString() + " FOR UPDATE WITH LOCK";
+            return "SELECT ID FROM " + record.Table.Tablename + " WHERE ID=" + record.Id.ToString() + " FOR UPDATE";
         }
         override protected IDbTransaction BeginTransaction(IDbConnection dbConn)
         {
