@@ -21,7 +21,7 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
         /// </summary>
         public const string ALLESQL = "WHERE ((F.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR F.HdbStatus>=" + Globals.HDBMELDUNG_OK
          + ")  OR (F.HdbStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
-         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus>=" + Globals.HDBMELDUNG_OK + ")))";
+         + "(E.HdbStatus=" + Globals.HDBUNTERSUCHT + " OR E.HdbStatus>=" + Globals.HDBMELDUNG_OK + "))))";
 
         public const string ALLESQLGIS = "WHERE ((F.HdbStatus>" + Globals.HDBMELDUNG_OK
          + ")  OR F.HdbStatus<>" + Globals.HDBNIEDERDRUCK + " AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND "
