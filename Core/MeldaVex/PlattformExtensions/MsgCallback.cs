@@ -171,7 +171,9 @@ namespace MeldaVex.PlattformExtensions
             // Dispose reentrancy impossible since all disposable member access is guarded by NULL tests
             if (disposing && pipeStream != null)
             {
-                pipeStream.Flush();
+                // AsyncSend may have closed the stream already; a closed pipe cannot be flushed.
+                if (pipeStream.IsConnected)
+                    pipeStream.Flush();
                 pipeStream.Close();
                 pipeStream.Dispose();
                 pipeStream = null;
