@@ -630,8 +630,8 @@ public class RecordBase : IRecBase
         {
             value = propertyInfo.GetValue(this, null);
             // Blob values are read back as text and converted to a byte array; a null blob value
-            // would throw here.
-            if (IsBlob(paramName)) return value.ToString().StringToByteArray();
+            // stays null.
+            if (IsBlob(paramName)) return value?.ToString().StringToByteArray();
         }
 
         return value;
