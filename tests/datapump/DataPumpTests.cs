@@ -128,6 +128,23 @@ public class DataPumpTests
 		finally { File.Copy(Path.Combine(Checkout.Root, "Core/WNDataPump/PChim.db"), template, true); }
 	}
 
+	/// <summary>The pump's scheme of a device database: a NUMERIC(p,s) column is a number, a VARCHAR(n) one text.</summary>
+	[Fact]
+	public void SqliteSchemeKeepsNumericColumnsNumeric()
+	{
+		var file = Path.GetTempFileName();
+		try
+		{
+			using var db = Sqlite(file);
+			db.Open();
+			Scalar(db, "CREATE TABLE PREIS (BETRAG NUMERIC(10,2), NAME VARCHAR(20))");
+			var table = new DbSchemeSqLite(db).GetSchemeTable("PREIS");
+			Assert.Equal(DbType.Double, table.Fields.GetItemByName("BETRAG").DataTyp);
+			Assert.Equal(DbType.String, table.Fields.GetItemByName("NAME").DataTyp);
+		}
+		finally { File.Delete(file); }
+	}
+
 	[Fact]
 	public async Task CloudSyncUploadsTheTablesThenExchangesTheChanges()
 	{

@@ -46,11 +46,12 @@ public class DbSchemeSqLite(IDbConnection destDbConnection) : DbScheme(destDbCon
                         if (!string.IsNullOrEmpty(fieldType) &&
                             fieldType.Contains("(", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            // Any declared type with parentheses becomes VARCHAR, so it maps to
-                            // String. The number inside becomes the size, e.g. "VARCHAR(50)" gives
-                            // 50.
+                            // A declared type with parentheses becomes VARCHAR, so it maps to
+                            // String, unless it is DECIMAL or NUMERIC, which stay numeric. The
+                            // number inside becomes the size, e.g. "VARCHAR(50)" gives 50.
                             size = fieldType.Between('(', ')')?.TryToInt();
-                            fieldType = "VARCHAR";
+                            var baseType = fieldType.Substring(0, fieldType.IndexOf('(')).Trim().ToUpperInvariant();
+                            fieldType = baseType is "DECIMAL" or "NUMERIC" ? baseType : "VARCHAR";
                         }
                     }
                     else if (dr.GetName(i).Equals("DFLT_VALUE", StringComparison.CurrentCultureIgnoreCase))
