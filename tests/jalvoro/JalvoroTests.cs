@@ -314,9 +314,14 @@ public class JalvoroEngineTests : JalvoroTestBase
 	{
 		var queue = new DataCommandQueue();
 		queue.Commmands.Add(new DataCommand { Sql = "UPDATE ANWENDER SET INFO=@Info WHERE NAME='JVDEV'", Parameter = [new DataParameter { Name = "@Info", DbType = System.Data.DbType.String, Value = info }] });
-		var changes = new EventList<RecordChange> { new RecordChange { Id = id, Tabid = 500, Transid = 1, State = 2, Referenzid = 0, Data = JsonConvert.SerializeObject(queue) } };
+		DeviceChange(new RecordChange { Id = id, Tabid = 500, Transid = 1, State = 2, Referenzid = 0, Data = JsonConvert.SerializeObject(queue) });
+	}
+
+	/// <summary>The change file of device JVDEV with the one change.</summary>
+	private void DeviceChange(RecordChange change)
+	{
 		using (var w = new StreamWriter(Path.Combine(Log, "1_JVDEV_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml")))
-			new XmlSerializer(typeof(EventList<RecordChange>)).Serialize(w, changes);
+			new XmlSerializer(typeof(EventList<RecordChange>)).Serialize(w, new EventList<RecordChange> { change });
 	}
 
 	[Fact]
@@ -330,6 +335,24 @@ public class JalvoroEngineTests : JalvoroTestBase
 		Assert.Equal("vom Gerät", Scalar("SELECT INFO FROM ANWENDER WHERE NAME='JVDEV'"));
 		Assert.Equal(32, Convert.ToInt32(Scalar("SELECT STATE FROM CHANGES WHERE ID=900000001")));
 		Assert.Contains(DeviceFiles("JVDEV", "*.acc"), p => File.ReadAllText(p).Contains("Change:" + Ctrl.DevInfo.DbLoader.DieserAnwender.Idrange + ";900000001;7"));
+	}
+
+	/// <summary>A device deletes a note of a table the server's schema does not list (21): the table is the one its data names.</summary>
+	[Fact]
+	public void DeviceDeleteOfATableOutsideTheSchemaGoesToTheTableItsDataNames()
+	{
+		Sql("INSERT INTO NOTIZ (ID) VALUES (900000013)");
+		try
+		{
+			DeviceChange(new RecordChange { Id = 900000003, Tabid = 21, Transid = 1, State = 4, Referenzid = 900000013, Data = "<NOTIZ>\n<property Name=\"ID\" Value=\"900000013\" />\n</NOTIZ>" });
+
+			exec.Execute(new SyncTask(18));
+			exec.Execute(new SyncTask(19));
+
+			Assert.Equal(34, Convert.ToInt32(Scalar("SELECT STATE FROM CHANGES WHERE ID=900000003")));
+			Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM NOTIZ WHERE ID=900000013")));
+		}
+		finally { Sql("DELETE FROM NOTIZ WHERE ID=900000013"); }
 	}
 
 	/// <summary>The object states sent to the devices ("Erledigungsstatus aktualisieren") are not taken for device changes.</summary>

@@ -30,9 +30,9 @@ public class XmlDataRecord
   {
     Valuelist = new NamedItemCollection<SqlParameterData>();
     Jahr = jahr;
-    ParseData(tableInfo, xmldata, substitutions);
     TableName = tableInfo?.TableName;
     TableId = tableInfo?.TableId ?? 0;
+    ParseData(tableInfo, xmldata, substitutions);
   }
 
   public short? Jahr { get; private set; }
