@@ -222,6 +222,22 @@ public class HeizungsDatenbankTests
 	}
 
 	[Fact]
+	public async Task ABoilerWithHotWaterPreparationGoesToTheDatabaseWithItAndItsSolarSystem()
+	{
+		var cmd = new SqlCommand("UPDATE FEUERSTAETTE SET STRINGFELD=@S WHERE ANLNR='3000-0101'");
+		cmd.Parameters.Add(new SqlParameterData("@S", DbType.String, "Warmwasserbereitung:\tJ\r\nWarmwasser:\tSolaranlage\r\n"));
+		Assert.True(Db.DbConn.QuickExecuteCommand(cmd));
+		var data = Data(TypSOLRITO.Niederoesterreich);
+
+		await Sync(data, data.KesselListe(data.GisCheckState).Single(k => k.Anlnr == "3000-0101"));
+
+		// what the database answers when the data sheet is read again (the read maps true to "J" and the solar system to "Solaranlage")
+		var heizkessel = System.Xml.Linq.XElement.Load(service.File("noe.anlagendatenbank.net", "anlagen/3000-0101.xml")).Element("anlagedatenblatt")!.Element("heizkessel")!;
+		Assert.Equal("true", (string)heizkessel.Element("warmwasserbereitung"));
+		Assert.Equal("true", (string)heizkessel.Element("warmwasserbereitungsanlagen")?.Element("thermischesolaranlage"));
+	}
+
+	[Fact]
 	public async Task TheFirmIsNamedAndTheResidentChosenFromTheDatabaseInTheAddressCheckIsWrittenAndLinked()
 	{
 		// Someone else entered who disposes of 3000-0101 (the location is ours): the address check opens.

@@ -312,19 +312,19 @@ public class SolritoNoe : SolritoGizmo
             ha.brennstoffsonstige = sonstige;
             
             var ww = d.FieldHandler.GetValue("Warmwasserbereitung")?.ToString();
-            // The flag is sent inverted compared with the stored field. An empty local value sends
-            // true.
+            // The flag is sent as the stored field says. An empty local value sends false, the same
+            // as "N".
             if (String.IsNullOrEmpty(ww))
             {
-                ha.warmwasserbereitung = true;
+                ha.warmwasserbereitung = false;
             }
             else
             {
-                ha.warmwasserbereitung = !ww.ConvertBooelan();
+                ha.warmwasserbereitung = ww.ConvertBooelan();
             }
 
             ha.warmwasserbereitungSpecified = true;
-            if (ha.warmwasserbereitung == false)
+            if (ha.warmwasserbereitung)
             {
                 // The hot-water equipment list is matched by substring. Several entries can be set
                 // at the same time, and the text after "Sonstiges;" becomes the free description.
