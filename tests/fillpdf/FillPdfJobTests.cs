@@ -3,6 +3,7 @@ using System.IO.Pipes;
 using System.Threading;
 using LorleVel;
 using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
 using Microsoft.Win32;
 using PDF;
 using PDF.Parser.Configs;
@@ -223,6 +224,30 @@ public class FillPdfJobTests(FillPdfFixture fx)
     Invoke(form, "BtnOkClick", null, EventArgs.Empty);
 
     Assert.Equal(DateTime.Today.AddDays(-7), Scalar(ctrl, "SELECT WARNDATUM FROM MANGEL WHERE ID = 9410201"));
+    foreach (var f in Application.OpenForms.OfType<FormPreview>().ToList())
+      f.Close();
+  }
+
+  [Fact]
+  public void ADefectMovedToAnotherFlueInTheAffectedItemsListIsStoredWithIt()
+  {
+    var ctrl = fx.NewController(out var views);
+    var form = fx.FillFrm(ctrl);
+    var c = Controls(form);
+    var list = (UniListBox)c["MAENGEL"];
+    var grid = Field<DataGridView>(list, "Dg");
+    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((IRecBase)r.DataBoundItem).GetValue("Nummer")?.ToString() == "M1");
+    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(x => x.Visible);
+    list.HandleAction(new List<object> { "EDIT" });
+    var maengel = views.Get<FormMaengelliste>();
+    var betrifft = Field<ComboBox>(maengel, "cbBetrifft");
+    Assert.Equal(9410101, ((RecordKennung)betrifft.SelectedItem).Id);
+    betrifft.SelectedItem = betrifft.Items.Cast<RecordKennung>().Single(k => k.Id == 9410102);
+    Invoke(maengel, "BtnAddClick", null, EventArgs.Empty);
+    c["PRUEFER"].Value = "Ing. Berger";
+    Invoke(form, "BtnOkClick", null, EventArgs.Empty);
+
+    Assert.Equal(9410102, Scalar(ctrl, "SELECT DATENSATZ FROM MANGEL WHERE ID = 9410201"));
     foreach (var f in Application.OpenForms.OfType<FormPreview>().ToList())
       f.Close();
   }

@@ -195,6 +195,10 @@ namespace PDF.View.Enhanced
             else
                 status = 1;
 
+            // The chosen flue or fireplace becomes the affected item; the empty entry keeps the one
+            // the defect already has.
+            frmModel.CurrentMangel.Datensatz = (cbBetrifft.SelectedItem as RecordKennung)?.Id ?? frmModel.CurrentMangel.Datensatz;
+
             // Only New and Modified states save anything; in any other state the form closes
             // without storing the entry.
             if (frmModel.UpdateState == UpdateStates.New)
