@@ -89,6 +89,24 @@ public class FtpServiceTests : IClassFixture<FtpServers>
 		Assert.True(ftp.DeleteFiles("LOG", new[] { name }));
 	}
 
+	// A progress handler that cancels stops the upload: it fails and the remote file stays incomplete.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void CancelFromTheProgressHandlerStopsTheUpload(bool ssh)
+	{
+		var file = new FileInfo(Path.Combine(NewLocalDir(), "big_" + Guid.NewGuid().ToString("N") + ".bin"));
+		File.WriteAllBytes(file.FullName, new byte[16 << 20]);
+		using var ftp = new JalvoroFtpService(Account(ssh), true);
+		ftp.OnFtpProgress += (_, e) => e.Cancel = true;
+		Assert.True(ftp.Connect());
+
+		Assert.False(ftp.Upload(file));
+		Assert.True(ftp.GetDirFileSize(file.Name) < file.Length);
+		ftp.Delete(file.Name);
+		file.Delete();
+	}
+
 	// MAIL's DMS/support sending: account from an XML file with encrypted credentials, upload under a
 	// temporary name, then renamed to the real one.
 	[Fact]

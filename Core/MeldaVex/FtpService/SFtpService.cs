@@ -1,5 +1,6 @@
 using Renci.SshNet;
 using Renci.SshNet.Common;
+using Renci.SshNet.Sftp;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -373,10 +374,13 @@ namespace MeldaVex.FtpService
 			{
 				canceled = false;
 				DateTime startTime = DateTime.Now;
-				FtpClient?.UploadFile(stream, fileName, uploaded =>
+				SftpUploadAsyncResult transfer = null;
+				transfer = (SftpUploadAsyncResult)FtpClient?.BeginUploadFile(stream, fileName, null, null, uploaded =>
 				{
 					DoOnFtpEvent(this, new FtpTransferEventArgs(fileName, len, FtpTransferModes.Upload, FtpSucessModes.InProgress, uploaded, null, startTime));
+					if (transfer != null) transfer.IsUploadCanceled = canceled; //stops before the next chunk; null until BeginUploadFile has returned
 				});
+				FtpClient?.EndUploadFile(transfer);
 
 				var fileInfo = GetFileInfo(fileName);
 				bool succeeded = stream.Length == fileInfo.Size;
@@ -410,10 +414,13 @@ namespace MeldaVex.FtpService
 				using (var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
 					len = fs.Length;
-					FtpClient?.UploadFile(fs, remotepath, uploaded =>
+					SftpUploadAsyncResult transfer = null;
+					transfer = (SftpUploadAsyncResult)FtpClient?.BeginUploadFile(fs, remotepath, null, null, uploaded =>
 					{
 						DoOnFtpEvent(this, new FtpTransferEventArgs(fileName, len, FtpTransferModes.Upload, FtpSucessModes.InProgress, uploaded, null, startTime));
+						if (transfer != null) transfer.IsUploadCanceled = canceled; //stops before the next chunk; null until BeginUploadFile has returned
 					});
+					FtpClient?.EndUploadFile(transfer);
 
 					var fileInfo = GetFileInfo(remotepath); //fileInfo auf dem FTP-Server
 					succeeded = fs.Length == fileInfo.Size; //Vergleich mit lokaler Datei
@@ -458,10 +465,13 @@ namespace MeldaVex.FtpService
 				DateTime startTime = DateTime.Now;
 				using (var fileStream = File.Create(localFileName))
 				{
-					FtpClient?.DownloadFile(fileInfo.FullName, fileStream, bytesDownloaded =>
+					SftpDownloadAsyncResult transfer = null;
+					transfer = (SftpDownloadAsyncResult)FtpClient?.BeginDownloadFile(fileInfo.FullName, fileStream, null, null, bytesDownloaded =>
 					{
 						DoOnFtpEvent(this, new FtpTransferEventArgs(fileInfo.Filename, fileInfo.Size, FtpTransferModes.Download, FtpSucessModes.InProgress, bytesDownloaded, null, startTime));
+						if (transfer != null) transfer.IsDownloadCanceled = canceled; //stops before the next chunk; null until BeginDownloadFile has returned
 					});
+					FtpClient?.EndDownloadFile(transfer);
 					fileStream.Close();
 				}
 
