@@ -205,8 +205,8 @@ public class FillPdfJobTests(FillPdfFixture fx)
       f.Close();
   }
 
-  [Fact]
-  public void ADefectWhoseDeadlineHasPassedKeepsItWhenEdited()
+  /// <summary>The FRM form filled, with defect M1 opened for editing in the defects form.</summary>
+  private (ControllerBase ctrl, FormFormular form, Dictionary<string, IParserControl> c, FormMaengelliste maengel, IRecBase m1) EditDefectM1()
   {
     var ctrl = fx.NewController(out var views);
     var form = fx.FillFrm(ctrl);
@@ -214,10 +214,16 @@ public class FillPdfJobTests(FillPdfFixture fx)
     var list = (UniListBox)c["MAENGEL"];
     var grid = Field<DataGridView>(list, "Dg");
     var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((IRecBase)r.DataBoundItem).GetValue("Nummer")?.ToString() == "M1");
-    var m1 = (IRecBase)row.DataBoundItem;
     grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(x => x.Visible);
     list.HandleAction(new List<object> { "EDIT" });
-    Invoke(views.Get<FormMaengelliste>(), "BtnAddClick", null, EventArgs.Empty);
+    return (ctrl, form, c, views.Get<FormMaengelliste>(), (IRecBase)row.DataBoundItem);
+  }
+
+  [Fact]
+  public void ADefectWhoseDeadlineHasPassedKeepsItWhenEdited()
+  {
+    var (ctrl, form, c, maengel, m1) = EditDefectM1();
+    Invoke(maengel, "BtnAddClick", null, EventArgs.Empty);
     // Checked before the form is stored: a lost deadline makes the store fail with a modal error dialog.
     Assert.Equal(DateTime.Today.AddDays(-7), m1.GetValue("Warndatum"));
     c["PRUEFER"].Value = "Ing. Berger";
@@ -231,15 +237,7 @@ public class FillPdfJobTests(FillPdfFixture fx)
   [Fact]
   public void ADefectMovedToAnotherFlueInTheAffectedItemsListIsStoredWithIt()
   {
-    var ctrl = fx.NewController(out var views);
-    var form = fx.FillFrm(ctrl);
-    var c = Controls(form);
-    var list = (UniListBox)c["MAENGEL"];
-    var grid = Field<DataGridView>(list, "Dg");
-    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((IRecBase)r.DataBoundItem).GetValue("Nummer")?.ToString() == "M1");
-    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(x => x.Visible);
-    list.HandleAction(new List<object> { "EDIT" });
-    var maengel = views.Get<FormMaengelliste>();
+    var (ctrl, form, c, maengel, _) = EditDefectM1();
     var betrifft = Field<ComboBox>(maengel, "cbBetrifft");
     Assert.Equal(9410101, ((RecordKennung)betrifft.SelectedItem).Id);
     betrifft.SelectedItem = betrifft.Items.Cast<RecordKennung>().Single(k => k.Id == 9410102);
