@@ -392,10 +392,13 @@ public class JalvoroEngineTests : JalvoroTestBase
 	[Fact]
 	public void NewDeviceDatabaseIsCreatedWithGbak()
 	{
+		var otherDevice = Path.Combine(Log, "0_JVPC22_20260101000000_DB.zip");
+		File.WriteAllText(otherDevice, "JVPC22");
 		exec.Execute(new SyncTask(63, new FullSyncParams { SyncArt = FullSyncParams.Syncart.UpdateDevice, SelectedClients = [new RecordAnwender { Name = "JVPC2", Typ = "4" }] }));
 
 		Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='JVPC2'"));
 		Assert.True(Wait(() => DeviceFiles("JVPC2", "*_DB.zip").Any(), 60));
+		Assert.True(File.Exists(otherDevice));
 	}
 
 	[Fact]

@@ -153,7 +153,7 @@ namespace JALVORO.Engine.SyncWorker
 
                     foreach (var client in androidClients)
                     {
-                        // Names follow "0_<client>_PChim_<yyyyMMddHHmmss><ext>". The "0_<client>"
+                        // Names follow "0_<client>_PChim_<yyyyMMddHHmmss><ext>". The "0_<client>_"
                         // prefix is what DeleteOldDbFiles matches on the next run.
                         var newFileName = Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "0_" + Path.GetFileNameWithoutExtension(client.Name) +
                                                                                                        "_PChim_" +
@@ -233,7 +233,7 @@ namespace JALVORO.Engine.SyncWorker
         }
 
         /// <summary>
-        /// For each named client, deletes files starting with "0_&lt;name&gt;" with the extensions
+        /// For each named client, deletes files starting with "0_&lt;name&gt;_" with the extensions
         /// sdf, db, inf, inp, xml and zip in LOG, TMP and SDF. Empty names are skipped, so a bare
         /// "0_*" pattern can never match every client's files.
         /// </summary>
@@ -262,22 +262,22 @@ namespace JALVORO.Engine.SyncWorker
 
                     DirectoryInfo di = new DirectoryInfo(Path.Combine(DevInfo.Config.DataPath, folder));
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.sdf"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.sdf"))
                         file.Delete();
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.db"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.db"))
                         file.Delete();
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.inf"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.inf"))
                         file.Delete();
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.inp"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.inp"))
                         file.Delete();
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.xml"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.xml"))
                         file.Delete();
 
-                    foreach (var file in di.GetFiles("0_" + clientName + "*.zip"))
+                    foreach (var file in di.GetFiles("0_" + clientName + "_*.zip"))
                         file.Delete();
                 }
             }
