@@ -125,6 +125,7 @@ public class InkTests(InkFixture fixture)
 		Assert.Equal(rechnung.Renr, (string)invoice["invoice_number"]);
 		Assert.StartsWith("%PDF-1.4 Rechnung", File.ReadAllText((string)invoice["file"]));
 		Assert.Equal("Hausbau GmbH", (string)fixture.Get("debtors", (string)fixture.Get("claims", alle.Ico_claim_id)["debtor_id"])["company"]["company_name"]);
+		data.SyncToInk(rechnung);
 		Assert.Equal(new[] { "C", "C" }, NewData([], out _).Rechnungen.Select(r => r.Rechnungart));
 	}
 

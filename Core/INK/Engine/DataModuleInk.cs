@@ -511,7 +511,8 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
 
     /// <summary>
     /// Kapselt den Schreibzugriff pro Datensatz in einer Transaktion.
-    /// Nur nach erfolgreicher Übermittlung wird das Ergebnis gespeichert, sonst der Fehler.
+    /// Nur nach erfolgreicher Übermittlung wird das Ergebnis gespeichert, sonst der Fehler;
+    /// eine bereits übermittelte Rechnung bleibt unverändert.
     /// </summary>
     private void SyncOneInvoice(RecordRechnung recRechnung)
     {
@@ -537,7 +538,7 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
                 {
                     StoreToDatabase(trans, recRechnung);
                 }
-                else
+                else if (string.IsNullOrEmpty(recRechnung.Ico_claim_id))
                 {
                     StoreErrorToDb(trans, recRechnung);
                 }
@@ -553,8 +554,8 @@ public class DataModuleInk : DataModulBase, IViewModel, IObserver
     private bool CreateInkInvoice(RecordRechnung recRechnung)
     {
         InvokeDataChange(40005, recRechnung);
-        // An invoice that already has a claim id is skipped; it returns false, so the caller
-        // writes it as an error entry.
+        // An invoice that already has a claim id is skipped; it returns false, and the caller
+        // writes nothing for it.
         if (!string.IsNullOrEmpty(recRechnung.Ico_claim_id))
         {
             InvokeDataChange(40002, "Bereits an ICO übermittelt (Claim " + recRechnung.Ico_claim_id + ") – übersprungen.");
