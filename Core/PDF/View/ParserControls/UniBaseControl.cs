@@ -243,7 +243,7 @@ namespace PDF.View.ParserControls
             }
         }
 
-        public bool IsVisible => !Collapsed && Visible && FlowContainer.FormVisible();
+        public bool IsVisible => !Collapsed && Visible && FlowContainer != null && FlowContainer.FormVisible();
 
         public int FieldWidth { get; set; }
 
