@@ -57,13 +57,14 @@ namespace Unclassified.Net
         public void StartServer()
         {
 #pragma warning disable CA1416 // validate platform compatibility
+            IPAddress ipAddress = null;
             if (!string.IsNullOrEmpty(host))
             {
                 var entry = Dns.GetHostEntry(host);
 
                 if (entry != null)
                 {
-                    IPAddress ipAddress = entry.AddressList[0];
+                    ipAddress = entry.AddressList[0];
                 }
             }
 #pragma warning restore CA1416 // validate platform compatibility
@@ -90,6 +91,8 @@ namespace Unclassified.Net
                     return serverClient.RunAsync();
                 },
             };
+            if (ipAddress != null)
+                server.IPAddress = ipAddress;
             server.Message += (s, a) => InvokeTcpMessage(a.Message); ;
 
             // Not awaited, so StartServer returns while the listener keeps accepting in the
