@@ -261,8 +261,8 @@ namespace MeldaVex.PlattformExtensions
                 IEnumerable<Process> procList = Process.GetProcesses().Where(record => record.ProcessName.Contains(name));
                 if (procList.Count() > 0)
                 {
-                    // When a match is running, both force-start options launch the program file
-                    // again without arguments. The kill option ends only the first match.
+                    // When a match is running, the force-start options launch the program file
+                    // again without arguments; the kill option first ends only the first match.
                     // Any match returns true.
                     if (option == UnitTypeDefs.StartingOption.FORCE_START_NEW || option == UnitTypeDefs.StartingOption.FORCE_START_BUT_LET_EXISTING_PROCESS_RUN)
                     {
@@ -272,6 +272,7 @@ namespace MeldaVex.PlattformExtensions
                     {
                         // Kill the process
                         procList.First().Kill();
+                        Process.Start(Path.Combine(MHWinExtensions.GetApplicationPath(), fileName));
                     }
                     return true;
                 }
@@ -280,7 +281,8 @@ namespace MeldaVex.PlattformExtensions
 
                     // When nothing matches, ".exe" is appended when processName has no
                     // extension. Any exception in this method returns false.
-                    if (option == UnitTypeDefs.StartingOption.START_NEW_IF_WASNT_ALIVE || option == UnitTypeDefs.StartingOption.FORCE_START_NEW)
+                    if (option == UnitTypeDefs.StartingOption.START_NEW_IF_WASNT_ALIVE || option == UnitTypeDefs.StartingOption.FORCE_START_NEW
+                        || option == UnitTypeDefs.StartingOption.FORCE_START_BUT_LET_EXISTING_PROCESS_RUN || option == UnitTypeDefs.StartingOption.FORCE_START_BUT_KILL_EXISTING_PROCESS)
                     {
                         string actPath = Path.Combine(MHWinExtensions.GetApplicationPath(), fileName);
                         if (System.IO.File.Exists(actPath))
