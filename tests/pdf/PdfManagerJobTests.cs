@@ -173,6 +173,34 @@ public class PdfManagerJobTests(PdfFixture fx)
   }
 
   [Fact]
+  public void UserConfigOverrideAppliesInTheDesignerButIsNotSavedIntoTheForm()
+  {
+    var ctrl = fx.NewController(out var views);
+    var model = (PdfFrmModel)ctrl.GetViewModel(10006);
+    var user = new UserConfig { BetriebName = "Username" };
+    var overrides = new PropertyList();
+    overrides.Add("/PARAMS", "Objekt;Partei");
+    user.UserProperties.Add(new UserProperties { FormularName = "Befund.pdf", Properties = overrides });
+    var userConfig = Path.Combine(fx.Vorlagen, "UserConfig.xml");
+    using (var w = new StreamWriter(userConfig))
+      new System.Xml.Serialization.XmlSerializer(typeof(UserConfig)).Serialize(w, user);
+
+    model.LoadFieldsForConfigCreation(model.PdfVorlagen.First(f => f.Name == "Befund.pdf"));
+    ctrl.ExchangeObject = Doctype.NotSet;
+    ctrl.HandleAction(ViewId.Misc, MiscViewId.PdfFormCreation);
+    var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+    Assert.Equal("Objekt;Partei", config.LoadProperties().Single(p => p.Key == "/PARAMS").Value);
+    config.SaveProperty(new PropertyItem { Key = "/FLATTEN", Value = "TRUE" });
+    config.SaveAll();
+    views.CloseAll();
+    File.Delete(userConfig);
+
+    var saved = new PdfDoc(new FileInfo(Path.Combine(fx.Vorlagen, "Befund.pdf")), fx.Vorlagen);
+    Assert.Equal("Objekt", saved.GetProperty("/PARAMS").Value);
+    Assert.Equal("TRUE", saved.GetProperty("/FLATTEN").Value);
+  }
+
+  [Fact]
   public void LogoImporterSavesTheImportedPngUnderTheImageFieldsName()
   {
     var ctrl = fx.NewController(out var views);

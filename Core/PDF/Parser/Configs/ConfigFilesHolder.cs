@@ -14,6 +14,8 @@ namespace PDF.Parser.Configs
 		private UserConfig userConfig;
 
 		private LorleVel.PropertyList properties;
+		// The form's own values of the keys a user override replaced, and the override values.
+		private readonly LorleVel.PropertyList ownValues = new(), userValues = new();
 
 		protected abstract LorleVel.PropertyList GetProperties();
 
@@ -51,7 +53,8 @@ namespace PDF.Parser.Configs
 
 		public LorleVel.PropertyList Properties
 		{
-			// Built once on first access; user overrides are merged into that cached list.
+			// Built once on first access; user overrides are merged into that cached list, which
+			// GetOwnProperties undoes for saving.
 			get { return properties ?? (properties = LoadUserProperties()); }
 			set { properties = value; }
 		}
@@ -68,8 +71,28 @@ namespace PDF.Parser.Configs
 				if (up != null)
 					foreach (var prop in up.Properties.Items)
 					{
+						if (!userValues.TryGetValue(prop.Key, out _) && result.TryGetValue(prop.Key, out var own))
+							ownValues.Add(prop.Key, own);
+						userValues.Add(prop.Key, prop.Value);
 						result.Add(prop.Key, prop.Value);
 					}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// The properties to save with the form: an override still holding the user's value gives
+		/// way to the form's own value, or is left out when the form had none; edits are kept.
+		/// </summary>
+		protected LorleVel.PropertyList GetOwnProperties()
+		{
+			var result = new LorleVel.PropertyList();
+			foreach (var prop in Properties.Items)
+			{
+				if (!userValues.TryGetValue(prop.Key, out var user) || prop.Value != user)
+					result.Items.Add(prop);
+				else if (ownValues.TryGetValue(prop.Key, out var own))
+					result.Add(prop.Key, own);
 			}
 			return result;
 		}

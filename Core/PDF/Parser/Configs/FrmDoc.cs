@@ -150,7 +150,7 @@ namespace PDF.Parser.Configs
 
 		protected override void SaveProperties()
 		{
-			Document.Properties = Properties;
+			Document.Properties = GetOwnProperties();
 		}
 
 		protected override IParserFieldCollection GetTemplate()

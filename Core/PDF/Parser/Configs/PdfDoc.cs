@@ -208,7 +208,7 @@ namespace PDF.Parser.Configs
 
         protected override void SaveProperties()
         {
-            foreach (PropertyItem prop in Properties.Items)
+            foreach (PropertyItem prop in GetOwnProperties().Items)
             {
                 // Every property is written as a string, replacing any value already there.
                 Document.DocumentInformation.CosDictionary[prop.Key] = new PdfCosString(prop.Value);
